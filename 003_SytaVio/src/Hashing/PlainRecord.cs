@@ -1,0 +1,10 @@
+namespace Hashing
+{
+    /// <summary>
+    /// Adds no fields to ObjectRecord.
+    /// </summary>
+    internal class PlainRecord : ObjectRecord
+    {
+        
+    }
+}

@@ -1,0 +1,9 @@
+namespace Hashing
+{
+    /// <summary>
+    /// Adds no fields to ObjectRecord.
+    /// </summary>
+    internal class SimpleRecord : ObjectRecord
+    {
+    }
+}

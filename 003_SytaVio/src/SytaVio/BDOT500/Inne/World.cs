@@ -1,0 +1,450 @@
+namespace SytaVio.BDOT500.Inne;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using SytaVio;
+
+
+
+
+
+
+
+/// <summary>
+/// Natural object with one primitive geometry and a kind. Which primitive types are allowed depends
+/// on the kind and is checked in CheckConstraints, not when the values are set.
+/// </summary>
+public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
+    
+    
+    private SytaVio.GML.Geometry.GM_Primitive A;
+    
+    private bool? bge;
+    
+    private BDZ_RodzajObPrzyrodn? bgf;
+    
+    /// <summary>
+    /// GML Geometry / Rzutowanie obiektu
+    /// </summary>
+    public SytaVio.GML.Geometry.GeometryCollection Geom
+        => (this.A != null) ? new SytaVio.GML.Geometry.GeometryCollection {
+                this.A,
+            } : new SytaVio.GML.Geometry.GeometryCollection();
+    
+    /// <summary>
+    /// Nazwa obiektu
+    /// </summary>
+    public string Label
+        => global::Schema.StringTable.CachedString50();
+    
+    /// <summary>
+    /// Powierzchnia lub linia określająca geometrię obiektu
+    /// </summary>
+    public SytaVio.GML.Geometry.GM_Primitive Geometria {
+        get {
+            return this.A;
+        }
+        set {
+            // Any primitive or null is accepted here. A wrong type for the kind shows up only in
+            // CheckConstraints.
+            this.A = value;
+        }
+    }
+    
+    /// <summary>
+    /// Wartość TRUE wskazuje, że obiekt jest pomnikiem przyrody.
+    /// </summary>
+    public bool? PomnikPrzyr {
+        get {
+            return this.bge;
+        }
+        set {
+            this.bge = value;
+        }
+    }
+    
+    /// <summary>
+    /// Rodzaj obiektu przyrodniczego.
+    /// </summary>
+    public BDZ_RodzajObPrzyrodn? RodzajObPrzyrodn {
+        get {
+            return this.bgf;
+        }
+        set {
+            this.bgf = value;
+        }
+    }
+    
+    /// <summary>
+    /// Konstruktor klasy "BDZ_ObiektPrzyrodniczy"
+    /// </summary>
+    public BDZ_ObiektPrzyrodniczy(string gmlId, Identifier identifier, SytaVio.ModelPodstawowy.BT_Identyfikator idIIP, System.DateTime? startObiekt, SytaVio.ModelPodstawowy.BT_CyklZyciaInfo cyklZyciaObiektu, BDZ_Zrodlo? zrodlo, SytaVio.GML.Geometry.GM_Primitive geometria, BDZ_RodzajObPrzyrodn? rodzajObPrzyrodn, bool? pomnikPrzyr = null, System.DateTime? dataPomiaru = null, NilReason? dataPomiaru_nilReason = null, System.DateTime? koniecObiekt = null, System.Collections.Generic.List<string> dokument = null, System.Collections.Generic.List<SytaVio.ModelPodstawowy.BT_IdMaterialu> idMaterialu = null, System.Collections.Generic.List<string> informacja = null, System.Collections.Generic.List<SytaVio.BDOT500.RzezbaTerenu.BDZ_PunktOOkreslonejWysokosci> rodzajPunkt = null)
+
+        : base(gmlId, identifier, idIIP, startObiekt, cyklZyciaObiektu, zrodlo, dataPomiaru, dataPomiaru_nilReason, koniecObiekt, dokument, idMaterialu, informacja, rodzajPunkt) {
+
+        // Arguments are stored as given, including null. A missing geometry or kind is reported
+        // later as 412002 or 412003.
+        this.A = geometria;
+
+        this.bge = pomnikPrzyr;
+
+        this.bgf = rodzajObPrzyrodn;
+    }
+    
+    /// <summary>
+    /// Konstruktor klasy "BDZ_ObiektPrzyrodniczy" na podstawie węzła xml
+    /// </summary>
+    public BDZ_ObiektPrzyrodniczy(XmlElement xmlElement) : 
+            base(xmlElement) {
+        // One nil-reason variable is passed by reference to every read below, so whatever one read
+        // leaves in it is what the next read receives.
+        NilReason? _o;
+        _o = null;
+        // Children are matched by name, so their order in the input does not matter. A repeated
+        // element overwrites the value read earlier.
+        foreach (XmlElement xmlNode in xmlElement.ChildNodes.OfType<XmlElement>()) {
+            string nazwa = xmlNode.Name;
+            // These names are read by the base constructor. Skipping them here keeps them out of
+            // the unknown-element error at the end of the loop.
+            if (nazwa == global::Schema.StringTable.Hj()
+                    || nazwa == global::Schema.StringTable.iU()
+                    || nazwa == global::Schema.StringTable.jG()
+                    || nazwa == global::Schema.StringTable.QD()
+                    || nazwa == global::Schema.StringTable.jH()
+                    || nazwa == global::Schema.StringTable.Qd()
+                    || nazwa == global::Schema.StringTable.KU()
+                    || nazwa == global::Schema.StringTable.Ku()
+                    || nazwa == global::Schema.StringTable.KV()
+                    || nazwa == global::Schema.StringTable.Kv()
+                    || nazwa == global::Schema.StringTable.KW()
+                    || nazwa == global::Schema.StringTable.jg()
+                    || nazwa == global::Schema.StringTable.Kw()) {
+                continue;
+            }
+            if (nazwa == global::Schema.StringTable.QE()) {
+                // Every element child is parsed and each result replaces the previous one, so only
+                // the last child is kept. With no element child the geometry keeps whatever it
+                // held before.
+                foreach (XmlElement wezeł_o in xmlNode.ChildNodes.OfType<XmlElement>()) {
+                    this.A = SytaVio.GML.Geometry.GM_Primitive.Create(wezeł_o, ref _o, ref bledy, true, true, false);
+                }
+            }
+            else if (nazwa == global::Schema.StringTable.qe()) {
+                this.bge = xmlNode.GetBoolFromXml(ref _o, ref bledy);
+            }
+            else if (nazwa == global::Schema.StringTable.qF()) {
+                // Code 412001 is handed to the reader for its own reports. Reading problems go
+                // into the shared error list instead of being thrown.
+                this.bgf = xmlNode.GetEnumByNameFromXml<BDZ_RodzajObPrzyrodn>(ref _o, ref bledy, 412001, this, global::Schema.StringTable.qf());
+            }
+            else {
+                // An unexpected child does not stop reading. It is recorded as catalogue error
+                // 412000 together with the element's name, and the loop continues.
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(412000), this, global::Schema.StringTable.qG(), xmlNode.Name));
+            }
+        }
+    }
+    
+    /// <summary>
+    /// Metoda wykonuje wybrane oraz wszystkie podrzędne metody sprawdzania obiektu
+    /// </summary>
+    public override List<Blad> CheckConstraints(bool xml = false) {
+        // Errors appear in call order: base rules first, then the geometry's own rules, then the
+        // rules of this class.
+        List<Blad> _o = new();
+        _o.AddRange(base.CheckConstraints(xml));
+        // The geometry's own rules run only when a geometry exists. A missing geometry is reported
+        // once, by CheckErrorPustaGeometria.
+        if (this.A != null) {
+            _o.AddRange(this.A.CheckConstraints(xml));
+        }
+        // The return values are not used here because each check adds its own error to the list.
+        this.CheckErrorPustaGeometria(_o);
+        this.CheckErrorPustyRodzajObPrzyrodn(_o);
+        this.CheckErrorPustaGeometriaDrzew(_o);
+        this.CheckErrorPustaGeometriaWodospad(_o);
+        this.CheckErrorPustaGeometriaInny(_o);
+
+
+        return _o;
+    }
+    
+    /// <summary>
+    /// Metoda sprawdza czy zachodzi błąd PustaGeometriaInny.
+    /// </summary>
+    /// <param name="bledy">Lista znalezionych błędów</param>
+    /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
+    ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
+    protected Blad CheckErrorPustaGeometriaInny(IList<Blad> bledy = null) {
+        // Returns the error it created or null. When a list is passed, the error is also added to
+        // it, so callers may use either result.
+        Blad _o = null;
+        // This check is skipped when the geometry or the kind is missing, because those cases have
+        // their own errors and would otherwise be reported twice. For kind inny a curve, surface
+        // or point is accepted. Any other primitive gives 412006, which names the actual type.
+        if (this.A != null) {
+            if (this.bgf.HasValue) {
+                if (this.bgf == BDZ_RodzajObPrzyrodn.inny) {
+                    if (!(this.A is SytaVio.GML.Geometry.GM_Curve)) {
+                        if (!((this.A is SytaVio.GML.Geometry.GM_Surface) || (this.A is SytaVio.GML.Geometry.Point))) {
+                            _o = new Blad(KatalogBledow.BladKatalogowy(412006), this, global::Schema.StringTable.jU(), this.A.GetType().Name);
+                            if (bledy != null) {
+                                bledy.Add(_o);
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        return _o;
+    }
+    
+    /// <summary>
+    /// Metoda sprawdza czy zachodzi błąd PustaGeometriaWodospad.
+    /// </summary>
+    /// <param name="bledy">Lista znalezionych błędów</param>
+    /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
+    ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
+    protected Blad CheckErrorPustaGeometriaWodospad(IList<Blad> bledy = null) {
+        Blad _o = null;
+        // For wodospad only a curve is accepted. A point or a surface gives 412005, which names
+        // the actual type. A missing geometry or kind is left to its own check.
+        if (this.A != null) {
+            if (this.bgf.HasValue) {
+                if (this.bgf == BDZ_RodzajObPrzyrodn.wodospad) {
+                    if (!(this.A is SytaVio.GML.Geometry.GM_Curve)) {
+                        _o = new Blad(KatalogBledow.BladKatalogowy(412005), this, global::Schema.StringTable.jU(), this.A.GetType().Name);
+                        if (bledy != null) {
+                            bledy.Add(_o);
+                        }
+                    }
+                }
+            }
+        }
+        return _o;
+    }
+    
+    /// <summary>
+    /// Metoda sprawdza czy zachodzi błąd PustaGeometriaDrzew.
+    /// </summary>
+    /// <param name="bledy">Lista znalezionych błędów</param>
+    /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
+    ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
+    protected Blad CheckErrorPustaGeometriaDrzew(IList<Blad> bledy = null) {
+        Blad _o = null;
+        // Both tree kinds and zrodlo must be points, so a curve or a surface gives 412004 with the
+        // type name.
+        if (this.A != null) {
+            if (this.bgf.HasValue) {
+                if (((this.bgf == BDZ_RodzajObPrzyrodn.drzewoIglaste) 
+                            || ((this.bgf == BDZ_RodzajObPrzyrodn.drzewoLisciaste) 
+                            || (this.bgf == BDZ_RodzajObPrzyrodn.zrodlo)))) {
+                    if (!(this.A is SytaVio.GML.Geometry.Point)) {
+                        _o = new Blad(KatalogBledow.BladKatalogowy(412004), this, global::Schema.StringTable.jU(), this.A.GetType().Name);
+                        if (bledy != null) {
+                            bledy.Add(_o);
+                        }
+                    }
+                }
+            }
+        }
+
+        return _o;
+    }
+    
+    /// <summary>
+    /// Metoda sprawdza czy zachodzi błąd PustyRodzajObPrzyrodn.
+    /// </summary>
+    /// <param name="bledy">Lista znalezionych błędów</param>
+    /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
+    ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
+    protected Blad CheckErrorPustyRodzajObPrzyrodn(IList<Blad> bledy = null) {
+        Blad _o = null;
+        // Only a null kind is checked here. A kind name that cannot be read is handled by the XML
+        // reader.
+        if(this.bgf == null) {
+            _o = new Blad(KatalogBledow.BladKatalogowy(412003), this, global::Schema.StringTable.qf(), global::Schema.StringTable.CachedString50());
+                if (bledy != null) {
+                        bledy.Add(_o);
+                }
+        }
+        return _o;
+    }
+    
+    /// <summary>
+    /// Metoda sprawdza czy zachodzi błąd PustaGeometria.
+    /// </summary>
+    /// <param name="bledy">Lista znalezionych błędów</param>
+    /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
+    ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
+    protected Blad CheckErrorPustaGeometria(IList<Blad> bledy = null) {
+        Blad _o = null;
+        // A null geometry is reported here alone. The kind-specific type checks skip that case.
+        if(this.A == null) {
+            _o = new Blad(KatalogBledow.BladKatalogowy(412002), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
+                if (bledy != null) {
+                        bledy.Add(_o);
+                }
+        }
+        return _o;
+    }
+    
+    /// <summary>
+    /// Metoda eksportuje obiekt klasy BDZ_ObiektPrzyrodniczy do formatu .xml
+    /// </summary>
+    public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false) {
+        XmlElement _o = base.ToXml(xmlDocument, migrateMode);
+        // The first element with this tag in the base output, in document order, is used. The base
+        // output is expected to contain one.
+        XmlElement _o0 = ((XmlElement)(_o.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
+        // The result is reassigned because later children must go into the element that the rename
+        // returns.
+        _o0 = ((XmlElement)(_o0.RenameNode(global::Schema.StringTable.CachedString121(), global::Schema.StringTable.CachedString7())));
+        // Children are appended in a fixed order: geometry, kind, then the flag. Geometry and kind
+        // are written even when null, while PomnikPrzyr is written only when set.
+        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.A);
+        // The kind is written by its dictionary name, which matches the reader's lookup by name.
+        _o0.AppendXmlElement(global::Schema.StringTable.qF(), Dictionaries.GetName(this.bgf));
+        if(this.bge != null) {
+            _o0.AppendXmlElement(global::Schema.StringTable.qe(), this.bge);
+        }
+        return _o;
+    }
+}
+
+
+
+
+/// <summary>
+/// Reed bed. The geometry is typed as a surface, so no type rule per kind is needed and only a
+/// missing geometry is checked.
+/// </summary>
+public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
+    
+    
+    private SytaVio.GML.Geometry.GM_Surface A;
+    
+    /// <summary>
+    /// GML Geometry / Rzutowanie obiektu
+    /// </summary>
+    public SytaVio.GML.Geometry.GeometryCollection Geom
+        => (this.A != null) ? new SytaVio.GML.Geometry.GeometryCollection {
+                this.A,
+            } : new SytaVio.GML.Geometry.GeometryCollection();
+    
+    /// <summary>
+    /// Nazwa obiektu
+    /// </summary>
+    public string Label
+        => global::Schema.StringTable.CachedString50();
+    
+    /// <summary>
+    /// Powierzchnia lub linia określająca geometrię obiektu
+    /// </summary>
+    public SytaVio.GML.Geometry.GM_Surface Geometria {
+        get {
+            return this.A;
+        }
+        set {
+            this.A = value;
+        }
+    }
+    
+    /// <summary>
+    /// Konstruktor klasy "BDZ_Szuwary"
+    /// </summary>
+    public BDZ_Szuwary(string gmlId, Identifier identifier, SytaVio.ModelPodstawowy.BT_Identyfikator idIIP, System.DateTime? startObiekt, SytaVio.ModelPodstawowy.BT_CyklZyciaInfo cyklZyciaObiektu, BDZ_Zrodlo? zrodlo, SytaVio.GML.Geometry.GM_Surface geometria, System.DateTime? dataPomiaru = null, NilReason? dataPomiaru_nilReason = null, System.DateTime? koniecObiekt = null, System.Collections.Generic.List<string> dokument = null, System.Collections.Generic.List<SytaVio.ModelPodstawowy.BT_IdMaterialu> idMaterialu = null, System.Collections.Generic.List<string> informacja = null, System.Collections.Generic.List<SytaVio.BDOT500.RzezbaTerenu.BDZ_PunktOOkreslonejWysokosci> rodzajPunkt = null)
+
+        : base(gmlId, identifier, idIIP, startObiekt, cyklZyciaObiektu, zrodlo, dataPomiaru, dataPomiaru_nilReason, koniecObiekt, dokument, idMaterialu, informacja, rodzajPunkt) {
+
+        this.A = geometria;
+    }
+    
+    /// <summary>
+    /// Konstruktor klasy "BDZ_Szuwary" na podstawie węzła xml
+    /// </summary>
+    public BDZ_Szuwary(XmlElement xmlElement) : 
+            base(xmlElement) {
+        NilReason? _o;
+        _o = null;
+        foreach (XmlElement xmlNode in xmlElement.ChildNodes.OfType<XmlElement>()) {
+            string nazwa = xmlNode.Name;
+            if (nazwa == global::Schema.StringTable.Hj()
+                    || nazwa == global::Schema.StringTable.iU()
+                    || nazwa == global::Schema.StringTable.jG()
+                    || nazwa == global::Schema.StringTable.QD()
+                    || nazwa == global::Schema.StringTable.jH()
+                    || nazwa == global::Schema.StringTable.Qd()
+                    || nazwa == global::Schema.StringTable.KU()
+                    || nazwa == global::Schema.StringTable.Ku()
+                    || nazwa == global::Schema.StringTable.KV()
+                    || nazwa == global::Schema.StringTable.Kv()
+                    || nazwa == global::Schema.StringTable.KW()
+                    || nazwa == global::Schema.StringTable.jg()
+                    || nazwa == global::Schema.StringTable.Kw()) {
+                continue;
+            }
+            if (nazwa == global::Schema.StringTable.QE()) {
+                foreach (XmlElement wezeł_o in xmlNode.ChildNodes.OfType<XmlElement>()) {
+                    // The geometry is parsed directly as a surface. When there are several element
+                    // children, the last one is kept.
+                    this.A = SytaVio.GML.Geometry.GM_Surface.Create(wezeł_o, ref _o, ref bledy, true, true, false);
+                }
+            }
+            else {
+                // An unknown child is recorded as 413000 together with its name, and reading
+                // continues.
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(413000), this, global::Schema.StringTable.qg(), xmlNode.Name));
+            }
+        }
+    }
+    
+    /// <summary>
+    /// Metoda wykonuje wybrane oraz wszystkie podrzędne metody sprawdzania obiektu
+    /// </summary>
+    public override List<Blad> CheckConstraints(bool xml = false) {
+        List<Blad> _o = new();
+        _o.AddRange(base.CheckConstraints(xml));
+        if (this.A != null) {
+            _o.AddRange(this.A.CheckConstraints(xml));
+        }
+        // This is the only rule of this class. It runs after the base rules and the surface's own
+        // rules.
+        this.CheckErrorPustaGeometria(_o);
+        
+
+
+        return _o;
+    }
+    
+    /// <summary>
+    /// Metoda sprawdza czy zachodzi błąd PustaGeometria.
+    /// </summary>
+    /// <param name="bledy">Lista znalezionych błędów</param>
+    /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
+    ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
+    protected Blad CheckErrorPustaGeometria(IList<Blad> bledy = null) {
+        Blad _o = null;
+        if(this.A == null) {
+            _o = new Blad(KatalogBledow.BladKatalogowy(413001), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
+                if (bledy != null) {
+                        bledy.Add(_o);
+                }
+        }
+        return _o;
+    }
+    
+    /// <summary>
+    /// Metoda eksportuje obiekt klasy BDZ_Szuwary do formatu .xml
+    /// </summary>
+    public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false) {
+        XmlElement _o = base.ToXml(xmlDocument, migrateMode);
+        XmlElement _o0 = ((XmlElement)(_o.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
+        // The result is reassigned because the geometry must be appended to the element that the
+        // rename returns.
+        _o0 = ((XmlElement)(_o0.RenameNode(global::Schema.StringTable.CachedString122(), global::Schema.StringTable.CachedString7())));
+        // The geometry is written even when null.
+        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.A);
+        return _o;
+    }
+}

@@ -1,0 +1,233 @@
+using SytaVio; 
+using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.EGiB.PodstawaPrawna;
+using SytaVio.EGiB.PunktGraniczny;
+using SytaVio.GML;
+using SytaVio.GML.Geometry;
+using SytaVio.ModelPodstawowy;
+using MigracjaDanych;
+using Npgsql;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
+
+namespace MigracjaDanych
+{
+public partial class ImporterPostgis : Importer
+{
+    /// <summary>
+    /// Builds a fresh collection and hands the export to FromPostgis with the file name and
+    /// district list; count returns what FromPostgis reports.
+    /// </summary>
+    public SytaVio.Log MigrateFromPostgisToGML(NpgsqlConnection npgsqlConnection, string fileNameGML, out int count, string schema = null, List<string> featureNames = null, List<string> listaObrebow = null)
+    { FeatureCollection featureCollection = new FeatureCollection();
+    return this.FromPostgis(npgsqlConnection, ref featureCollection, out count, schema, featureNames, true, fileNameGML, listaObrebow); }
+
+    private static string EscapeIdentifier(string identifier)
+    {
+      // Doubles every double quote so the value stays one quoted PostgreSQL identifier; null stays
+      // null.
+      return identifier?.Replace("\"", "\"\"");
+    }
+
+    /// <summary>
+    /// Reads rows of the bledy table whose nrbledu lies in the given range, links each to the
+    /// feature in featureCollection with the same id, and records it in the returned list, on the
+    /// feature and in featureCollection.bledy.
+    /// </summary>
+    public List<Blad> CzytajBledy(NpgsqlConnection npgsqlConnection, FeatureCollection featureCollection, string schema = null, int pulaBledowOd = 0, int pulaBledowDo = 9999)
+    {
+      // The range bounds are ints formatted straight into the SQL text, so this filter is used
+      // both to count the rows for progress and to select them.
+      string str = "nrbledu between " + (object) pulaBledowOd + " and " + (object) pulaBledowDo;
+      int num = Importer.GetRecordCount(npgsqlConnection, "bledy", schema, str);
+      // Total is the row count for the same filter, so Counter can reach it only when every
+      // selected row passes the checks below.
+      ProgressEventArgs e = new ProgressEventArgs((object) null, num, 0, (string) null);
+      List<Blad> bledyLista = new List<Blad>();
+      using (NpgsqlCommand npgsqlCommand2 = new NpgsqlCommand())
+      {
+        npgsqlCommand2.Connection = npgsqlConnection;
+        npgsqlCommand2.CommandType = CommandType.Text;
+        npgsqlCommand2.Parameters.Clear();
+        // The schema is wrapped in double quotes with embedded quotes doubled; a null schema
+        // yields an empty quoted identifier.
+        npgsqlCommand2.CommandText = "select * from \"" + EscapeIdentifier(schema) + "\".bledy where " + str;
+                using (NpgsqlDataReader npgsqlDataReader = npgsqlCommand2.ExecuteReader())
+                {
+                    while (npgsqlDataReader.Read())
+                    {
+                        Importer.ParseInt(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("id")).ToString());
+                        int? nrbledu = Importer.ParseInt(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nrbledu")).ToString());
+                        string idobiektu = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobiektu")).ToString());
+                        Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobiektupow")).ToString());
+                        Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("klasaobiektu")).ToString());
+                        WagaBledu? nullable = new WagaBledu?();
+                        if (Dictionaries.GetNameByAttributeValue(typeof(WagaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("wagabledu")).ToString()) != null)
+                        {
+                            nullable = (WagaBledu?)Enum.Parse(typeof(WagaBledu), Dictionaries.GetNameByAttributeValue(typeof(WagaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("wagabledu")).ToString()));
+                        }
+                        if (Dictionaries.GetNameByAttributeValue(typeof(KategoriaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("kategoriabledu")).ToString()) != null)
+                        {
+                            Enum.Parse(typeof(KategoriaBledu), Dictionaries.GetNameByAttributeValue(typeof(KategoriaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("kategoriabledu")).ToString()));
+                        }
+                        string blednyatrybut = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("blednyatrybut")).ToString());
+                        string blednawartosc = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("blednawartosc")).ToString());
+                        string uwagi = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("szczegoly")).ToString());
+                        Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("opis")).ToString());
+                        FeatureMember featureMember = null;
+                        // An error whose idobiektu matches no feature in the collection is still
+                        // kept, with a null feature member, and is then added only to the lists
+                        // rather than to a feature's Bledy.
+                        if (featureCollection.ContainsKey(idobiektu))
+                            featureMember = (FeatureMember)featureCollection[idobiektu];
+                        // nrbledu.Value throws InvalidOperationException when the nrbledu column
+                        // does not parse to an int, so such a row ends the whole read before the
+                        // HasValue check below is reached.
+                        Blad blad = new Blad(KatalogBledow.BladKatalogowy(nrbledu.Value), featureMember, blednyatrybut, blednawartosc)
+                        {
+                            Uwagi = uwagi
+                        };
+                        WagaBledu? nullable1 = nullable;
+                        WagaBledu wagaBledu = WagaBledu.ostrzezenie;
+                        // Only a row whose wagabledu maps to WagaBledu.ostrzezenie sets the
+                        // error's weight here; a missing, unmapped or other weight leaves
+                        // Blad.WagaBledu as the Blad constructor set it.
+                        if ((nullable1.GetValueOrDefault() == wagaBledu ? (nullable1.HasValue ? 1 : 0) : 0) != 0)
+                            blad.WagaBledu = new WagaBledu?(WagaBledu.ostrzezenie);
+                        if (nrbledu.HasValue)
+                        {
+                            int? nullable2 = nrbledu;
+                            int num2 = pulaBledowOd;
+                            // The SQL filter is inclusive at both ends, but this check excludes
+                            // nrbledu equal to pulaBledowDo, so with the default 0..9999 an error
+                            // numbered 9999 is counted in the progress total yet never added or
+                            // reported.
+                            if ((nullable2.GetValueOrDefault() >= num2 ? (nullable2.HasValue ? 1 : 0) : 0) != 0)
+                            {
+                                nullable2 = nrbledu;
+                                num2 = pulaBledowDo;
+                                if ((nullable2.GetValueOrDefault() < num2 ? (nullable2.HasValue ? 1 : 0) : 0) != 0)
+                                {
+                                    bledyLista.Add(blad);
+                                    if (featureMember != null)
+                                    {
+                                        featureMember.Bledy.Add(blad);
+                                    }
+                                    featureCollection.bledy.Add(blad);
+                                    // Counter is raised before FeatureImported fires, so the first
+                                    // event reports 1 and the message carries the error number.
+                                    ProgressEventArgs progressEventArgs1 = e;
+                                    int counter1 = progressEventArgs1.Counter;
+                                    int num3 = counter1 + 1;
+                                    progressEventArgs1.Counter = num3;
+                                    ProgressEventArgs progressEventArgs2 = e;
+                                    nullable2 = blad.NrBledu;
+                                    string str2 = nullable2.ToString();
+                                    progressEventArgs2.Message = str2;
+                                    this.FeatureImported.Fire<ProgressEventArgs>((object)this, e);
+                                }
+                            }
+                        }
+                    }
+                    npgsqlDataReader.Close();
+                }
+      }
+
+      return bledyLista;
+    }
+
+    /// <summary>
+    /// Loads every unit and every district from the schema into a new collection, then links each
+    /// district to its unit through the lokalizacjaobrebu table.
+    /// </summary>
+    public FeatureCollection WczytajObreby(NpgsqlConnection npgsqlConnection, string schema = null)
+    {
+      FeatureCollection featureCollection = new FeatureCollection();
+      string str1 = (string) null;
+      string str2 = (string) null;
+      string str3 = (string) null;
+      string str4 = (string) null;
+      Relation relation = (Relation) null;
+      using (NpgsqlCommand npgsqlCommand = new NpgsqlCommand())
+      {
+        npgsqlCommand.Connection = npgsqlConnection;
+        npgsqlCommand.CommandType = CommandType.Text;
+        npgsqlCommand.Parameters.Clear();
+        npgsqlCommand.CommandText = "select * from \"" + EscapeIdentifier(schema) + "\".\"egb_jednostkaewid\"";
+                using (NpgsqlDataReader npgsqlDataReader1 = npgsqlCommand.ExecuteReader())
+                {
+                    while (npgsqlDataReader1.Read())
+                    {
+                        Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("id")).ToString());
+                        string localId = Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("lokalnyid")).ToString());
+                        str1 = Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("przestrzennazw")).ToString());
+                        string str6 = str1;
+                        DateTime? versionId = new DateTime?();
+                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str6, versionId);
+                        str4 = Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("idjednostkiewid")).ToString());
+                        str3 = Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("nazwawlasna")).ToString());
+                        // Units are added first because the district links below look them up in
+                        // the same collection by key.
+                        EGB_JednostkaEwidencyjna jednostkaEwidencyjna = new EGB_JednostkaEwidencyjna((string)null, (Identifier)null, idObiektu, new DateTime?(), new DateTime?(), (MultiSurface)null, str4, str3, new List<EGB_PunktGraniczny>(), (List<NilReason?>)null, new DateTime?(), new DateTime?(), (EGB_Zmiana)null, new NilReason?(), (EGB_Zmiana)null, (List<BT_Dokument>)null);
+                        featureCollection.Add((FeatureMember)jednostkaEwidencyjna, false);
+                    }
+                }
+      }
+      using (NpgsqlCommand npgsqlCommand = new NpgsqlCommand())
+      {
+        npgsqlCommand.Connection = npgsqlConnection;
+        npgsqlCommand.CommandType = CommandType.Text;
+        npgsqlCommand.CommandText = string.Format("select * from \"{0}\".\"egb_obrebewid\"", (object)EscapeIdentifier(schema));
+                using (NpgsqlDataReader npgsqlDataReader = npgsqlCommand.ExecuteReader())
+                {
+                    while (npgsqlDataReader.Read())
+                    {
+                        Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("id")).ToString());
+                        string localId = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("lokalnyid")).ToString());
+                        str1 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("przestrzennazw")).ToString());
+                        string str6 = str1;
+                        DateTime? versionId1 = new DateTime?();
+                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str6, versionId1);
+                        str2 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobrebu")).ToString());
+                        str3 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nazwawlasna")).ToString());
+                        EGB_ObrebEwidencyjny obrebEwidencyjny = new EGB_ObrebEwidencyjny((string)null, (Identifier)null, idObiektu, new DateTime?(), new DateTime?(), (MultiSurface)null, str2, (EGB_JednostkaEwidencyjna)null, str3, new List<EGB_PunktGraniczny>(), (List<NilReason?>)null, (EGB_Zmiana)null, new NilReason?(), (EGB_Zmiana)null, new DateTime?(), new DateTime?(), (List<BT_Dokument>)null);
+                        featureCollection.Add((FeatureMember)obrebEwidencyjny, false);
+                    }
+                }
+        string str7 = (string) null;
+        string str8 = (string) null;
+        using (NpgsqlCommand npgsqlCommand2 = new NpgsqlCommand())
+        {
+          npgsqlCommand2.Connection = npgsqlConnection;
+          npgsqlCommand2.CommandType = CommandType.Text;
+          npgsqlCommand2.Parameters.Clear();
+          npgsqlCommand2.CommandText = "select * from \"" + EscapeIdentifier(schema) + "\".\"lokalizacjaobrebu\"";
+                    using (NpgsqlDataReader npgsqlDataReader = npgsqlCommand2.ExecuteReader())
+                    {
+                        while (npgsqlDataReader.Read())
+                        {
+                            string str5 = "urn:pzgik:id:" + Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
+                            // An empty unit reference leaves the URN at its bare prefix, and then
+                            // relation keeps the value from an earlier row, or null on the first
+                            // row.
+                            if (str5 != "urn:pzgik:id:")
+                                relation = new Relation(str5);
+                            str7 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
+                            str8 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_obrebewid")).ToString());
+                            ((EGB_ObrebEwidencyjny)featureCollection[str8]).LokalizacjaObrebu_relation = relation;
+                            ((EGB_ObrebEwidencyjny)featureCollection[str8]).LokalizacjaObrebu = (EGB_JednostkaEwidencyjna)featureCollection[str7];
+                            ((FeatureMember)(EGB_ObrebEwidencyjny)featureCollection[str8]).OutgoingRelations.Add((FeatureMember)(EGB_JednostkaEwidencyjna)featureCollection[str7]);
+                            ((FeatureMember)(EGB_JednostkaEwidencyjna)featureCollection[str7]).IncomingRelations.Add((FeatureMember)(EGB_ObrebEwidencyjny)featureCollection[str8]);
+                        }
+                    }
+        }
+      }
+
+      return featureCollection;
+    }
+}
+
+   
+}

@@ -1,0 +1,54 @@
+using SytaVio;
+using SytaVio.GML.Geometry;
+using SytaVio.ModelPodstawowy;
+using System;
+
+namespace Raporty.BLEDY.BDOT
+{
+    /// <summary>
+    /// Report entry for one error found on a BDZ_PunktOOkreslonejWysokosci; the base class holds
+    /// the object and the error details, and this class exposes them to the map and the report.
+    /// </summary>
+    class ER_PunktOOkreslonejWysokosci : BladGeneric<SytaVio.BDOT500.RzezbaTerenu.BDZ_PunktOOkreslonejWysokosci>, IRaportMapInterface, IRaportDataInterface
+    {
+        public ER_PunktOOkreslonejWysokosci(Blad a) : base(a) { }
+
+        /// <summary>
+        /// The label has no alias form and is always the identifier in parentheses with a leading
+        /// space, e.g. " (abc 1)".
+        /// </summary>
+        public string IdRaport => " (" + (IdIIP) + ")"; 
+        public string IdIIP => BlednyObiekt.IdIIP.LokalnyId + " " + BlednyObiekt.IdIIP.WersjaId;
+
+
+        public Type Typ => blednyObiekt.GetType();
+
+        /// <summary>
+        /// The cast to BDZ_ObiektWersjonowany throws if the object is not of that type.
+        /// </summary>
+        public string Data => ((SytaVio.BDOT500.BDZ_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        /// <summary>
+        /// A missing error number becomes int.MaxValue, so unnumbered entries sort after all
+        /// numbered ones.
+        /// </summary>
+        public int Comp => nrBledu ?? int.MaxValue;
+        public GeometryCollection Geom => blednyObiekt.Geom;
+
+        /// <summary>
+        /// The explicit members below forward to the base, so the report sees the same values as
+        /// BladGeneric.
+        /// </summary>
+        string IRaportDataInterface.SzczegolyBledu => base.SzczegolyBledu;
+        System.Collections.Generic.List<string> IRaportDataInterface.BlednaWartosc => base.BlednaWartosc;
+        System.Collections.Generic.List<string> IRaportDataInterface.BlednyAtrybut => base.BlednyAtrybut;
+        WagaBledu? IRaportDataInterface.WagaBledu => base.WagaBledu;
+        KategoriaBledu? IRaportDataInterface.KategoriaBledu => base.KategoriaBledu;
+        string IRaportDataInterface.Opis => base.Opis;
+        string IRaportDataInterface.KlasaObiektu => base.KlasaObiektu;
+        string IRaportDataInterface.Uwagi => base.Uwagi;
+        string IRaportDataInterface.BledneWartosci => base.BledneWartosci;
+        string IRaportDataInterface.BledneAtrybuty => base.BledneAtrybuty;
+        int? IRaportDataInterface.NrBledu => base.NrBledu;
+        object IRaportDataInterface.GenericBlednyObiekt => base.GenericBlednyObiekt;
+    }
+}

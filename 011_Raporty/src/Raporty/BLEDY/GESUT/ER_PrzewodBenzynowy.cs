@@ -1,0 +1,49 @@
+using SytaVio.GESUT;
+using System;
+using System.Collections.Generic;
+
+namespace Raporty.BLEDY.GESUT
+{
+    /// <summary>
+    /// Report wrapper for one validation error on a GES_PrzewodBenzynowy; the casts below assume
+    /// the faulty object also derives from the shared GESUT and spatial-object base types.
+    /// </summary>
+    class ER_PrzewodBenzynowy : SytaVio.BladGeneric<GES_PrzewodBenzynowy>, IRaportMapInterface, IRaportDataInterface
+    {
+        public ER_PrzewodBenzynowy(SytaVio.Blad a) : base(a)
+        {
+        }
+
+        /// <summary>
+        /// Falls back to the IIP identifier in brackets, with a leading space, when no branch
+        /// identifier is set.
+        /// </summary>
+        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
+        public System.Type Typ => ((object)blednyObiekt).GetType();
+        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        /// <summary>
+        /// An error with no number gets int.MaxValue, so it sorts after every numbered error.
+        /// </summary>
+        public int Comp => nrBledu ?? int.MaxValue;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+
+       
+
+        /// <summary>
+        /// These members only forward to the base class.
+        /// </summary>
+        string IRaportDataInterface.SzczegolyBledu => base.SzczegolyBledu;
+        List<string> IRaportDataInterface.BlednaWartosc => base.BlednaWartosc;
+        List<string> IRaportDataInterface.BlednyAtrybut => base.BlednyAtrybut;
+        SytaVio.WagaBledu? IRaportDataInterface.WagaBledu => base.WagaBledu;
+        SytaVio.KategoriaBledu? IRaportDataInterface.KategoriaBledu => base.KategoriaBledu;
+        string IRaportDataInterface.Opis => base.Opis;
+        string IRaportDataInterface.KlasaObiektu => base.KlasaObiektu;
+        string IRaportDataInterface.Uwagi => base.Uwagi;
+        string IRaportDataInterface.BledneWartosci => base.BledneWartosci;
+        string IRaportDataInterface.BledneAtrybuty => base.BledneAtrybuty;
+        int? IRaportDataInterface.NrBledu => base.NrBledu;
+        object IRaportDataInterface.GenericBlednyObiekt => base.GenericBlednyObiekt;
+    }
+}

@@ -1,0 +1,46 @@
+using SytaVio.GESUT;
+using System;
+using System.Collections.Generic;
+
+namespace Raporty.BLEDY.GESUT
+{
+    /// <summary>
+    /// Report wrapper for one validation error on a GES_PrzewodNaftowy; each accessor depends on a
+    /// cast of the faulty object to a shared base type.
+    /// </summary>
+    class ER_PrzewodNaftowy : SytaVio.BladGeneric<GES_PrzewodNaftowy>, IRaportMapInterface, IRaportDataInterface
+    {
+        public ER_PrzewodNaftowy(SytaVio.Blad a) : base(a)
+        {
+        }
+
+        /// <summary>
+        /// Without a branch identifier, the IIP local id and version are shown in brackets, after a
+        /// space.
+        /// </summary>
+        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
+        public System.Type Typ => ((object)blednyObiekt).GetType();
+        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        /// <summary>
+        /// A null error number sorts last because it maps to int.MaxValue.
+        /// </summary>
+        public int Comp => nrBledu ?? int.MaxValue;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        /// <summary>
+        /// These members pass the base error data through to the interface.
+        /// </summary>
+        string IRaportDataInterface.SzczegolyBledu => base.SzczegolyBledu;
+        List<string> IRaportDataInterface.BlednaWartosc => base.BlednaWartosc;
+        List<string> IRaportDataInterface.BlednyAtrybut => base.BlednyAtrybut;
+        SytaVio.WagaBledu? IRaportDataInterface.WagaBledu => base.WagaBledu;
+        SytaVio.KategoriaBledu? IRaportDataInterface.KategoriaBledu => base.KategoriaBledu;
+        string IRaportDataInterface.Opis => base.Opis;
+        string IRaportDataInterface.KlasaObiektu => base.KlasaObiektu;
+        string IRaportDataInterface.Uwagi => base.Uwagi;
+        string IRaportDataInterface.BledneWartosci => base.BledneWartosci;
+        string IRaportDataInterface.BledneAtrybuty => base.BledneAtrybuty;
+        int? IRaportDataInterface.NrBledu => base.NrBledu;
+        object IRaportDataInterface.GenericBlednyObiekt => base.GenericBlednyObiekt;
+    }
+}

@@ -1,0 +1,46 @@
+using SytaVio.GESUT;
+using System;
+using System.Collections.Generic;
+
+namespace Raporty.BLEDY.GESUT
+{
+    /// <summary>
+    /// Report wrapper for one validation error on a GES_PrzewodTelekomunikacyjny; the accessors
+    /// cast the faulty object to the GESUT and spatial-object bases.
+    /// </summary>
+    class ER_PrzewodTelekomunikacyjny : SytaVio.BladGeneric<GES_PrzewodTelekomunikacyjny>, IRaportMapInterface, IRaportDataInterface
+    {
+        public ER_PrzewodTelekomunikacyjny(SytaVio.Blad a) : base(a)
+        {
+        }
+
+        /// <summary>
+        /// A null branch identifier falls back to " (LokalnyId WersjaId)", leading space included.
+        /// </summary>
+        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
+        public System.Type Typ => ((object)blednyObiekt).GetType();
+        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        /// <summary>
+        /// int.MaxValue stands for a missing error number, so such errors sort after all numbered
+        /// ones.
+        /// </summary>
+        public int Comp => nrBledu ?? int.MaxValue;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        /// <summary>
+        /// These members only expose the base values through the interface.
+        /// </summary>
+        string IRaportDataInterface.SzczegolyBledu => base.SzczegolyBledu;
+        List<string> IRaportDataInterface.BlednaWartosc => base.BlednaWartosc;
+        List<string> IRaportDataInterface.BlednyAtrybut => base.BlednyAtrybut;
+        SytaVio.WagaBledu? IRaportDataInterface.WagaBledu => base.WagaBledu;
+        SytaVio.KategoriaBledu? IRaportDataInterface.KategoriaBledu => base.KategoriaBledu;
+        string IRaportDataInterface.Opis => base.Opis;
+        string IRaportDataInterface.KlasaObiektu => base.KlasaObiektu;
+        string IRaportDataInterface.Uwagi => base.Uwagi;
+        string IRaportDataInterface.BledneWartosci => base.BledneWartosci;
+        string IRaportDataInterface.BledneAtrybuty => base.BledneAtrybuty;
+        int? IRaportDataInterface.NrBledu => base.NrBledu;
+        object IRaportDataInterface.GenericBlednyObiekt => base.GenericBlednyObiekt;
+    }
+}

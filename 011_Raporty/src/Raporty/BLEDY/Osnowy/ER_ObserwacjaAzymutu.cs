@@ -1,0 +1,86 @@
+using Common.Names;
+using SytaVio;
+using SytaVio.GML;
+using SytaVio.OS.Obserwacje;
+using System;
+using System.Collections.Generic;
+
+namespace Raporty.BLEDY.Osnowy
+{
+    /// <summary>
+    /// Report entry for an error on an azimuth observation. Both identifiers are the object Id.
+    /// </summary>
+    class ER_ObserwacjaAzymutu : BladGeneric<OS_ObserwacjaAzymutu>, IRaportTextInterface, IRaportDataInterface
+    {
+
+
+        public ER_ObserwacjaAzymutu(Blad a) : base(a)
+        {
+        }
+        /// <summary>
+        /// Same value as IdIIP, because the observation has no readable name.
+        /// </summary>
+        public string IdRaport
+        {
+            get
+            {
+                return blednyObiekt.Id;
+            }
+        }
+        public string IdIIP
+        {
+            get
+            {
+                return blednyObiekt.Id;
+            }
+        }
+        /// <summary>
+        /// A fixed type rather than GetType(), so subclasses report as OS_ObserwacjaAzymutu.
+        /// </summary>
+        public Type Typ
+        {
+            get
+            {
+                return typeof(OS_ObserwacjaAzymutu);
+            }
+        }
+        /// <summary>
+        /// No date is shown for this observation type.
+        /// </summary>
+        public string Data
+        {
+            get
+            {
+                return String.Empty;
+            }
+        }
+        /// <summary>
+        /// Errors without a number return int.MaxValue, so they sort last.
+        /// </summary>
+        public int Comp
+        {
+            get
+            {
+                var a = nrBledu;
+                if (a == null) { return int.MaxValue; }
+                return (int)a;
+            }
+        }
+
+        /// <summary>
+        /// The explicit interface members below only forward to the base values.
+        /// </summary>
+        string IRaportDataInterface.SzczegolyBledu { get { return base.SzczegolyBledu; } }
+        List<string> IRaportDataInterface.BlednaWartosc { get { return base.BlednaWartosc; } }
+        List<string> IRaportDataInterface.BlednyAtrybut { get { return base.BlednyAtrybut; } }
+        WagaBledu? IRaportDataInterface.WagaBledu { get { return base.WagaBledu; } }
+        KategoriaBledu? IRaportDataInterface.KategoriaBledu { get { return base.KategoriaBledu; } }
+        string IRaportDataInterface.Opis { get { return base.Opis; } }
+        string IRaportDataInterface.KlasaObiektu { get { return base.KlasaObiektu; } }
+        string IRaportDataInterface.Uwagi { get { return base.Uwagi; } }
+        string IRaportDataInterface.BledneWartosci { get { return base.BledneWartosci; } }
+        string IRaportDataInterface.BledneAtrybuty { get { return base.BledneAtrybuty; } }
+        int? IRaportDataInterface.NrBledu { get { return base.NrBledu; } }
+        object IRaportDataInterface.GenericBlednyObiekt { get { return base.GenericBlednyObiekt; } }
+    }
+}
