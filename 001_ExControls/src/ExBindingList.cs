@@ -23,8 +23,8 @@ namespace ExControls
 
         public List<T> OriginalList { get { return originalListValue; } }
         /// <summary>
-        /// Holds every item regardless of filter or sort. Only ItemAdded and ItemDeleted, handled
-        /// in OnListChanged, change it; internal rebuilds run with events off and leave it alone.
+        /// Holds every item regardless of filter or sort. Only ItemAdded, handled in OnListChanged,
+        /// and RemoveItem change it; internal rebuilds run with events off and leave it alone.
         /// </summary>
         private List<T> originalListValue = new List<T>();
 
@@ -379,12 +379,18 @@ namespace ExControls
                     this.Filter = tempFilter;
                 }
             }
-            // If an item was deleted, delete it from the undersying collection too.
-            if (e.ListChangedType == ListChangedType.ItemDeleted)
-            {
-                this.OriginalList.RemoveAt(e.NewIndex);
-            }
             base.OnListChanged(e);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            // If an item was deleted, delete it from the undersying collection too. Under a filter
+            // or sort the view's index is not its index there, so the item itself is removed.
+            if (this.RaiseListChangedEvents)
+            {
+                this.OriginalList.Remove(this[index]);
+            }
+            base.RemoveItem(index);
         }
 
         /// <summary>

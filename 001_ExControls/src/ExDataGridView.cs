@@ -179,17 +179,18 @@ namespace ExControls {
         }
 
         public void GenerateColumns() {
+            // Mono's grid would otherwise add its own bound columns beside these ones.
+            AutoGenerateColumns = false;
             Columns.Clear();
             // Columns are cleared first, so an empty or null source leaves the grid with no
             // columns.
             if (DataSource != null && ((IList)DataSource).Count > 0) {
                 var item = ((IList)DataSource)[0];
                 List<PropertyDescriptor> properties = new List<PropertyDescriptor>();
-                // Reads the non-public "itemType" field of the data source by reflection, so this
-                // only works for sources that declare such a field; GetField returns null
-                // otherwise and the cast chain throws. The first item is read but only the
-                // declared type decides the columns.
-                foreach (PropertyDescriptor property in TypeDescriptor.GetProperties((Type)DataSource.GetType().GetField("itemType", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(DataSource))) {
+                // Takes the item properties that the data source gives its bound grid (ITypedList,
+                // as BindingSource has), so the columns match the grid's binding; another kind of
+                // source throws here. The first item is read but not used.
+                foreach (PropertyDescriptor property in ((ITypedList)DataSource).GetItemProperties(null)) {
                     if (property.IsBrowsable) {
                         properties.Add(property);
                     }

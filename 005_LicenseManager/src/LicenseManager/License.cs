@@ -299,7 +299,7 @@ namespace LicenseManager
                 }
                 return sb.ToString();
             }
-            catch (ManagementException e)
+            catch (Exception e)
             {
                 return StringTable.ComputerIdErrorPrefix() + e.Message;
             }

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using ExControls;
+using Xunit;
+
+namespace ExControlsTests
+{
+    public class ExBindingListTests
+    {
+        static ExBindingList<Parcel> NewList()
+        {
+            return new ExBindingList<Parcel>(new List<Parcel> {
+                new Parcel("1", "Kowalski", 10), new Parcel("2", "Nowak", 20),
+                new Parcel("3", "Kowalska", 30), new Parcel("4", "Nowak", 40) });
+        }
+
+        static string Ids(IEnumerable<Parcel> list)
+        {
+            return string.Concat(list.Select(p => p.Id));
+        }
+
+        [Fact]
+        public void SortsByColumnFindsInTheSortedViewAndRemovesTheSort()
+        {
+            var list = NewList();
+            IBindingList view = list;
+            view.ApplySort(TypeDescriptor.GetProperties(typeof(Parcel))["Area"], ListSortDirection.Descending);
+            Assert.Equal("4321", Ids(list));
+            Assert.True(view.IsSorted);
+            // The name match ignores case; the key must have the property's type.
+            Assert.Equal(1, list.Find("area", 30));
+            Assert.Equal(-1, list.Find("area", 30L));
+            Assert.Equal(-1, list.Find("NoSuchProperty", 30));
+
+            view.RemoveSort();
+            Assert.Equal("1234", Ids(list));
+            Assert.False(view.IsSorted);
+        }
+
+        [Theory]
+        [InlineData("Owner='Nowak'", "24")]
+        [InlineData("[Owner] = 'Nowak'", "24")]
+        [InlineData("Area<'30'", "12")]
+        [InlineData("Area>'20'", "34")]
+        [InlineData("Owner?'^Kowalsk'", "13")]
+        [InlineData("Owner?'(^Nowak$)|(^Kowalska$)' AND Area>'25'", "34")]
+        public void FilterGrammar(string filter, string ids)
+        {
+            var list = NewList();
+            list.Filter = filter;
+            Assert.Equal(ids, Ids(list));
+
+            list.RemoveFilter();
+            Assert.Null(list.Filter);
+            Assert.Equal("1234", Ids(list));
+        }
+
+        [Fact]
+        public void ItemsAddedAndRemovedUnderAFilterStayAfterItAndBadFiltersAreRejected()
+        {
+            var list = NewList();
+            list.Filter = "Owner='Nowak'";
+            list.Add(new Parcel("5", "Kowalski", 50));
+            Assert.Equal("24", Ids(list));
+            list.Add(new Parcel("6", "Nowak", 60));
+            list.RemoveAt(0);
+            Assert.Equal("46", Ids(list));
+            list.RemoveFilter();
+            Assert.Equal("13456", Ids(list));
+
+            Assert.Throws<ArgumentException>(() => list.Filter = "Owner");
+            Assert.Throws<InvalidOperationException>(() => list.Filter = "Nobody='x'");
+        }
+    }
+}
