@@ -28,7 +28,7 @@ namespace SytaVio
         }
     }
 
-    public static class Dictionaries
+    public static partial class Dictionaries
     {
         /// <summary>
         /// Returns null for a null argument and for a value that matches no declared member.

@@ -14,7 +14,7 @@ namespace SytaVio
     /// <summary>
     /// Klasa zawierająca metody rozszerzające klasy bibliotek .net.
     /// </summary>
-    public static class ExtensionMethods
+    public static partial class ExtensionMethods
     {
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace SytaVio
         public static XmlElement AppendXmlElement(
             this XmlElement xmlElement,
             string name,
-            object value,
+            object value = null,
             string attribute1Name = null,
             string attribute1Value = null,
             string attribute2Name = null,
@@ -328,7 +328,7 @@ namespace SytaVio
         /// <param name="qualifiedName">Nowa nazwa węzła.</param>
         /// <param name="namespaceURI">Namespace.</param>
         /// <returns>Referencja na nowy węzeł.</returns>
-        public static XmlNode RenameNode(this XmlNode node, string qualifiedName, string namespaceURI)
+        public static XmlElement RenameNode(this XmlNode node, string qualifiedName, string namespaceURI)
         {
             if (node.NodeType == XmlNodeType.Element)
             {

@@ -29,7 +29,7 @@ namespace SytaVio
         }
     }
 
-    public static class KatalogBledow
+    public static partial class KatalogBledow
     {
         private static Hashtable bledy = new Hashtable();
 
@@ -64,9 +64,9 @@ namespace SytaVio
             bledy.Clear();
 
             Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
-            // CodeBase is a URI; stripping the scheme gives a local path, so the catalogue file
-            // must sit beside the loaded assembly.
-            string codeBase = thisExe.CodeBase.Replace("file:///", "");
+            // CodeBase is a URI; its local path is the assembly file, so the catalogue file must
+            // sit beside the loaded assembly.
+            string codeBase = new Uri(thisExe.CodeBase).LocalPath;
             string fileDirectory = Path.GetDirectoryName(codeBase);
             string csvFilePath = Path.Combine(fileDirectory, "KatalogBledow.csv");
             parse(csvFilePath, true);

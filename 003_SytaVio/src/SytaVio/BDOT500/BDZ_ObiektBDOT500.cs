@@ -11,7 +11,7 @@ namespace SytaVio.BDOT500
     /// <summary>
     /// Abstrakcyjna klasa bazowa dla wszystkich obiektów BDOT500
     /// </summary>
-    public abstract class BDZ_ObiektBDOT500 : BDZ_ObiektWersjonowany
+    public abstract partial class BDZ_ObiektBDOT500 : BDZ_ObiektWersjonowany
     {
         public List<string> Dokument { get => dokument; set => dokument = value; }
         public List<BT_IdMaterialu> IdMaterialu { get => idMaterialu; set => idMaterialu = value; }
@@ -313,7 +313,7 @@ namespace SytaVio.BDOT500
                 {
                     foreach (var rodzajPunkt_i in rodzajPunkt)
                     {
-                        vs262.AppendXmlElement(ConstValues.gml_rodzajPunkt, Xlink_role: ConstValues.xlinkHref, XlinkHref: ConstValues.hashInLink + rodzajPunkt_i.Id);
+                        vs262.AppendXmlElement(ConstValues.gml_rodzajPunkt, attribute1Name: ConstValues.xlinkHref, attribute1Value: ConstValues.hashInLink + rodzajPunkt_i.Id);
                     }
                 }
             }
@@ -323,7 +323,7 @@ namespace SytaVio.BDOT500
                 {
                     foreach (var rodzajPunkt_i in rodzajPunkt_relation)
                     {
-                        vs262.AppendXmlElement(ConstValues.gml_rodzajPunkt, Xlink_role: ConstValues.xlinkHref, XlinkHref: ConstValues.hashInLink + rodzajPunkt_i.Id);
+                        vs262.AppendXmlElement(ConstValues.gml_rodzajPunkt, attribute1Name: ConstValues.xlinkHref, attribute1Value: ConstValues.hashInLink + rodzajPunkt_i.Id);
                     }
                 }
             }

@@ -85,7 +85,7 @@ namespace SytaVio.BDOT500
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             XmlElement vs = xmlDocument.CreateElement(ConstValues.BDOTPrefix, ConstValues.gml, ConstValues.gmlUrl);
-            XmlElement vs262 = vs.AppendXmlElement(ConstValues.identifiedObject_properties, Xlink_role: ConstValues.Id, XlinkHref: GmlId);
+            XmlElement vs262 = vs.AppendXmlElement(ConstValues.identifiedObject_properties, attribute1Name: ConstValues.Id, attribute1Value: GmlId);
             vs262.AppendChild(Identifier.ToXml(xmlDocument, false));
             vs262.AppendXmlElement(ConstValues.BT_IIP, IdIIP);
             return vs;

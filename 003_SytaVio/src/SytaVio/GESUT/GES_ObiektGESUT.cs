@@ -563,14 +563,14 @@ namespace SytaVio.GESUT
                 {
                     // The reference value is a fixed prefix joined with the target's Id, which
                     // gives a local href rather than an embedded object.
-                    wnElement.AppendXmlElement(StringTable.KE(), nodeAttributeName: StringTable.CachedString52(), nodeAttributeValue: StringTable.Dx() + korytarzPrzesylowy.Id);
+                    wnElement.AppendXmlElement(StringTable.KE(), attribute1Name: StringTable.CachedString52(), attribute1Value: StringTable.Dx() + korytarzPrzesylowy.Id);
                 }
 
                 if (rodzajPunkt != null)
                 {
                     foreach (var punkt in rodzajPunkt)
                     {
-                        wnElement.AppendXmlElement(StringTable.Ke(), nodeAttributeName: StringTable.CachedString52(), nodeAttributeValue: StringTable.Dx() + punkt.Id);
+                        wnElement.AppendXmlElement(StringTable.Ke(), attribute1Name: StringTable.CachedString52(), attribute1Value: StringTable.Dx() + punkt.Id);
                     }
                 }
             }
@@ -578,14 +578,14 @@ namespace SytaVio.GESUT
             {
                 if (korytarzPrzesylowy_relation != null)
                 {
-                    wnElement.AppendXmlElement(StringTable.KE(), nodeAttributeName: StringTable.CachedString52(), nodeAttributeValue: StringTable.Dx() + korytarzPrzesylowy_relation.Id);
+                    wnElement.AppendXmlElement(StringTable.KE(), attribute1Name: StringTable.CachedString52(), attribute1Value: StringTable.Dx() + korytarzPrzesylowy_relation.Id);
                 }
 
                 if (rodzajPunkt_relation != null)
                 {
                     foreach (var punkt in rodzajPunkt_relation)
                     {
-                        wnElement.AppendXmlElement(StringTable.Ke(), nodeAttributeName: StringTable.CachedString52(), nodeAttributeValue: StringTable.Dx() + punkt.Id);
+                        wnElement.AppendXmlElement(StringTable.Ke(), attribute1Name: StringTable.CachedString52(), attribute1Value: StringTable.Dx() + punkt.Id);
                     }
                 }
             }

@@ -1,7 +1,5 @@
 using SytaVio.GML.Geometry;
 using SytaVio.GESUT.Interface;
-using SytaVio.GML.Base;
-using SytaVio.GML.Geometry.Base;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;

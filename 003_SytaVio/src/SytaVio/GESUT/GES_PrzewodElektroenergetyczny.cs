@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using ClassGml.KatalogBledow;
 using SytaVio.GESUT.Interface;
 using Schema;
 

@@ -77,8 +77,7 @@ namespace SytaVio.GESUT
                         // Each child overwrites the previous one, so with several children only
                         // the last geometry is kept.
                         foreach (var child in element.ChildNodes.OfType<XmlElement>())
-                            _geometria = GM_Primitive.Create(child, ref nilReasonOut, ref bledy,
-                                checkConstraints: true, checkOrientation: true);
+                            _geometria = GM_Primitive.Create(child, ref nilReasonOut, ref bledy);
                         break;
                     case Nazwy.Właściwość.KsztaltUrzadz:
                         _ksztaltUrzadz = element.GetEnumByNameFromXml<GES_KsztaltUrzadz>(ref nilReasonOut, ref bledy,

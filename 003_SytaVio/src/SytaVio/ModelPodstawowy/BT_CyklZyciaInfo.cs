@@ -10,7 +10,7 @@ namespace SytaVio.ModelPodstawowy
     ///     Profil cech GML obiektu niebedacego bezposrednim dziedziczeniem po FeatureMemeber
     ///     o nazwie BT_CyklZyciaInfo (czas trwania wersji obiektu)
     /// </summary>
-    public class BT_CyklZyciaInfo : IToXml
+    public partial class BT_CyklZyciaInfo : IToXml
     {
         #region Fields
 

@@ -11,7 +11,7 @@ namespace SytaVio.ModelPodstawowy
     ///     Profil cech GML obiektu niebedacego dziedziczeniem po FeatureMemeber
     ///     o nazwie BT_Identyfikator (globalny identyfikator obiektu)
     /// </summary>
-    public class BT_Identyfikator : IToXml
+    public partial class BT_Identyfikator : IToXml
     {
 
 

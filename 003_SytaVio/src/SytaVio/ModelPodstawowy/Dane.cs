@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using SytaVio.GML.Feature;
 using SytaVio.GML.Geometry;
 
 namespace SytaVio.ModelPodstawowy
@@ -315,7 +314,7 @@ namespace SytaVio.ModelPodstawowy
                                             // member is handled by the enum reader with catalogue
                                             // error 22100, using rodzajZawartosci as the parent
                                             // element name.
-                                            rodzajZawartosci.Add(child.GetEnumByNameFromXml<ModelPodstawowy.BT_RodzajElementu>(ref nilReason, ref bledy, bladID: 22100, obj: this, elementRodzicielski: Strings.rodzajZawartosci));
+                                            rodzajZawartosci.Add(child.GetEnumByNameFromXml<ModelPodstawowy.BT_RodzajElementu>(ref nilReason, ref bledy, nrBledu: 22100, blednyObiekt: this, blednyAtrybut: Strings.rodzajZawartosci));
                                             break;
                                         }
                                     case Strings.rozszerzenie:

@@ -39,7 +39,7 @@ namespace SytaVio.OS
 		}
 		public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
 		{
-			var element = xmlDocument.CreateElement(XmlHelper.GetNamePrefix(), ModelPodstawowy.XmlNamespace, GetName());
+			var element = xmlDocument.CreateElement(XmlHelper.GetNamePrefix() + Schema.StringTable.CachedString420(), Schema.StringTable.CachedString9());
 
 			element.AppendXmlElement("beginLifespanVersion", this.poczatekWersjiObiektu);
 			// The end date is written only when set; a current version has no endLifespanVersion

@@ -5,7 +5,6 @@ using System.Xml;
 
 using SytaVio.ModelPodstawowy;
 using SytaVio.GML.Geometry;
-using SytaVio.XmlRuleHandler;
 using SytaVio.OS.Obserwacje;
 using Schema;
 

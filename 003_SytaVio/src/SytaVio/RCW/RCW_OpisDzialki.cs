@@ -15,19 +15,19 @@ namespace SytaVio.RCW
 		private string idDzialki;
 		private SytaVio.Area powierzchniaEwidencyjna;
 		private List<SytaVio.EGiB.Adres.EGB_Adres> adresDzialki = new List<SytaVio.EGiB.Adres.EGB_Adres>();
-		private List<SytaVio.RCW.Relation> adresDzialki_relation = new List<SytaVio.RCW.Relation>();
+		private List<Relation> adresDzialki_relation = new List<Relation>();
 		private double? cenaDzialkiEwidencyjnej;
-		private SytaVio.RCW.NilReason? cenaDzialkiEwidencyjnej_nilreason;
+		private NilReason? cenaDzialkiEwidencyjnej_nilreason;
 		private List<RCW_PrzeznaczenieWMPZP?> przeznaczenieWMPZP = new List<RCW_PrzeznaczenieWMPZP?>();
-		private SytaVio.RCW.NilReason? przeznaczenieWMPZP_nilreason;
+		private NilReason? przeznaczenieWMPZP_nilreason;
 		private double? stawkaPodatkuVAT;
-		private SytaVio.RCW.NilReason? stawkaPodatkuVAT_nilreason;
+		private NilReason? stawkaPodatkuVAT_nilreason;
 		private List<RCW_UzbrojenieDzialki?> uzbrojenieIstniejace = new List<RCW_UzbrojenieDzialki?>();
-		private SytaVio.RCW.NilReason? uzbrojenieIstniejace_nilreason;
+		private NilReason? uzbrojenieIstniejace_nilreason;
 		private List<RCW_UzbrojenieDzialki?> uzbrojenieMozliweDoPolaczenia = new List<RCW_UzbrojenieDzialki?>();
-		private SytaVio.RCW.NilReason? uzbrojenieMozliweDoPolaczenia_nilreason;
+		private NilReason? uzbrojenieMozliweDoPolaczenia_nilreason;
 		private double? wartoscDzialkiEwidencyjnej;
-		private SytaVio.RCW.NilReason? wartoscDzialkiEwidencyjnej_nilreason;
+		private NilReason? wartoscDzialkiEwidencyjnej_nilreason;
 
 		public string DodatkoweInformacje
 		{
@@ -49,7 +49,7 @@ namespace SytaVio.RCW
 			get { return this.adresDzialki; }
 			set { this.adresDzialki = value; }
 		}
-		public List<SytaVio.RCW.Relation> AdresDzialki_relation
+		public List<Relation> AdresDzialki_relation
 		{
 			get { return this.adresDzialki_relation; }
 			set { this.adresDzialki_relation = value; }
@@ -59,7 +59,7 @@ namespace SytaVio.RCW
 			get { return this.cenaDzialkiEwidencyjnej; }
 			set { this.cenaDzialkiEwidencyjnej = value; }
 		}
-		public SytaVio.RCW.NilReason? CenaDzialkiEwidencyjnej_nilreason
+		public NilReason? CenaDzialkiEwidencyjnej_nilreason
 		{
 			get { return this.cenaDzialkiEwidencyjnej_nilreason; }
 			set { this.cenaDzialkiEwidencyjnej_nilreason = value; }
@@ -69,7 +69,7 @@ namespace SytaVio.RCW
 			get { return this.przeznaczenieWMPZP; }
 			set { this.przeznaczenieWMPZP = value; }
 		}
-		public SytaVio.RCW.NilReason? PrzeznaczenieWMPZP_nilreason
+		public NilReason? PrzeznaczenieWMPZP_nilreason
 		{
 			get { return this.przeznaczenieWMPZP_nilreason; }
 			set { this.przeznaczenieWMPZP_nilreason = value; }
@@ -79,7 +79,7 @@ namespace SytaVio.RCW
 			get { return this.stawkaPodatkuVAT; }
 			set { this.stawkaPodatkuVAT = value; }
 		}
-		public SytaVio.RCW.NilReason? StawkaPodatkuVAT_nilreason
+		public NilReason? StawkaPodatkuVAT_nilreason
 		{
 			get { return this.stawkaPodatkuVAT_nilreason; }
 			set { this.stawkaPodatkuVAT_nilreason = value; }
@@ -89,7 +89,7 @@ namespace SytaVio.RCW
 			get { return this.uzbrojenieIstniejace; }
 			set { this.uzbrojenieIstniejace = value; }
 		}
-		public SytaVio.RCW.NilReason? UzbrojenieIstniejace_nilreason
+		public NilReason? UzbrojenieIstniejace_nilreason
 		{
 			get { return this.uzbrojenieIstniejace_nilreason; }
 			set { this.uzbrojenieIstniejace_nilreason = value; }
@@ -99,7 +99,7 @@ namespace SytaVio.RCW
 			get { return this.uzbrojenieMozliweDoPolaczenia; }
 			set { this.uzbrojenieMozliweDoPolaczenia = value; }
 		}
-		public SytaVio.RCW.NilReason? UzbrojenieMozliweDoPolaczenia_nilreason
+		public NilReason? UzbrojenieMozliweDoPolaczenia_nilreason
 		{
 			get { return this.uzbrojenieMozliweDoPolaczenia_nilreason; }
 			set { this.uzbrojenieMozliweDoPolaczenia_nilreason = value; }
@@ -109,7 +109,7 @@ namespace SytaVio.RCW
 			get { return this.wartoscDzialkiEwidencyjnej; }
 			set { this.wartoscDzialkiEwidencyjnej = value; }
 		}
-		public SytaVio.RCW.NilReason? WartoscDzialkiEwidencyjnej_nilreason
+		public NilReason? WartoscDzialkiEwidencyjnej_nilreason
 		{
 			get { return this.wartoscDzialkiEwidencyjnej_nilreason; }
 			set { this.wartoscDzialkiEwidencyjnej_nilreason = value; }
@@ -141,7 +141,7 @@ namespace SytaVio.RCW
 						this.idDzialki = element.GetStringFromXml(out nilReason, ref bledy);
 						break;
 					case var _ when element.Name == Schema.StringTable.kr():
-						this.powierzchniaEwidencyjna = new Area(element, out nilReason, ref bledy);
+						this.powierzchniaEwidencyjna = new Area(element, ref nilReason, ref bledy);
 						break;
 					case var _ when element.Name == Schema.StringTable.kS():
 						// Reading keeps only the raw link. AdresDzialki is never filled from XML,
@@ -194,7 +194,7 @@ namespace SytaVio.RCW
 		/// The relation list is not a parameter and stays empty. With migrateMode set, ToXml
 		/// therefore writes one empty address element for objects built here.
 		/// </summary>
-		public RCW_OpisDzialki(string gmlId, Identifier identifier, SytaVio.ModelPodstawowy.BT_Identyfikator idIIP, DateTime? startObiekt, DateTime? startWersjaObiekt, string dodatkoweInformacje, string idDzialki, SytaVio.Area powierzchniaEwidencyjna, List<SytaVio.EGiB.Adres.EGB_Adres> adresDzialki, DateTime? koniecObiekt = default, DateTime? koniecWersjaObiekt = default, double? cenaDzialkiEwidencyjnej = default, SytaVio.RCW.NilReason? cenaDzialkiEwidencyjnej_nilreason = default, List<RCW_PrzeznaczenieWMPZP?> przeznaczenieWMPZP = default, SytaVio.RCW.NilReason? przeznaczenieWMPZP_nilreason = default, double? stawkaPodatkuVAT = default, SytaVio.RCW.NilReason? stawkaPodatkuVAT_nilreason = default, List<RCW_UzbrojenieDzialki?> uzbrojenieIstniejace = default, SytaVio.RCW.NilReason? uzbrojenieIstniejace_nilreason = default, List<RCW_UzbrojenieDzialki?> uzbrojenieMozliweDoPolaczenia = default, SytaVio.RCW.NilReason? uzbrojenieMozliweDoPolaczenia_nilreason = default, double? wartoscDzialkiEwidencyjnej = default, SytaVio.RCW.NilReason? wartoscDzialkiEwidencyjnej_nilreason = default)
+		public RCW_OpisDzialki(string gmlId, Identifier identifier, SytaVio.ModelPodstawowy.BT_Identyfikator idIIP, DateTime? startObiekt, DateTime? startWersjaObiekt, string dodatkoweInformacje, string idDzialki, SytaVio.Area powierzchniaEwidencyjna, List<SytaVio.EGiB.Adres.EGB_Adres> adresDzialki, DateTime? koniecObiekt = default, DateTime? koniecWersjaObiekt = default, double? cenaDzialkiEwidencyjnej = default, NilReason? cenaDzialkiEwidencyjnej_nilreason = default, List<RCW_PrzeznaczenieWMPZP?> przeznaczenieWMPZP = default, NilReason? przeznaczenieWMPZP_nilreason = default, double? stawkaPodatkuVAT = default, NilReason? stawkaPodatkuVAT_nilreason = default, List<RCW_UzbrojenieDzialki?> uzbrojenieIstniejace = default, NilReason? uzbrojenieIstniejace_nilreason = default, List<RCW_UzbrojenieDzialki?> uzbrojenieMozliweDoPolaczenia = default, NilReason? uzbrojenieMozliweDoPolaczenia_nilreason = default, double? wartoscDzialkiEwidencyjnej = default, NilReason? wartoscDzialkiEwidencyjnej_nilreason = default)
 		: base(gmlId, identifier, idIIP, startObiekt, startWersjaObiekt, koniecObiekt, koniecWersjaObiekt)
 		{
 			this.dodatkoweInformacje = dodatkoweInformacje;
@@ -326,7 +326,7 @@ namespace SytaVio.RCW
 			{
 				if (adresDzialki_relation != null && adresDzialki_relation.Count() > 0)
 				{
-					foreach (SytaVio.RCW.Relation adresDzialki_ in adresDzialki_relation)
+					foreach (Relation adresDzialki_ in adresDzialki_relation)
 					{
 						element.AppendXmlElement(Schema.StringTable.kS(), null, Schema.StringTable.CachedString52(), adresDzialki_.Href);
 					}

@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using static SytaVio.BDOT500.BDZ_Statyczne;
 
 namespace SytaVio.BDOT500.Budowle
 {

@@ -7,7 +7,6 @@ using SytaVio.GML;
 using SytaVio.GML.Geometry;
 using SytaVio.ModelPodstawowy;
 using Schema;
-using XMLUtilities;
 
 namespace SytaVio.BDOT500.Inne
 {

@@ -268,7 +268,7 @@ case ArrayResource.StringResource.element_rodzajPunkt:
 BDZ_Plac.AppendXmlElement(ArrayResource.StringResource.element_geometria, this._geometria);
 // The material is written together with its nil reason, so an unknown material keeps its reason on
 // a round trip.
-BDZ_Plac.AppendXmlElement(ArrayResource.StringResource.element_materialNaw, Dictionaries.GetName(this._materialNaw),default(DateTime?),default(string),default(string),default(string),MaterialNaw_nilReason);
+BDZ_Plac.AppendXmlElement(ArrayResource.StringResource.element_materialNaw, Dictionaries.GetName(this._materialNaw),default(string),default(string),default(string),default(string),MaterialNaw_nilReason);
 // A non-empty list wins over a nil reason, with one element per entry. With neither, a single
 // element with no value is written.
 if(this._rodzajKomun != null && this._rodzajKomun.Count >0)

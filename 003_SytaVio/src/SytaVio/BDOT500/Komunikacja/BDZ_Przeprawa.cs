@@ -12,7 +12,7 @@ namespace SytaVio.BDOT500.Komunikacja
     /// <summary>
     /// A class representing to BDZ_Przeprawa from BDOT500
     /// </summary>
-    public class BDZ_Przeprawa : BDZ_ObiektBDOT500, IGeom
+    public partial class BDZ_Przeprawa : BDZ_ObiektBDOT500, IGeom
     {
         /// <summary>
         /// A method returning geometry collection for geometry from GML XML

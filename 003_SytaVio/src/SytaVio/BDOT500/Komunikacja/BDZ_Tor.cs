@@ -12,7 +12,7 @@ namespace SytaVio.BDOT500.Komunikacja
     /// <summary>
     /// A class representing to BDZ_Tor from BDOT500
     /// </summary>
-    public class BDZ_Tor : BDZ_ObiektBDOT500, IGeom
+    public partial class BDZ_Tor : BDZ_ObiektBDOT500, IGeom
     {
         /// <summary>
         /// A method returning geometry collection for geometry from GML XML

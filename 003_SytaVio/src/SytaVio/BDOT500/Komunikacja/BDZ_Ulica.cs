@@ -12,7 +12,7 @@ namespace SytaVio.BDOT500.Komunikacja
     /// <summary>
     /// A class representing to BDZ_Ulica from BDOT500
     /// </summary>
-    public class BDZ_Ulica : BDZ_ObiektBDOT500, IGeom
+    public partial class BDZ_Ulica : BDZ_ObiektBDOT500, IGeom
     {
         /// <summary>
         /// A method returning geometry collection for geometry from GML XML

@@ -9,7 +9,7 @@ namespace SytaVio.BDOT500.PokrycieTerenu {
 	/// Permanent crop or lawn area with one surface geometry and a required crop type. All other
 	/// attributes come from the base object.
 	/// </summary>
-	public class BDZ_TerenUprawTrwalychITrawnik : BDZ_ObiektBDOT500, IGeom {
+	public partial class BDZ_TerenUprawTrwalychITrawnik : BDZ_ObiektBDOT500, IGeom {
 		/// <summary>
 		/// A new collection is built on each read. It is empty, never null, when no geometry is
 		/// set.
@@ -93,7 +93,7 @@ namespace SytaVio.BDOT500.PokrycieTerenu {
 						// Each child element is parsed and assigned in turn, so when there are
 						// several surfaces only the last one is kept.
 						foreach (var item in rodzajElement.ChildNodes.OfType<XmlElement>()) {
-							Geometria = GM_Surface.Create(item, out errorNil, ref bledy);
+							Geometria = GM_Surface.Create(item, ref errorNil, ref bledy);
 						}
 						break;
 					}

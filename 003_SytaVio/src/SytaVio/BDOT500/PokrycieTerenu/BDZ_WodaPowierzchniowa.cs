@@ -9,7 +9,7 @@ namespace SytaVio.BDOT500.PokrycieTerenu {
 	/// Surface water area with one surface geometry, a required water type and an optional name.
 	/// When the name is absent, a nil reason is expected instead.
 	/// </summary>
-	public class BDZ_WodaPowierzchniowa : BDZ_ObiektBDOT500, IGeom {
+	public partial class BDZ_WodaPowierzchniowa : BDZ_ObiektBDOT500, IGeom {
 		public GeometryCollection Geom {
 			get {
 				if (Geometria != null) {
@@ -112,7 +112,7 @@ namespace SytaVio.BDOT500.PokrycieTerenu {
 						// Each child element overwrites the previous one, so only the last surface
 						// is kept.
 						foreach (var item in rodzajElement.ChildNodes.OfType<XmlElement>()) {
-							Geometria = GM_Surface.Create(item, out errorNil, ref bledy);
+							Geometria = GM_Surface.Create(item, ref errorNil, ref bledy);
 						}
 						break;
 					}

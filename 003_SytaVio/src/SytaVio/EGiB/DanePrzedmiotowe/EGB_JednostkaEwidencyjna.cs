@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using SytaVio.EGiB.AdresyIJednostkiPrzestrzenne;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.EGiB.PodstawaPrawna;

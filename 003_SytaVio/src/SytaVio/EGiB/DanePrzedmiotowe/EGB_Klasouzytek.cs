@@ -147,7 +147,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
             // The uom attribute is taken from the area. With no area it stays null, and ToString
             // on a null nullable gives an empty string.
-            Enumerations.UOM? tempUom = null;
+            UOM? tempUom = null;
             if (powierzchniaEwidencyjnaKlasouzytku != null)
                 tempUom = powierzchniaEwidencyjnaKlasouzytku.Uom;
 

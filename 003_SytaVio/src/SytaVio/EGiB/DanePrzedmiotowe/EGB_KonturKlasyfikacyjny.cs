@@ -1,7 +1,6 @@
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
 using SytaVio.ModelPodstawowy;
-using SytaVio.ModelPodstawowy.TypyDanych;
 using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.EGiB.PodstawaPrawna;
 using Schema;

@@ -2,7 +2,6 @@ using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.EGiB.PodstawaPrawna;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
-using SytaVio.ModelPodstawowy.TypyDanych;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -251,9 +251,9 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             EGB_JednostkaRejestrowaLokali jrDlaLokalu = null,
             DateTime? koniecObiekt = null,
             DateTime? koniecWersjaObiekt = null,
-            SytaVio.EGiB.PodstawaPrawna.Change podstawaPrawnaUtworzeniaWersjiObiektu = null,
+            SytaVio.EGiB.PodstawaPrawna.EGB_Zmiana podstawaPrawnaUtworzeniaWersjiObiektu = null,
             NilReason? podstawaPrawnaUtworzeniaWersjiObiektu_nilReason = null,
-            SytaVio.EGiB.PodstawaPrawna.Change podstawaPrawnaUsunieciaObiektu = null,
+            SytaVio.EGiB.PodstawaPrawna.EGB_Zmiana podstawaPrawnaUsunieciaObiektu = null,
             /*0n*/
             List<SytaVio.ModelPodstawowy.BT_Dokument> dokument2 = null
             ) : base(gmlId, identifier, idIIP, startObiekt, startWersjaObiekt,

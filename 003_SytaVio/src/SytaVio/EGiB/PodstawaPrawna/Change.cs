@@ -10,7 +10,7 @@ namespace SytaVio.EGiB.PodstawaPrawna
   /// Register change record with references to survey records and documents, kept both as loaded
   /// objects and as raw xlink relations.
   /// </summary>
-  public class Change : EGB_ReferencyjnyObiektPrzestrzenny
+  public class EGB_Zmiana : EGB_ReferencyjnyObiektPrzestrzenny
   {
     #region Właściwości
     public DateTime? StartObiekt { get; set; }
@@ -33,7 +33,7 @@ namespace SytaVio.EGiB.PodstawaPrawna
     #endregion
 
     #region Konstruktory
-    public Change(DateTime? dataAkceptacjiZmiany, DateTime? dataPrzyjeciaZgloszeniaZmiany, string gmlId, Identifier identifier, BT_Identyfikator idIIP, DateTime? startObiekt, string nrZmiany = null, string opisZmiany = null, List<EGB_OperatTechniczny> operatTechniczny = null, List<BT_Dokument> dokument1 = null) : base(gmlId, identifier, idIIP)
+    public EGB_Zmiana(DateTime? dataAkceptacjiZmiany, DateTime? dataPrzyjeciaZgloszeniaZmiany, string gmlId, Identifier identifier, BT_Identyfikator idIIP, DateTime? startObiekt, string nrZmiany = null, string opisZmiany = null, List<EGB_OperatTechniczny> operatTechniczny = null, List<BT_Dokument> dokument1 = null) : base(gmlId, identifier, idIIP)
     {
       this.StartObiekt = startObiekt;
       this.DataAkceptacjiZmiany = dataAkceptacjiZmiany;
@@ -52,7 +52,7 @@ namespace SytaVio.EGiB.PodstawaPrawna
     /// <summary>
     /// Only the identifier and IdIIP are skipped; unknown children give catalogue error 48005.
     /// </summary>
-    public Change(XmlElement xmlElement) : base(xmlElement)
+    public EGB_Zmiana(XmlElement xmlElement) : base(xmlElement)
     {
       NilReason? defaultNilReason = null;
             foreach (var childElement in xmlElement.ChildNodes.OfType<XmlElement>())

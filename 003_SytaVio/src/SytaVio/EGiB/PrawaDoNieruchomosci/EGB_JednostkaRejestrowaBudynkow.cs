@@ -79,9 +79,9 @@ namespace SytaVio.EGiB.PrawaDoNieruchomosci
             List<EGB_JednostkaRejestrowaGruntow> jrgZwiazanaZJrb,
             DateTime? koniecObiekt = null, 
             DateTime? koniecWersjaObiekt = null, 
-            PodstawaPrawna.Change podstawaPrawnaUtworzeniaWersjiObiektu = null,
+            PodstawaPrawna.EGB_Zmiana podstawaPrawnaUtworzeniaWersjiObiektu = null,
             NilReason? podstawaPrawnaUtworzeniaWersjiObiektu_nilReason = null, 
-            PodstawaPrawna.Change podstawaPrawnaUsunieciaObiektu = null,
+            PodstawaPrawna.EGB_Zmiana podstawaPrawnaUsunieciaObiektu = null,
             List<ModelPodstawowy.BT_Dokument> dokument2 = null) :
             
             base(gmlId, identifier, idIIP, startObiekt, startWersjaObiekt, koniecObiekt, koniecWersjaObiekt, podstawaPrawnaUtworzeniaWersjiObiektu, podstawaPrawnaUtworzeniaWersjiObiektu_nilReason, podstawaPrawnaUsunieciaObiektu, dokument2)

@@ -1,6 +1,5 @@
 using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.EGiB.PodstawaPrawna;
-using SytaVio.EGiB.SlownikiKodowe;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
 using SytaVio.ModelPodstawowy;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Linq;
-using SytaVio.Interfejsy;
 using System.Xml.Serialization;
 using Hashing;
 using Schema;

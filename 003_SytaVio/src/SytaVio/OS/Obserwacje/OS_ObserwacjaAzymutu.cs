@@ -1,10 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
-using SytaVio.abstractGML;
-using SytaVio.BasetypesOBJ;
-using SytaVio.Enums;
-using SytaVio.Interfaces;
 using SytaVio.ModelPodstawowy;
 using System;
 

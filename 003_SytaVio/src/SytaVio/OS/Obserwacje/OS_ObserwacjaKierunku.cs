@@ -9,7 +9,7 @@ namespace SytaVio.OS.Obserwacje
     /// <summary>
     /// Klasa - OS_ObserwacjaKierunku
     /// </summary>
-    public class OS_ObserwacjaKierunku : OS_Obserwacja
+    public partial class OS_ObserwacjaKierunku : OS_Obserwacja
     {
         private OS_OgolnyPunktOsnowy celTMP;
         /// <summary>

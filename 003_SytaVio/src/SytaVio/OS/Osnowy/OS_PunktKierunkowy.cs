@@ -10,7 +10,7 @@ namespace SytaVio.OS.Osnowy
     /// A direction reference point, read from or written to GML; its link to a horizontal network
     /// point is kept both as an object (normal writing) and as a raw relation (migration writing).
     /// </summary>
-    public sealed class OS_PunktKierunkowy : GML.FeatureMember, IConstrainedXmlObject
+    public sealed partial class OS_PunktKierunkowy : GML.FeatureMember, IConstrainedXmlObject
     {
         private Angle azymut;
         private Distance dlugosc;

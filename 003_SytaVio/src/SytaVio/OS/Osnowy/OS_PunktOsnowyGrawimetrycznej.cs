@@ -10,7 +10,7 @@ namespace SytaVio.OS.Osnowy
     /// A gravimetric network point. Elements in pomijaneElementy are recognised here and do not
     /// raise the unknown-element error.
     /// </summary>
-    public sealed class OS_PunktOsnowyGrawimetrycznej : OS_OgolnyPunktOsnowy
+    public sealed partial class OS_PunktOsnowyGrawimetrycznej : OS_OgolnyPunktOsnowy
     {
         /// <summary>
         /// Names of child elements that the constructor accepts without reporting them, even though

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using SytaVio;
-using SytaVio.Exceptions;
-using SytaVio.Messages;
 using Schema;
 
 namespace SytaVio.OS.Osnowy

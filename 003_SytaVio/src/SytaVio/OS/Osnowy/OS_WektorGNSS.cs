@@ -1,4 +1,3 @@
-using SytaVio.Interfejsy;
 using SytaVio.ModelPodstawowy;
 using Hashing;
 using Schema;

@@ -1,0 +1,8 @@
+namespace SytaVio.ModelPodstawowy
+{
+    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    public partial class BT_Identyfikator
+    {
+        public const string nameOf_idIIP = "nameOf_idIIP";
+    }
+}

@@ -1,0 +1,8 @@
+namespace SytaVio.OS.Obserwacje
+{
+    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    public partial class OS_ObserwacjaKierunku
+    {
+        public const string gmlObserwacjaKierunku_LocalName = "gmlObserwacjaKierunku_LocalName";
+    }
+}

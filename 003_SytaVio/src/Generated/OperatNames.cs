@@ -1,0 +1,8 @@
+namespace SytaVio.OS.Osnowy
+{
+    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    public static class OperatNames
+    {
+        public const string UomName = "UomName";
+    }
+}

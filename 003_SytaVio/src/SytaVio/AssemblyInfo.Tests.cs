@@ -1,0 +1,4 @@
+using System.Runtime.CompilerServices;
+
+// The tests fill Schema.StringTable.StringCache with neutral tokens (shared/PLAN.md §3).
+[assembly: InternalsVisibleTo("Tests")]
