@@ -7,9 +7,9 @@ namespace SytaVio.GML.Geometry
 {
     /// <summary>
     /// Converts the GML geometry to OGC WKT and back. Coordinates keep the GML order ("x y").
-    /// Surfaces are written as POLYGON, multi-surfaces as MULTIPOLYGON and every curve or ring as
-    /// LINESTRING; reading looks at the nesting of the brackets, not at the type name, so
-    /// SURFACE and MULTISURFACE texts read the same way.
+    /// Surfaces are written as POLYGON, multi-surfaces as MULTIPOLYGON, curves as LINESTRING and
+    /// rings as closed LINESTRING; reading looks at the nesting of the brackets, not at the type
+    /// name, so SURFACE and MULTISURFACE texts read the same way.
     /// </summary>
     public static class WKTConverter
     {
@@ -28,9 +28,14 @@ namespace SytaVio.GML.Geometry
                     var u = envelope.UpperCorner;
                     return "POLYGON ((" + string.Join(", ", Position(l.X, l.Y), Position(u.X, l.Y), Position(u.X, u.Y), Position(l.X, u.Y), Position(l.X, l.Y)) + "))";
                 case GM_Surface surface:
-                    return "POLYGON " + Rings(surface);
+                    return "POLYGON " + Rings(surface.Exterior, surface.Interiors);
+                case PolygonPatch patch:
+                    return "POLYGON " + Rings(patch.Exterior, patch.Interiors);
                 case MultiSurface multiSurface:
-                    return "MULTIPOLYGON (" + string.Join(", ", multiSurface.SurfaceMembers.Select(Rings)) + ")";
+                    return "MULTIPOLYGON (" + string.Join(", ", multiSurface.SurfaceMembers.Select(m => Rings(m.Exterior, m.Interiors))) + ")";
+                case AbstractRing _:
+                case Ring _:
+                    return "LINESTRING " + Positions(geometry.AllCoordinates);
                 default:
                     return "LINESTRING " + Positions(geometry.Coordinates);
             }
@@ -41,11 +46,11 @@ namespace SytaVio.GML.Geometry
             return "GEOMETRYCOLLECTION (" + string.Join(", ", geometryCollection.Select(ToWKT)) + ")";
         }
 
-        static string Rings(GM_Surface surface)
+        static string Rings(Exterior exterior, List<Interior> interiors)
         {
-            var rings = new List<string> { Positions(surface.Exterior?.Coordinates) };
-            if (surface.Interiors != null)
-                rings.AddRange(surface.Interiors.Select(i => Positions(i.Coordinates)));
+            var rings = new List<string> { Positions(exterior?.AllCoordinates) };
+            if (interiors != null)
+                rings.AddRange(interiors.Select(i => Positions(i.AllCoordinates)));
             return "(" + string.Join(", ", rings) + ")";
         }
 
