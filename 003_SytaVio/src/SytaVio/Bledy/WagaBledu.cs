@@ -13,7 +13,7 @@ namespace SytaVio
         Krytyczny,
         Bardzo_Istotny,
         Istotny,
-        Wzgledny_,
+        Wzgledny_3,
         Pomocniczy,
         Informacja,
         Kontrolna,

@@ -29,7 +29,11 @@ namespace SytaVio
         [Enum(nameof(Dziesiec), nameof(Dziesiec))] Dziesiec,
         [Enum(nameof(szacowany), nameof(szacowany))] szacowany,
         [Enum(nameof(Istnieje), nameof(Istnieje))] Istnieje,
-        [Enum(nameof(BrakDanych), nameof(BrakDanych))] BrakDanych
+        [Enum(nameof(BrakDanych), nameof(BrakDanych))] BrakDanych,
+        [Enum(nameof(gt10_tys_m2), nameof(gt10_tys_m2))] gt10_tys_m2,
+        [Enum(nameof(P2), nameof(P2))] P2,
+        [Enum(nameof(Dokladnosc1), nameof(Dokladnosc1))] Dokladnosc1,
+        [Enum(nameof(Dokladnosc_002), nameof(Dokladnosc_002))] Dokladnosc_002
     }
 
     /// <summary>
