@@ -1,4 +1,3 @@
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
@@ -109,6 +108,9 @@ namespace OknoMapy
             mapZoomToolStrip.Items[5].ToolTipText = "Przesuń";
             mapZoomToolStrip.Items[7].ToolTipText = "Poprzedni widok";
             mapZoomToolStrip.Items[8].ToolTipText = "Ostatni widok";
+
+            // Mono's ToolStripPanel shows a single row, so the query toolbar joins the first one.
+            mapQueryToolStrip.Location = new System.Drawing.Point(mapZoomToolStrip.Right, 0);
 
             mapQueryToolStrip.Items.Insert(5, toolStripLabelAktywnaWarstwa);
             mapQueryToolStrip.Items[0].ToolTipText = "Usuń zaznaczenie";
@@ -226,7 +228,7 @@ namespace OknoMapy
             this.Text = "Mapa (" + title + ")";
         }
 
-        private void MapBox_MouseMove(Coordinate worldPos, MouseEventArgs imagePos)
+        private void MapBox_MouseMove(NetTopologySuite.Geometries.Coordinate worldPos, MouseEventArgs imagePos)
         {
             // Wyświetlanie współrzędnych myszy na pasku statusu
 
@@ -292,9 +294,7 @@ namespace OknoMapy
         {
             if (bound != null)
             {
-                // The GML corners' Y values become the map envelope's first (X) range and their X
-                // values its second (Y) range.
-                GeoAPI.Geometries.Envelope envelope = new GeoAPI.Geometries.Envelope(bound.LowerCorner.Y, bound.UpperCorner.Y, bound.LowerCorner.X, bound.UpperCorner.X);
+                NetTopologySuite.Geometries.Envelope envelope = new NetTopologySuite.Geometries.Envelope(bound.LowerCorner.X, bound.UpperCorner.X, bound.LowerCorner.Y, bound.UpperCorner.Y);
                 
                 mapBox.Map.ZoomToBox(envelope);
                 mapBox.Refresh();
