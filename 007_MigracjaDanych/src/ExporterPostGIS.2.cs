@@ -65,7 +65,7 @@ namespace MigracjaDanych
                     {
                         npgsqlCommand.Connection = npgsqlConnection;
                         npgsqlCommand.CommandType = System.Data.CommandType.Text;
-                        npgsqlCommand.CommandText = "insert into \"" + schemaValue + "podstawaprawnausunineciao\" (\"id\", \"egb_ogolnyobiekt\", \"egb_zmiana\") values (@id, @egb_ogolnyobiekt, @egb_zmiana)";
+                        npgsqlCommand.CommandText = "insert into \"" + schemaValue + "podstawaprawnausunieciao\" (\"id\", \"egb_ogolnyobiekt\", \"egb_zmiana\") values (@id, @egb_ogolnyobiekt, @egb_zmiana)";
                         AddNpgsqlParameter(npgsqlCommand, "id", NpgsqlTypes.NpgsqlDbType.Integer, id_podstawaPrawnaUsunieciaObiektu++);
                         AddNpgsqlParameter(npgsqlCommand, "egb_ogolnyobiekt", NpgsqlTypes.NpgsqlDbType.Text, eGB_OgolnyObiekt.Id);
                         AddNpgsqlParameter(npgsqlCommand, "egb_zmiana", NpgsqlTypes.NpgsqlDbType.Text, eGB_OgolnyObiekt.PodstawaPrawnaUsunieciaObiektu.Id);
@@ -118,7 +118,7 @@ namespace MigracjaDanych
                     {
                         npgsqlCommand.Connection = npgsqlConnection;
                         npgsqlCommand.CommandType = System.Data.CommandType.Text;
-                        npgsqlCommand.CommandText = "insert into \"" + schemaValue + "podstawaprawnausunineciao\" (\"id\", \"egb_ogolnyobiekt\", \"egb_zmiana\") values (@id, @egb_ogolnyobiekt, @egb_zmiana)";
+                        npgsqlCommand.CommandText = "insert into \"" + schemaValue + "podstawaprawnausunieciao\" (\"id\", \"egb_ogolnyobiekt\", \"egb_zmiana\") values (@id, @egb_ogolnyobiekt, @egb_zmiana)";
                         AddNpgsqlParameter(npgsqlCommand, "id", NpgsqlTypes.NpgsqlDbType.Integer, id_podstawaPrawnaUsunieciaObiektu++);
                         AddNpgsqlParameter(npgsqlCommand, "egb_ogolnyobiekt", NpgsqlTypes.NpgsqlDbType.Text, eGB_OgolnyObiekt.Id);
                         AddNpgsqlParameter(npgsqlCommand, "egb_zmiana", NpgsqlTypes.NpgsqlDbType.Text, eGB_OgolnyObiekt.PodstawaPrawnaUsunieciaObiektu_relation.Id);

@@ -5,8 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using test2.UnitTesty;
-using static test2.epsg;
 
 namespace MigracjaDanych
 {
@@ -44,7 +42,7 @@ namespace MigracjaDanych
                     // The envelope alone is loaded into a separate document so the Envelope
                     // constructor sees it as the root element.
                     doc.LoadXml(reader2.ReadOuterXml());
-                    mng.FeatureCollection.BoundedBy=new GML.Geometry.Envelope(doc.DocumentElement, ref SumNilReason, ref mng.FeatureCollection.bledy, false, true, true);
+                    mng.FeatureCollection.BoundedBy=new SytaVio.GML.Geometry.Envelope(doc.DocumentElement, ref SumNilReason, ref mng.FeatureCollection.bledy, false, true, true);
                     break;
                 }
                 else if (reader2.NodeType == XmlNodeType.Element && reader2.Name == "gml:featureMember")
@@ -79,7 +77,7 @@ namespace MigracjaDanych
                 }
                 if (featureNames == null || featureNames != null && featureNames.Contains(featureName))
                 {
-                    GML.FeatureMember record = mng.Create(root);
+                    SytaVio.GML.FeatureMember record = mng.Create(root);
                     if (record != null)
                     {
                         mng.FeatureCollection.Add(record, false);
@@ -88,13 +86,13 @@ namespace MigracjaDanych
                     else
                     {
                         mng.FeatureCollection.Bledy.Add(new Blad(
-                            kodBledu: 11004,
-                            context: this,
-                            opis: "featureMember",
-                            lokalizacja: reader2.Name,
-                            kategoria: Bledy.Kategoria.B_wczytywania_124,
-                            waga: Bledy.Waga.Warning_1,
-                            value: $"Nieprawidłowa nazwa klasy obiektów: {reader2.Name}"
+                            nrBledu: 11004,
+                            blednyObiekt: this,
+                            blednyAtrybut: "featureMember",
+                            blednaWartosc: reader2.Name,
+                            kategoriaBledu: KategoriaBledu.NieudaneWczytywanieFeatureMember,
+                            wagaBledu: WagaBledu.Istotny,
+                            szczegolyBledu: $"Nieprawidłowa nazwa klasy obiektów: {reader2.Name}"
                             ));
                     }
                 }

@@ -1,23 +1,8 @@
 using SytaVio;
-using SytaVio.Adresy;
-using SytaVio.Dokumenty;
 using SytaVio.EGiB.OgolnyObiekt;
-using SytaVio.EGiB.Struktury;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
-using SytaVio.KSH;
-using SytaVio.LiniowyPorzadekEGiB;
-using SytaVio.LiniowyPorzadekEGiB.BufforLiniowegoPorzadkuUAIP;
-using SytaVio.LiniowyPorzadekEGiB.HistoriaEgib;
-using SytaVio.LiniowyPorzadekEGiB.PrzetwarzanieWsadowe;
-using SytaVio.LiniowyPorzadekEGiB.PrzetwarzanieWsadowe.ExportKarto;
-using SytaVio.LiniowyPorzadekEGiB.PrzetwarzanieWsadowe.ImportKarto;
-using SytaVio.LiniowyPorzadekEGiB.Zestawienia;
 using SytaVio.ModelPodstawowy;
-using SytaVio.Ogolne;
-using SytaVio.OIIP;
-using SytaVio.Utilities;
-using SytaVio.ZESP1OT;
 using Npgsql;
 using NpgsqlTypes;
 using System;
@@ -26,7 +11,7 @@ using System.Linq;
 
 namespace MigracjaDanych
 {
-    public class ExporterPostgis: Exporter
+    public partial class ExporterPostgis: Exporter
     {
         public event EventHandler<ProgressEventArgs> FeatureExported;
         /// <summary>

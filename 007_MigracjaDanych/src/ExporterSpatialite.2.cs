@@ -54,7 +54,7 @@ namespace MigracjaDanych
                     {
                         sqLiteCommand.Connection = sqLiteConnection;
                         sqLiteCommand.CommandType = System.Data.CommandType.Text;
-                        sqLiteCommand.CommandText = $"insert into \"podstawaprawnausunineciao\" (\"id\", \"egb_ogolnyobiekt\", \"egb_zmiana\") values (@id, @egb_ogolnyobiekt, @egb_zmiana)";
+                        sqLiteCommand.CommandText = $"insert into \"podstawaprawnausunieciao\" (\"id\", \"egb_ogolnyobiekt\", \"egb_zmiana\") values (@id, @egb_ogolnyobiekt, @egb_zmiana)";
                         AddSQLiteParameter(sqLiteCommand, "id", System.Data.DbType.Int64, id_podstawaPrawnaUsunieciaObiektu++);
                         AddSQLiteParameter(sqLiteCommand, "egb_ogolnyobiekt", System.Data.DbType.String, eGB_OgolnyObiekt.Id);
                         AddSQLiteParameter(sqLiteCommand, "egb_zmiana", System.Data.DbType.String, eGB_OgolnyObiekt.PodstawaPrawnaUsunieciaObiektu.Id);
@@ -106,7 +106,7 @@ namespace MigracjaDanych
                     {
                         sqLiteCommand.Connection = sqLiteConnection;
                         sqLiteCommand.CommandType = System.Data.CommandType.Text;
-                        sqLiteCommand.CommandText = $"insert into \"podstawaprawnausunineciao\" (\"id\", \"egb_ogolnyobiekt\", \"egb_zmiana\") values (@id, @egb_ogolnyobiekt, @egb_zmiana)";
+                        sqLiteCommand.CommandText = $"insert into \"podstawaprawnausunieciao\" (\"id\", \"egb_ogolnyobiekt\", \"egb_zmiana\") values (@id, @egb_ogolnyobiekt, @egb_zmiana)";
                         AddSQLiteParameter(sqLiteCommand, "id", System.Data.DbType.Int64, id_podstawaPrawnaUsunieciaObiektu++);
                         AddSQLiteParameter(sqLiteCommand, "egb_ogolnyobiekt", System.Data.DbType.String, eGB_OgolnyObiekt.Id);
                         AddSQLiteParameter(sqLiteCommand, "egb_zmiana", System.Data.DbType.String, eGB_OgolnyObiekt.PodstawaPrawnaUsunieciaObiektu_relation.Id);

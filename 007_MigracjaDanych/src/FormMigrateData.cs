@@ -35,6 +35,7 @@ namespace MigracjaDanych
             this.migrator = migrator;
 
             InitializeComponent();
+            NazwijWezly(treeViewListaObiektow.Nodes);
 
             toolStripStatusLabel.BackColor = System.Drawing.Color.Transparent;
 

@@ -41,7 +41,7 @@ public partial class ImporterPostgis : Importer
       // The range bounds are ints formatted straight into the SQL text, so this filter is used
       // both to count the rows for progress and to select them.
       string str = "nrbledu between " + (object) pulaBledowOd + " and " + (object) pulaBledowDo;
-      int num = Importer.GetRecordCount(npgsqlConnection, "bledy", schema, str);
+      int num = GetRecordCount(npgsqlConnection, "bledy", schema, str);
       // Total is the row count for the same filter, so Counter can reach it only when every
       // selected row passes the checks below.
       ProgressEventArgs e = new ProgressEventArgs((object) null, num, 0, (string) null);
@@ -58,11 +58,11 @@ public partial class ImporterPostgis : Importer
                 {
                     while (npgsqlDataReader.Read())
                     {
-                        Importer.ParseInt(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("id")).ToString());
-                        int? nrbledu = Importer.ParseInt(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nrbledu")).ToString());
-                        string idobiektu = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobiektu")).ToString());
-                        Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobiektupow")).ToString());
-                        Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("klasaobiektu")).ToString());
+                        ParseInt(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("id")).ToString());
+                        int? nrbledu = ParseInt(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nrbledu")).ToString());
+                        string idobiektu = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobiektu")).ToString());
+                        ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobiektupow")).ToString());
+                        ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("klasaobiektu")).ToString());
                         WagaBledu? nullable = new WagaBledu?();
                         if (Dictionaries.GetNameByAttributeValue(typeof(WagaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("wagabledu")).ToString()) != null)
                         {
@@ -72,10 +72,10 @@ public partial class ImporterPostgis : Importer
                         {
                             Enum.Parse(typeof(KategoriaBledu), Dictionaries.GetNameByAttributeValue(typeof(KategoriaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("kategoriabledu")).ToString()));
                         }
-                        string blednyatrybut = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("blednyatrybut")).ToString());
-                        string blednawartosc = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("blednawartosc")).ToString());
-                        string uwagi = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("szczegoly")).ToString());
-                        Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("opis")).ToString());
+                        string blednyatrybut = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("blednyatrybut")).ToString());
+                        string blednawartosc = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("blednawartosc")).ToString());
+                        string uwagi = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("szczegoly")).ToString());
+                        ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("opis")).ToString());
                         FeatureMember featureMember = null;
                         // An error whose idobiektu matches no feature in the collection is still
                         // kept, with a null feature member, and is then added only to the lists
@@ -160,14 +160,14 @@ public partial class ImporterPostgis : Importer
                 {
                     while (npgsqlDataReader1.Read())
                     {
-                        Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("id")).ToString());
-                        string localId = Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("lokalnyid")).ToString());
-                        str1 = Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("przestrzennazw")).ToString());
+                        ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("id")).ToString());
+                        string localId = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("lokalnyid")).ToString());
+                        str1 = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("przestrzennazw")).ToString());
                         string str6 = str1;
                         DateTime? versionId = new DateTime?();
                         BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str6, versionId);
-                        str4 = Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("idjednostkiewid")).ToString());
-                        str3 = Importer.ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("nazwawlasna")).ToString());
+                        str4 = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("idjednostkiewid")).ToString());
+                        str3 = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("nazwawlasna")).ToString());
                         // Units are added first because the district links below look them up in
                         // the same collection by key.
                         EGB_JednostkaEwidencyjna jednostkaEwidencyjna = new EGB_JednostkaEwidencyjna((string)null, (Identifier)null, idObiektu, new DateTime?(), new DateTime?(), (MultiSurface)null, str4, str3, new List<EGB_PunktGraniczny>(), (List<NilReason?>)null, new DateTime?(), new DateTime?(), (EGB_Zmiana)null, new NilReason?(), (EGB_Zmiana)null, (List<BT_Dokument>)null);
@@ -184,14 +184,14 @@ public partial class ImporterPostgis : Importer
                 {
                     while (npgsqlDataReader.Read())
                     {
-                        Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("id")).ToString());
-                        string localId = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("lokalnyid")).ToString());
-                        str1 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("przestrzennazw")).ToString());
+                        ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("id")).ToString());
+                        string localId = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("lokalnyid")).ToString());
+                        str1 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("przestrzennazw")).ToString());
                         string str6 = str1;
                         DateTime? versionId1 = new DateTime?();
                         BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str6, versionId1);
-                        str2 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobrebu")).ToString());
-                        str3 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nazwawlasna")).ToString());
+                        str2 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobrebu")).ToString());
+                        str3 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nazwawlasna")).ToString());
                         EGB_ObrebEwidencyjny obrebEwidencyjny = new EGB_ObrebEwidencyjny((string)null, (Identifier)null, idObiektu, new DateTime?(), new DateTime?(), (MultiSurface)null, str2, (EGB_JednostkaEwidencyjna)null, str3, new List<EGB_PunktGraniczny>(), (List<NilReason?>)null, (EGB_Zmiana)null, new NilReason?(), (EGB_Zmiana)null, new DateTime?(), new DateTime?(), (List<BT_Dokument>)null);
                         featureCollection.Add((FeatureMember)obrebEwidencyjny, false);
                     }
@@ -208,14 +208,14 @@ public partial class ImporterPostgis : Importer
                     {
                         while (npgsqlDataReader.Read())
                         {
-                            string str5 = "urn:pzgik:id:" + Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
+                            string str5 = "urn:pzgik:id:" + ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
                             // An empty unit reference leaves the URN at its bare prefix, and then
                             // relation keeps the value from an earlier row, or null on the first
                             // row.
                             if (str5 != "urn:pzgik:id:")
                                 relation = new Relation(str5);
-                            str7 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
-                            str8 = Importer.ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_obrebewid")).ToString());
+                            str7 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
+                            str8 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_obrebewid")).ToString());
                             ((EGB_ObrebEwidencyjny)featureCollection[str8]).LokalizacjaObrebu_relation = relation;
                             ((EGB_ObrebEwidencyjny)featureCollection[str8]).LokalizacjaObrebu = (EGB_JednostkaEwidencyjna)featureCollection[str7];
                             ((FeatureMember)(EGB_ObrebEwidencyjny)featureCollection[str8]).OutgoingRelations.Add((FeatureMember)(EGB_JednostkaEwidencyjna)featureCollection[str7]);

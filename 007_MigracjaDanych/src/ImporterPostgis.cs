@@ -1,6 +1,4 @@
 using SytaVio;
-using SytaVio.EGiB.EGB_JednostkaRejestrowa;
-using SytaVio.EGiB.EGB_Obiekty4D;
 using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.EGiB.PodstawaPrawna;
 using SytaVio.GML;
@@ -296,16 +294,16 @@ namespace MigracjaDanych
             // exists.
             var eGB_OgolnyObiekt = new EGB_OgolnyObiekt(
                         gmlId,
-                        identyfikator: identifier,
-                        idLokalnyOperatu: bT_Identyfikator,
-                        poczatekWersjiObiektu: poczatekWersjiObiektu,
-                        poczatekGeometriiWersjiObiektu: poczatekGeometriiWersjiObiektu,
-                        koniecWersjiObiektu: koniecWersjiObiektu,
-                        koniecGeometriiWersjiObiektu: koniecGeometriiWersjiObiektu,
-                        podstawaUtworzeniaWersjiObiektu: null,
-                        podstawaZakonczeniaWersjiObiektu: (NilReason?)NilReason.unpopulated,
-                        podstawaUsunieciaObiektu: null,
-                        dokument: null
+                        identifier: identifier,
+                        idIIP: bT_Identyfikator,
+                        startObiekt: poczatekWersjiObiektu,
+                        startWersjaObiekt: poczatekGeometriiWersjiObiektu,
+                        koniecObiekt: koniecWersjiObiektu,
+                        koniecWersjaObiekt: koniecGeometriiWersjiObiektu,
+                        podstawaPrawnaUtworzeniaWersjiObiektu: null,
+                        podstawaPrawnaUtworzeniaWersjiObiektu_nilReason: (NilReason?)NilReason.unpopulated,
+                        podstawaPrawnaUsunieciaObiektu: null,
+                        dokument2: null
                         );
             return eGB_OgolnyObiekt;
         }

@@ -1,14 +1,9 @@
 using SytaVio;
-using SytaVio.AcceptanceFile.PunktGraniczny;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.PunktGraniczny;
-using SytaVio.ExternalCode;
 using SytaVio.GML;
-using SytaVio.GML.Feature;
 using SytaVio.GML.Geometry;
-using SytaVio.LayerConfiguration;
 using SytaVio.ModelPodstawowy;
-using SytaVio.Structures;
 using Npgsql;
 using SpatialiteSharp;
 using System;
@@ -43,7 +38,7 @@ namespace MigracjaDanych
             // The count drives the progress total and uses the same filter, so the total can
             // exceed Counter by the rows equal to pulaBledowDo.
             int totalRecordCount = GetRecordCount(sqLiteConnection, "bledy", sqlFilter);
-            ProgressEventArgs progressEventArgs = new ProgressEventArgs(null, totalRecordCount);
+            ProgressEventArgs progressEventArgs = new ProgressEventArgs(null, totalRecordCount, 0, null);
             List<Blad> wczytaneBledy = new List<Blad>();
 
             using (SQLiteCommand dataCommand = new SQLiteCommand())
@@ -162,7 +157,7 @@ namespace MigracjaDanych
                         IdJednostkiEwid = ParseString(sqLiteDataReader.GetValue(sqLiteDataReader.GetOrdinal("idjednostkiewid")).ToString());
                         nazwaWlasna = ParseString(sqLiteDataReader.GetValue(sqLiteDataReader.GetOrdinal("nazwawlasna")).ToString());
 
-                        eGB_JednostkaEwidencyjna = new EGB_JednostkaEwidencyjna(null, null, identyfikator, null, null, null, IdJednostkiEwid, nazwaWlasna, new List<EGB_PunktGraniczny>());
+                        eGB_JednostkaEwidencyjna = new EGB_JednostkaEwidencyjna(null, null, identyfikator, null, null, null, IdJednostkiEwid, nazwaWlasna, new List<EGB_PunktGraniczny>(), null);
 
                         // Features are keyed by the row id, which "lokalizacjaobrebu" later uses
                         // to find them.
@@ -189,7 +184,7 @@ namespace MigracjaDanych
                         idObrebu = ParseString(sqLiteDataReader.GetValue(sqLiteDataReader.GetOrdinal("idobrebu")).ToString());
                         nazwaWlasna = ParseString(sqLiteDataReader.GetValue(sqLiteDataReader.GetOrdinal("nazwawlasna")).ToString());
 
-                        eGB_ObrebEwidencyjny = new EGB_ObrebEwidencyjny(null, null, identyfikator, null, null, null, idObrebu, null, nazwaWlasna, new List<EGB_PunktGraniczny>());
+                        eGB_ObrebEwidencyjny = new EGB_ObrebEwidencyjny(null, null, identyfikator, null, null, null, idObrebu, null, nazwaWlasna, new List<EGB_PunktGraniczny>(), null);
 
                         featureCollection.Add(eGB_ObrebEwidencyjny, false);
                     }

@@ -377,6 +377,34 @@ namespace MigracjaDanych
             return log;
         }
 
+        public Log ImportOracle(List<string> listaObiektow, ConnectionParams connectionParams, bool wyczyscDane)
+        {
+            Log log = new Log();
+
+            return log;
+        }
+
+        public Log EksportOracle(List<string> listaObiektow, ConnectionParams connectionParams, bool wyczyscDane, bool przenumerujGmlId)
+        {
+            Log log = new Log();
+
+            return log;
+        }
+
+        public Log MigrateFromOracleToGML(List<string> listaObiektow, ConnectionParams connectionParams, string fileNameGML)
+        {
+            Log log = new Log();
+
+            return log;
+        }
+
+        public Log MigrateFromGMLToOracle(List<string> listaObiektow, ConnectionParams connectionParams, string fileNameGML, bool wyczyscDane, bool przenumerujGmlId)
+        {
+            Log log = new Log();
+
+            return log;
+        }
+
         public Log MigrateFromGMLToSpatialite(List<string> listaObiektow, string fileNameGML, string fileNameSqlite, bool wyczyscDane, bool przenumerujGmlId)
         {
             if (przenumerujGmlId)
@@ -476,8 +504,7 @@ namespace MigracjaDanych
 
             using (var connection = GetSQLiteConnection(fileNameSpatialite))
             {
-                // This overload does not open the connection itself and leaves that to the
-                // importer.
+                connection.Open();
                 this.manager.New();
 
                 ImporterSpatialite importerSpatialite = new ImporterSpatialite(false);

@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SQLite;
+using System.Linq;
+using SytaVio;
+using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.EGiB.OgolnyObiekt;
+using SytaVio.GML;
+using SytaVio.GML.Geometry;
+
+namespace MigracjaDanych
+{
+    public partial class ImporterSpatialite : Importer
+    {
+        /// <summary>
+        /// Reads the features of the chosen types (all when featureNames is null or empty) from their
+        /// tables into featureCollection, with their links; geometry comes back as WKT. With a list
+        /// of precincts only their features are kept, and obrebydlawidokow is set to them. In
+        /// migrateMode with a gmlFile the features are written to that file as GML.
+        /// </summary>
+        public Log FromSpatialite(SQLiteConnection sqLiteConnection, ref FeatureCollection featureCollection, out int count, List<string> featureNames = null, bool migrateMode = false, string gmlFile = null, List<string> listaObrebow = null)
+        {
+            int countAll = GetFeatureCount(sqLiteConnection, featureNames);
+            count = 0;
+
+            foreach (var table in FeatureTable.Get(featureNames))
+            {
+                var columns = table.ColumnList();
+                using (SQLiteCommand sqlCommand = new SQLiteCommand())
+                {
+                    sqlCommand.Connection = sqLiteConnection;
+                    sqlCommand.CommandType = CommandType.Text;
+                    sqlCommand.CommandText = string.Format("select {0} from \"{1}\"", string.Join(", ", columns.Select(c => c.Value == FeatureTable.Kind.Geometry
+                        ? "AsText(\"" + c.Key + "\") as \"" + c.Key + "\"" : "\"" + c.Key + "\"")), table.TableName);
+                    using (SQLiteDataReader sqLiteDataReader = sqlCommand.ExecuteReader())
+                    {
+                        object Value(string column)
+                        {
+                            if (!columns.Any(c => c.Key == column))
+                                return null;
+                            int i = sqLiteDataReader.GetOrdinal(column);
+                            return sqLiteDataReader.IsDBNull(i) ? null : sqLiteDataReader.GetValue(i);
+                        }
+                        while (sqLiteDataReader.Read())
+                        {
+                            var featureMember = table.Create(this, Value, column => Value(column) is string wkt ? GM_Object.CreateFromWKT(wkt) : null);
+                            featureCollection.Add(featureMember, false);
+                            FireFeatureImported(countAll, ++count, featureMember);
+                        }
+                    }
+                }
+            }
+
+            foreach (var eGB_OgolnyObiekt in featureCollection.Values.OfType<EGB_OgolnyObiekt>().ToList())
+            {
+                FromSpatialite_OgolnyObiektMigrateRealtions(sqLiteConnection, eGB_OgolnyObiekt);
+            }
+            using (SQLiteCommand sqlCommand = new SQLiteCommand())
+            {
+                sqlCommand.Connection = sqLiteConnection;
+                sqlCommand.CommandType = CommandType.Text;
+                sqlCommand.CommandText = "select \"egb_jednostkaewid\", \"egb_obrebewid\" from \"lokalizacjaobrebu\"";
+                using (SQLiteDataReader sqLiteDataReader = sqlCommand.ExecuteReader())
+                {
+                    while (sqLiteDataReader.Read())
+                    {
+                        string jednostka = ParseString(sqLiteDataReader.GetValue(sqLiteDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
+                        string obreb = ParseString(sqLiteDataReader.GetValue(sqLiteDataReader.GetOrdinal("egb_obrebewid")).ToString());
+                        if (obreb != null && featureCollection[obreb] is EGB_ObrebEwidencyjny obrebEwidencyjny && jednostka != null)
+                        {
+                            obrebEwidencyjny.LokalizacjaObrebu_relation = new Relation("urn:pzgik:id:" + jednostka);
+                            if (featureCollection[jednostka] is EGB_JednostkaEwidencyjna jednostkaEwidencyjna)
+                            {
+                                obrebEwidencyjny.LokalizacjaObrebu = jednostkaEwidencyjna;
+                                obrebEwidencyjny.OutgoingRelations.Add(jednostkaEwidencyjna);
+                                jednostkaEwidencyjna.IncomingRelations.Add(obrebEwidencyjny);
+                            }
+                        }
+                    }
+                }
+            }
+
+            if (listaObrebow != null)
+            {
+                SetObrebyDlaWidokow(sqLiteConnection, listaObrebow);
+            }
+            if (migrateMode && gmlFile != null)
+            {
+                new Manager { FeatureCollection = featureCollection }.Save(gmlFile, featureNames, listaObrebow, true);
+            }
+            else if (listaObrebow != null)
+            {
+                featureCollection = new Manager { FeatureCollection = featureCollection }.GetFeatures(listaObrebow);
+            }
+
+            return MakeLog(featureCollection, null, count, migrateMode);
+        }
+    }
+}
