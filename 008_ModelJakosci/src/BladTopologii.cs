@@ -1,4 +1,4 @@
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using SytaVio;
 using System;
 using System.Collections.Generic;
@@ -8,38 +8,38 @@ namespace ModelJakosci
 {
     internal class BladTopologii : Blad
     {
-        List<IGeometry> _lokalizacjaBledu;
+        List<Geometry> _lokalizacjaBledu;
 
         /// <summary>
         /// The base receives every coordinate as "X Y" pairs joined by semicolons, for example "10
         /// 20;11 21" for two points.
         /// </summary>
-        public BladTopologii(BladKatalogowy bladKatalogowy, object blednyObiekt, String blednyAtrybut, IGeometry lokalizacjaBledu) :
+        public BladTopologii(BladKatalogowy bladKatalogowy, object blednyObiekt, String blednyAtrybut, Geometry lokalizacjaBledu) :
             base(bladKatalogowy, blednyObiekt, blednyAtrybut, String.Join(";", lokalizacjaBledu.Coordinates.Select(p => string.Format("{0} {1}", p.X, p.Y))))
         {
-            _lokalizacjaBledu = new List<IGeometry> { lokalizacjaBledu };
+            _lokalizacjaBledu = new List<Geometry> { lokalizacjaBledu };
         }
 
-        public BladTopologii(BladKatalogowy bladKatalogowy, object blednyObiekt, IGeometry lokalizacjaBledu) :
+        public BladTopologii(BladKatalogowy bladKatalogowy, object blednyObiekt, Geometry lokalizacjaBledu) :
            base(bladKatalogowy, blednyObiekt, "Geometria", String.Join(";", lokalizacjaBledu.Coordinates.Select(p => string.Format("{0} {1}", p.X, p.Y))))
         {
-            _lokalizacjaBledu = new List<IGeometry> { lokalizacjaBledu };
+            _lokalizacjaBledu = new List<Geometry> { lokalizacjaBledu };
         }
 
         /// <summary>
         /// The sequence is enumerated twice, once for the base text and once for the list, so it
         /// must yield the same geometries each time.
         /// </summary>
-        public BladTopologii(BladKatalogowy bladKatalogowy, object blednyObiekt, String blednyAtrybut, IEnumerable<IGeometry> lokalizacjaBledu) :
+        public BladTopologii(BladKatalogowy bladKatalogowy, object blednyObiekt, String blednyAtrybut, IEnumerable<Geometry> lokalizacjaBledu) :
             base(bladKatalogowy, blednyObiekt, blednyAtrybut, String.Join(";", lokalizacjaBledu.SelectMany(g => g.Coordinates.Select(p => string.Format("{0} {1}", p.X, p.Y)))))
         {
-            _lokalizacjaBledu = new List<IGeometry>(lokalizacjaBledu);
+            _lokalizacjaBledu = new List<Geometry>(lokalizacjaBledu);
         }
 
-        public BladTopologii(BladKatalogowy bladKatalogowy, object blednyObiekt, IEnumerable<IGeometry> lokalizacjaBledu) :
+        public BladTopologii(BladKatalogowy bladKatalogowy, object blednyObiekt, IEnumerable<Geometry> lokalizacjaBledu) :
            base(bladKatalogowy, blednyObiekt, "Geometria", String.Join(";", lokalizacjaBledu.SelectMany(g => g.Coordinates.Select(p => string.Format("{0} {1}", p.X, p.Y)))))
         {
-            _lokalizacjaBledu = new List<IGeometry>(lokalizacjaBledu);
+            _lokalizacjaBledu = new List<Geometry>(lokalizacjaBledu);
         }
 
         /// <summary>

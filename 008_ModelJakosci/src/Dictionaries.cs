@@ -14,15 +14,15 @@ namespace ModelJakosci
         public int pulaBledowOd;
         public int pulaBledowDo;
 
-        public EnumAttribute(int count, int pulaBledowOd, int pulaBledowDo)
+        public EnumAttribute(int nLines, int nMinEnabled, int nMaxEnabled)
         {
-            this.count = count;
-            this.pulaBledowOd = pulaBledowOd;
-            this.pulaBledowDo = pulaBledowDo;
+            this.count = nLines;
+            this.pulaBledowOd = nMinEnabled;
+            this.pulaBledowDo = nMaxEnabled;
         }
     }
 
-    public static class Dictionaries
+    public static class DictionariesMJ
     {      
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using SytaVio;
 
@@ -86,9 +87,8 @@ namespace ModelJakosci
                 exDataGridView.Columns[5].Width = 500;
                 exDataGridView.Columns[6].Width = 600;
 
-                // Needs a column named NrBledu. If it is missing, Columns returns null and Sort
-                // throws.
-                exDataGridView.Sort(exDataGridView.Columns["NrBledu"], ListSortDirection.Ascending);
+                // The column bound to NrBledu: Mono names generated columns by their display name.
+                exDataGridView.Sort(exDataGridView.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "NrBledu"), ListSortDirection.Ascending);
             }
         }
 
@@ -110,7 +110,7 @@ namespace ModelJakosci
             if (MessageBox.Show("Utworzyć nowy szablon?", "Tworzenie nowego szablonu", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 szablon = new Szablon();
-                foreach(var err in KatalogBledow.ListaBledow.Values)
+                foreach(BladKatalogowy err in KatalogBledow.ListaBledow.Values)
                 {
                     int key = err.nrBledu;
                     // Numbers above 99999 and from 501 to 999 are skipped. For example, 500 and

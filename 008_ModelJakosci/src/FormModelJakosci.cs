@@ -87,9 +87,9 @@ namespace ModelJakosci
             );
 
             // The match is on the displayed text, so the template is attached only when the
-            // selected item reads exactly "inny" and a path is given.
+            // selected item reads exactly "Inny" and a path is given.
             if (!string.IsNullOrEmpty(textBoxSzablon.Text) &&
-                comboBoxSchematMJ.Text == "inny")
+                comboBoxSchematMJ.Text == "Inny")
             {
                 mjManager.MJParams.Szablon = new Szablon(textBoxSzablon.Text, null, true);
             }

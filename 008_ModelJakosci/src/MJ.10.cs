@@ -1,4 +1,3 @@
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.PunktGraniczny;
@@ -399,7 +398,7 @@ namespace ModelJakosci
                 if (o.Geometria is not null)
                 {
                     var geometryOb = ntsObrebyEwidencyjne[o.Id];
-                    IGeometry geometryDz = null;
+                    Geometry geometryDz = null;
                     foreach (var d in o.IncomingRelations)
                     {
                         var dz = d as EGB_DzialkaEwidencyjna;
@@ -441,7 +440,7 @@ namespace ModelJakosci
                 if (o.Geometria is not null)
                 {
                     var geometryAr = ntsArkuszeEwidencyjne[o.Id];
-                    IGeometry geometryDz = null;
+                    Geometry geometryDz = null;
                     foreach (var d in o.IncomingRelations)
                     {
                         var dz = d as EGB_DzialkaEwidencyjna;

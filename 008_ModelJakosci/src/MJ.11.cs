@@ -5,10 +5,8 @@ using NetTopologySuite.Geometries;
 using SytaVio;
 using System.Text.RegularExpressions;
 using NetTopologySuite.Index.Strtree;
-using GeoAPI.Geometries;
 using SytaVio.GML;
 using SytaVio.EGiB.DanePrzedmiotowe;
-using GML_Tools.EGB_Tools;
 using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.EGiB.Adres;
 
@@ -72,11 +70,11 @@ namespace ModelJakosci
                 if (dzialka.IdRejonuStatystycznego is string idrs)
                 {
                     string idjednostkierejstaw = "";
-                    if (dzialka.LokalizacjaDzialki2?.LokalizacjaObrebu is EGB_ObrebEwidencyjny obreb)
+                    if (dzialka.LokalizacjaDzialki2?.LokalizacjaObrebu is EGB_JednostkaEwidencyjna obreb)
                     {
                         idjednostkierejstaw = obreb.IdJednostkiEwid;
                     }
-                    else if (dzialka.LokalizacjaDzialki1?.LokalizacjaArkusza?.LokalizacjaObrebu is EGB_ObrebEwidencyjny obr)
+                    else if (dzialka.LokalizacjaDzialki1?.LokalizacjaArkusza?.LokalizacjaObrebu is EGB_JednostkaEwidencyjna obr)
                     {
                         idjednostkierejstaw = obr.IdJednostkiEwid;
                     }

@@ -1,4 +1,3 @@
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.GML;
@@ -20,6 +19,7 @@ using NetTopologySuite.Operation.Distance;
 using NetTopologySuite.Algorithm;
 using Point = NetTopologySuite.Geometries.Point;
 using LinearRing = SytaVio.GML.Geometry.LinearRing;
+using Area = SytaVio.Area;
 using SytaVio.ModelPodstawowy;
 using MigracjaDanych;
 using NetTopologySuite.Index.Strtree;
@@ -118,13 +118,13 @@ namespace ModelJakosci
             {
                 if (ob.Geometria != null)
                 {
-                    IGeometry geomOb = ntsObrebyEwidencyjne[ob.Id];
-                    IGeometry geomUzObrebu = null;
+                    Geometry geomOb = ntsObrebyEwidencyjne[ob.Id];
+                    Geometry geomUzObrebu = null;
                     foreach (var obj in ob.IncomingRelations) // dla każdego związanego z obrębem UG
                     {
                         if (obj is EGB_KonturUzytkuGruntowego uzUG && uzUG.Geometria != null)
                         {
-                            IGeometry geomUG = ntsUzytki[uzUG.Id];
+                            Geometry geomUG = ntsUzytki[uzUG.Id];
                             // The first contour is taken as it is, and each later one is buffered
                             // by 0.001 before the union. The small buffer closes hairline gaps
                             // between neighbouring contours, so the union does not keep slivers
@@ -175,8 +175,8 @@ namespace ModelJakosci
                     // The precinct geometry is looked up by the contour's location id. That id
                     // must therefore be a key of ntsObrebyEwidencyjne for every contour that has a
                     // location.
-                    IGeometry geomOb = ntsObrebyEwidencyjne[uz.LokalizacjaUzytku.Id];
-                    IGeometry geomUG = ntsUzytki[uz.Id];
+                    Geometry geomOb = ntsObrebyEwidencyjne[uz.LokalizacjaUzytku.Id];
+                    Geometry geomUG = ntsUzytki[uz.Id];
 
                     // Contains is tried first as the cheap case. A contour that crosses the
                     // precinct boundary is still accepted when the part outside stays within the
@@ -216,7 +216,7 @@ namespace ModelJakosci
                 if (uz.Geometria != null)
                 {
                     var overlapsUgs = new List<EGB_KonturUzytkuGruntowego>();
-                    IGeometry geomUg = ntsUzytki[uz.Id];
+                    Geometry geomUg = ntsUzytki[uz.Id];
                     
                     if(geomUg != null)
                     {
@@ -233,7 +233,7 @@ namespace ModelJakosci
                         // kontury użytków, które nakładają się
                         foreach (EGB_KonturUzytkuGruntowego overlapsUg in overlapsUgs)
                         {
-                            IGeometry geomUt = ntsUzytki[overlapsUg.Id];
+                            Geometry geomUt = ntsUzytki[overlapsUg.Id];
 
                             // czy nakładają się (5.1.137)
                             if (geomUg != null && geomUt != null && !geomUg.Equals(geomUt) && geomUg.Overlaps(geomUt))
@@ -270,7 +270,7 @@ namespace ModelJakosci
                 if (uz.Geometria != null)
                 {
                     var overlapsUgs = new List<EGB_KonturUzytkuGruntowego>();
-                    IGeometry geomUg = ntsUzytki[uz.Id];
+                    Geometry geomUg = ntsUzytki[uz.Id];
 
                     if (geomUg != null)
                     {
@@ -290,7 +290,7 @@ namespace ModelJakosci
                         int cnt = 0;
                         foreach (EGB_KonturUzytkuGruntowego overlapsUg in overlapsUgs)
                         {
-                            IGeometry geomUt = ntsUzytki[overlapsUg.Id];
+                            Geometry geomUt = ntsUzytki[overlapsUg.Id];
 
                             // czy nakładają się (5.1.138)
                             if (geomUg != null && geomUt != null && geomUg.Equals(geomUt))
@@ -475,7 +475,7 @@ namespace ModelJakosci
             {
                 if (uz.Geometria != null)
                 {
-                    IGeometry geomUg = ntsUzytki[uz.Id];
+                    Geometry geomUg = ntsUzytki[uz.Id];
 
                     if (geomUg != null)
                     {

@@ -1,9 +1,10 @@
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using SytaVio;
 using SytaVio.EGiB;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
+using LinearRing = SytaVio.GML.Geometry.LinearRing;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -187,13 +188,13 @@ namespace ModelJakosci
 
                     // ntsBudynki must hold an entry for every building Id; the indexer is used
                     // without checking for the key.
-                    IGeometry ntsb = ntsBudynki[b.Id];
+                    Geometry ntsb = ntsBudynki[b.Id];
                     if (ntsb != null)
                     {
                         // The envelope query returns only candidates; the exact test happens in
                         // the loop below. Non-building geometries sharing the index are filtered
                         // out by UserData.
-                        foreach (IGeometry gis in spatialIndexEGiB.Query(ntsb.EnvelopeInternal).Where(x => x.UserData is EGB_Budynek))
+                        foreach (Geometry gis in spatialIndexEGiB.Query(ntsb.EnvelopeInternal).Where(x => x.UserData is EGB_Budynek))
                         {
                             EGB_Budynek bud = (EGB_Budynek)gis.UserData;
                             budynkiWTolerancji.Add(bud);
@@ -201,7 +202,7 @@ namespace ModelJakosci
 
                         foreach (EGB_Budynek k in budynkiWTolerancji)
                         {
-                            IGeometry ntsk = ntsBudynki[k.Id];
+                            Geometry ntsk = ntsBudynki[k.Id];
                             // Equals is topological equality, so the building itself and any
                             // identical geometry are skipped. Identical geometries are left to
                             // check 183. Overlaps is true only when interiors meet and neither
@@ -234,10 +235,10 @@ namespace ModelJakosci
                 {
                     var budynkiWTolerancji = new List<EGB_Budynek>();
 
-                    IGeometry ntsb = ntsBudynki[b.Id];
+                    Geometry ntsb = ntsBudynki[b.Id];
                     if (ntsb != null)
                     {
-                        foreach (IGeometry gis in spatialIndexEGiB.Query(ntsb.EnvelopeInternal).Where(x => x.UserData is EGB_Budynek))
+                        foreach (Geometry gis in spatialIndexEGiB.Query(ntsb.EnvelopeInternal).Where(x => x.UserData is EGB_Budynek))
                         {
                             EGB_Budynek bud = (EGB_Budynek)gis.UserData;
                             // The building itself is excluded by Id here, unlike in 182 where
@@ -251,7 +252,7 @@ namespace ModelJakosci
                         int ile = 0;
                         foreach (EGB_Budynek k in budynkiWTolerancji)
                         {
-                            IGeometry ntsk = ntsBudynki[k.Id];
+                            Geometry ntsk = ntsBudynki[k.Id];
                             if (ntsb != null && ntsk != null && ntsb.Equals(ntsk))
                             {
                                 ile++;
@@ -394,7 +395,7 @@ namespace ModelJakosci
             {
                 if (b.Geometria != null)
                 {
-                    IGeometry ntsb = ntsBudynki[b.Id];
+                    Geometry ntsb = ntsBudynki[b.Id];
                     if (ntsb != null)
                     {
                         // Area is in the squared units of the coordinates. A zero area is skipped,

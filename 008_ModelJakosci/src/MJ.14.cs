@@ -4,7 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.GML;

@@ -1,4 +1,3 @@
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.GML;

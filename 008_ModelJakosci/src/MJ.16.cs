@@ -8,8 +8,6 @@ using SytaVio.GML;
 using SytaVio.GML.Geometry;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Index.Strtree;
-using GeoAPI.Geometries;
-using GeoAPI;
 
 namespace ModelJakosci
 {

@@ -1,6 +1,5 @@
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
-using SytaVio.EGiB.DanePrzestrzenne;
 using SytaVio.GML;
 using NetTopologySuite;
 using NetTopologySuite.Geometries;

@@ -1,16 +1,12 @@
 using SytaVio;
 using SytaVio.GML;
 using SytaVio.EGiB.DanePodmiotowe;
-using SytaVio.GML.DziedzinyAplikacji;
-using SytaVio.GML.AdresowanieEGB;
 using SytaVio.EGiB;
-using SytaVio.EGiB.KatalogiEGB;
 using MigracjaDanych;
 using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using static SytaVio.GML.Errors;
 
 namespace ModelJakosci
 {

@@ -5,10 +5,9 @@ using System.Windows.Forms;
 using SytaVio;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.IO;
-using Geometry = SytaVio.GML.Geometry.Geometry;
+using Geometry = NetTopologySuite.Geometries.Geometry;
 using Envelope = SytaVio.GML.Geometry.Envelope;
 
 namespace ModelJakosci
@@ -90,33 +89,33 @@ namespace ModelJakosci
         /// Keys are strings, so Dictionary.Add throws on a duplicate key. When filling these
         /// dictionaries, decide how repeated identifiers are handled before inserting.
         /// </summary>
-        Dictionary<string, IGeometry> ntsBDZ_BudowleHydrotechniczne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_BudowleInzynierskie = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_BudowleSportowe = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_BudowleZiemne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_InneBudowle = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_UmocnieniaDrogoweKolejoweLubWodne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_UrzadzeniaTransportowe = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_WysokieBudowleTechniczne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_ZbiornikiTechniczne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Morkadla = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_ObiektyOZnaczeniuOrientacyjnymWTerenie = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_ObiektyPrzyrodnicze = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Szuwary = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_CiagiRuchuPieszegoIRowerowego = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Jezdnie = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Krawezniki = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_ObiektyZwiazaneZKomunikacja = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Place = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Przeprawy = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Tory = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Ulice = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Cmentarze = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_Rowy = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_TerenyLesneZadrzewioneLubZakrzewione = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_TerenyUprawTrwalychITrawniki = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_WodaPowierzchniowa = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBDZ_PunktOOkreslonejWysokosci = new Dictionary<string, IGeometry>();
+        Dictionary<string, Geometry> ntsBDZ_BudowleHydrotechniczne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_BudowleInzynierskie = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_BudowleSportowe = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_BudowleZiemne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_InneBudowle = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_UmocnieniaDrogoweKolejoweLubWodne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_UrzadzeniaTransportowe = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_WysokieBudowleTechniczne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_ZbiornikiTechniczne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Morkadla = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_ObiektyOZnaczeniuOrientacyjnymWTerenie = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_ObiektyPrzyrodnicze = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Szuwary = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_CiagiRuchuPieszegoIRowerowego = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Jezdnie = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Krawezniki = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_ObiektyZwiazaneZKomunikacja = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Place = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Przeprawy = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Tory = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Ulice = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Cmentarze = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_Rowy = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_TerenyLesneZadrzewioneLubZakrzewione = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_TerenyUprawTrwalychITrawniki = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_WodaPowierzchniowa = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBDZ_PunktOOkreslonejWysokosci = new Dictionary<string, Geometry>();
 
         /// <summary>
         /// Typed views of the same features, keyed like the nts dictionaries above, so both can be
@@ -155,7 +154,7 @@ namespace ModelJakosci
         /// tell the class apart themselves, for example by looking the hit up in the per-class nts
         /// dictionaries.
         /// </summary>
-        NetTopologySuite.Index.Strtree.STRtree<IGeometry> spatialIndexBDOT = new NetTopologySuite.Index.Strtree.STRtree<IGeometry>();
+        NetTopologySuite.Index.Strtree.STRtree<Geometry> spatialIndexBDOT = new NetTopologySuite.Index.Strtree.STRtree<Geometry>();
         #endregion
 
         #region EGiB
@@ -170,7 +169,7 @@ namespace ModelJakosci
         /// Per type, a map from a string key to its geometry, the type-driven counterpart of the
         /// named nts dictionaries.
         /// </summary>
-        Dictionary<Type, Dictionary<string, IGeometry>> _typeSpatialIndex = new Dictionary<Type, Dictionary<string, IGeometry>>();
+        Dictionary<Type, Dictionary<string, Geometry>> _typeSpatialIndex = new Dictionary<Type, Dictionary<string, Geometry>>();
 
         FeatureCollection jednostkiEwidencyjne = new FeatureCollection();
         FeatureCollection arkusze = new FeatureCollection();
@@ -206,28 +205,28 @@ namespace ModelJakosci
         FeatureCollection dzierzawy = new FeatureCollection();
         FeatureCollection udzialyDzierzawy = new FeatureCollection();
 
-        Dictionary<string, IGeometry> ntsJednostkiEwidencyjne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsObrebyEwidencyjne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsArkuszeEwidencyjne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBudynki = new Dictionary<string, IGeometry>();
+        Dictionary<string, Geometry> ntsJednostkiEwidencyjne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsObrebyEwidencyjne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsArkuszeEwidencyjne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBudynki = new Dictionary<string, Geometry>();
         /// <summary>
         /// The Georef dictionaries are kept apart from ntsBudynki and ntsDzialki, so one object may
         /// appear in both with different geometry. Do not merge them.
         /// </summary>
-        Dictionary<string, IGeometry> ntsBudynkiGeoref = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsDzialki = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsDzialkiGeoref = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsUzytki = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsKontury = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsAdresy = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsPunktyGraniczne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsObiektyTrwaleZwiazane = new Dictionary<string, IGeometry>();
+        Dictionary<string, Geometry> ntsBudynkiGeoref = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsDzialki = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsDzialkiGeoref = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsUzytki = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsKontury = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsAdresy = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsPunktyGraniczne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsObiektyTrwaleZwiazane = new Dictionary<string, Geometry>();
         /// <summary>
         /// Polyline geometries of these objects are kept apart from ntsObiektyTrwaleZwiazane.
         /// Checks that need every geometry of the class must read both dictionaries.
         /// </summary>
-        Dictionary<string, IGeometry> ntsObiektyTrwaleZwiazanePolilinia = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsBlokiBudynku = new Dictionary<string, IGeometry>();
+        Dictionary<string, Geometry> ntsObiektyTrwaleZwiazanePolilinia = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsBlokiBudynku = new Dictionary<string, Geometry>();
 
         Dictionary<string, SytaVio.EGiB.DanePrzedmiotowe.EGB_JednostkaEwidencyjna> fmJednostkiEwidencyjne = new Dictionary<string, SytaVio.EGiB.DanePrzedmiotowe.EGB_JednostkaEwidencyjna>();
         Dictionary<string, SytaVio.EGiB.DanePrzedmiotowe.EGB_ObrebEwidencyjny> fmObrebyEwidencyjne = new Dictionary<string, SytaVio.EGiB.DanePrzedmiotowe.EGB_ObrebEwidencyjny>();
@@ -245,7 +244,7 @@ namespace ModelJakosci
         /// Shared by all EGiB classes, under the same build-before-query rule as the other STRtree
         /// indexes.
         /// </summary>
-        NetTopologySuite.Index.Strtree.STRtree<IGeometry> spatialIndexEGiB = new NetTopologySuite.Index.Strtree.STRtree<IGeometry>();
+        NetTopologySuite.Index.Strtree.STRtree<Geometry> spatialIndexEGiB = new NetTopologySuite.Index.Strtree.STRtree<Geometry>();
         #endregion
 
         #region GESUT
@@ -276,23 +275,23 @@ namespace ModelJakosci
         /// Like BDOT, each GESUT class has an nts dictionary and an fm dictionary keyed the same
         /// way. Keep new classes in all three sets.
         /// </summary>
-        Dictionary<string, IGeometry> ntsGES_BudowlePodziemne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_KorytarzePrzesylowe = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_ObudowyPrzewodu = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_Przewody = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyBenzynowe = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyCieplownicze = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyElektroenergetyczne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyGazowe = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyInne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyKanalizacyjne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyNaftowe = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyNiezidentyfikowane = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyTelekomunikacyjne = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PrzewodyWodociagowe = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_PunktyOOkreslonejWysokosci = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_SlupyIMaszty = new Dictionary<string, IGeometry>();
-        Dictionary<string, IGeometry> ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia = new Dictionary<string, IGeometry>();
+        Dictionary<string, Geometry> ntsGES_BudowlePodziemne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_KorytarzePrzesylowe = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_ObudowyPrzewodu = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_Przewody = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyBenzynowe = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyCieplownicze = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyElektroenergetyczne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyGazowe = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyInne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyKanalizacyjne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyNaftowe = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyNiezidentyfikowane = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyTelekomunikacyjne = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PrzewodyWodociagowe = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_PunktyOOkreslonejWysokosci = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_SlupyIMaszty = new Dictionary<string, Geometry>();
+        Dictionary<string, Geometry> ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia = new Dictionary<string, Geometry>();
 
         Dictionary<string, SytaVio.GESUT.GES_BudowlaPodziemna> fmGES_BudowlePodziemne = new Dictionary<string, SytaVio.GESUT.GES_BudowlaPodziemna>();
         Dictionary<string, SytaVio.GESUT.GES_KorytarzPrzesylowy> fmGES_KorytarzePrzesylowe = new Dictionary<string, SytaVio.GESUT.GES_KorytarzPrzesylowy>();
@@ -317,7 +316,7 @@ namespace ModelJakosci
         /// that. Every GESUT geometry must be inserted before any spatial lookup runs. The same
         /// holds for spatialIndexBDOT and spatialIndexEGiB.
         /// </summary>
-        NetTopologySuite.Index.Strtree.STRtree<IGeometry> spatialIndexGESUT = new NetTopologySuite.Index.Strtree.STRtree<IGeometry>();
+        NetTopologySuite.Index.Strtree.STRtree<Geometry> spatialIndexGESUT = new NetTopologySuite.Index.Strtree.STRtree<Geometry>();
         /// <summary>
         /// Anchored at both ends, so the whole namespace must match. "PL.PZGiK.123.GESUT" matches.
         /// Because \d* also accepts no digits, "PL.PZGiK..GESUT" passes too, while trailing text or

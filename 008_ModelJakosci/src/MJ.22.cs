@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using GeoAPI.CoordinateSystems.Transformations;
 using NetTopologySuite;
 using SytaVio;
 using SytaVio.EGiB;
 using SytaVio.ModelPodstawowy;
-using SytaVio.EGiB.Zrodlo;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.Dzierzawa;
 using SytaVio.EGiB.PunktGraniczny;
@@ -411,7 +409,7 @@ namespace ModelJakosci
                                 Boolean intersect = false;
                                 // The closing vertex repeats the first one, which only causes a
                                 // redundant comparison and does not change the result.
-                                foreach (GeoAPI.Geometries.Coordinate c in poly.Coordinates)
+                                foreach (NetTopologySuite.Geometries.Coordinate c in poly.Coordinates)
                                 {
                                     NetTopologySuite.Geometries.Point pp = new NetTopologySuite.Geometries.Point(c);
                                     if (p != null && pp!=null && p.Intersects(pp))   //czy para coordinate-punkt sie pokrywa ?

@@ -1,4 +1,4 @@
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using SytaVio;
 using SytaVio.GESUT;
 using SytaVio.GML;

@@ -1,15 +1,11 @@
 using SytaVio;
 using SytaVio.GESUT;
 using SytaVio.GML;
-using SytaVio.GML.Base;
-using MigracjaDanych.FM.DataContainer;
 using Npgsql;
 using System.Collections.Generic;
 using System.Linq;
 using Bledy = SytaVio.KatalogBledow;
 using NetTopologySuite.Geometries;
-using SytaVio.Geometrie.Segmenty;
-using SytaVio.Geometrie;
 using NetTopologySuite;
 
 namespace ModelJakosci
@@ -431,13 +427,13 @@ namespace ModelJakosci
                     {
                         // The reported value is the literal "null", not the failing name, so the
                         // finding does not carry the text that failed.
-                        var blad = new Blad(KatalogBledow.BladKatalogowy(3017), obiekt, nameof(GES_PodmiotGESUT.ImieNazwisko), "null");
+                        var blad = new Blad(KatalogBledow.BladKatalogowy(3017), obiekt, nameof(GES_DaneOsoby.ImieNazwisko), "null");
                         DopiszBlad(result, obiekt, addErrors, blad);
                     }
                 if (obiekt.Wladajacy != null && !string.IsNullOrEmpty(obiekt.Wladajacy.ImieNazwisko))
                     if (!gesutPatterImieNazwisko.IsMatch(obiekt.Wladajacy.ImieNazwisko))
                     {
-                        var blad = new Blad(KatalogBledow.BladKatalogowy(3017), obiekt, nameof(GES_PodmiotGESUT.ImieNazwisko), "null");
+                        var blad = new Blad(KatalogBledow.BladKatalogowy(3017), obiekt, nameof(GES_DaneOsoby.ImieNazwisko), "null");
                         DopiszBlad(result, obiekt, addErrors, blad);
                     }
 
@@ -462,13 +458,13 @@ namespace ModelJakosci
                 if (obiekt.Przedstawiciel != null && !string.IsNullOrEmpty(obiekt.Przedstawiciel.Telefon))
                     if (!gesutPatternTelefon.IsMatch(obiekt.Przedstawiciel.Telefon))
                     {
-                        var blad = new Blad(KatalogBledow.BladKatalogowy(3018), obiekt, nameof(GES_PodmiotGESUT.Telefon), "null");
+                        var blad = new Blad(KatalogBledow.BladKatalogowy(3018), obiekt, nameof(GES_DaneOsoby.Telefon), "null");
                         DopiszBlad(result, obiekt, addErrors, blad);
                     }
                 if (obiekt.Wladajacy != null && !string.IsNullOrEmpty(obiekt.Wladajacy.Telefon))
                     if (!gesutPatternTelefon.IsMatch(obiekt.Wladajacy.Telefon))
                     {
-                        var blad = new Blad(KatalogBledow.BladKatalogowy(3018), obiekt, nameof(GES_PodmiotGESUT.Telefon), "null");
+                        var blad = new Blad(KatalogBledow.BladKatalogowy(3018), obiekt, nameof(GES_DaneOsoby.Telefon), "null");
                         DopiszBlad(result, obiekt, addErrors, blad);
                     }
 
@@ -493,12 +489,12 @@ namespace ModelJakosci
             {
                 if (obiekt.Przedstawiciel != null && string.IsNullOrEmpty(obiekt.Przedstawiciel.Adres) && obiekt.Przedstawiciel.AdresPRG == null)
                 {
-                    var blad = new Blad(KatalogBledow.BladKatalogowy(3019), obiekt, nameof(GES_PodmiotGESUT.AdresPRG), "null");
+                    var blad = new Blad(KatalogBledow.BladKatalogowy(3019), obiekt, nameof(GES_DaneOsoby.AdresPRG), "null");
                     DopiszBlad(result, obiekt, addErrors, blad);
                 }
                 if (obiekt.Wladajacy != null && string.IsNullOrEmpty(obiekt.Wladajacy.Adres) && obiekt.Wladajacy.AdresPRG == null)
                 {
-                    var blad = new Blad(KatalogBledow.BladKatalogowy(3019), obiekt, nameof(GES_PodmiotGESUT.AdresPRG), "null");
+                    var blad = new Blad(KatalogBledow.BladKatalogowy(3019), obiekt, nameof(GES_DaneOsoby.AdresPRG), "null");
                     DopiszBlad(result, obiekt, addErrors, blad);
                 }
                 MJNoticeForProcedure?.Invoke(this, new MJEventArgs(obiekt.Id, i++, total));

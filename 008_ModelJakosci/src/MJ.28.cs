@@ -25,11 +25,11 @@ namespace ModelJakosci
                     // below.
                     var ntsPrzewod = ntsGES_Przewody[przewod.Id];
                     if (ntsPrzewod == null) continue;
-                    var candidates = new List<GeoAPI.Geometries.IGeometry>();
+                    var candidates = new List<NetTopologySuite.Geometries.Geometry>();
                     // The envelope query returns everything whose bounding box overlaps, including
                     // this line itself. The Id filter below removes it, and entries whose UserData
                     // is not a GES_Przewod are dropped.
-                    foreach (GeoAPI.Geometries.IGeometry p in spatialIndexGESUT.Query(ntsPrzewod.EnvelopeInternal))
+                    foreach (NetTopologySuite.Geometries.Geometry p in spatialIndexGESUT.Query(ntsPrzewod.EnvelopeInternal))
                     {
                         SytaVio.GESUT.GES_Przewod p1 = p.UserData as SytaVio.GESUT.GES_Przewod;
                         if ((p1 != null) && (p1.Id != przewod.Id)) candidates.Add(p);
@@ -117,7 +117,7 @@ namespace ModelJakosci
                 {
                     // SelfOverlaps works on segments rather than vertices, so it reports
                     // overlapping stretches as their coordinates.
-                    List<GeoAPI.Geometries.Coordinate> intersections = SelfOverlaps(przewod.Geometria.Segments);
+                    List<NetTopologySuite.Geometries.Coordinate> intersections = SelfOverlaps(przewod.Geometria.Segments);
                     if (intersections.Count > 0)
                     {
                         DopiszBlad(result, przewod, addErrors, new SytaVio.Blad(SytaVio.KatalogBledow.BladKatalogowy(3048), przewod, "Geometria",
@@ -267,7 +267,7 @@ namespace ModelJakosci
                     // progress notice, so the counter can end below licznorm.
                     if (przewodNts == null) continue;
 
-                    var candidates = new List<GeoAPI.Geometries.IGeometry>();
+                    var candidates = new List<NetTopologySuite.Geometries.Geometry>();
                     var endpoints = GetEndpoints(przewodNts, null);
                     foreach (var e in endpoints)
                     {

@@ -10,8 +10,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using GeoAPI.Geometries;
-using Envelope = GeoAPI.Geometries.Envelope;
+using Envelope = NetTopologySuite.Geometries.Envelope;
 using Point = NetTopologySuite.Geometries.Point;
 
 namespace ModelJakosci
@@ -95,7 +94,7 @@ namespace ModelJakosci
             {
                 if (item.Geometria != null)
                 {
-                    IGeometry geom = ntsGES_Przewody[item.Id];
+                    Geometry geom = ntsGES_Przewody[item.Id];
                     if (geom != null)
                     {
                         Point a = new Point(geom.Coordinates.First());

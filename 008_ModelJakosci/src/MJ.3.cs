@@ -1,4 +1,3 @@
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.BDOT500;
 using SytaVio.EGiB;
@@ -6,7 +5,6 @@ using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.GESUT;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
-using SytaVio.Migracja;
 using SytaVio.ModelPodstawowy;
 using LicenseManager;
 using MigracjaDanych;
@@ -120,7 +118,7 @@ namespace ModelJakosci
             return DateTime.Compare(a ?? DateTime.MinValue, b ?? DateTime.MinValue);
         }
 
-        private Dictionary<string, IGeometry> GetSpatialCache<T>() where T : FeatureMember, IGeom
+        private Dictionary<string, Geometry> GetSpatialCache<T>() where T : FeatureMember, IGeom
         {
             // A type never indexed spatially is a caller error and throws, rather than returning
             // an empty cache.
@@ -231,7 +229,7 @@ namespace ModelJakosci
             return GetNTSGeometry<NetTopologySuite.Geometries.Geometry, GM_Object>(geometry);
         }
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
-        public T GetNTSGeometry<T, K>(K geometry) where T : IGeometry where K : GM_Object
+        public T GetNTSGeometry<T, K>(K geometry) where T : Geometry where K : GM_Object
         {
             // A null input, a WKT parse failure or a failed cast all give default(T), which is
             // null for geometry types. Callers must null-check rather than catch.
@@ -251,8 +249,8 @@ namespace ModelJakosci
             }
         }
 
-        private void InsertIntoCache<T>(IGeometry geometry, T featureMember, Dictionary<string, IGeometry> featureGeomCache, 
-            Dictionary<string, T> geomFeatureCache, STRtree<IGeometry> spatialIndex = null) where T : FeatureMember
+        private void InsertIntoCache<T>(Geometry geometry, T featureMember, Dictionary<string, Geometry> featureGeomCache, 
+            Dictionary<string, T> geomFeatureCache, STRtree<Geometry> spatialIndex = null) where T : FeatureMember
         {
             if (!Equals(geometry, null) && geometry.IsValid)
             {
@@ -280,25 +278,25 @@ namespace ModelJakosci
 
 
 
-        private List<Blad> ZbadajPrzylegajaceObiekty<T>(FeatureCollection obiekty, Func<T, IGeometry> selektorGeometrii, STRtree<IGeometry> spatialIndex, double tolerancja, int nrBledu) where T : FeatureMember
+        private List<Blad> ZbadajPrzylegajaceObiekty<T>(FeatureCollection obiekty, Func<T, Geometry> selektorGeometrii, STRtree<Geometry> spatialIndex, double tolerancja, int nrBledu) where T : FeatureMember
         {
             return ZbadajPrzylegajaceObiekty<T>(obiekty.Enumerate<T>(), selektorGeometrii, spatialIndex, tolerancja, nrBledu);
         }
-        private List<Blad> ZbadajPrzylegajaceObiekty<T>(IEnumerable<T> obiekty, Func<T, IGeometry> selektorGeometrii, STRtree<IGeometry> spatialIndex, double tolerancja, int nrBledu) where T : FeatureMember
+        private List<Blad> ZbadajPrzylegajaceObiekty<T>(IEnumerable<T> obiekty, Func<T, Geometry> selektorGeometrii, STRtree<Geometry> spatialIndex, double tolerancja, int nrBledu) where T : FeatureMember
         {
             List<Blad> bledy = new List<Blad>();
 
             foreach (T feature in obiekty)
             {
-                IGeometry geom = selektorGeometrii(feature);
+                Geometry geom = selektorGeometrii(feature);
                 if (geom != null)
                 {
 
                     // Buffering by half the tolerance means two geometries within about the full
                     // tolerance of each other can touch. For example, a tolerance of 0.02 gives a
                     // 0.01 buffer.
-                    IGeometry geomBuffer = geom.Buffer(tolerancja / 2);
-                    IEnumerable<Coordinate> currentPoints = GetPoints(geom);
+                    Geometry geomBuffer = geom.Buffer(tolerancja / 2);
+                    IEnumerable<NetTopologySuite.Geometries.Point> currentPoints = GetPoints(geom);
                     // A neighbour is reported only if it is a different feature, lies within the
                     // buffer, and shares at least one exact vertex with this geometry. One feature
                     // can yield several errors, one per neighbour. A pair A, B is reported once

@@ -2,8 +2,6 @@ using SytaVio;
 using SytaVio.GESUT;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
-using SytaVio.GML.PL_PZGIK;
-using SytaVio.GML.PTSO;
 using LicenseManager;
 using NetTopologySuite.Index.Strtree;
 using System;
@@ -121,10 +119,10 @@ namespace ModelJakosci
             {
                 if (ntsGES_PrzewodyElektroenergetyczne.ContainsKey(przewod.Id))
                 {
-                    GeoAPI.Geometries.IGeometry ntsPrzewod = ntsGES_PrzewodyElektroenergetyczne[przewod.Id];
+                    NetTopologySuite.Geometries.Geometry ntsPrzewod = ntsGES_PrzewodyElektroenergetyczne[przewod.Id];
                     if (ntsPrzewod != null)
                     {
-                        GeoAPI.Geometries.Envelope buffer = przewod.Geometria == null ? ntsPrzewod.EnvelopeInternal : ntsPrzewod.Buffer(mjParams.TolerancjaTopologii / 2).EnvelopeInternal;
+                        NetTopologySuite.Geometries.Envelope buffer = przewod.Geometria == null ? ntsPrzewod.EnvelopeInternal : ntsPrzewod.Buffer(mjParams.TolerancjaTopologii / 2).EnvelopeInternal;
                         int dopuszczalnaNadbudowaKonce = 0;
                         // The control points come from GetPoints with the flag set to true. The
                         // count of points touching a pole is compared against this sequence, so
@@ -348,13 +346,13 @@ namespace ModelJakosci
                 {
                     // Indexes the NTS dictionary directly, so every casing with a geometry must
                     // have an entry under its Id.
-                    GeoAPI.Geometries.IGeometry geometry = ntsGES_ObudowyPrzewodu[obudowa.Id];
+                    NetTopologySuite.Geometries.Geometry geometry = ntsGES_ObudowyPrzewodu[obudowa.Id];
                     if (geometry != null && geometry != null)
                     {
                         // Candidates come from the spatial index by envelope, and the casing
                         // itself is excluded by Id. Only a topologically equal geometry counts as
                         // a duplicate, so the envelope is just a prefilter.
-                        foreach (GeoAPI.Geometries.IGeometry ntsOberlapping in spatialIndexGESUT.Query(geometry.EnvelopeInternal)
+                        foreach (NetTopologySuite.Geometries.Geometry ntsOberlapping in spatialIndexGESUT.Query(geometry.EnvelopeInternal)
                             .Where(x => x.UserData is GES_ObudowaPrzewodu z && z.Id != obudowa.Id))
                         {
                             if (geometry != null && ntsOberlapping != null && geometry.EqualsTopologically(ntsOberlapping))
@@ -383,7 +381,7 @@ namespace ModelJakosci
                 {
                     // Every self-intersection coordinate found is joined into one "X Y;X Y" string
                     // in a single error, rather than one error per point.
-                    List<GeoAPI.Geometries.Coordinate> punkty = SelfIntersection(obudowa.Geometria.Segments);
+                    List<NetTopologySuite.Geometries.Coordinate> punkty = SelfIntersection(obudowa.Geometria.Segments);
 
                     if (punkty.Count > 0)
                     {
@@ -424,7 +422,7 @@ namespace ModelJakosci
             int count = gES_ObudowyPrzewodu.Count;
             foreach (GES_ObudowaPrzewodu obudowa in gES_ObudowyPrzewodu.Values)
             {
-                List<GeoAPI.Geometries.Coordinate> udp = new List<GeoAPI.Geometries.Coordinate>();
+                List<NetTopologySuite.Geometries.Coordinate> udp = new List<NetTopologySuite.Geometries.Coordinate>();
                 if (obudowa.Geometria != null)
                 {
                     GM_Curve geom = obudowa.Geometria ?? null;

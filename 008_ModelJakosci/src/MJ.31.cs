@@ -1,5 +1,5 @@
 using ExControls;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using SytaVio;
 using SytaVio.GESUT;
 using SytaVio.GML.Geometry;

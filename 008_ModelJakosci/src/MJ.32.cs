@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.GESUT;
 using SytaVio.GML;
@@ -121,10 +120,10 @@ namespace ModelJakosci
                     // The NTS copy is looked up by the same Id as the GML record. The check is
                     // skipped when that copy is null. Progress is reported only for devices that
                     // pass both the null checks.
-                    IGeometry urzadz = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[urzadzenieTech.Id];
+                    Geometry urzadz = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[urzadzenieTech.Id];
                     if (urzadz != null)
                     {
-                        var candidates = new List<IGeometry>();
+                        var candidates = new List<Geometry>();
                         // Candidates are looked up around each end point, not around the whole
                         // line. This way only devices lying near an end within the topology
                         // tolerance are compared.
@@ -168,15 +167,15 @@ namespace ModelJakosci
             {
                 if (gES_UrzadzenieTechniczneZwiazaneZSiecia.Geometria != null)
                 {
-                    IGeometry urzadz = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[gES_UrzadzenieTechniczneZwiazaneZSiecia.Id];
+                    Geometry urzadz = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[gES_UrzadzenieTechniczneZwiazaneZSiecia.Id];
                     // The continue skips the progress notice as well, so progress can stop short
                     // of size.
                     if (urzadz == null) continue;
                     // The buffer widens the device by the topology tolerance. A neighbour lying
                     // within that distance therefore counts as touching even when it does not
                     // share exact coordinates.
-                    IGeometry buff = urzadz.Buffer(mjParams.TolerancjaTopologii);
-                    var candidates = new List<IGeometry>();
+                    Geometry buff = urzadz.Buffer(mjParams.TolerancjaTopologii);
+                    var candidates = new List<Geometry>();
                     // The index query uses the buffer's envelope, so it only narrows the
                     // candidates. The exact test is the Intersects call against the buffer itself.
                     candidates.AddRange(spatialIndexGESUT.Query(buff.EnvelopeInternal));
@@ -207,12 +206,12 @@ namespace ModelJakosci
             {
                 if (gES_UrzadzenieTechniczneZwiazaneZSiecia.Geometria != null)
                 {
-                    IGeometry urzadz = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[gES_UrzadzenieTechniczneZwiazaneZSiecia.Id];
+                    Geometry urzadz = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[gES_UrzadzenieTechniczneZwiazaneZSiecia.Id];
                     // Only curves and surfaces are checked here. Any other geometry type jumps
                     // straight to the next device with continue, so no progress notice is raised
                     // for it.
                     if (urzadz == null) continue;
-                    var candidates = new List<IGeometry>();
+                    var candidates = new List<Geometry>();
                     // Candidates are taken from the device's own envelope with no tolerance, so
                     // only neighbours whose envelopes meet it are tested.
                     candidates.AddRange(spatialIndexGESUT.Query(urzadz.EnvelopeInternal));

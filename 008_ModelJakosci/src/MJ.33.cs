@@ -1,14 +1,11 @@
 using SytaVio;
 using GESUT = SytaVio.GESUT;
 using SytaVio.GML.Geometry;
-using SytaVio.WFS;
-using SytaVio.Wykazy;
 using NetTopologySuite.Operation.Union;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GeoAPI.Geometries;
-using GeoAPI;
+using NetTopologySuite.Geometries;
 using NetTopologySuite.Index.Strtree;
 
 namespace ModelJakosci
@@ -52,20 +49,20 @@ namespace ModelJakosci
                 {
                     // Devices without a converted geometry are skipped entirely, and no progress
                     // event is raised for them.
-                    IGeometry nts = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[item.Id];
+                    Geometry nts = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[item.Id];
                     if (nts == null)
                         continue;
 
                     // The index query matches bounding boxes only, so it can return conduits that
                     // merely share an envelope with the device; the Contains test below does the
                     // exact geometric check.
-                    IList<IGeometry> zbiory = spatialIndexGESUT.Query(nts.EnvelopeInternal);
+                    IList<Geometry> zbiory = spatialIndexGESUT.Query(nts.EnvelopeInternal);
 
                     bool response = true;
 
                     // The shared index also holds other feature types; only entries whose UserData
                     // is a GES_Przewod are tested here.
-                    foreach (IGeometry subItem in zbiory.Where(x => x.UserData is GESUT.GES_Przewod))
+                    foreach (Geometry subItem in zbiory.Where(x => x.UserData is GESUT.GES_Przewod))
                     {
                         GESUT.GES_Przewod przewod = (GESUT.GES_Przewod)subItem.UserData;
 
@@ -146,14 +143,14 @@ namespace ModelJakosci
                 {
                     // A missing converted geometry skips the structure without a progress event,
                     // so the reported count can stop below the total.
-                    IGeometry base_item = ntsGES_BudowlePodziemne[item.Id];
+                    Geometry base_item = ntsGES_BudowlePodziemne[item.Id];
                     if (base_item == null)
                         continue;
 
-                    IEnumerable<IGeometry> zbiory = spatialIndexGESUT.Query(base_item.EnvelopeInternal).Where(x => x.UserData is GESUT.GES_BudowlaPodziemna);
+                    IEnumerable<Geometry> zbiory = spatialIndexGESUT.Query(base_item.EnvelopeInternal).Where(x => x.UserData is GESUT.GES_BudowlaPodziemna);
                     bool response = false;
 
-                    foreach (IGeometry subItem in zbiory)
+                    foreach (Geometry subItem in zbiory)
                     {
                         // Skipping the same Id keeps a structure from overlapping itself in the
                         // index result.
@@ -186,7 +183,7 @@ namespace ModelJakosci
             {
                 if (item.Geometria != null)
                 {
-                    IGeometry nts = ntsGES_BudowlePodziemne[item.Id];
+                    Geometry nts = ntsGES_BudowlePodziemne[item.Id];
 
                     if (nts != null)
                     {
@@ -217,12 +214,12 @@ namespace ModelJakosci
                 if (item.Geometria != null)
                 {
                     List<GESUT.GES_BudowlaPodziemna> replicas = new List<GESUT.GES_BudowlaPodziemna>();
-                    IGeometry base_item = ntsGES_BudowlePodziemne[item.Id];
+                    Geometry base_item = ntsGES_BudowlePodziemne[item.Id];
 
                     if (base_item != null)
                     {
-                        IEnumerable<IGeometry> zbiory = spatialIndexGESUT.Query(base_item.EnvelopeInternal).Where(x => x.UserData is GESUT.GES_BudowlaPodziemna);
-                        foreach (IGeometry subItem in zbiory)
+                        IEnumerable<Geometry> zbiory = spatialIndexGESUT.Query(base_item.EnvelopeInternal).Where(x => x.UserData is GESUT.GES_BudowlaPodziemna);
+                        foreach (Geometry subItem in zbiory)
                         {
                             // The Id comparison stops a structure from matching its own entry in
                             // the index, which would otherwise always be equal to itself.
@@ -266,7 +263,7 @@ namespace ModelJakosci
             {
                 if (item.Geometria != null)
                 {
-                    List<GeoAPI.Geometries.Coordinate> toBlad = SelfIntersection(item.Geometria);
+                    List<NetTopologySuite.Geometries.Coordinate> toBlad = SelfIntersection(item.Geometria);
                     if (toBlad.Count > 0)
                     {
                         DopiszBlad(result, item, addErrors, new Blad(KatalogBledow.BladKatalogowy(3222), item
@@ -316,7 +313,7 @@ namespace ModelJakosci
             {
                 if (item.Geometria != null)
                 {
-                    List<GeoAPI.Geometries.Coordinate> result_pair = SelfOverlaps(item.Geometria);
+                    List<NetTopologySuite.Geometries.Coordinate> result_pair = SelfOverlaps(item.Geometria);
                     if (result_pair.Count > 0)
                     {
                         DopiszBlad(result, item, addErrors, new Blad(KatalogBledow.BladKatalogowy(3224), item
@@ -448,20 +445,20 @@ namespace ModelJakosci
             {
                 if (item.Geometria != null)
                 {
-                    IGeometry nts = ntsGES_BudowlePodziemne[item.Id];
+                    Geometry nts = ntsGES_BudowlePodziemne[item.Id];
                     if (nts == null)
                         continue;
 
                     // The buffer is widened before the index query so neighbours within the
                     // tolerance are returned; with a tolerance of zero the buffer is the
                     // structure's own shape.
-                    IGeometry nts_buff = nts.Buffer(mjParams.TolerancjaTopologii);
-                    List<IGeometry> zbiory = new List<IGeometry>();
+                    Geometry nts_buff = nts.Buffer(mjParams.TolerancjaTopologii);
+                    List<Geometry> zbiory = new List<Geometry>();
 
                     zbiory.AddRange(spatialIndexGESUT.Query(nts_buff.EnvelopeInternal));
-                    List<IGeometry> results = new List<IGeometry>();
+                    List<Geometry> results = new List<Geometry>();
 
-                    foreach (IGeometry subItem in zbiory.Where(x => x.UserData is GESUT.GES_BudowlaPodziemna && ((GESUT.GES_BudowlaPodziemna)x.UserData).Id != item.Id))
+                    foreach (Geometry subItem in zbiory.Where(x => x.UserData is GESUT.GES_BudowlaPodziemna && ((GESUT.GES_BudowlaPodziemna)x.UserData).Id != item.Id))
                     {
                         if (!subItem.Intersects(nts_buff))
                         {
@@ -488,17 +485,17 @@ namespace ModelJakosci
             {
                 if (item.Geometria != null)
                 {
-                    IGeometry nts = ntsGES_BudowlePodziemne[item.Id];
+                    Geometry nts = ntsGES_BudowlePodziemne[item.Id];
 
                     if (nts == null)
                         continue;
 
-                    List<IGeometry> zbiory = new List<IGeometry>();
+                    List<Geometry> zbiory = new List<Geometry>();
                     zbiory.AddRange(spatialIndexGESUT.Query(nts.EnvelopeInternal));
 
-                    List<IGeometry> results = new List<IGeometry>();
+                    List<Geometry> results = new List<Geometry>();
 
-                    foreach (IGeometry subItem in zbiory.Where(x => x.UserData is GESUT.GES_BudowlaPodziemna && ((GESUT.GES_BudowlaPodziemna)x.UserData).Id != item.Id))
+                    foreach (Geometry subItem in zbiory.Where(x => x.UserData is GESUT.GES_BudowlaPodziemna && ((GESUT.GES_BudowlaPodziemna)x.UserData).Id != item.Id))
                     {
                         if (subItem.Overlaps(nts))
                         {
@@ -562,13 +559,13 @@ namespace ModelJakosci
                 if (item.Geometria != null)
                 {
                     List<GESUT.GES_SlupIMaszt> replicas = new List<GESUT.GES_SlupIMaszt>();
-                    IGeometry nts = ntsGES_SlupyIMaszty[item.Id];
+                    Geometry nts = ntsGES_SlupyIMaszty[item.Id];
 
                     if (nts != null)
                     {
                         // Filtering out the item's own Id here keeps a pole from matching itself.
-                        IEnumerable<IGeometry> zbiory = spatialIndexGESUT.Query(nts.EnvelopeInternal).Where(x => x.UserData is GESUT.GES_SlupIMaszt && ((GESUT.GES_SlupIMaszt)x.UserData).Id != item.Id);
-                        foreach (IGeometry subItem in zbiory)
+                        IEnumerable<Geometry> zbiory = spatialIndexGESUT.Query(nts.EnvelopeInternal).Where(x => x.UserData is GESUT.GES_SlupIMaszt && ((GESUT.GES_SlupIMaszt)x.UserData).Id != item.Id);
+                        foreach (Geometry subItem in zbiory)
                         {
                             GESUT.GES_SlupIMaszt item2 = (GESUT.GES_SlupIMaszt)subItem.UserData;
 

@@ -10,8 +10,6 @@ using Npgsql;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GeoAPI.Geometries;
-using GeoAPI.Operation.Valid;
 
 namespace ModelJakosci
 {
@@ -294,8 +292,8 @@ namespace ModelJakosci
             List<Blad> bledy = new List<Blad>();
             foreach (GES_SlupIMaszt slupIMaszt in gES_SlupyIMaszty.Values)
             {                
-                IGeometry _geometriaSlupu;
-                IGeometry _centroid;
+                Geometry _geometriaSlupu;
+                Geometry _centroid;
                 // Objects with no entry in the NTS geometry dictionary, or with a null entry, are
                 // skipped without an error and without a progress notice.
                 if (ntsGES_SlupyIMaszty.ContainsKey(slupIMaszt.Id))
@@ -370,8 +368,8 @@ namespace ModelJakosci
             List<Blad> bledy = new List<Blad>();
             foreach (GES_SlupIMaszt slupIMaszt in gES_SlupyIMaszty.Values)
             {                
-                IGeometry _geometriaSlupu;
-                IGeometry _centroid;
+                Geometry _geometriaSlupu;
+                Geometry _centroid;
                 if (ntsGES_SlupyIMaszty.ContainsKey(slupIMaszt.Id))
                 {
                     _geometriaSlupu = ntsGES_SlupyIMaszty[slupIMaszt.Id];

@@ -4,8 +4,6 @@ using System.Linq;
 using SytaVio.GML;
 using SytaVio.EGiB;
 using SytaVio;
-using MapParsers;
-using GeoAPI.Geometries;
 using NetTopologySuite;
 using NetTopologySuite.Geometries;
 using SytaVio.GML.Geometry;
@@ -226,7 +224,7 @@ namespace ModelJakosci
         /// each geometry's UserData set to its K feature; entries whose UserData is not K are
         /// ignored.
         /// </summary>
-        private List<Blad> ZbadajPrzeciagnieciaNiedociagniecia<T, K>(STRtree<IGeometry> index, int nrBledu,
+        private List<Blad> ZbadajPrzeciagnieciaNiedociagniecia<T, K>(STRtree<Geometry> index, int nrBledu,
             Func<K, bool> filter = null)
             where T : FeatureMember, IGeom
             where K : FeatureMember, IGeom
@@ -243,7 +241,7 @@ namespace ModelJakosci
             var Cache = this.GetCache<T>();
             var geomIndex = this.GetSpatialCache<T>();
 
-            foreach (var value in Cache.Where(x => geomIndex.ContainsKey(x.Id)).Values)
+            foreach (T value in Cache.Where(x => geomIndex.ContainsKey(x.Id)).Values)
             {
                 var candidateGeom = geomIndex[value.Id];
 
@@ -267,7 +265,7 @@ namespace ModelJakosci
                 foreach (var geometry in index.Query(seachBuffer.EnvelopeInternal).Where(x => x.UserData is K)
                     .Where(x => filter((K) x.UserData)))
                 {
-                    if (geometry is ICurve curve)
+                    if (geometry is NetTopologySuite.Geometries.LineString curve)
                     {
                         var endpoints = GetEndpoints(geometry);
 
@@ -285,7 +283,7 @@ namespace ModelJakosci
                                 ((K) curve.UserData).Id));
                         }
                     }
-                    else if (geometry is ISurface surface)
+                    else if (geometry is NetTopologySuite.Geometries.Polygon surface)
                     {
                         // Because && binds tighter than ||, this reads as (touches band and
                         // overlaps both buffers) or (overlaps the search buffer but not the

@@ -1,8 +1,7 @@
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using SytaVio;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
-using SytaVio.Utilities;
 using NetTopologySuite.Index.Strtree;
 using NetTopologySuite.IO;
 using NetTopologySuite.Operation.Union;
@@ -23,7 +22,7 @@ namespace ModelJakosci
 		/// <typeparam name="T">dowolny obiektów (Point, Line, Polygon)</typeparam>
 		/// <param name="comparer">porównywane obiekty</param>
 		private List<Blad> ZbadajNadmiernaSegmentacjeObiektow<T>(Func<T, T, bool> comparer,
-			STRtree<IGeometry> index, int nrBledu) where T : FeatureMember, IGeom
+			STRtree<Geometry> index, int nrBledu) where T : FeatureMember, IGeom
 		{
 			if (comparer == null)
 			{
@@ -44,9 +43,9 @@ namespace ModelJakosci
 			// the next line cannot miss.
 			foreach (T feature in fc.Where(x => geomIndex.ContainsKey(x.Id)).Values.Cast<T>())
 			{
-				IGeometry geometry = geomIndex[feature.Id];
+				Geometry geometry = geomIndex[feature.Id];
 
-				if (geometry is ICurve curve)
+				if (geometry is NetTopologySuite.Geometries.LineString curve)
 				{
 					// For a line, only its two end points are tested, because a neighbour meeting
 					// it there is what makes two segments continuable into one.
@@ -62,7 +61,7 @@ namespace ModelJakosci
 							continue;
 						}
 
-						IGeometry intersectingGeom = intersectingFeature.First();
+						Geometry intersectingGeom = intersectingFeature.First();
 						T intersectingFeatureItem = (T)intersectingGeom.UserData;
 						// The envelope query is coarse, so the exact intersection with the end
 						// point is still checked before the comparer decides whether the two
@@ -73,7 +72,7 @@ namespace ModelJakosci
 						}
 					}
 				}
-				else if (geometry is ISurface surface)
+				else if (geometry is NetTopologySuite.Geometries.Polygon surface)
 				{
 					// For a surface, every neighbour of type T whose envelope overlaps is a
 					// candidate; the feature itself never counts because Touches is false for a
@@ -102,7 +101,7 @@ namespace ModelJakosci
 		/// <typeparam name="T">dowolny obiektów (Point, Line, Polygon)</typeparam>
 		/// <param name="comparer">porównywane obiekty</param>
 		private List<Blad> ZbadajBrakSegmentacjeObiektow<T>(Func<T, T, bool> comparer,
-			STRtree<IGeometry> index, int nrBledu) where T : FeatureMember, IGeom
+			STRtree<Geometry> index, int nrBledu) where T : FeatureMember, IGeom
 		{
 			List<Blad> retVal = new List<Blad>();
 
@@ -111,7 +110,7 @@ namespace ModelJakosci
 
 			foreach (T feature in fc.Where(x => geomIndex.ContainsKey(x.Id)).Values.Cast<T>())
 			{
-				IGeometry geometry = geomIndex[feature.Id];
+				Geometry geometry = geomIndex[feature.Id];
 				if (geometry != null)
 				{
 					// Skip(1) and the Take below drop the first and last vertex, so only interior
@@ -149,7 +148,7 @@ namespace ModelJakosci
 		/// </summary>
 		/// <typeparam name="T">dowolny obiektów (Point, Line, Polygon)</typeparam> 
 		/// <typeparam name="K">dowolny obiektów (Point, Line, Polygon)</typeparam>
-		private List<Blad> ZbadajPrzyleganieObiektow<T, K>(STRtree<IGeometry> index, int nrBledu) where T : FeatureMember, IGeom where K : FeatureMember, IGeom
+		private List<Blad> ZbadajPrzyleganieObiektow<T, K>(STRtree<Geometry> index, int nrBledu) where T : FeatureMember, IGeom where K : FeatureMember, IGeom
 		{
 			if (index == null)
 			{
@@ -162,7 +161,7 @@ namespace ModelJakosci
 
 			foreach (T feature in fc.Where(x => geomIndex.ContainsKey(x.Id)).Values)
 			{
-				IGeometry geometry = geomIndex[feature.Id];
+				Geometry geometry = geomIndex[feature.Id];
 				// The boundary points are read before the null check, so GetPoints is called with
 				// a null geometry when the cache holds one.
 				var boundaryPoints = GetPoints(geometry, null);
@@ -171,7 +170,7 @@ namespace ModelJakosci
 				{
 					// When K equals T, the feature itself is returned by the query and is compared
 					// with itself.
-					foreach (IGeometry neighbour in index.Query(geometry.EnvelopeInternal).Where(x => x.UserData is K))
+					foreach (Geometry neighbour in index.Query(geometry.EnvelopeInternal).Where(x => x.UserData is K))
 					{
 						// Both geometries are widened by the topology tolerance and intersected,
 						// giving the strip where their shared border is expected; only vertices
@@ -313,7 +312,7 @@ namespace ModelJakosci
 		/// <param name="relacjaAtrybutowa">selektor atrybutów</param>
 		/// <param name="relacjaTopologiczna">relacja topologiczna między elementami</param>
 		private List<Blad> ZbadajRelacjeTopologicznoAtrybutowa<T, K>(System.Linq.Expressions.Expression<Func<T,IEnumerable<K>>> relacjaAtrybutowa,
-			Func<IGeometry, IGeometry, bool> relacjaTopologiczna, int nrBledu) where T : FeatureMember, IGeom where K : FeatureMember, IGeom
+			Func<Geometry, Geometry, bool> relacjaTopologiczna, int nrBledu) where T : FeatureMember, IGeom where K : FeatureMember, IGeom
 		{
 			string attrName = GetAttributeName(relacjaAtrybutowa);
 			Func<T, IEnumerable<K>> expr = relacjaAtrybutowa.Compile();
@@ -356,7 +355,7 @@ namespace ModelJakosci
 		/// </summary>
 		/// <typeparam name="T">dowolny obiektów (Point, Line, Polygon)</typeparam>
 		/// <typeparam name="K">dowolny obiektów (Point, Line, Polygon)</typeparam>
-		private List<Blad> ZbadajPelnePokrycie<T, K>(STRtree<IGeometry> index, int numerBledu) where T : FeatureMember, IGeom where K : FeatureMember, IGeom
+		private List<Blad> ZbadajPelnePokrycie<T, K>(STRtree<Geometry> index, int numerBledu) where T : FeatureMember, IGeom where K : FeatureMember, IGeom
 		{
 			List<Blad> retVal = new List<Blad>();
 
@@ -375,7 +374,7 @@ namespace ModelJakosci
 
 					if (geomList.Count() > 0)
 					{
-						IGeometry summary = geomList.First();
+						Geometry summary = geomList.First();
 
 						// Parts are merged one by one; the result must equal the parent exactly,
 						// so any gap, overlap trimmed away or extra vertex misalignment is an
@@ -414,11 +413,11 @@ namespace ModelJakosci
 				{
 					// Parts come from the selector here instead of from the spatial index; related
 					// features without geometry are dropped before the union.
-					IEnumerable<IGeometry> neighbours = selector(f).Select(x => geomIndexK[x.Id]).Where(x => x != null);
+					IEnumerable<Geometry> neighbours = selector(f).Select(x => geomIndexK[x.Id]).Where(x => x != null);
 
 					if (neighbours.Count() > 0)
 					{
-						IGeometry summary = neighbours.First();
+						Geometry summary = neighbours.First();
 						foreach (var item in neighbours.Skip(1))
 						{
 							summary = summary.Union(item);
@@ -445,7 +444,7 @@ namespace ModelJakosci
 		/// Zbadaj duplikaty geometryczne – sprawdzenie unikalności poszczególnych geometrii, poprzez identyfikację zduplikowanych geometrii.
 		/// </summary>
 		/// <typeparam name="T">dowolny obiektów (Point, Line, Polygon)</typeparam>
-		private List<Blad> ZbadajDuplikatyGeometryczne<T>(STRtree<IGeometry> index, int numerBledu) where T : FeatureMember, IGeom
+		private List<Blad> ZbadajDuplikatyGeometryczne<T>(STRtree<Geometry> index, int numerBledu) where T : FeatureMember, IGeom
 		{
 			List<Blad> retVal = new List<Blad>();
 

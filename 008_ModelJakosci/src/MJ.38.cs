@@ -7,29 +7,24 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text.RegularExpressions;
 
-using ExtensionMethods;
 
-using GeoAPI.Geometries;
 
 using SytaVio;
 using SytaVio.BDOT500;
 using SytaVio.BDOT500.Komunikacja;
 using SytaVio.BDOT500.PokrycieTerenu;
 using SytaVio.EGiB.DanePrzedmiotowe;
-using SytaVio.EGiB.OperatTechniczny;
-using SytaVio.EGiB.WyodrebnioneZEwidencji;
 using SytaVio.GESUT;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
 
-using MigracjaDanych.Utils;
 
 
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Index.Strtree;
 
 using GeometryFactory = NetTopologySuite.Geometries.GeometryFactory;
-using IGeometry = GeoAPI.Geometries.IGeometry;
+using Geometry = NetTopologySuite.Geometries.Geometry;
 namespace ModelJakosci
 {
   public partial class MJ
@@ -50,7 +45,7 @@ namespace ModelJakosci
           {
               // Indexer lookup: an object whose Id is missing from the spatial cache throws
               // KeyNotFoundException; a null geometry is skipped.
-              IGeometry ntsA = QA[obA.Id];
+              Geometry ntsA = QA[obA.Id];
               if (ntsA != null)
               {
                   // Every close pair is reported inside a single error for the object, its
@@ -131,10 +126,10 @@ namespace ModelJakosci
       {
           List<Blad> bledy = new List<Blad>();
           FeatureCollection coll = GetCache<T>();
-          Dictionary<string, IGeometry> spat = GetSpatialCache<T>();
+          Dictionary<string, Geometry> spat = GetSpatialCache<T>();
           foreach (T ob in coll.Values)
           {
-              IGeometry ob1 = spat[ob.Id];
+              Geometry ob1 = spat[ob.Id];
           }
           return bledy;
       }
@@ -204,13 +199,13 @@ namespace ModelJakosci
           // Only valve chambers go into the tree, so other underground structures never count
           // toward the manhole's chambers.
           IEnumerable<GES_BudowlaPodziemna> filterB = gES_BudowlePodziemne.ToList<GES_BudowlaPodziemna>().Where(x => x.RodzajBudowli == GES_RodzBud.GES_RodzBud_KOMORA_ZASUWOWA);
-          NetTopologySuite.Index.Strtree.STRtree<IGeometry> geomTree = new NetTopologySuite.Index.Strtree.STRtree<IGeometry>();
+          NetTopologySuite.Index.Strtree.STRtree<Geometry> geomTree = new NetTopologySuite.Index.Strtree.STRtree<Geometry>();
           foreach (GES_BudowlaPodziemna budowlaPodziemna in filterB)
           {
               // Chambers with no geometry in the cache, or a null one, are left out of the index.
               if (ntsGES_BudowlePodziemne.ContainsKey(budowlaPodziemna.Id))
               {
-                  IGeometry geo = ntsGES_BudowlePodziemne[budowlaPodziemna.Id];
+                  Geometry geo = ntsGES_BudowlePodziemne[budowlaPodziemna.Id];
                   if (!object.Equals(geo, null))
                       geomTree.Insert(geo.EnvelopeInternal, geo);
               }
@@ -222,14 +217,14 @@ namespace ModelJakosci
           {
               if (ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia.ContainsKey(slup.Id))
               {
-                  IGeometry slupGeom = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[slup.Id];
+                  Geometry slupGeom = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[slup.Id];
                   if (slupGeom != null)
                   {
                       // The envelope query gives only candidates; the exact Within test below
                       // decides whether the chamber lies inside the manhole.
-                      IList<IGeometry> targets = geomTree.Query(slupGeom.EnvelopeInternal);
+                      IList<Geometry> targets = geomTree.Query(slupGeom.EnvelopeInternal);
                       int c = 0;
-                      foreach (IGeometry budynekGeom in targets)
+                      foreach (Geometry budynekGeom in targets)
                       {
                           // The chamber must lie entirely within the manhole geometry, not just
                           // touch it.
@@ -283,7 +278,7 @@ namespace ModelJakosci
           {
               // Indexer lookup: each object must have an entry in its geometry cache, otherwise
               // KeyNotFoundException; a null geometry only skips the object.
-              IGeometry budowlaPodziemnaGeom = ntsGES_BudowlePodziemne[budowlaPodziemna.Id];
+              Geometry budowlaPodziemnaGeom = ntsGES_BudowlePodziemne[budowlaPodziemna.Id];
               if (object.Equals(budowlaPodziemnaGeom, null))
                   continue;
               // RodzajPunkt lists the height points the object refers to; each must lie within the
@@ -292,7 +287,7 @@ namespace ModelJakosci
               {
                   // Each referenced point must have an entry in the point cache; a null geometry
                   // is passed over without error.
-                  IGeometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
+                  Geometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
                   if (!object.Equals(ges_PunktWysokosciowyGeom, null) &&
                       !budowlaPodziemnaGeom.IsWithinDistance(ges_PunktWysokosciowyGeom, mjParams.TolerancjaTopologii))
                   {
@@ -306,12 +301,12 @@ namespace ModelJakosci
           }
           foreach (GES_KorytarzPrzesylowy korytarzPrzesylowy in gES_KorytarzePrzesylowe.Values)
           {
-              IGeometry korytarzPrzesylowyGeom = ntsGES_KorytarzePrzesylowe[korytarzPrzesylowy.Id];
+              Geometry korytarzPrzesylowyGeom = ntsGES_KorytarzePrzesylowe[korytarzPrzesylowy.Id];
               if (object.Equals(korytarzPrzesylowyGeom, null))
                   continue;
               foreach (GES_PunktOOkreslonejWysokosci ges_PunktWysokosciowy in korytarzPrzesylowy.RodzajPunkt)
               {
-                  IGeometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
+                  Geometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
                   if (!object.Equals(ges_PunktWysokosciowyGeom, null) &&
                       !korytarzPrzesylowyGeom.IsWithinDistance(ges_PunktWysokosciowyGeom, mjParams.TolerancjaTopologii))
                   {
@@ -322,12 +317,12 @@ namespace ModelJakosci
           }
           foreach (GES_ObudowaPrzewodu obudowaPrzewodu in gES_ObudowyPrzewodu.Values)
           {
-              IGeometry obudowaPrzewoduGeom = ntsGES_ObudowyPrzewodu[obudowaPrzewodu.Id];
+              Geometry obudowaPrzewoduGeom = ntsGES_ObudowyPrzewodu[obudowaPrzewodu.Id];
               if (object.Equals(obudowaPrzewoduGeom, null))
                   continue;
               foreach (GES_PunktOOkreslonejWysokosci ges_PunktWysokosciowy in obudowaPrzewodu.RodzajPunkt)
               {
-                  IGeometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
+                  Geometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
                   if (!object.Equals(ges_PunktWysokosciowyGeom, null) &&
                       !obudowaPrzewoduGeom.IsWithinDistance(ges_PunktWysokosciowyGeom, mjParams.TolerancjaTopologii))
                   {
@@ -338,12 +333,12 @@ namespace ModelJakosci
           }
           foreach (GES_Przewod przewod in gES_Przewody.Values)
           {
-              IGeometry przewodGeom = ntsGES_Przewody[przewod.Id];
+              Geometry przewodGeom = ntsGES_Przewody[przewod.Id];
               if (object.Equals(przewodGeom, null))
                   continue;
               foreach (GES_PunktOOkreslonejWysokosci ges_PunktWysokosciowy in przewod.RodzajPunkt)
               {
-                  IGeometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
+                  Geometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
                   if (!object.Equals(ges_PunktWysokosciowyGeom, null) &&
                       !przewodGeom.IsWithinDistance(ges_PunktWysokosciowyGeom, mjParams.TolerancjaTopologii))
                   {
@@ -354,12 +349,12 @@ namespace ModelJakosci
           }
           foreach (GES_SlupIMaszt slupIMaszt in gES_SlupyIMaszty.Values)
           {
-              IGeometry slupIMasztGeom = ntsGES_SlupyIMaszty[slupIMaszt.Id];
+              Geometry slupIMasztGeom = ntsGES_SlupyIMaszty[slupIMaszt.Id];
               if (object.Equals(slupIMasztGeom, null))
                   continue;
               foreach (GES_PunktOOkreslonejWysokosci ges_PunktWysokosciowy in slupIMaszt.RodzajPunkt)
               {
-                  IGeometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
+                  Geometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
                   if (!object.Equals(ges_PunktWysokosciowyGeom, null) &&
                       !slupIMasztGeom.IsWithinDistance(ges_PunktWysokosciowyGeom, mjParams.TolerancjaTopologii))
                   {
@@ -370,12 +365,12 @@ namespace ModelJakosci
           }
           foreach (GES_UrzadzenieTechniczneZwiazaneZSiecia udatzs in gES_UrzadzeniaTechniczneZwiazaneZSiecia.Values)
           {
-              IGeometry udatzsGeom = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[udatzs.Id];
+              Geometry udatzsGeom = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[udatzs.Id];
               if (object.Equals(udatzsGeom, null))
                   continue;
               foreach (GES_PunktOOkreslonejWysokosci ges_PunktWysokosciowy in udatzs.RodzajPunkt)
               {
-                  IGeometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
+                  Geometry ges_PunktWysokosciowyGeom = ntsGES_PunktyOOkreslonejWysokosci[ges_PunktWysokosciowy.Id];
                   if (!object.Equals(ges_PunktWysokosciowyGeom, null) &&
                       !udatzsGeom.IsWithinDistance(ges_PunktWysokosciowyGeom, mjParams.TolerancjaTopologii))
                   {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GeoAPI;
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.EGiB;
 using SytaVio.EGiB.DanePrzedmiotowe;
@@ -22,14 +20,6 @@ namespace ModelJakosci
     {
         public FeatureCollection cacheDzialkiGrafikaPorownanie;
         public List<Blad> cacheBledyMJzsin2_1;
-
-        private MJParams mjParams;
-
-        private Dictionary<string, IGeometry> ntsDzialki;
-        private Dictionary<string, IGeometry> ntsUzytki;
-        private Dictionary<string, IGeometry> ntsKontury;
-        private FeatureCollection dzialki;
-        private STRtree<IGeometry> spatialIndexEGiB;
 
         /// <summary>
         /// MJZSIN2.1 - test porównania przebiegu kontura klasyfikacyjnego z przebiegiem bieżącej geometrii działki ewidencyjnej
@@ -57,13 +47,13 @@ namespace ModelJakosci
                 FeatureCollection konturyUzytkuGruntowego = new FeatureCollection();
                 FeatureCollection konturyKlasyfikacyjne = new FeatureCollection();
                 FeatureCollection nowyKlasouzytekList = new FeatureCollection();
-                Dictionary<string, IGeometry> nowyKlasouzytekWkt = new Dictionary<string, IGeometry>();
+                Dictionary<string, Geometry> nowyKlasouzytekWkt = new Dictionary<string, Geometry>();
                 #region porownanie
                 if (egb_DzialkaEwidencyjna.Geometria != null)
                 {
                     // The parcel's id must be present in ntsDzialki, because the dictionary
                     // indexer is used here rather than a lookup that tolerates a missing key.
-                    IGeometry ntsDzialka = this.ntsDzialki[egb_DzialkaEwidencyjna.Id];
+                    Geometry ntsDzialka = this.ntsDzialki[egb_DzialkaEwidencyjna.Id];
                     if (ntsDzialka != null)
                     {
                         // The envelope query returns only candidates whose bounding boxes overlap,
@@ -73,7 +63,7 @@ namespace ModelJakosci
                         konturyKlasyfikacyjne.AddRange(intersects.Select(x => x.UserData).OfType<EGB_KonturKlasyfikacyjny>(), false);
                         konturyUzytkuGruntowego.AddRange(intersects.Select(x => x.UserData).OfType<EGB_KonturUzytkuGruntowego>(), false);
 
-                        IGeometry klbuf = null;
+                        Geometry klbuf = null;
                         // This unions every classification contour that touches the parcel. The
                         // seed is null, so the first contour becomes the accumulator. The result
                         // stays null when no contour touches the parcel, and then the gap step
@@ -378,7 +368,7 @@ namespace ModelJakosci
             var dokument2 = egb_dzialkaEwidencyjna.Dokument2;
 
 
-            return new EGB_DzialkaEwidencyjna(gmlid: gmlId, identifier: identifier, idIIP: idIIP, startObiekt: startObiekt, startWersjaObiekt: startWersjaObiekt, idDzialki: idDzialki,
+            return new EGB_DzialkaEwidencyjna(gmlId: gmlId, identifier: identifier, idIIP: idIIP, startObiekt: startObiekt, startWersjaObiekt: startWersjaObiekt, idDzialki: idDzialki,
                 powierzchniaEwidencyjna: powierzchniaEwidencyjna, klasouzytekWGranicachDzialki: klasouzytekWGranicachDzialki, dataWyceny: dataWyceny, dataWyceny_nilReason: dataWyceny_nilReason,
                 dzialkaObjetaFormaOchronyPrzyrody: dzialkaObjetaFormaOchronyPrzyrody, dzialkaObjetaFormaOchronyPrzyrody_nilReason: dzialkaObjetaFormaOchronyPrzyrody_nilReason, geometria: geometria,
                 geometria_nilReason: geometria_nilReason, georeferencja: georeferencja, idRejonuStatystycznego: idRejonuStatystycznego, idRejonuStatystycznego_nilReason: idRejonuStatystycznego_nilReason,

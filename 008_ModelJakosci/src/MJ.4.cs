@@ -1,37 +1,27 @@
 using System;
-using SytaVio.GML.FeatureTypes.e_BDOT;
 using SytaVio.GML.Geometry;
 using SytaVio;
-using ExLibrary;
 using System.Collections.Generic;
 using System.Linq;
 using MigracjaDanych;
-using SytaVio.GML.FeatureTypes;
-using SytaVio.GML.FeatureTypes.EGiB;
-using SytaVio.GML.FeatureTypes.e_BDOT.MPHP;
-using SytaVio.GML.FeatureTypes.e_BDOT.OT;
-using SytaVio.GML.FeatureTypes.e_BDOT.PT;
-using SytaVio.GML.FeatureTypes.e_BDOT.SO;
-using SytaVio.GML.FeatureTypes.e_BDOT.T;
 using Npgsql;
 using NetTopologySuite.Geometries;
-using GeoAPI.Geometries;
 using NetTopologySuite.Operation.Union;
-using SytaVio.GML.FeatureTypes.e_BDOT.BDOO;
 using static NetTopologySuite.Geometries.Geometry;
 using NetTopologySuite.Operation;
-using SytaVio.Helpers;
 using ExControls;
 using LineString = SytaVio.GML.Geometry.LineString;
 using LinearRing = SytaVio.GML.Geometry.LinearRing;
+using Envelope = NetTopologySuite.Geometries.Envelope;
+using Point = NetTopologySuite.Geometries.Point;
 
 namespace ModelJakosci
 {
     public partial class MJ
     {
-        private List<AbstractRing> ST_DumpRings(GM_Surface gm_surface)
+        private List<LinearRing> ST_DumpRings(GM_Surface gm_surface)
         {
-            List<AbstractRing> pola = new List<AbstractRing>();
+            List<LinearRing> pola = new List<LinearRing>();
             if (gm_surface.Exterior != null && gm_surface.Exterior.LinearRing != null)
 {
                 pola.Add(gm_surface.Exterior.LinearRing);
@@ -45,10 +35,10 @@ namespace ModelJakosci
                 }
 return pola;
         }
-        private List<AbstractRing> ST_DumpRings(MultiSurface multiSurface)
+        private List<LinearRing> ST_DumpRings(MultiSurface multiSurface)
         {
 
-            List<AbstractRing> pola = new List<AbstractRing>();
+            List<LinearRing> pola = new List<LinearRing>();
             foreach (var surface in multiSurface.SurfaceMembers)
             {
                 pola.AddRange(ST_DumpRings(surface));
@@ -449,7 +439,7 @@ return pola;
         /// Percent by which the smaller area falls short of the larger. Example: areas 80 and 100
         /// give 100 - 80 = 20. Either argument null gives 0.
         /// </summary>
-        private double RoznicaProcent(IGeometry geom1, IGeometry geom2)
+        private double RoznicaProcent(Geometry geom1, Geometry geom2)
         {
             if (geom1!= null && geom2 != null)
             {
@@ -585,21 +575,21 @@ return pola;
         /// Pairs of distinct points closer than the minimum distance; both points of each pair are
         /// added.
         /// </summary>
-        private List<IPoint> FindSmallDistances(IEnumerable<IPoint> coordinates)
+        private List<Point> FindSmallDistances(IEnumerable<Point> coordinates)
         {
-            var result = new List<IPoint>();
+            var result = new List<Point>();
             if (coordinates != null)
             {
-                IPoint[] c = coordinates.ToArray();
+                Point[] c = coordinates.ToArray();
                 // The outer loop stops two short of the end, so the last-but-one point is never
                 // taken as the first of a pair.
                 for (int i = 0; i < c.Length - 2; i++)
                 {
-                    IPoint first = c[i];
+                    Point first = c[i];
                     int j = i + 1;
                     while (j < c.Length)
                     {
-                        IPoint second = c[j];
+                        Point second = c[j];
                         // The test needs both X and Y to differ, so points sharing one coordinate
                         // are never measured against each other.
                         if (first.X != second.X && first.Y != second.Y)
@@ -719,7 +709,7 @@ return pola;
             return listaCoordinatesInvalid.AsReadOnly();
         }
 
-        private DirectPositionList FindSmallAngles(List<AbstractRing> rings)
+        private DirectPositionList FindSmallAngles(IEnumerable<AbstractRing> rings)
         {
             DirectPositionList result = new DirectPositionList();
             if (rings != null)
@@ -840,7 +830,7 @@ return pola;
        /// Returns the first and last coordinates as points tagged with the given user data, or the
        /// geometry's own if none is given.
        /// </summary>
-       private NetTopologySuite.Geometries.Point[] GetEndpoints(IGeometry geometry, object userData = null)
+       private NetTopologySuite.Geometries.Point[] GetEndpoints(Geometry geometry, object userData = null)
         {
             if(userData == null)
             {
@@ -849,7 +839,7 @@ return pola;
             return new[] { new NetTopologySuite.Geometries.Point(geometry.Coordinates.First()) {UserData = userData},
                     new NetTopologySuite.Geometries.Point(geometry.Coordinates.Last()) {UserData = userData} };
         }
-        private IEnumerable<NetTopologySuite.Geometries.Point> GetPoints(IGeometry geometry, object userData = null)
+        private IEnumerable<NetTopologySuite.Geometries.Point> GetPoints(Geometry geometry, object userData = null)
         {
             if(geometry == null)
             {

@@ -1,10 +1,8 @@
-using Migracja;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-using PostgreSQLWrapper;
 using MigracjaDanych;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.GML.Geometry;
@@ -15,11 +13,10 @@ using SytaVio.EGiB.DanePodmiotowe;
 using SytaVio.EGiB.Adres;
 using SytaVio;
 using Npgsql;
-using static MigracjaDanych.Konwersja;
-using static PostgreSQLWrapper.Helper1;
 using System.Security.Cryptography;
-using SytaVio.UML;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
+using LinearRing = SytaVio.GML.Geometry.LinearRing;
+using Point = SytaVio.GML.Geometry.Point;
 using NetTopologySuite.Operation.Union;
 using System.Diagnostics.Contracts;
 
@@ -89,7 +86,7 @@ namespace ModelJakosci
 
                         List<double> listDPmax = new List<double>();
 
-                        List<AbstractRing> rings = ST_DumpRings(dzialka.Geometria);
+                        List<LinearRing> rings = ST_DumpRings(dzialka.Geometria);
 
                         double mpValue = 0.1;
                         double mpParametr = UzyskajParametrMP(dzialka);

@@ -3,15 +3,11 @@ using MigracjaDanych;
 using SytaVio;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
-using SytaVio.EGiB.KlasouzytkiOZ;
 using SytaVio.BDOT500;
 using SytaVio.BDOT500.Komunikacja;
 using SytaVio.BDOT500.PokrycieTerenu;
-using SytaVio.BDOT500.ObiektyOgolnogeograficzne;
-using SytaVio.BDOT500.UkladWysokosci;
 using SytaVio.GESUT;
 using SytaVio.GESUT.Interface;
-using GroupDzialekLib;
 using ExControls;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.PrawaDoNieruchomosci;
@@ -20,12 +16,7 @@ using System.Numerics;
 using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.ModelPodstawowy;
 using System.CodeDom;
-using GeoAPI;
-using GeoAPI.Algorithm;
-using GeoAPI.CoordinateSystems;
-using GeoAPI.Geometries;
 using NetTopologySuite.Geometries;
-using SytaVio.EGiB.AdresyIJednostkiRejestracyjne;
 
 using NetTopologySuite.Noding;
 using NetTopologySuite.Algorithm;
@@ -184,7 +175,7 @@ namespace ModelJakosci
             return bledy;
         }
 
-        private IGeometry GeometriaSlupaZBuforem(IGeometry x)
+        private Geometry GeometriaSlupaZBuforem(Geometry x)
         {
             // Poles stored as curves are buffered by half the topology tolerance so they can be
             // compared as areas. Any other geometry is returned unchanged. UserData must hold a

@@ -8,7 +8,6 @@ using NetTopologySuite.Operation.Valid;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.IO;
 using NetTopologySuite.Operation.Buffer;
-using GeoAPI.Geometries;
 using NetTopologySuite;
 using System;
 using System.Collections.Generic;
@@ -254,15 +253,15 @@ namespace ModelJakosci
                         select x).ToList().AsReadOnly();
             }
 
-            System.Collections.Generic.List<ICurve> array = CreateSegments(coordinates);
+            System.Collections.Generic.List<NetTopologySuite.Geometries.LineString> array = CreateSegments(coordinates);
 
             // Lines are compared with topological equality, so a segment and its reverse are
             // treated as equal.
-            return CompareSetElements<ICurve, Coordinate>((ICurve x, ICurve y) => x.EqualsTopologically(y), (ICurve x, ICurve y) => x.Coordinates, array.ToArray());
+            return CompareSetElements<NetTopologySuite.Geometries.LineString, Coordinate>((NetTopologySuite.Geometries.LineString x, NetTopologySuite.Geometries.LineString y) => x.EqualsTopologically(y), (NetTopologySuite.Geometries.LineString x, NetTopologySuite.Geometries.LineString y) => x.Coordinates, array.ToArray());
         }
-        private System.Collections.Generic.List<ICurve> CreateSegments(Coordinate[] coordinates)
+        private System.Collections.Generic.List<NetTopologySuite.Geometries.LineString> CreateSegments(Coordinate[] coordinates)
         {
-            System.Collections.Generic.List<ICurve> result = new System.Collections.Generic.List<ICurve>();
+            System.Collections.Generic.List<NetTopologySuite.Geometries.LineString> result = new System.Collections.Generic.List<NetTopologySuite.Geometries.LineString>();
             GeometryFactory geometryFactory = new GeometryFactory();
             // Each pair of consecutive coordinates becomes one two-point line, giving Length-1
             // lines.
@@ -301,7 +300,7 @@ private bool IsSelfOverlaps(LinearRing linearRing)
         /// <summary>
         /// Sprawdza poprawność geometrii NTS (brak geometrii uznawany jest za poprawny)
         /// </summary>
-        private bool IsValid(IGeometry geometry)
+        private bool IsValid(Geometry geometry)
         {
             // A missing geometry is treated as valid, so callers cannot tell "absent" from
             // "correct" by this result.
@@ -415,7 +414,7 @@ private bool IsSelfOverlaps(LinearRing linearRing)
         /// <summary>
         /// Poprawka powierzchni
         /// </summary>
-        public double PowierzchniaZPoprawka(IGeometry iGeometry)
+        public double PowierzchniaZPoprawka(Geometry iGeometry)
         {
             if (iGeometry != null)
             {
@@ -509,7 +508,7 @@ private bool IsSelfOverlaps(LinearRing linearRing)
 
         #region polecenia topologiczne
 
-        private bool AreSnappedTogether(IGeometry firstGeometry, IGeometry secondGeometry)
+        private bool AreSnappedTogether(Geometry firstGeometry, Geometry secondGeometry)
         {
             IEnumerable<NetTopologySuite.Geometries.Point> firstGeometryPoints = GetPoints(firstGeometry, null);
             IEnumerable<NetTopologySuite.Geometries.Point> secondGeometryPoints = GetPoints(secondGeometry, null);

@@ -1,5 +1,3 @@
-using ExceptionsTreeControl;
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.BDOT500;
 using SytaVio.BDOT500.Budowle;
@@ -103,7 +101,7 @@ namespace ModelJakosci
             {
                 // The conversion runs before the insert, so the same converted geometry object
                 // goes to the category caches and to the spatial index.
-                IGeometry NTSGeom = GetNTSGeometry(budowlaHydrotechniczna.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(budowlaHydrotechniczna.Geometria);
                 // The shared index receives objects of every category. A spatial query on it can
                 // therefore return objects from any category, while the nts and fm caches hold
                 // only this category.
@@ -111,132 +109,132 @@ namespace ModelJakosci
             }
             else if (obiektBDOT500 is BDZ_BudowlaInzynierska budowlaInzynierska)
             {
-                IGeometry NTSGeom = GetNTSGeometry(budowlaInzynierska.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(budowlaInzynierska.Geometria);
                 InsertIntoCache(NTSGeom, budowlaInzynierska, ntsBDZ_BudowleInzynierskie, fmBDZ_BudowleInzynierskie, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_BudowlaSportowa budowlaSportowa)
             {
-                IGeometry NTSGeom = GetNTSGeometry(budowlaSportowa.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(budowlaSportowa.Geometria);
                 InsertIntoCache(NTSGeom, budowlaSportowa, ntsBDZ_BudowleSportowe, fmBDZ_BudowleSportowe, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_BudowlaZiemna budowlaZiemna)
             {
-                IGeometry NTSGeom = GetNTSGeometry(budowlaZiemna.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(budowlaZiemna.Geometria);
                 InsertIntoCache(NTSGeom, budowlaZiemna, ntsBDZ_BudowleZiemne, fmBDZ_BudowleZiemne, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_InnaBudowla innaBudowla)
             {
-                IGeometry NTSGeom = GetNTSGeometry(innaBudowla.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(innaBudowla.Geometria);
                 InsertIntoCache(NTSGeom, innaBudowla, ntsBDZ_InneBudowle, fmBDZ_InneBudowle, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_UmocnienieDrogoweKolejoweLubWodne umocnienieDrogoweKolejoweLubWodne)
             {
-                IGeometry NTSGeom = GetNTSGeometry(umocnienieDrogoweKolejoweLubWodne.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(umocnienieDrogoweKolejoweLubWodne.Geometria);
                 InsertIntoCache(NTSGeom, umocnienieDrogoweKolejoweLubWodne, ntsBDZ_UmocnieniaDrogoweKolejoweLubWodne, fmBDZ_UmocnieniaDrogoweKolejoweLubWodne, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_UrzadzenieTransportowe urzadzenieTransportowe)
             {
-                IGeometry NTSGeom = GetNTSGeometry(urzadzenieTransportowe.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(urzadzenieTransportowe.Geometria);
                 InsertIntoCache(NTSGeom, urzadzenieTransportowe, ntsBDZ_UrzadzeniaTransportowe, fmBDZ_UrzadzeniaTransportowe, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_WysokaBudowlaTechniczna wysokaBudowlaTechniczna)
             {
-                IGeometry NTSGeom = GetNTSGeometry(wysokaBudowlaTechniczna.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(wysokaBudowlaTechniczna.Geometria);
                 InsertIntoCache(NTSGeom, wysokaBudowlaTechniczna, ntsBDZ_WysokieBudowleTechniczne, fmBDZ_WysokieBudowleTechniczne, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_ZbiornikTechniczny zbiornikTechniczny)
             {
-                IGeometry NTSGeom = GetNTSGeometry(zbiornikTechniczny.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(zbiornikTechniczny.Geometria);
                 InsertIntoCache(NTSGeom, zbiornikTechniczny, ntsBDZ_ZbiornikiTechniczne, fmBDZ_ZbiornikiTechniczne, spatialIndexBDOT);
             }
 
             else if (obiektBDOT500 is BDZ_Mokradlo mokradlo)
             {
-                IGeometry NTSGeom = GetNTSGeometry(mokradlo.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(mokradlo.Geometria);
                 // The cache fields keep the spelling Morkadla, matching the list field used in
                 // Indexuj.
                 InsertIntoCache(NTSGeom, mokradlo, ntsBDZ_Morkadla, fmBDZ_Morkadla, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_ObiektOZnaczeniuOrientacyjnymWTerenie obiektOZnaczeniuOrientacyjnymWTerenie)
             {
-                IGeometry NTSGeom = GetNTSGeometry(obiektOZnaczeniuOrientacyjnymWTerenie.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(obiektOZnaczeniuOrientacyjnymWTerenie.Geometria);
                 InsertIntoCache(NTSGeom, obiektOZnaczeniuOrientacyjnymWTerenie, ntsBDZ_ObiektyOZnaczeniuOrientacyjnymWTerenie, fmBDZ_ObiektyOZnaczeniuOrientacyjnymWTerenie, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_ObiektPrzyrodniczy obiektPrzyrodniczy)
             {
-                IGeometry NTSGeom = GetNTSGeometry(obiektPrzyrodniczy.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(obiektPrzyrodniczy.Geometria);
                 InsertIntoCache(NTSGeom, obiektPrzyrodniczy, ntsBDZ_ObiektyPrzyrodnicze, fmBDZ_ObiektyPrzyrodnicze, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_Szuwary szuwary)
             {
-                IGeometry NTSGeom = GetNTSGeometry(szuwary.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(szuwary.Geometria);
                 InsertIntoCache(NTSGeom, szuwary, ntsBDZ_Szuwary, fmBDZ_Szuwary, spatialIndexBDOT);
             }
 
             else if (obiektBDOT500 is BDZ_CiagRuchuPieszegoIRowerowego ciagRuchuPieszegoIRowerowego)
             {
-                IGeometry NTSGeom = GetNTSGeometry(ciagRuchuPieszegoIRowerowego.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(ciagRuchuPieszegoIRowerowego.Geometria);
                 InsertIntoCache(NTSGeom, ciagRuchuPieszegoIRowerowego, ntsBDZ_CiagiRuchuPieszegoIRowerowego, fmBDZ_CiagiRuchuPieszegoIRowerowego, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_Jezdnia jezdnia)
             {
-                IGeometry NTSGeom = GetNTSGeometry(jezdnia.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(jezdnia.Geometria);
                 InsertIntoCache(NTSGeom, jezdnia, ntsBDZ_Jezdnie, fmBDZ_Jezdnie, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_Kraweznik kraweznik)
             {
-                IGeometry NTSGeom = GetNTSGeometry(kraweznik.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(kraweznik.Geometria);
                 InsertIntoCache(NTSGeom, kraweznik, ntsBDZ_Krawezniki, fmBDZ_Krawezniki, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_ObiektZwiazanyZKomunikacja obiektZwiazanyZKomunikacja)
             {
-                IGeometry NTSGeom = GetNTSGeometry(obiektZwiazanyZKomunikacja.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(obiektZwiazanyZKomunikacja.Geometria);
                 InsertIntoCache(NTSGeom, obiektZwiazanyZKomunikacja, ntsBDZ_ObiektyZwiazaneZKomunikacja, fmBDZ_ObiektyZwiazaneZKomunikacja, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_Plac plac)
             {
-                IGeometry NTSGeom = GetNTSGeometry(plac.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(plac.Geometria);
                 InsertIntoCache(NTSGeom, plac, ntsBDZ_Place, fmBDZ_Place, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_Przeprawa przeprawa)
             {
-                IGeometry NTSGeom = GetNTSGeometry(przeprawa.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(przeprawa.Geometria);
                 InsertIntoCache(NTSGeom, przeprawa, ntsBDZ_Przeprawy, fmBDZ_Przeprawy, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_Tor tor)
             {
-                IGeometry NTSGeom = GetNTSGeometry(tor.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(tor.Geometria);
                 InsertIntoCache(NTSGeom, tor, ntsBDZ_Tory, fmBDZ_Tory, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_Ulica ulica)
             {
-                IGeometry NTSGeom = GetNTSGeometry(ulica.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(ulica.Geometria);
                 InsertIntoCache(NTSGeom, ulica, ntsBDZ_Ulice, fmBDZ_Ulice, spatialIndexBDOT);
             }
 
             else if (obiektBDOT500 is BDZ_Cmentarz cmentarz)
             {
-                IGeometry NTSGeom = GetNTSGeometry(cmentarz.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(cmentarz.Geometria);
                 InsertIntoCache(NTSGeom, cmentarz, ntsBDZ_Cmentarze, fmBDZ_Cmentarze, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_Row row)
             {
-                IGeometry NTSGeom = GetNTSGeometry(row.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(row.Geometria);
                 InsertIntoCache(NTSGeom, row, ntsBDZ_Rowy, fmBDZ_Rowy, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_TerenLesnyZadrzewionyLubZakrzewiony terenLesnyZadrzewionyLubZakrzewiony)
             {
-                IGeometry NTSGeom = GetNTSGeometry(terenLesnyZadrzewionyLubZakrzewiony.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(terenLesnyZadrzewionyLubZakrzewiony.Geometria);
                 InsertIntoCache(NTSGeom, terenLesnyZadrzewionyLubZakrzewiony, ntsBDZ_TerenyLesneZadrzewioneLubZakrzewione, fmBDZ_TerenyLesneZadrzewioneLubZakrzewione, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_TerenUprawTrwalychITrawnik terenUprawTrwalychITrawnik)
             {
-                IGeometry NTSGeom = GetNTSGeometry(terenUprawTrwalychITrawnik.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(terenUprawTrwalychITrawnik.Geometria);
                 InsertIntoCache(NTSGeom, terenUprawTrwalychITrawnik, ntsBDZ_TerenyUprawTrwalychITrawniki, fmBDZ_TerenyUprawTrwalychITrawniki, spatialIndexBDOT);
             }
             else if (obiektBDOT500 is BDZ_WodaPowierzchniowa wodaPowierzchniowa)
             {
-                IGeometry NTSGeom = GetNTSGeometry(wodaPowierzchniowa.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(wodaPowierzchniowa.Geometria);
                 InsertIntoCache(NTSGeom, wodaPowierzchniowa, ntsBDZ_WodaPowierzchniowa, fmBDZ_WodaPowierzchniowa, spatialIndexBDOT);
             }
 
@@ -244,7 +242,7 @@ namespace ModelJakosci
             {
                 // Relief has a single category here. Its points go into the same shared index as
                 // the area and line features above.
-                IGeometry NTSGeom = GetNTSGeometry(punktOOkreslonejWysokosci.Geometria);
+                Geometry NTSGeom = GetNTSGeometry(punktOOkreslonejWysokosci.Geometria);
                 // The cache field names are singular for this category, unlike the plural names
                 // used elsewhere. Search for them as they stand.
                 InsertIntoCache(NTSGeom, punktOOkreslonejWysokosci, ntsBDZ_PunktOOkreslonejWysokosci, fmBDZ_PunktOOkreslonejWysokosci, spatialIndexBDOT);

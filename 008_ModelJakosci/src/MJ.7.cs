@@ -1,8 +1,6 @@
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.BDOT500;
 using SytaVio.BDOT500.Komunikacja;
-using SytaVio.BDOT500.OgolneCechyOgolnegoModeluDanych;
 using SytaVio.BDOT500.PokrycieTerenu;
 using SytaVio.EGiB;
 using SytaVio.EGiB.Adres;
@@ -14,16 +12,11 @@ using SytaVio.EGiB.PodstawaPrawna;
 using SytaVio.EGiB.PrawaDoNieruchomosci;
 using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.GML;
-using SytaVio.GML.Base;
 using SytaVio.GML.Geometry;
-using SytaVio.GML.Geometry.Exceptions;
-using SytaVio.GML.Topology.TopoPrimitive;
-using ModelJakosci.MJ500;
 using NetTopologySuite.Geometries;
 using Npgsql;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using static SytaVio.Blad;
 
 namespace ModelJakosci
 {

@@ -7,7 +7,6 @@ using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.EGiB.PodstawaPrawna;
 using LicenseManager;
 using SytaVio;
-using SytaVio.XML;
 using SytaVio.GML;
 
 

@@ -3,11 +3,9 @@ using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
-using SytaVio.GML.Integrity;
-using SytaVio.MigracjaDanych;
 using SytaVio.ModelPodstawowy;
-using SytaVio.XsdDataTypes;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
+using LinearRing = SytaVio.GML.Geometry.LinearRing;
 using NetTopologySuite;
 using NetTopologySuite.Operation.Union;
 using System;
@@ -65,7 +63,7 @@ namespace ModelJakosci
                 {
                     // The indexer throws if ntsDzialki has no entry for eg.Id, so the two
                     // dictionaries must hold the same keys.
-                    IGeometry g = ntsDzialki[eg.Id];
+                    Geometry g = ntsDzialki[eg.Id];
                     if (g != null)
                     {
                         double a = g.Area;
@@ -521,7 +519,7 @@ namespace ModelJakosci
                 {
                     if (((MeasureType)eg.PowierzchniaEwidencyjna).Value != null) 
                     {
-                        List<SytaVio.GML.Geometry.Point> listaPunktow = new List<Point>();
+                        List<SytaVio.GML.Geometry.Point> listaPunktow = new List<SytaVio.GML.Geometry.Point>();
                         // The recorded value is multiplied by 10000 to get square metres; 0.1234
                         // becomes 1234 m2.
                         double Pe = ((double) ((MeasureType)eg.PowierzchniaEwidencyjna).Value * 10000);
@@ -536,7 +534,7 @@ namespace ModelJakosci
                         }
                         int cInterior = eg.Geometria.Interiors.Count;
                         List<double> dP = new List<double>();
-                        List<AbstractRing> rings = ST_DumpRings(eg.Geometria);
+                        List<LinearRing> rings = ST_DumpRings(eg.Geometria);
                         double mpUzyte = 0.1;
                         // mpMain only grows, across all rings and points of the parcel. The worst
                         // accuracy category met so far sets the error used for every later ring.

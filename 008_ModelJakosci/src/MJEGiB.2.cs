@@ -1,7 +1,6 @@
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.PunktGraniczny;
-using GeoAPI.Geometries;
 using MigracjaDanych;
 using NetTopologySuite.Geometries;
 using System;
@@ -270,8 +269,8 @@ namespace ModelJakosci
             {
                 if (arkusz.LokalizacjaArkusza != null && arkusz.Geometria != null)
                 {
-                    IGeometry obreb = ntsObrebyEwidencyjne[arkusz.LokalizacjaArkusza.Id];
-                    IGeometry arkuszGeo = ntsArkuszeEwidencyjne[arkusz.Id];
+                    Geometry obreb = ntsObrebyEwidencyjne[arkusz.LokalizacjaArkusza.Id];
+                    Geometry arkuszGeo = ntsArkuszeEwidencyjne[arkusz.Id];
 
                     if (obreb != null && arkuszGeo != null && !obreb.Contains(arkuszGeo))
                         DopiszBlad(bledy, arkusz, addErrors, new Blad(KatalogBledow.BladKatalogowy(53), arkusz, "Geometria", arkusz.Id));
@@ -299,10 +298,10 @@ namespace ModelJakosci
                 {
                     List<EGB_ArkuszEwidencyjny> arkuszeOverlaps = new List<EGB_ArkuszEwidencyjny>();
 
-                    IGeometry arkuszGeo = ntsArkuszeEwidencyjne[arkusz.Id];
+                    Geometry arkuszGeo = ntsArkuszeEwidencyjne[arkusz.Id];
                     if (arkuszGeo != null)
                     {
-                        foreach (IGeometry sp in spatialIndexEGiB.Query(arkuszGeo.EnvelopeInternal).Where(x => x.UserData is EGB_ArkuszEwidencyjny))
+                        foreach (Geometry sp in spatialIndexEGiB.Query(arkuszGeo.EnvelopeInternal).Where(x => x.UserData is EGB_ArkuszEwidencyjny))
                         {
                             EGB_ArkuszEwidencyjny arkuszSpatialIndex = (EGB_ArkuszEwidencyjny)sp.UserData;
                             arkuszeOverlaps.Add(arkuszSpatialIndex);
@@ -310,7 +309,7 @@ namespace ModelJakosci
 
                         foreach (EGB_ArkuszEwidencyjny arkuszOverlaps in arkuszeOverlaps)
                         {
-                            IGeometry ntsPorownywany = ntsArkuszeEwidencyjne[arkuszOverlaps.Id];
+                            Geometry ntsPorownywany = ntsArkuszeEwidencyjne[arkuszOverlaps.Id];
                             // Equals removes the sheet itself and any identical copy. Overlaps is
                             // false for sheets that only touch or where one contains the other, so
                             // only partial overlaps are reported. There is one finding for each
@@ -344,10 +343,10 @@ namespace ModelJakosci
                 {
                     List<EGB_ArkuszEwidencyjny> arkuszeSpatial = new List<EGB_ArkuszEwidencyjny>();
 
-                    IGeometry arkuszGeo = ntsArkuszeEwidencyjne[arkusz.Id];
+                    Geometry arkuszGeo = ntsArkuszeEwidencyjne[arkusz.Id];
                     if (arkuszGeo != null)
                     {
-                        foreach (IGeometry sp in spatialIndexEGiB.Query(arkuszGeo.EnvelopeInternal).Where(x => x.UserData is EGB_ArkuszEwidencyjny))
+                        foreach (Geometry sp in spatialIndexEGiB.Query(arkuszGeo.EnvelopeInternal).Where(x => x.UserData is EGB_ArkuszEwidencyjny))
                         {
                             EGB_ArkuszEwidencyjny arkuszSpatialIndex = (EGB_ArkuszEwidencyjny)sp.UserData;
 
@@ -360,7 +359,7 @@ namespace ModelJakosci
                         int countEquals = 0;
                         foreach (EGB_ArkuszEwidencyjny sp in arkuszeSpatial)
                         {
-                            IGeometry ntsPorownywany = ntsArkuszeEwidencyjne[sp.Id];
+                            Geometry ntsPorownywany = ntsArkuszeEwidencyjne[sp.Id];
                             if (arkuszGeo !=null && ntsPorownywany != null && arkuszGeo.Equals(ntsPorownywany))
                             {
                                 countEquals++;
@@ -512,7 +511,7 @@ namespace ModelJakosci
             {
                 if (arkusz.Geometria != null)
                 {
-                    IGeometry arkuszGeo = ntsArkuszeEwidencyjne[arkusz.Id];
+                    Geometry arkuszGeo = ntsArkuszeEwidencyjne[arkusz.Id];
 
                     if (arkuszGeo != null)
                     {

@@ -1,4 +1,3 @@
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.PunktGraniczny;
@@ -167,7 +166,7 @@ namespace ModelJakosci
                     var geometriaJednostki = ntsJednostkiEwidencyjne[jednostkaEwidencyjna.Id];
                     // This stays null when no linked district has geometry. In that case the
                     // comparison below is skipped and no entry is added.
-                    IGeometry geometriaObrebow = null;
+                    Geometry geometriaObrebow = null;
 
                     // Zbieranie geometrii z połączonych obrębów
                     foreach (var fm in jednostkaEwidencyjna.IncomingRelations)

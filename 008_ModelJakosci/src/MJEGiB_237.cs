@@ -173,7 +173,7 @@ namespace ModelJakosci
                     // The spatial index returns every entry whose envelope meets the building
                     // envelope. This is only a candidate list; the exact geometric test follows.
                     List<FeatureMember> dzialkiPod = new List<FeatureMember>();
-                    foreach (GeoAPI.Geometries.IGeometry geometry in spatialIndexEGiB
+                    foreach (NetTopologySuite.Geometries.Geometry geometry in spatialIndexEGiB
                         .Query(budynekNTS.EnvelopeInternal)
                         .Where(x => x.UserData is EGB_DzialkaEwidencyjna))
                     {
@@ -189,16 +189,16 @@ namespace ModelJakosci
                             // units. A building that only reaches into the outer 0.6 m strip of a
                             // neighbouring parcel therefore produces no intersection and no error.
                             // This tolerates small boundary offsets.
-                            GeoAPI.Geometries.IGeometry dzialkaNTSBuffer = dzialkaNTS.Buffer(-0.6D);
+                            NetTopologySuite.Geometries.Geometry dzialkaNTSBuffer = dzialkaNTS.Buffer(-0.6D);
                             if (budynekNTS is not null && dzialkaNTS is not null)
                             {
-                                GeoAPI.Geometries.IGeometry intersection = budynekNTS.Intersection(dzialkaNTSBuffer);
+                                NetTopologySuite.Geometries.Geometry intersection = budynekNTS.Intersection(dzialkaNTSBuffer);
                                 // An intersection that is only a point or a line means the
                                 // building touches the shrunk parcel without sharing any area, so
                                 // it is ignored. Multi-part results such as a MultiPoint are not
                                 // excluded by this type test.
                                 if (!intersection.IsEmpty &&
-                                    !(intersection is GeoAPI.Geometries.IPoint || intersection is GeoAPI.Geometries.ILineString))
+                                    !(intersection is NetTopologySuite.Geometries.Point || intersection is NetTopologySuite.Geometries.LineString))
                                 {
                                     // wyjatek marks a parcel that is already assigned to the
                                     // building; overlapping an assigned parcel is expected and not
@@ -253,7 +253,7 @@ namespace ModelJakosci
                     // Candidates come from envelope overlap only; Contains below decides whether
                     // the address point really lies inside the building.
                     List<FeatureMember> adresyPod = new List<FeatureMember>();
-                    foreach (GeoAPI.Geometries.IGeometry geometry in spatialIndexEGiB
+                    foreach (NetTopologySuite.Geometries.Geometry geometry in spatialIndexEGiB
                         .Query(budynekNTS.EnvelopeInternal)
                         .Where(x => x.UserData is EGB_Adres))
                     {
@@ -381,7 +381,7 @@ namespace ModelJakosci
                     var blokNTS = ntsBlokiBudynku[blok.Id];
                     if (blokNTS is not null)
                     {
-                        foreach (GeoAPI.Geometries.IGeometry geometry in spatialIndexEGiB
+                        foreach (NetTopologySuite.Geometries.Geometry geometry in spatialIndexEGiB
                         .Query(blokNTS.EnvelopeInternal)
                         .Where(x => x.UserData is EGB_BlokBudynku))
                         {
@@ -431,7 +431,7 @@ namespace ModelJakosci
                     var blokNTS = ntsBlokiBudynku[blok.Id];
                     if (blokNTS is not null)
                     {
-                        foreach (GeoAPI.Geometries.IGeometry geometry in spatialIndexEGiB
+                        foreach (NetTopologySuite.Geometries.Geometry geometry in spatialIndexEGiB
                         .Query(blokNTS.EnvelopeInternal)
                         .Where(x => x.UserData is EGB_BlokBudynku))
                         {

@@ -5,25 +5,16 @@ using SytaVio;
 using SytaVio.GESUT;
 using System.Linq;
 using SytaVio.EGiB;
-using SytaVio.GPKG;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
 using NetTopologySuite.Geometries;
 using NetTopologySuite.Operation.Union;
-using GeoAPI.CoordinateSystems.Transformations;
-using NetTopologySuite.CoordinateSystems.Transformations;
 using System.Text.RegularExpressions;
 using NetTopologySuite.Precision;
-using GeoAPI.Operation.Union;
 using MigracjaDanych;
-using SytaVio.Model;
 using ExControls;
-using GeoAPI.Geometries;
-using NetTopologySuite.Index.SpatialIndex;
 using NetTopologySuite.Index.Quadtree;
-using SytaVio.GESUT.Styles;
 using NetTopologySuite.Index.Strtree;
-using SytaVio.GES;
 
 namespace ModelJakosci
 {
@@ -220,7 +211,7 @@ namespace ModelJakosci
                     // The NetTopologySuite geometry is looked up by Id, so every corridor with a
                     // Geometria must have an entry in ntsGES_KorytarzePrzesylowe, or the indexer
                     // throws.
-                    IGeometry ntsGeometry = ntsGES_KorytarzePrzesylowe[korytarz.Id];
+                    Geometry ntsGeometry = ntsGES_KorytarzePrzesylowe[korytarz.Id];
 
                     if (ntsGeometry != null)
                     {
@@ -256,19 +247,19 @@ namespace ModelJakosci
             {
                 if (korytarz.Geometria != null)
                 {
-                    IGeometry ntsForStyle = ntsGES_KorytarzePrzesylowe[korytarz.Id];
+                    Geometry ntsForStyle = ntsGES_KorytarzePrzesylowe[korytarz.Id];
                     // The corridor is grown by the topology tolerance before the envelope query,
                     // so neighbours lying within that distance are also returned.
-                    IGeometry ntsGeometry = ntsForStyle.Buffer(mjParams.TolerancjaTopologii);
+                    Geometry ntsGeometry = ntsForStyle.Buffer(mjParams.TolerancjaTopologii);
 
-                    List<IGeometry> ntsGeometryObj = new List<IGeometry>();
+                    List<Geometry> ntsGeometryObj = new List<Geometry>();
                     ntsGeometryObj.AddRange(spatialIndexGESUT.Query(ntsGeometry.EnvelopeInternal));
-                    List<IGeometry> intersects = new List<IGeometry>();
+                    List<Geometry> intersects = new List<Geometry>();
 
                     // An error is added for each queried neighbour whose geometry does not
                     // intersect the buffered corridor; the envelope query alone can return such
                     // candidates.
-                    foreach (IGeometry x in ntsGeometryObj.Where(x => x.UserData is GES_KorytarzPrzesylowy && ((GES_KorytarzPrzesylowy)x.UserData).Id != korytarz.Id))
+                    foreach (Geometry x in ntsGeometryObj.Where(x => x.UserData is GES_KorytarzPrzesylowy && ((GES_KorytarzPrzesylowy)x.UserData).Id != korytarz.Id))
                     {
                         if (!x.Intersects(ntsGeometry))
                         {
@@ -293,13 +284,13 @@ namespace ModelJakosci
             {
                 if (korytarz.Geometria != null)
                 {
-                    IGeometry ntsGeometry = ntsGES_KorytarzePrzesylowe[korytarz.Id];
+                    Geometry ntsGeometry = ntsGES_KorytarzePrzesylowe[korytarz.Id];
                     
-                    List<IGeometry> ntsGeometryObj = new List<IGeometry>();
+                    List<Geometry> ntsGeometryObj = new List<Geometry>();
                     ntsGeometryObj.AddRange(spatialIndexGESUT.Query(ntsGeometry.EnvelopeInternal));
-                    List<IGeometry> intersects = new List<IGeometry>();
+                    List<Geometry> intersects = new List<Geometry>();
 
-                    foreach (IGeometry x in ntsGeometryObj.Where(x => x.UserData is GES_KorytarzPrzesylowy && ((GES_KorytarzPrzesylowy)x.UserData).Id != korytarz.Id))
+                    foreach (Geometry x in ntsGeometryObj.Where(x => x.UserData is GES_KorytarzPrzesylowy && ((GES_KorytarzPrzesylowy)x.UserData).Id != korytarz.Id))
                     {
                         // Overlaps is true only for same-dimension geometries that share part of
                         // their interior without either containing the other; touching, equal or

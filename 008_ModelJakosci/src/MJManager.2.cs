@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
-using MigracjaDanych.DAO;
 using MigracjaDanych;
 
 using SytaVio;

@@ -1,5 +1,4 @@
 using SytaVio;
-using MigracjaDanych.Controls.SettingsPanel;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -134,7 +133,7 @@ namespace ModelJakosci
         /// on the working directory; a missing file only shows a message and leaves the template
         /// empty.
         /// </summary>
-        Szablon szablon = new Szablon(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), @"Model Jakości\egib_modernizacja.mjs"));
+        Szablon szablon = new Szablon(Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), "Model Jakości", "egib_modernizacja.mjs"));
 
         public MJParams()
         {
@@ -288,12 +287,10 @@ namespace ModelJakosci
                 {
                     string nrBleduStr = split[0].Trim().ToLower();
                     string enabledStr = split[1].Trim().ToLower();
-                    string wagaBleduStr = split[2].Trim().ToLower();
+                    string wagaBleduStr = split[2].Trim();
                     bool success = int.TryParse(nrBleduStr, out int nrBledu);
                     // Any value other than "nie" counts as enabled, including misspellings.
                     bool enabled = enabledStr == "nie" ? false : true;
-                    // Enum.TryParse here is case-sensitive while the text was lowered, so only
-                    // lowercase severity names or numeric values parse.
                     bool success2 = Enum.TryParse(wagaBleduStr, out WagaBledu wagaBledu);
                     if(success && success2)
                     {

@@ -3,24 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
-using GeoAPI;
-using GeoAPI.Geometries;
+using NetTopologySuite.Geometries;
 using SytaVio;
-using SytaVio.EGiB.IndeksyEgib;
 using SytaVio.EGiB.OgolnyObiekt;
-using SytaVio.EGiB.Prezentacja;
-using SytaVio.EGiB.SoftformularzNowe;
 using SytaVio.GML;
-using SytaVio.NalezyDo;
 using SytaVio.BDOT500;
 using SytaVio.BDOT500.Budowle;
-using SytaVio.BDOT500.NmtUksztaltRzezby;
-using SytaVio.BDOT500.NmtUksztaltRzezbyDno;
-using SytaVio.BDOT500.OgolnyObiekt;
-using SytaVio.BDOT500.UkladWysokosciowy;
-using SytaVio.BDOT500.UkladWysokosciowyPunktWysokosciowy;
-using SytaVio.BDOT500.UkladWysokosciowySzczegowyOsnowWysokosciowPunktWysokosciowy;
-using SytaVio.EGiB.EwidencjaGruntow;
 using SytaVio.EGiB.PodstawaPrawna;
 
 using NetTopologySuite.Algorithm;
@@ -158,19 +146,19 @@ namespace ModelJakosci
         /// <summary>
         /// Spłaszcza geometrię, tworząc sumę wszystkich geometryzacji ze zbioru.
         /// </summary>
-        private IGeometry ExtractPolygons(IGeometry iGeometry)
+        private Geometry ExtractPolygons(Geometry iGeometry)
         {
             // A geometry that is not a collection is returned unchanged, even if it is not a
             // polygon.
-            IGeometryCollection coll = iGeometry as IGeometryCollection;
+            GeometryCollection coll = iGeometry as GeometryCollection;
             if (coll != null)
             {
-                IGeometry suma = null;
-                foreach (IGeometry geom in coll)
+                Geometry suma = null;
+                foreach (Geometry geom in coll)
                 {
                     // Points, lines and other parts are dropped. Only polygonal parts are merged,
                     // and the first one becomes the starting value.
-                    if (geom is IPolygon || geom is IMultiPolygon)
+                    if (geom is Polygon || geom is MultiPolygon)
                     {
                         if (suma == null)
                             suma = geom;

@@ -1,23 +1,15 @@
 using ExControls;
-using GeoAPI.Geometries;
 using SytaVio;
-using SytaVio.GES;
 using SytaVio.GESUT;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
-using SytaVio.GML.Topology;
-using Database.PostgreSQL;
-using Database.SQLite;
 using NetTopologySuite.Geometries;
 using System.Collections.Generic;
 using System.Linq;
 using NetTopologySuite.Index.Strtree;
 using System.Linq.Expressions;
-using static ModelJakosci.Regulki;
-using static ModelJakosci.ModelJakosci.Model_jakosci_danych;
 using NetTopologySuite.LinearReferencing;
 using NetTopologySuite.Operation.Linemerge;
-using SytaVio.GML.Feature;
 
 namespace ModelJakosci
 {
@@ -95,7 +87,7 @@ namespace ModelJakosci
 					var geometry = ntsGES_ObudowyPrzewodu[obudowa.Id];
 					if (geometry != null)
 					{
-						List<IGeometry> roznymiWezlami = new List<IGeometry>();
+						List<Geometry> roznymiWezlami = new List<Geometry>();
 						var punkty = GetEndpoints(geometry);
 						foreach (var p in punkty)
 						{

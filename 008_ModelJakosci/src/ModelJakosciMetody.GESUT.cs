@@ -1,4 +1,3 @@
-using GeoAPI.Geometries;
 using SytaVio;
 using SytaVio.GESUT;
 using SytaVio.GML;
@@ -7,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NetTopologySuite.Geometries;
+using Point = NetTopologySuite.Geometries.Point;
 using NetTopologySuite.Index.Strtree;
 
 namespace ModelJakosci
@@ -24,7 +24,7 @@ namespace ModelJakosci
             foreach (GES_UrzadzenieTechniczneZwiazaneZSiecia ges_urzadzenietechnicznezwiazanezsiecia in
                      gES_UrzadzeniaTechniczneZwiazaneZSiecia.Values)
             {
-                IGeometry currentGeometry = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
+                Geometry currentGeometry = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
                 // Devices without a converted geometry are skipped, and they get no progress
                 // notice.
                 if (Equals(currentGeometry, null)) continue;
@@ -69,7 +69,7 @@ namespace ModelJakosci
             foreach (GES_UrzadzenieTechniczneZwiazaneZSiecia ges_urzadzenietechnicznezwiazanezsiecia in
                      gES_UrzadzeniaTechniczneZwiazaneZSiecia.Values)
             {
-                IGeometry currentGeometry = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
+                Geometry currentGeometry = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
                 if (Equals(currentGeometry, null)) continue;
                 // This is the reverse of the check above: a surface smaller than 0.75 in both
                 // directions. Exactly 0.75 in either direction triggers neither check. The kind
@@ -111,7 +111,7 @@ namespace ModelJakosci
             foreach (GES_UrzadzenieTechniczneZwiazaneZSiecia ges_urzadzenietechnicznezwiazanezsiecia in
                      gES_UrzadzeniaTechniczneZwiazaneZSiecia.Values)
             {
-                IGeometry currentGeometry = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
+                Geometry currentGeometry = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
                 if (Equals(currentGeometry, null)) continue;
                 if (ges_urzadzenietechnicznezwiazanezsiecia.Geometria != null &&
                     ges_urzadzenietechnicznezwiazanezsiecia.Geometria is GM_Curve)
@@ -185,14 +185,14 @@ namespace ModelJakosci
             {
                 if (ges_urzadzenietechnicznezwiazanezsiecia.Geometria != null)
                 {
-                    IGeometry currentUrzadz =
+                    Geometry currentUrzadz =
                         ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
                     if (Equals(currentUrzadz, null)) continue;
                     // The envelope query only narrows the candidates; the exact Intersects test
                     // below decides contact.
-                    IList<IGeometry> intersecting = spatialIndexGESUT.Query(currentUrzadz.EnvelopeInternal);
+                    IList<Geometry> intersecting = spatialIndexGESUT.Query(currentUrzadz.EnvelopeInternal);
                     bool result = true;
-                    foreach (IGeometry przewod in
+                    foreach (Geometry przewod in
                              from x in intersecting where x.UserData is GES_Przewod select x)
                     {
                         if (currentUrzadz != null && przewod != null && currentUrzadz.Intersects(przewod))
@@ -230,7 +230,7 @@ namespace ModelJakosci
                     GES_Urzadz.PrzedpolaPoleElektrowni &&
                     ges_urzadzenietechnicznezwiazanezsiecia.Geometria != null)
                 {
-                    IGeometry currentUrzadz =
+                    Geometry currentUrzadz =
                         ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
                     if (Equals(currentUrzadz, null)) continue;
                     if (ges_urzadzenietechnicznezwiazanezsiecia.Srednica != null && ges_urzadzenietechnicznezwiazanezsiecia.Geometria is SytaVio.GML.Geometry.Point)
@@ -241,11 +241,11 @@ namespace ModelJakosci
                         // of a bare point.
                         currentUrzadz = currentUrzadz.Buffer((double)ges_urzadzenietechnicznezwiazanezsiecia.Srednica / 1000);
                     }
-                    List<IGeometry> intersecting = spatialIndexGESUT.Query(currentUrzadz.EnvelopeInternal).ToList();
+                    List<Geometry> intersecting = spatialIndexGESUT.Query(currentUrzadz.EnvelopeInternal).ToList();
                     bool result = true;
                     // Only underground structures are considered; other features returned by the
                     // envelope query are ignored.
-                    foreach (IGeometry budynek in
+                    foreach (Geometry budynek in
                              from x in intersecting
                              where x.UserData is GES_BudowlaPodziemna
                              select x)
@@ -292,13 +292,13 @@ namespace ModelJakosci
                 if (ges_urzadzenietechnicznezwiazanezsiecia.RodzajUrzadzenia ==
                     GES_Urzadz.PrzedpolaPoleElektrowni)
                 {
-                    IGeometry currentUrzadz =
+                    Geometry currentUrzadz =
                         ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
                     if (Equals(currentUrzadz, null)) continue;
-                    List<IGeometry> intersecting = spatialIndexGESUT.Query(currentUrzadz.EnvelopeInternal).ToList();
+                    List<Geometry> intersecting = spatialIndexGESUT.Query(currentUrzadz.EnvelopeInternal).ToList();
                     // A device inside several underground structures is compared with each one, so
                     // it can produce one error per mismatching structure.
-                    foreach (IGeometry budowlaP in
+                    foreach (Geometry budowlaP in
                              from x in intersecting where x.UserData is GES_BudowlaPodziemna select x)
                     {
                         GES_BudowlaPodziemna budowlaPodziemnaSource = (GES_BudowlaPodziemna)budowlaP.UserData;
@@ -363,7 +363,7 @@ namespace ModelJakosci
         /// rodzajSieci. The error number comes from the caller, and geomCache must hold the
         /// geometry of every conduit of type T by Id.
         /// </summary>
-        private List<Blad> MJGESUT_ZgodnoscSieci<T>(GES_RodzSieci rodzajSieci, Dictionary<string, IGeometry> geomCache, int numerBledu, bool addErrors) where T : GES_Przewod
+        private List<Blad> MJGESUT_ZgodnoscSieci<T>(GES_RodzSieci rodzajSieci, Dictionary<string, Geometry> geomCache, int numerBledu, bool addErrors) where T : GES_Przewod
         {
             int count = gES_UrzadzeniaTechniczneZwiazaneZSiecia.Count;
             int i = 1;
@@ -371,7 +371,7 @@ namespace ModelJakosci
             foreach (GES_UrzadzenieTechniczneZwiazaneZSiecia ges_urzadzenietechnicznezwiazanezsiecia in
                      gES_UrzadzeniaTechniczneZwiazaneZSiecia.Values)
             {
-                IGeometry localUrzadzenie = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
+                Geometry localUrzadzenie = ntsGES_UrzadzeniaTechniczneZwiazaneZSiecia[ges_urzadzenietechnicznezwiazanezsiecia.Id];
                 // A device with no converted geometry is skipped before the progress notice, so
                 // progress may stop short of count.
                 if (Equals(localUrzadzenie, null)) continue;
@@ -391,7 +391,7 @@ namespace ModelJakosci
                         // The cache is keyed by conduit Id; a conduit found in the spatial index
                         // but absent from the cache would make the indexer throw, and a null cache
                         // entry is skipped as if the conduit were not there.
-                        IGeometry geom = geomCache[source.Id];
+                        Geometry geom = geomCache[source.Id];
                         if (Equals(geom, null)) continue;
                         IEnumerable<Point> przewodPoints = GetPoints(geom);
                         // For a surface device, any conduit vertex lying inside or on the polygon
