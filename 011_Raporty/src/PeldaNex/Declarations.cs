@@ -1,10 +1,5 @@
 using SytaVio.EGiB.DanePodmiotowe;
-using SytaVio.EGiB.Granice;
 using System.Collections.Generic;
-using Raporty.Templates;
-using static PorownanieGML.PorownanieGML;
-using SytaVio.ModelPodstawowy.UnitsOfMeasure;
-using SytaVio.IndexType;
 
 using SytaVio.EGiB;
 using PorownanieGML.KontroleObiektow;
@@ -12,18 +7,10 @@ using static	PorownanieGML.KontroleObiektow.EGIB.Podmiot.PodmiotGrupowy;
 using Raporty.BLEDY;
 using System;
 using SytaVio.ModelPodstawowy;
-using Raporty.KontroleObiektow;
-using Raporty.Errors;
 using System.Windows.Forms;
-using PorownanieGML.TargetyBledow;
 using System.Windows.Forms.VisualStyles;
 using System.Security.Cryptography;
 using SharpMap.Data.Providers;
-using SytaVio.ModelGraficzny;
-using static PorownanieGML.Templates.PDFTables;
-using Raporty.Widgets;
-using static Raporty.KontroleObiektow.Bazowe;
-using PorownanieGML.TargetyBledow.TypyBledow;
 using ModelJakosci;
 
 namespace PeldaNex

@@ -18,8 +18,8 @@ using SytaVio.EGiB.Dzierzawa;
 using SytaVio.EGiB.PrawaDoNieruchomosci;
 using SytaVio.EGiB.PodstawaPrawna;
 using SytaVio.EGiB.PunktGraniczny;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
 
 
 namespace PeldaNex
@@ -43,7 +43,7 @@ namespace PeldaNex
 		
 		/// <summary>
 		/// Shared SharpMap map used for snapshots. It is set and disposed only inside
-		/// CreateErrorsReportByObjectsSplitToParts.
+		/// CreateErrorsReportByObjectsSplitToParts and CreateErrorsReportByObjects.
 		/// </summary>
 		SharpMap.Map map;		
 
@@ -2152,9 +2152,10 @@ namespace PeldaNex
 		/// </summary>
 		public MemoryStream CreateErrorsReportByObjects()
 		{
-			// This variant calls the map-aware section for spatial types, so it also relies on the
-			// map field being set.
+			// This variant calls the map-aware section for spatial types, so it builds the shared
+			// map first and disposes it once the sections are made.
 			this.done = 0;
+			this.map = MapRenderer.SytaVio2SharpMap.GenerateEGBLayers(gmlManager.GetFeatures()).GenerateMapObject();
 
             // inicjalizacja pdf
             Document pdfDocument = new Document();
@@ -2403,6 +2404,7 @@ namespace PeldaNex
 			}
 			this.otherErrors.Clear();
 
+			this.map.Dispose();
 			return this.CreateDocument(pdfDocument);
 		}
 
@@ -2616,7 +2618,7 @@ namespace PeldaNex
 		private string GenMap<T> (
 			T obj,
 			FeatureCollection dzialki
-			) where T:EGB_ReferencyjnyObiektPrzestrzenny
+			) where T:EGB_ReferencyjnyObiektPrzestrzenny, IGeom
 		{
 			string tempPath = RenderWrapper.GenerateRandomTempFileName();
 			this.tempFileList.Add(tempPath);
@@ -2634,13 +2636,13 @@ namespace PeldaNex
 			double indeksSkaczacy = 1;
 			// The extent depends on the type: buildings use a bound of at least 20 m around each
 			// geometry, boundary points use their bound extended by 30, and everything else uses
-			// the extent of the parcels. The sortpatern value passed to the renderer also changes
+			// the extent of the parcels. The zoom value passed to the renderer also changes
 			// per type.
 			if (obj is EGB_Budynek)
 			{
 				foreach (var b in obj.Geom)
 				{
-					wktList.Add(RenderWrapper.GenerateWktBound(b, imgSizeMeters: 20, minSize: 20));
+					wktList.Add(RenderWrapper.GenerateWktBound(b, 20, 20));
 				}
 				indeksSkaczacy = 0.3;
 			}
@@ -2659,10 +2661,7 @@ namespace PeldaNex
 			dzialki = null;
 			// The image is rendered at 1000 by 1000 pixels. The Bitmap is disposed once it has
 			// been saved.
-			using (var img = RenderWrapper.RenderObjects(objects, wktList, list, map_Width: 1000, map_Height: 1000, highlightFirstObject: true
-				, useLabels: true, /*dodawanie napisow*/
-				sortpatern: indeksSkaczacy,
-				onePartSyle: true))
+			using (var img = RenderWrapper.RenderObjects(objects, wktList, list, 1000, 1000, true, true, indeksSkaczacy, true))
 			{
 				RenderWrapper.RemoveTransparencyAndSave((Bitmap)img, tempPath);
 			}
@@ -2675,7 +2674,7 @@ namespace PeldaNex
 		/// every column, so the same code works for tables of three or four columns. The image is
 		/// fixed at 13.5 cm wide and keeps its aspect ratio.
 		/// </summary>
-		private Table AddRowWithMap<T>(Table table, T obj, FeatureCollection dzialki) where T : EGB_ReferencyjnyObiektPrzestrzenny
+		private Table AddRowWithMap<T>(Table table, T obj, FeatureCollection dzialki) where T : EGB_ReferencyjnyObiektPrzestrzenny, IGeom
 		{
 			string tempPath = this.GenMap(obj, dzialki);
 

@@ -43,6 +43,10 @@ namespace PeldaNex
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
             this.RaportToolStripSelectPrzedmiot = new System.Windows.Forms.ToolStripButton();
             this.RaportToolStripDeselectPrzedmiot = new System.Windows.Forms.ToolStripButton();
+            this.RaportToolStripSelectAll = new System.Windows.Forms.ToolStripButton();
+            this.RaportToolStripDeselectAll = new System.Windows.Forms.ToolStripButton();
+            this.RaportToolStripSelectMaps = new System.Windows.Forms.ToolStripButton();
+            this.RaportToolStripDeselectMaps = new System.Windows.Forms.ToolStripButton();
             this.button1 = new System.Windows.Forms.Button();
             this.RaportToolStrip.SuspendLayout();
             this.SuspendLayout();
@@ -77,7 +81,11 @@ namespace PeldaNex
             this.RaportToolStripDeselectPodmiot,
             this.toolStripSeparator3,
             this.RaportToolStripSelectPrzedmiot,
-            this.RaportToolStripDeselectPrzedmiot});
+            this.RaportToolStripDeselectPrzedmiot,
+            this.RaportToolStripSelectAll,
+            this.RaportToolStripDeselectAll,
+            this.RaportToolStripSelectMaps,
+            this.RaportToolStripDeselectMaps});
             this.RaportToolStrip.Location = new System.Drawing.Point(0, 0);
             this.RaportToolStrip.Name = "RaportToolStrip";
             this.RaportToolStrip.Size = new System.Drawing.Size(228, 25);
@@ -168,6 +176,34 @@ namespace PeldaNex
             this.RaportToolStripDeselectPrzedmiot.ToolTipText = "Odznacz generacje wszystkich danych przedmiotowych";
             this.RaportToolStripDeselectPrzedmiot.Click += new System.EventHandler(this.RaportToolStripDeselectPrzedmiot_Click);
             // 
+            // RaportToolStripSelectAll
+            // 
+            this.RaportToolStripSelectAll.Name = "RaportToolStripSelectAll";
+            this.RaportToolStripSelectAll.Text = "+";
+            this.RaportToolStripSelectAll.ToolTipText = "Zaznacz generacje wszystkich obiektów";
+            this.RaportToolStripSelectAll.Click += new System.EventHandler(this.ToolStripButton1_Click);
+            // 
+            // RaportToolStripDeselectAll
+            // 
+            this.RaportToolStripDeselectAll.Name = "RaportToolStripDeselectAll";
+            this.RaportToolStripDeselectAll.Text = "-";
+            this.RaportToolStripDeselectAll.ToolTipText = "Odznacz generacje wszystkich obiektów";
+            this.RaportToolStripDeselectAll.Click += new System.EventHandler(this.ToolStripButton2_Click);
+            // 
+            // RaportToolStripSelectMaps
+            // 
+            this.RaportToolStripSelectMaps.Name = "RaportToolStripSelectMaps";
+            this.RaportToolStripSelectMaps.Text = "M+";
+            this.RaportToolStripSelectMaps.ToolTipText = "Zaznacz generacje wszystkich map";
+            this.RaportToolStripSelectMaps.Click += new System.EventHandler(this.ToolStripButton4_Click);
+            // 
+            // RaportToolStripDeselectMaps
+            // 
+            this.RaportToolStripDeselectMaps.Name = "RaportToolStripDeselectMaps";
+            this.RaportToolStripDeselectMaps.Text = "M-";
+            this.RaportToolStripDeselectMaps.ToolTipText = "Odznacz generacje wszystkich map";
+            this.RaportToolStripDeselectMaps.Click += new System.EventHandler(this.ToolStripButton5_Click);
+            // 
             // button1
             // 
             this.button1.Anchor = System.Windows.Forms.AnchorStyles.Bottom;
@@ -217,5 +253,9 @@ namespace PeldaNex
         private ToolStripSeparator toolStripSeparator3;
         private ToolStripButton RaportToolStripSelectPrzedmiot;
         private ToolStripButton RaportToolStripDeselectPrzedmiot;
+        private ToolStripButton RaportToolStripSelectAll;
+        private ToolStripButton RaportToolStripDeselectAll;
+        private ToolStripButton RaportToolStripSelectMaps;
+        private ToolStripButton RaportToolStripDeselectMaps;
     }
 }

@@ -1,7 +1,5 @@
 using SytaVio;
-using SytaVio.DRR;
 using SytaVio.EGiB;
-using SytaVio.EGiB.Ewidencja;
 using SytaVio.EGiB.PrawaDoNieruchomosci;
 using SytaVio.GML;
 using Raporty;
@@ -39,7 +37,7 @@ namespace PeldaNex
         {
             RaportProgress?.Invoke(this, e);
         }
-        protected virtual void OnRenderProgress(MigraDoc.Rendering.DocumentRenderer.PrepareDocumentProgressEventArgs e)
+        protected virtual void OnRenderProgress(MigraDocCore.Rendering.DocumentRenderer.PrepareDocumentProgressEventArgs e)
         {
             RenderProgress?.Invoke(this, e);
         }
@@ -103,7 +101,7 @@ namespace PeldaNex
                 OnNullManager(new ResourceEventArgs());
                 return null;
             }
-            return new ErrorsReport(gmlManager,Filter);
+            return Podlacz(new ErrorsReport(gmlManager,Filter));
         }
         
         public ZsinErrorsReport GenerateZsinErrorRaportObject()
@@ -114,7 +112,7 @@ namespace PeldaNex
                 return null;
             }
             // ZSIN reports always use their own fixed filter and ignore the Filter property.
-            return new ZsinErrorsReport(gmlManager,new RaportFilter(true,true));
+            return Podlacz(new ZsinErrorsReport(gmlManager,new RaportFilter(true,true)));
         }
         public StatsReport GenerateStatisticReportObject()
         {
@@ -123,7 +121,7 @@ namespace PeldaNex
                 OnNullManager(new ResourceEventArgs());
                 return null;
             }
-            return new StatsReport(gmlManager,Filter);
+            return Podlacz(new StatsReport(gmlManager,Filter));
         }
         public ZsinStatsReport GenerateZsinStatisticReportObject()
         {
@@ -133,7 +131,7 @@ namespace PeldaNex
                 return null;
             }
             // Same fixed filter as the ZSIN error report; Filter is not used.
-            return new ZsinStatsReport(gmlManager, new RaportFilter(true,true));
+            return Podlacz(new ZsinStatsReport(gmlManager, new RaportFilter(true,true)));
         }
         public JRGReport GenerateJRGReportObject()
         {
@@ -142,7 +140,7 @@ namespace PeldaNex
                 OnNullManager(new ResourceEventArgs());
                 return null;
             }
-            return new JRGReport(gmlManager);
+            return Podlacz(new JRGReport(gmlManager));
         }
         public MemoryStream CreateJRGRaport(EGB_JednostkaRejestrowaGruntow JRG)
         {
@@ -432,12 +430,23 @@ namespace PeldaNex
             return retVal;
         }
 
+        /// <summary>
+        /// Hands the report's progress events on to this factory's events.
+        /// </summary>
+        private T Podlacz<T>(T raport) where T : ReportProperties
+        {
+            raport.RaportProgress += Raport_Progress;
+            raport.RaportPartialProgress += Rap_RaportPartialProgress;
+            raport.RenderProgress += Render_Progress;
+            return raport;
+        }
+
         private void Rap_RaportPartialProgress(object sender, RaportProgressArgs e)
         {
             OnRaportPartialProgress(e);
         }
 
-        protected void Render_Progress(object sender, MigraDoc.Rendering.DocumentRenderer.PrepareDocumentProgressEventArgs e)
+        protected void Render_Progress(object sender, MigraDocCore.Rendering.DocumentRenderer.PrepareDocumentProgressEventArgs e)
         {
             // Rendering progress from MigraDoc is forwarded as general report progress, labelled
             // as the rendering step.
@@ -488,7 +497,7 @@ namespace PeldaNex
                         continue;
                 }
                     
-                    string fileName = dir + "\\" + Path.GetFileNameWithoutExtension(gmlFileName) +" ZSIN2 "+ part.ToString();
+                    string fileName = dir + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(gmlFileName) +" ZSIN2 "+ part.ToString();
 
                 FileStream fileStreamO = null;
                     // Retries with an underscore appended until a file can be created. For
@@ -529,7 +538,7 @@ namespace PeldaNex
         public void RaportStatystyka(string dir, string gmlFileName)
         {
             // Files are named after the GML file without its extension, placed in dir.
-            string fileName = dir +"\\"+ Path.GetFileNameWithoutExtension(gmlFileName) + " Statystyka";
+            string fileName = dir + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(gmlFileName) + " Statystyka";
             FileStream fileStreamO = null;
             try
             {
@@ -571,7 +580,7 @@ namespace PeldaNex
         public void RaportStatystykaZsin2(string dir, string gmlFileName)
         {
             FileStream fileStreamO = null;
-            string fileName = dir + "\\" + Path.GetFileNameWithoutExtension(gmlFileName) + " Statystyka ZSIN2";
+            string fileName = dir + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(gmlFileName) + " Statystyka ZSIN2";
 
             try
             {
@@ -605,8 +614,7 @@ namespace PeldaNex
             // Replaces the factory-wide filter, so later reports built from this factory use it as
             // well.
             Filter = filter;
-            // The name is formed by direct concatenation with the Documents path.
-            string fileName = documentsFolder + "Raport błędów " + Path.GetFileNameWithoutExtension(gmlFileName);
+            string fileName = documentsFolder + Path.DirectorySeparatorChar + "Raport błędów " + Path.GetFileNameWithoutExtension(gmlFileName);
             FileStream fileStreamO = null;
             while (fileStreamO == null)
             {
@@ -634,7 +642,7 @@ namespace PeldaNex
         public void RaportBledowProsty(string gmlFileName,RaportFilter filter)
         {
             Filter = filter;
-            string fileName = documentsFolder + "Raport błędów prosty " + Path.GetFileNameWithoutExtension(gmlFileName);
+            string fileName = documentsFolder + Path.DirectorySeparatorChar + "Raport błędów prosty " + Path.GetFileNameWithoutExtension(gmlFileName);
             FileStream fileStreamO = null;
             while (fileStreamO == null)
             {
@@ -660,7 +668,7 @@ namespace PeldaNex
         public void RaportBledowProstyZsin2(string gmlFileName, RaportFilter filter)
         {
             Filter = filter;
-            string fileName = documentsFolder + "Raport błędów prosty ZSIN2"+Path.GetFileNameWithoutExtension(gmlFileName);
+            string fileName = documentsFolder + Path.DirectorySeparatorChar + "Raport błędów prosty ZSIN2"+Path.GetFileNameWithoutExtension(gmlFileName);
             FileStream fileStreamO = null;
             while (fileStreamO == null)
             {
@@ -686,7 +694,7 @@ namespace PeldaNex
         public void RaportBledowProstyWgObiektu(string gmlFileName, RaportFilter filter)
         {
             Filter = filter;
-            string fileName = documentsFolder + " Raport prosty wg obiektu " + Path.GetFileNameWithoutExtension(gmlFileName);
+            string fileName = documentsFolder + Path.DirectorySeparatorChar + "Raport prosty wg obiektu " + Path.GetFileNameWithoutExtension(gmlFileName);
             FileStream fileStreamO = null;
             while (fileStreamO == null)
             {
@@ -714,14 +722,14 @@ namespace PeldaNex
         {
             Filter = filter;
             int part = 0;
-            // Values of RaportPartZsin2 are enumerated but handled as RaportPart, so each value is
-            // passed on as the RaportPart with the same underlying number.
-            foreach (RaportPart rpart in Enum.GetValues(typeof(RaportPartZsin2)))
+            // Each RaportPartZsin2 value is passed on as the RaportPart of the same name.
+            foreach (RaportPartZsin2 zpart in Enum.GetValues(typeof(RaportPartZsin2)))
             {
+                RaportPart rpart = (RaportPart)Enum.Parse(typeof(RaportPart), zpart.ToString());
                 FileStream fileStreamO = null;
                 try
                 {
-                    string fileName = dir + "\\"+"Raport błędów wg obiektu ZSIN2 " + rpart.ToString() + Path.GetFileNameWithoutExtension(gmlFileName);
+                    string fileName = dir + Path.DirectorySeparatorChar + "Raport błędów wg obiektu ZSIN2 " + rpart.ToString() + Path.GetFileNameWithoutExtension(gmlFileName);
                     while (fileStreamO == null)
                     {
                         fileStreamO = TryFileAccess(fileName + ".pdf", FileMode.Create, FileAccess.Write);
@@ -759,7 +767,7 @@ namespace PeldaNex
                 FileStream fileStreamO = null;
                 try
                 {
-                    string fileName = dir + "\\"+Path.GetFileNameWithoutExtension(gmlFileName) + " EGiB " + rpart.ToString();
+                    string fileName = dir + Path.DirectorySeparatorChar + Path.GetFileNameWithoutExtension(gmlFileName) + " EGiB " + rpart.ToString();
                     while (fileStreamO == null)
                     {
                         fileStreamO = TryFileAccess(fileName + ".pdf", FileMode.Create, FileAccess.Write);

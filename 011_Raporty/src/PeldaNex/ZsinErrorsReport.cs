@@ -13,10 +13,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using MapRenderer;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Raporty.Raportowanie;
 
 namespace PeldaNex
@@ -1239,7 +1239,7 @@ namespace PeldaNex
             // Builds on the three-column overload and then fills the fourth cell, so the table
             // must have at least four columns.
             table = FillDetailedRow(table, cell0, cell1, cell2);
-            table.Rows.LastObject.Cells[3].AddParagraph(cell3);
+            ((Row)table.Rows.LastObject).Cells[3].AddParagraph(cell3);
             return table;
         }
 
@@ -1331,7 +1331,7 @@ namespace PeldaNex
                     table = AddSimplifiedDataZsin(table, dictEntry.Value.b);
                     // Closes the table visually, because AddSimplifiedDataZsin hides the bottom
                     // border of every row it adds.
-                    table.Rows.LastObject.Borders.Bottom.Visible = true;
+                    ((Row)table.Rows.LastObject).Borders.Bottom.Visible = true;
                     newSection.Add(table);
                     progress++;
                     UpdatePartialProgress(new RaportProgressArgs(progress, errorList.Count, header0));

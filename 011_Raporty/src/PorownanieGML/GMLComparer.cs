@@ -13,37 +13,35 @@ using SytaVio.GESUT;
 using SytaVio.GML;
 using SytaVio.ModelPodstawowy;
 using Newtonsoft.Json;
-using PorownanieGML.KontroleObiektow.EGIB;
-using PorownanieGML.KontroleObiektow.EGIB.Adres;
-using PorownanieGML.KontroleObiektow.EGIB.Arkusz;
-using PorownanieGML.KontroleObiektow.EGIB.BlokBudynku;
-using PorownanieGML.KontroleObiektow.EGIB.Budynek;
-using PorownanieGML.KontroleObiektow.EGIB.Dzialka;
-using PorownanieGML.KontroleObiektow.EGIB.Dzierzawa;
-using PorownanieGML.KontroleObiektow.EGIB.JednostkaEwidencyjna;
-using PorownanieGML.KontroleObiektow.EGIB.JednostkaRejestrowa;
-using PorownanieGML.KontroleObiektow.EGIB.Klasouzytek;
-using PorownanieGML.KontroleObiektow.EGIB.KontrukKlasyfikacyjny;
-using PorownanieGML.KontroleObiektow.EGIB.KonturUzytkuGruntowego;
-using PorownanieGML.KontroleObiektow.EGIB.Lokal;
-using PorownanieGML.KontroleObiektow.EGIB.ObiektTrwaly;
-using PorownanieGML.KontroleObiektow.EGIB.Obreb;
-using PorownanieGML.KontroleObiektow.EGIB.OperatTechniczny;
-using PorownanieGML.KontroleObiektow.EGIB.PomieszczeniePrzynalezne;
-using PorownanieGML.KontroleObiektow.EGIB.Podmiot;
-using PorownanieGML.KontroleObiektow.EGIB.Podmiot.Instytucja;
-using PorownanieGML.KontroleObiektow.EGIB.Podmiot.Malzenstwo;
-using PorownanieGML.KontroleObiektow.EGIB.Podmiot.OsobaFizyczna;
-using PorownanieGML.KontroleObiektow.EGIB.Podmiot.PodmiotGrupowy;
-using PorownanieGML.KontroleObiektow.EGIB.Podmiot.ZarzadSpolkiWspolnotyGruntowej;
-using PorownanieGML.KontroleObiektow.EGIB.PunktGraniczny;
-using PorownanieGML.KontroleObiektow.EGIB.UdzialDzierzawy;
-using PorownanieGML.KontroleObiektow.EGIB.UdzialGospodarowania;
-using PorownanieGML.KontroleObiektow.EGIB.UdzialWladania;
-using PorownanieGML.KontroleObiektow.EGIB.UdzialWlasnosci;
-using PorownanieGML.KontroleObiektow.EGIB.Zmiana;
-using PorownanieGML.KontroleObiektow.ModelPodstawowy;
-using PorownanieGML.KontroleObiektow.ModelPodstawowy.Dokument;
+using KontroleEGIB = PorownanieGML.KontroleObiektow.EGIB;
+using KontroleAdres = PorownanieGML.KontroleObiektow.EGIB.Adres;
+using KontroleArkuszEwidencyjny = PorownanieGML.KontroleObiektow.EGIB.Arkusz;
+using KontroleBlokBudynku = PorownanieGML.KontroleObiektow.EGIB.BlokBudynku;
+using KontroleBudynek = PorownanieGML.KontroleObiektow.EGIB.Budynek;
+using KontroleDzialka = PorownanieGML.KontroleObiektow.EGIB.Dzialka;
+using KontroleDzierzawa = PorownanieGML.KontroleObiektow.EGIB.Dzierzawa;
+using KontroleJednostkaEwidencyjna = PorownanieGML.KontroleObiektow.EGIB.JednostkaEwidencyjna;
+using static PorownanieGML.KontroleObiektow.EGIB.JednostkaRejestrowa;
+using KontroleKlasouzytek = PorownanieGML.KontroleObiektow.EGIB.Klasouzytek;
+using KontroleKonturKlasyfikacyjny = PorownanieGML.KontroleObiektow.EGIB.KontrukKlasyfikacyjny;
+using KontrolaKonturUzytkuGruntowego = PorownanieGML.KontroleObiektow.EGIB.KonturUzytkuGruntowego;
+using KontroleLokal = PorownanieGML.KontroleObiektow.EGIB.Lokal;
+using KontrolaObiektTrwaly = PorownanieGML.KontroleObiektow.EGIB.ObiektTrwaly;
+using KontroleObreb = PorownanieGML.KontroleObiektow.EGIB.Obreb;
+using KontroleOperatTechniczny = PorownanieGML.KontroleObiektow.EGIB.OperatTechniczny;
+using KontroleListaPomieszczenPrzynaleznych = PorownanieGML.KontroleObiektow.EGIB.PomieszczeniePrzynalezne;
+using KontrolaInstytucja = PorownanieGML.KontroleObiektow.EGIB.Podmiot.Instytucja;
+using KontrolaMalzenstwo = PorownanieGML.KontroleObiektow.EGIB.Podmiot.Malzenstwo;
+using KontrolaOsobaFizyczna = PorownanieGML.KontroleObiektow.EGIB.Podmiot.OsobaFizyczna;
+using KontrolaPodmiotGrupowy = PorownanieGML.KontroleObiektow.EGIB.Podmiot.PodmiotGrupowy;
+using KontrolaZarzadSpolkiWspolnotyGruntowej = PorownanieGML.KontroleObiektow.EGIB.Podmiot.ZarzadSpolkiWspolnotyGruntowej;
+using KontroleEgbPunktGraniczny = PorownanieGML.KontroleObiektow.EGIB.PunktGraniczny;
+using KontroleUdzialDzierzawy = PorownanieGML.KontroleObiektow.EGIB.UdzialDzierzawy;
+using KontroleUdzialGospodarowania = PorownanieGML.KontroleObiektow.EGIB.UdzialGospodarowania;
+using KontroleUdzialWladania = PorownanieGML.KontroleObiektow.EGIB.UdzialWladania;
+using KontroleUdzialWlasnosci = PorownanieGML.KontroleObiektow.EGIB.UdzialWlasnosci;
+using KontrolaZmiana = PorownanieGML.KontroleObiektow.EGIB.Zmiana;
+using KontroleBTDokument = PorownanieGML.KontroleObiektow.ModelPodstawowy.Dokument;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -234,9 +232,9 @@ namespace PorownanieGML
                         {
                             var firstOgolny = (EGB_OgolnyObiekt)first;
                             var secondOgolny = (EGB_OgolnyObiekt)second;
-                            kvp.Value.SetValueComparasionStatus(nameof(KontroleObiektow.EGIB.KontroleEGIB.podstawaPrawnaUtworzeniaWersjiObiektu), KontroleEGIB.KontrolaPodstawyPrawnejUtworzeniaObiektuItem(firstOgolny, secondOgolny));
-                            kvp.Value.SetValueComparasionStatus(nameof(KontroleObiektow.EGIB.KontroleEGIB.podstawaPrawnaUsunieciaObiektu), KontroleEGIB.KontrolaPodstawyPrawnejUsunieciaObiektuItem(firstOgolny, secondOgolny));
-                            kvp.Value.SetValueComparasionStatus(nameof(KontroleObiektow.EGIB.KontroleEGIB.dokument2), KontroleEGIB.KontrolaDokumentowItem(firstOgolny, secondOgolny));
+                            kvp.Value.SetValueComparasionStatus(nameof(KontroleEGIB.podstawaPrawnaUtworzeniaWersjiObiektu), KontroleEGIB.KontrolaPodstawyPrawnejUtworzeniaObiektuItem(firstOgolny, secondOgolny));
+                            kvp.Value.SetValueComparasionStatus(nameof(KontroleEGIB.podstawaPrawnaUsunieciaObiektu), KontroleEGIB.KontrolaPodstawyPrawnejUsunieciaObiektuItem(firstOgolny, secondOgolny));
+                            kvp.Value.SetValueComparasionStatus(nameof(KontroleEGIB.dokument2), KontroleEGIB.KontrolaDokumentowItem(firstOgolny, secondOgolny));
                         }
                         // The branches form one else-if chain tested in order. A pair is handled
                         // only by the first type both objects match, so if one listed type derives
@@ -812,7 +810,7 @@ namespace PorownanieGML
             }
             // The chosen id is cached on the item for the given side. GetOnlyDifferences with
             // onlyCommonItems uses these ids to decide which items count as common.
-            kvp.Value.SetMostRecentItem(mostCurrent.Id, isFromSecond);
+            kvp.Value.SetMostRecentItem(((FeatureMember)mostCurrent).Id, isFromSecond);
             return mostCurrent;
         }
 

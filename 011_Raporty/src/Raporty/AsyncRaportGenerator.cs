@@ -2,8 +2,8 @@ using System;
 using System.Threading.Tasks;
 using SytaVio.GML;
 using SytaVio;
-using MigraDoc.Rendering;
-using MigraDoc.DocumentObjectModel;
+using MigraDocCore.Rendering;
+using MigraDocCore.DocumentObjectModel;
 using System.Collections.Generic;
 using System.Linq;
 using SytaVio.EGiB.DanePrzedmiotowe;
@@ -66,7 +66,7 @@ namespace Raporty
             {
                 rp.RaportProgressEvent += rps.OnRaportProgressEvent;
                 rp.RaportFinishedEvent += rps.OnRaportFinished;
-                rp.UstawRaporStatystyczny(mj, rpl, selektor: selektor, kolekcja: kolekcja, nazwaModeluJakosci:NazwaModeluJakosci, czyEGIB:czyEGIB, czyGESUT:czyGESUT,czyBDOT: czyBDOT,czyOsnowy:czyOsnowy, aplikacja: aplikacja, wersja: wersja);
+                rp.UstawRaporStatystyczny(mj, rpl, selektor: selektor, kolekcja: kolekcja, nazwamj: NazwaModeluJakosci, czyEGIB:czyEGIB, czyGESUT:czyGESUT,czyBDOT: czyBDOT,czyOsnowy:czyOsnowy, aplikacja: aplikacja, wersja: wersja);
                 // The provider is unsubscribed after saving, so later events from it no longer
                 // reach the shared synchronizer.
                 rp.SaveDocument(tmpPath);
@@ -106,7 +106,7 @@ namespace Raporty
             {
                 rp.RaportProgressEvent += rps.OnRaportProgressEvent;
                 rp.RaportFinishedEvent += rps.OnRaportFinished;
-                rp.UstawRaportStatystycznyPelny(mj, selektor: selektor, kolekcja: kolekcja, nazwaModeluJakosci:NazwaModeluJakosci, czyEGIB: czyEGIB, czyGESUT: czyGESUT, czyBDOT: czyBDOT, czyOsnowy: czyOsnowy, aplikacja:aplikacja, wersja:wersja );
+                rp.UstawRaportStatystycznyPelny(mj, selektor: selektor, kolekcja: kolekcja, nazwamj: NazwaModeluJakosci, czyEGIB: czyEGIB, czyGESUT: czyGESUT, czyBDOT: czyBDOT, czyOsnowy: czyOsnowy, aplikacja:aplikacja, wersja:wersja );
                 rp.SaveDocument(tmpPath);
                 OnRaportFinished(tmpPath);
                 rp.RaportProgressEvent -= rps.OnRaportProgressEvent;
@@ -128,7 +128,7 @@ namespace Raporty
             {
                 rp.RaportProgressEvent += rps.OnRaportProgressEvent;
                 rp.RaportFinishedEvent += rps.OnRaportFinished;
-                rp.UstawRaportProsty(mj, selektor: selektor, kolekcja: kolekcja, nazwaModeluJakosci: NazwaModeluJakosci, czyEGIB: czyEGIB, czyGESUT: czyGESUT, czyBDOT: czyBDOT, czyOsnowy: czyOsnowy, aplikacja: aplikacja, wersja: wersja);
+                rp.UstawRaportProsty(mj, selektor: selektor, kolekcja: kolekcja, nazwamj: NazwaModeluJakosci, czyEGIB: czyEGIB, czyGESUT: czyGESUT, czyBDOT: czyBDOT, czyOsnowy: czyOsnowy, aplikacja: aplikacja, wersja: wersja);
                 rp.SaveDocument(tmpPath);
                 rp.RaportProgressEvent -= rps.OnRaportProgressEvent;
                 rp.RaportFinishedEvent -= rps.OnRaportFinished;
@@ -160,7 +160,7 @@ namespace Raporty
                 RaportProvider rp = new RaportProvider(gmlManager, MJ, sg);
                 rp.RaportProgressEvent += rps.OnRaportProgressEvent;
                 rp.RaportFinishedEvent += rps.OnRaportFinished;
-                rp.UstawRaportObiektowy(mj, selektor: selektor, kolekcja: kolekcja, nazwaModeluJakosci: NazwaModeluJakosci, czyEGIB: czyEGIB, czyGESUT: czyGESUT, czyBDOT: czyBDOT, czyOsnowy: czyOsnowy, aplikacja: aplikacja, wersja: wersja);
+                rp.UstawRaportObiektowy(mj, selektor: selektor, kolekcja: kolekcja, nazwamj: NazwaModeluJakosci, czyEGIB: czyEGIB, czyGESUT: czyGESUT, czyBDOT: czyBDOT, czyOsnowy: czyOsnowy, aplikacja: aplikacja, wersja: wersja);
                 rp.SaveDocument(tmpPath);
                 rp.RaportProgressEvent -= rps.OnRaportProgressEvent;
                 rp.RaportFinishedEvent -= rps.OnRaportFinished;

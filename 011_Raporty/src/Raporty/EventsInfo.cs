@@ -1,4 +1,4 @@
-using MigraDoc.Rendering;
+using MigraDocCore.Rendering;
 
 namespace Raporty
 {

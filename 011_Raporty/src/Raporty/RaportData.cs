@@ -3,25 +3,10 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Text;
 using SytaVio;
-using SytaVio.Generator;
-using SytaVio.Errors;
-using SytaVio.XSD;
 using SytaVio.ModelPodstawowy;
 using SytaVio.EGiB;
 using ModelJakosci;
-using static Tools;
-using SytaVio.GES;
-using static SytaVio.Generator.AppendixC;
-using static SytaVio.Generator.LawyerOperat;
-using static SytaVio.Generator.AppendixA;
-using static SytaVio.Generator.AppendixB;
-using static SytaVio.Generator.AppendixD;
-using static SytaVio.Generator.AppendixE;
-using static SytaVio.Generator.LawyerOperatReader;
-using SytaVio.BDO;
-using SytaVio.BDOT10kExt;
 using SytaVio.OS;
-using SytaVio.OS.ObserwacjeGeodezyjne;
 
 namespace Raporty
 {
@@ -44,13 +29,13 @@ namespace Raporty
         /// <summary>
         /// Wypełnia poszczególne sekcje raportu parametrów modelu jakości danych.
         /// </summary>
-        /// <returns>Lista uzupełnionych obiektów MigraDoc.DocumentObjectModel.Section</returns>
-        public List<MigraDoc.DocumentObjectModel.Section> Generate()
+        /// <returns>Lista uzupełnionych obiektów MigraDocCore.DocumentObjectModel.Section</returns>
+        public List<MigraDocCore.DocumentObjectModel.Section> Generate()
         {
             // The main parameters section is always present. The model definition section is added
             // only when a template is assigned.
-            List<MigraDoc.DocumentObjectModel.Section> sections = new List<MigraDoc.DocumentObjectModel.Section>();
-            MigraDoc.DocumentObjectModel.Section section = new MigraDoc.DocumentObjectModel.Section();
+            List<MigraDocCore.DocumentObjectModel.Section> sections = new List<MigraDocCore.DocumentObjectModel.Section>();
+            MigraDocCore.DocumentObjectModel.Section section = new MigraDocCore.DocumentObjectModel.Section();
             FillMainParamsSection(section);
             sections.Add(section);
 
@@ -58,7 +43,7 @@ namespace Raporty
             // null.
             if (modelDefinition.ParametryModelu != null)
             {
-                section = new MigraDoc.DocumentObjectModel.Section();
+                section = new MigraDocCore.DocumentObjectModel.Section();
                 FillModelParamsSection(section);
                 sections.Add(section);
             }
@@ -69,24 +54,24 @@ namespace Raporty
         /// <summary>
         /// Metoda generuje sekcję zawierającą informację o podstawowych parametrach modelu jakości
         /// </summary>
-        private void FillMainParamsSection(MigraDoc.DocumentObjectModel.Section pdfSection)
+        private void FillMainParamsSection(MigraDocCore.DocumentObjectModel.Section pdfSection)
         {
             var title = pdfSection.AddParagraph("Zastosowane parametry modelu jakości danych", "TYTUL");
-            title.Format.OutlineLevel = MigraDoc.DocumentObjectModel.OutlineLevel.Level1;
+            title.Format.OutlineLevel = MigraDocCore.DocumentObjectModel.OutlineLevel.Level1;
             title.Format.Font.Size = 14;
             title.Format.Font.Bold = true;
             title.AddBookmark("Zastosowane parametry modelu jakości danych");
-            title.Format.SpaceAfter = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(2);
+            title.Format.SpaceAfter = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(2);
 
             pdfSection.Add(GenerateMainParamsTable());
         }
 
-        private MigraDoc.DocumentObjectModel.Tables.Table GenerateGMLMetadataTable()
+        private MigraDocCore.DocumentObjectModel.Tables.Table GenerateGMLMetadataTable()
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = new MigraDoc.DocumentObjectModel.Tables.Table();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = new MigraDocCore.DocumentObjectModel.Tables.Table();
             table.Borders.Width = 0.5;
 
-            table.AddColumn("30mm").Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+            table.AddColumn("30mm").Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
             table.AddColumn("25mm");
             table.AddColumn("85mm");
 
@@ -95,26 +80,26 @@ namespace Raporty
             System.IO.FileInfo fileInfo = new System.IO.FileInfo(gmlManager.FileName);
             var size = fileInfo.Length;
 
-            MigraDoc.DocumentObjectModel.Tables.Row taskRow = table.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row taskRow = table.AddRow();
             taskRow.Cells[0].AddParagraph("SHA256");
             taskRow.Cells[1].AddParagraph(CalculateFileSHA256HAsh(gmlManager.FileName));
             // The hash spans the value and the third column, because 64 characters do not fit in
             // 25 mm.
             taskRow.Cells[1].MergeRight = 1;
 
-            MigraDoc.DocumentObjectModel.Tables.Row creationRow = table.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row creationRow = table.AddRow();
             creationRow.Cells[0].AddParagraph("Data utworzenia");
             creationRow.Cells[1].AddParagraph(fileInfo.CreationTime.ToShortDateString());
             // The empty third column is drawn without borders, so the date rows look like two
             // columns.
             creationRow.Cells[2].Borders.Width = 0;
 
-            MigraDoc.DocumentObjectModel.Tables.Row modifyRow = table.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row modifyRow = table.AddRow();
             modifyRow.Cells[0].AddParagraph("Data modyfikacji");
             modifyRow.Cells[1].AddParagraph(fileInfo.LastWriteTime.ToShortDateString());
             modifyRow.Cells[2].Borders.Width = 0;
 
-            MigraDoc.DocumentObjectModel.Tables.Row sizeRow = table.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row sizeRow = table.AddRow();
             sizeRow.Cells[0].AddParagraph("Rozmiar pliku");
             // Uses decimal megabytes, so 2,500,000 bytes prints as "2.50 mb". The decimal
             // separator follows the current culture.
@@ -147,21 +132,21 @@ namespace Raporty
             return hashString.ToString().ToUpperInvariant();
         }
 
-        private MigraDoc.DocumentObjectModel.Tables.Table GenerateMainParamsTable()
+        private MigraDocCore.DocumentObjectModel.Tables.Table GenerateMainParamsTable()
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = new MigraDoc.DocumentObjectModel.Tables.Table();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = new MigraDocCore.DocumentObjectModel.Tables.Table();
             table.Borders.Width = 0.5;
 
-            table.AddColumn("35mm").Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+            table.AddColumn("35mm").Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
             table.AddColumn("25mm");
             table.AddColumn("20mm");
 
-            MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
-            row.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+            MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
+            row.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
             row.Cells[0].AddParagraph("Parametr");
             row.Cells[1].AddParagraph("Wartość");
             row.Cells[2].AddParagraph("Jednostka");
-            row.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+            row.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
 
 
             var zoneHeader = table.AddRow();
@@ -207,11 +192,11 @@ namespace Raporty
         }
         #endregion
         #region Sekcja bledów modelu jakości danych
-        private void FillModelParamsSection(MigraDoc.DocumentObjectModel.Section pdfSection)
+        private void FillModelParamsSection(MigraDocCore.DocumentObjectModel.Section pdfSection)
         {
             var title = pdfSection.AddParagraph("Definicja modelu jakośći danych", "TYTUL");
-            title.Format.SpaceAfter = MigraDoc.DocumentObjectModel.Unit.FromCentimeter(2);
-            title.Format.OutlineLevel = MigraDoc.DocumentObjectModel.OutlineLevel.Level1;
+            title.Format.SpaceAfter = MigraDocCore.DocumentObjectModel.Unit.FromCentimeter(2);
+            title.Format.OutlineLevel = MigraDocCore.DocumentObjectModel.OutlineLevel.Level1;
             title.Format.Font.Bold = true;
             title.Format.Font.Size = 14;
             title.AddBookmark("Definicja modelu jakosci danych");
@@ -221,9 +206,9 @@ namespace Raporty
         }
 
 
-        private MigraDoc.DocumentObjectModel.Tables.Table GenerateModelParamsTable()
+        private MigraDocCore.DocumentObjectModel.Tables.Table GenerateModelParamsTable()
         {
-            MigraDoc.DocumentObjectModel.Tables.Table table = new MigraDoc.DocumentObjectModel.Tables.Table();
+            MigraDocCore.DocumentObjectModel.Tables.Table table = new MigraDocCore.DocumentObjectModel.Tables.Table();
             table.Borders.Width = 0.5;
 
             table.AddColumn("10mm");
@@ -231,11 +216,11 @@ namespace Raporty
             table.AddColumn("80mm");
             table.AddColumn("65mm");
 
-            MigraDoc.DocumentObjectModel.Tables.Row headerrow = table.AddRow();
-            headerrow.Shading.Color = MigraDoc.DocumentObjectModel.Colors.LightGray;
+            MigraDocCore.DocumentObjectModel.Tables.Row headerrow = table.AddRow();
+            headerrow.Shading.Color = MigraDocCore.DocumentObjectModel.Colors.LightGray;
             // The header row repeats at the top of each page the table spans.
             headerrow.HeadingFormat = true;
-            headerrow.Format.Alignment = MigraDoc.DocumentObjectModel.ParagraphAlignment.Center;
+            headerrow.Format.Alignment = MigraDocCore.DocumentObjectModel.ParagraphAlignment.Center;
             headerrow.Format.Font.Bold = true;
             headerrow.Cells[0].AddParagraph("Nr błędu");
             headerrow.Cells[1].AddParagraph("Waga błędu");
@@ -257,30 +242,30 @@ namespace Raporty
         /// Adds one row for a check, using the catalogue entry for its error number. The number
         /// cell becomes an outline entry only when bookmark is true, which by default it is not.
         /// </summary>
-        private MigraDoc.DocumentObjectModel.Tables.Row AddModelParamsRow(MigraDoc.DocumentObjectModel.Tables.Table table, SzablonPoz kontrola, bool bookmark = false)
+        private MigraDocCore.DocumentObjectModel.Tables.Row AddModelParamsRow(MigraDocCore.DocumentObjectModel.Tables.Table table, SzablonPoz kontrola, bool bookmark = false)
         {
-            MigraDoc.DocumentObjectModel.Tables.Row row = table.AddRow();
+            MigraDocCore.DocumentObjectModel.Tables.Row row = table.AddRow();
             BladKatalogowy bladKatalogowy = KatalogBledow.BladKatalogowy(kontrola.NrBledu);
 
             var n = row.Cells[0].AddParagraph(kontrola.NrBledu.ToString());
             if (bookmark)
             {
-                n.Format.OutlineLevel = MigraDoc.DocumentObjectModel.OutlineLevel.Level1;
+                n.Format.OutlineLevel = MigraDocCore.DocumentObjectModel.OutlineLevel.Level1;
             }
 
             n = row.Cells[1].AddParagraph(kontrola.WagaBledu.ToString());
             // Weights other than ERROR, WARNING and INFO keep the default font color.
             if (kontrola.WagaBledu == WagaBledu.ERROR)
             {
-                n.Format.Font.Color = MigraDoc.DocumentObjectModel.Colors.Red;
+                n.Format.Font.Color = MigraDocCore.DocumentObjectModel.Colors.Red;
             }
             else if (kontrola.WagaBledu == WagaBledu.WARNING)
             {
-                n.Format.Font.Color = MigraDoc.DocumentObjectModel.Colors.DarkOrange;
+                n.Format.Font.Color = MigraDocCore.DocumentObjectModel.Colors.DarkOrange;
             }
             else if (kontrola.WagaBledu == WagaBledu.INFO)
             {
-                n.Format.Font.Color = MigraDoc.DocumentObjectModel.Colors.DarkGreen;
+                n.Format.Font.Color = MigraDocCore.DocumentObjectModel.Colors.DarkGreen;
             }
             n = row.Cells[2].AddParagraph("[" + bladKatalogowy.klasaObiektu + "] " + bladKatalogowy.opisPelnyBledu);
             n = row.Cells[3].AddParagraph(bladKatalogowy.szczegolyBledu);
@@ -298,7 +283,7 @@ namespace Raporty
         /// Static entry point. gmlManager may be null because the sections built here do not use
         /// it.
         /// </summary>
-        public static List<MigraDoc.DocumentObjectModel.Section> GenerateSections(RaportModelDefinition rmd, Manager gmlManager = null)
+        public static List<MigraDocCore.DocumentObjectModel.Section> GenerateSections(RaportModelDefinition rmd, Manager gmlManager = null)
         {
             ModelParamsRaport czesc1 = new ModelParamsRaport(rmd, gmlManager);
             return czesc1.Generate();

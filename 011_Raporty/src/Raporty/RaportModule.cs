@@ -1,27 +1,14 @@
 using Raporty.BLEDY;
-using SytaVio.BLEDY;
-using SytaVio.Compare;
-using SytaVio.EGB;
-using SytaVio.Exceptions;
 using SytaVio.GML;
-using SytaVio.GML.BDOT;
-using SytaVio.GML.Comparer;
-using SytaVio.GML.EGB;
-using SytaVio.GML.GES;
-using SytaVio.GML.OSOW;
 using SytaVio.ModelPodstawowy;
-using SytaVio.Validation;
-using SytaVio.Validation.Result;
-using SytaVio.Validation.Trans;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
 using Newtonsoft.Json.Linq;
-using PdfSharp.Pdf;
+using PdfSharpCore.Pdf;
 using PorownanieGML;
 using PorownanieGML.KontroleObiektow;
-using PorownanieGML.ModelJakosci;
 using System;
 using System.Windows.Forms;
 
@@ -174,7 +161,8 @@ namespace Raporty
         StatystykaObiektowa,
         RaportProsty,
         RaportObiektowy,
-        ZestawienieKlasouzytkow
+        ZestawienieKlasouzytkow,
+        Domyslny
     }
 
     ///<summary>
@@ -191,6 +179,4 @@ namespace Raporty
         public string rightMargin;
     }
 
-    public delegate void RaportProgresEventHandler(object sender, RaportProviderProgresEventArgs e);
-    public delegate void RaportFinishedEventHandler(object sender, RaportFinishedEventArgs e);
 }

@@ -1,7 +1,7 @@
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.Rendering;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.Rendering;
 using ModelJakosci;
 using Resources;
 using System;
@@ -637,7 +637,7 @@ namespace Raporty
             this.RaportProgressEvent?.Invoke(this, e);
         }
 
-        private void DocumentRenderer_PrepareDocumentProgress(object sender, MigraDoc.Rendering.DocumentRenderer.PrepareDocumentProgressEventArgs e)
+        private void DocumentRenderer_PrepareDocumentProgress(object sender, MigraDocCore.Rendering.DocumentRenderer.PrepareDocumentProgressEventArgs e)
         {
             // The last argument, true, marks render progress. Section progress in
             // SectionGenerator_SectionProgress passes false, so listeners can tell the two phases

@@ -74,7 +74,7 @@ namespace PorownanieGML.KontroleObiektow
         /// Joins the items and puts the separator after each one, including the last. For example
         /// {"a","b"} gives "a;b;", and an empty input gives "".
         /// </summary>
-        public static string ConcentrateStringList<T>(T input, string separator = ";") where T : IEnumerable<string>
+        public static string ConcentrateStringList<T>(this T input, string separator = ";") where T : IEnumerable<string>
         {
             string returnedValue = "";
 
@@ -548,7 +548,7 @@ namespace PorownanieGML.KontroleObiektow
         /// Geometries are never actually compared. When the nil reasons agree the result is always
         /// null (unknown), whether or not an error geometry is present.
         /// </summary>
-        public static bool? CompareGeometry(IGeom a, IGeom b, int? aNil = null, int? bNil = null)
+        public static bool? CompareGeometry(object a, object b, int? aNil = null, int? bNil = null)
         {
             bool? returnedValue = false;
 

@@ -65,7 +65,7 @@ namespace PorownanieGML.KontroleObiektow
 
         #region EGB_JednostkaEwidencyjna
 
-        internal static class JednostkaEwidencyjna
+        internal static partial class JednostkaEwidencyjna
         {
 
             /// <summary>
@@ -161,7 +161,7 @@ namespace PorownanieGML.KontroleObiektow
 
         #region EGB_Klasouzytek
 
-        internal static class Klasouzytek
+        internal static partial class Klasouzytek
         {
             public static bool? KontrolaOznaczenia(SytaVio.EGiB.DanePrzedmiotowe.EGB_Klasouzytek first,
                 SytaVio.EGiB.DanePrzedmiotowe.EGB_Klasouzytek second)
@@ -210,7 +210,7 @@ namespace PorownanieGML.KontroleObiektow
 
         #region EGB_KonturKlasyfikacyjny
 
-        internal static class KontrukKlasyfikacyjny
+        internal static partial class KontrukKlasyfikacyjny
         { 
             public static bool? KontrolaGeometrii(SytaVio.EGiB.DanePrzedmiotowe.EGB_KonturKlasyfikacyjny first,
                 SytaVio.EGiB.DanePrzedmiotowe.EGB_KonturKlasyfikacyjny second)

@@ -162,7 +162,7 @@ namespace PorownanieGML.KontroleObiektow
         /// denominator checked separately, enum attributes without nil reasons, dates with nil
         /// reasons, and subject and object compared by identifier.
         /// </summary>
-        internal static class UdzialWladania
+        internal static partial class UdzialWladania
         {
             public static bool? KontrolaLicznika(EGB_UdzialWeWladaniuNieruchomosciaSPLubJST first, EGB_UdzialWeWladaniuNieruchomosciaSPLubJST second)
             {

@@ -4,10 +4,7 @@ using System.Linq;
 
 namespace PorownanieGML.KontroleObiektow
 {
-    using static PorownanieGML.Tools.StringTools;
     using SytaVio.ModelPodstawowy;
-    using SytaVio.EGiB.DzialkaEwidencyjna;
-    using SytaVio.Dictionaries;
     using SytaVio.EGiB.PrawaDoNieruchomosci;
     using SytaVio.EGiB.PodstawaPrawna;
 

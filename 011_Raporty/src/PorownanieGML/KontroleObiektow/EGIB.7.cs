@@ -1,18 +1,8 @@
 using System;
 using SytaVio;
 using SytaVio.EGiB.Adres;
-using SytaVio.EGiB.Budynki;
 using SytaVio.EGiB.DanePodmiotowe;
-using SytaVio.EGiB.Dzialki;
-using SytaVio.EGiB.KonstrukcjeInzynierskie;
-using SytaVio.EGiB.Lokale;
-using SytaVio.EGiB.PunktyGraniczne;
-using SytaVio.EGiB.Sekcje;
-using SytaVio.EGiB.Sieci;
-using SytaVio.EGiB.GeodezyjnaObslugaInwestycji;
 using SytaVio.ModelPodstawowy;
-using SytaVio.GmlElementy;
-using SytaVio.KartotekaFunkcjiPowiatu;
 
 namespace PorownanieGML.KontroleObiektow
 {
@@ -172,7 +162,7 @@ namespace PorownanieGML.KontroleObiektow
 
             #region OsobaFizyczna
 
-            internal static class OsobaFizyczna
+            internal static partial class OsobaFizyczna
             {
                 /// <summary>
                 /// This field is compared as a plain string with no nilReason, so absence is judged

@@ -4,8 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.InteropServices.ComTypes;
 using System.Windows.Forms;
-using Bazowe = Raporty.KontroleObiektow.Bazowe;
-using Porownanie = Raporty.KontroleObiektow.Bazowe;
+using Bazowe = PorownanieGML.KontroleObiektow.Bazowe;
+using Porownanie = PorownanieGML.KontroleObiektow.Bazowe;
 
 namespace PorownanieGML.KontroleObiektow
 {

@@ -2,16 +2,10 @@ namespace PorownanieGML.KontroleObiektow
 {
     using SytaVio;
     using SytaVio.EGiB.Adres;
-    using SytaVio.EGiB.BT_Ksiega;
     using SytaVio.EGiB.DanePrzedmiotowe;
-    using SytaVio.EGiB.MaterialZasileniowy;
     using SytaVio.EGiB.OgolnyObiekt;
-    using SytaVio.EGiB.PodmiotWidocznyWRejestrze;
     using SytaVio.EGiB.PodstawaPrawna;
-    using SytaVio.EGiB.PojednaniaAdresowe;
-    using SytaVio.EGiB.PojednaniaOznTer;
     using SytaVio.EGiB.PunktGraniczny;
-    using SytaVio.EGiB.Udzial;
     using System.Linq;
     using SytaVio.EGiB;
 
@@ -77,7 +71,7 @@ namespace PorownanieGML.KontroleObiektow
         /// Checks for EGB_Adres. Each field has a check returning bool? and an Item variant that
         /// wraps the same result together with both values for the report.
         /// </summary>
-        internal static class Adres
+        internal static partial class Adres
         {
 
             public static bool? KontrolaGeometrii(EGB_Adres first, EGB_Adres second)
@@ -235,7 +229,7 @@ namespace PorownanieGML.KontroleObiektow
         /// Checks for EGB_ArkuszEwidencyjny. The pattern is the same as for addresses, except that
         /// geometry has a check but no Item variant.
         /// </summary>
-        internal static class Arkusz
+        internal static partial class Arkusz
         {
 
             public static bool? KontrolaGeometrii(EGB_ArkuszEwidencyjny first, EGB_ArkuszEwidencyjny second)

@@ -1,6 +1,6 @@
 using System.Linq;
 using SytaVio;
-using Bazowe = Raporty.Bazowa_Kontrola;
+using Bazowe = PorownanieGML.KontroleObiektow.Bazowe;
 
 namespace PorownanieGML.KontroleObiektow
 {

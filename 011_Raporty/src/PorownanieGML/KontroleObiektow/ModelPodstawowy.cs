@@ -1,27 +1,22 @@
 using System.Linq;
 using System.Net.Security;
 using SytaVio;
-using SytaVio.GML.EGB;
-using SytaVio.GML.Comparer;
 using SytaVio.GML;
-using SytaVio.GML.BDOT;
-using SytaVio.GML.GES;
 using SytaVio.ModelPodstawowy;
-using SytaVio.GML.OSOW;
 
 namespace PorownanieGML.KontroleObiektow
 {
     /// <summary>
     /// Model podstawowy rozszerzony o atrybuty wymagane w modelu jakości
     /// </summary>
-    static class ModelPodstawowy
+    static partial class ModelPodstawowy
     {
         #region Dokument
 
         /// <summary>
         /// Klasa reprezentująca porównanie Dokument
         /// </summary>
-        internal static class Dokument
+        internal static partial class Dokument
         {
             #region Atrybuty
             /// <summary>
@@ -33,12 +28,12 @@ namespace PorownanieGML.KontroleObiektow
                 // so a document that fills only one of the two fields still compares against one
                 // that fills the other. The nil reasons are picked the same way and passed along
                 // with the dates.
-                return SytaVio.Compare.Bazowe.CompareDates
+                return Bazowe.CompareDates
                 (
-                    SytaVio.Compare.Bazowe.GetProperDateTime(first.Data, first.DataDokumentu) ,
-                    SytaVio.Compare.Bazowe.GetProperDateTime(second.Data, second.DataDokumentu),
-                    SytaVio.Compare.Bazowe.GetProperNilreason(first.Data_nilReason, first.DataDokumentu_nilReason) ,
-                    SytaVio.Compare.Bazowe.GetProperNilreason(second.Data_nilReason, second.DataDokumentu_nilReason)
+                    Bazowe.GetProperDateTime(first.Data, first.DataDokumentu) ,
+                    Bazowe.GetProperDateTime(second.Data, second.DataDokumentu),
+                    Bazowe.GetProperNilreason(first.Data_nilReason, first.DataDokumentu_nilReason) ,
+                    Bazowe.GetProperNilreason(second.Data_nilReason, second.DataDokumentu_nilReason)
                 );
             }
             /// <summary>
@@ -52,8 +47,8 @@ namespace PorownanieGML.KontroleObiektow
                 // selection as KontrolaDatyDokumentu, so the report shows exactly what was
                 // compared. The nil reason goes in as a second cell prefixed "nilreason: ".
                 return new DeepCompareItem(KontrolaDatyDokumentu(first, second),
-                    new string[] { SytaVio.Compare.Bazowe.GetProperDateTime(first.Data, first.DataDokumentu)?.ToString(), "nilreason: " + SytaVio.Compare.Bazowe.GetProperNilreason(first.Data_nilReason, first.DataDokumentu_nilReason) },
-                    new string[] { SytaVio.Compare.Bazowe.GetProperDateTime(second.Data, second.DataDokumentu)?.ToString(), "nilreason: " + SytaVio.Compare.Bazowe.GetProperNilreason(second.Data_nilReason, second.DataDokumentu_nilReason) });
+                    new string[] { Bazowe.GetProperDateTime(first.Data, first.DataDokumentu)?.ToString(), "nilreason: " + Bazowe.GetProperNilreason(first.Data_nilReason, first.DataDokumentu_nilReason) },
+                    new string[] { Bazowe.GetProperDateTime(second.Data, second.DataDokumentu)?.ToString(), "nilreason: " + Bazowe.GetProperNilreason(second.Data_nilReason, second.DataDokumentu_nilReason) });
             }
 
 
@@ -64,10 +59,10 @@ namespace PorownanieGML.KontroleObiektow
             {
                 // Only the description text is compared here; no nil reasons are passed, unlike
                 // the date and office marking checks.
-                return SytaVio.Compare.Bazowe.CompareStrings
+                return Bazowe.CompareStrings
                 (
-                    SytaVio.Compare.Bazowe.GetProperString(first.Opis, first.OpisDokumentu), 
-                    SytaVio.Compare.Bazowe.GetProperString(second.Opis, second.OpisDokumentu)
+                    Bazowe.GetProperString(first.Opis, first.OpisDokumentu), 
+                    Bazowe.GetProperString(second.Opis, second.OpisDokumentu)
                 );
             }
             /// <summary>
@@ -77,7 +72,7 @@ namespace PorownanieGML.KontroleObiektow
             /// <param name="second">Dokument</param>
             public static DeepCompareItem KontrolaOpisuDokumentuItem(BT_Dokument first, BT_Dokument second)
             {
-                return new DeepCompareItem(KontrolaOpisuDokumentu(first, second), SytaVio.Compare.Bazowe.GetProperString(first.Opis, first.OpisDokumentu), SytaVio.Compare.Bazowe.GetProperString(second.Opis, second.OpisDokumentu));
+                return new DeepCompareItem(KontrolaOpisuDokumentu(first, second), Bazowe.GetProperString(first.Opis, first.OpisDokumentu), Bazowe.GetProperString(second.Opis, second.OpisDokumentu));
             }
 
 
@@ -89,12 +84,12 @@ namespace PorownanieGML.KontroleObiektow
                 // Both the text and its nil reason are taken from whichever of the two field pairs
                 // GetProperString and GetProperNilreason select, and all four values are passed to
                 // CompareStrings.
-                return SytaVio.Compare.Bazowe.CompareStrings
+                return Bazowe.CompareStrings
                 (
-                    SytaVio.Compare.Bazowe.GetProperString(first.OznKancelaryjne, first.OznKancelaryjneDokumentu),
-                    SytaVio.Compare.Bazowe.GetProperString(second.OznKancelaryjne, second.OznKancelaryjneDokumentu),
-                    SytaVio.Compare.Bazowe.GetProperNilreason(first.OznKancelaryjne_nilReason, first.OznKancelaryjneDokumentu_nilReason),
-                    SytaVio.Compare.Bazowe.GetProperNilreason(second.OznKancelaryjne_nilReason, second.OznKancelaryjneDokumentu_nilReason)
+                    Bazowe.GetProperString(first.OznKancelaryjne, first.OznKancelaryjneDokumentu),
+                    Bazowe.GetProperString(second.OznKancelaryjne, second.OznKancelaryjneDokumentu),
+                    Bazowe.GetProperNilreason(first.OznKancelaryjne_nilReason, first.OznKancelaryjneDokumentu_nilReason),
+                    Bazowe.GetProperNilreason(second.OznKancelaryjne_nilReason, second.OznKancelaryjneDokumentu_nilReason)
                 );
             }
             /// <summary>
@@ -107,8 +102,8 @@ namespace PorownanieGML.KontroleObiektow
                 // Each side is shown as two cells, the value and its nil reason, matching the four
                 // arguments used in the check.
                 return new DeepCompareItem(KontrolaOznaczeniaDokumentu(first, second),
-                    new string[] { SytaVio.Compare.Bazowe.GetProperString(first.OznKancelaryjne, first.OznKancelaryjneDokumentu), "nilreason: " + SytaVio.Compare.Bazowe.GetProperNilreason(first.OznKancelaryjne_nilReason, first.OznKancelaryjneDokumentu_nilReason) },
-                    new string[] { SytaVio.Compare.Bazowe.GetProperString(second.OznKancelaryjne, second.OznKancelaryjneDokumentu), "nilreason: " + SytaVio.Compare.Bazowe.GetProperNilreason(second.OznKancelaryjne_nilReason, second.OznKancelaryjneDokumentu_nilReason) }
+                    new string[] { Bazowe.GetProperString(first.OznKancelaryjne, first.OznKancelaryjneDokumentu), "nilreason: " + Bazowe.GetProperNilreason(first.OznKancelaryjne_nilReason, first.OznKancelaryjneDokumentu_nilReason) },
+                    new string[] { Bazowe.GetProperString(second.OznKancelaryjne, second.OznKancelaryjneDokumentu), "nilreason: " + Bazowe.GetProperNilreason(second.OznKancelaryjne_nilReason, second.OznKancelaryjneDokumentu_nilReason) }
                 );
 
             }
@@ -119,10 +114,10 @@ namespace PorownanieGML.KontroleObiektow
             /// </summary>
             public static bool? KontrolaSygnaturyDokumentu(BT_Dokument first, BT_Dokument second)
             {
-                return SytaVio.Compare.Bazowe.CompareStrings
+                return Bazowe.CompareStrings
                 (
-                    SytaVio.Compare.Bazowe.GetProperString(first.Sygnatura, first.SygnaturaDokumentu),
-                    SytaVio.Compare.Bazowe.GetProperString(second.Sygnatura, second.SygnaturaDokumentu)
+                    Bazowe.GetProperString(first.Sygnatura, first.SygnaturaDokumentu),
+                    Bazowe.GetProperString(second.Sygnatura, second.SygnaturaDokumentu)
                 );
             }
             /// <summary>
@@ -132,7 +127,7 @@ namespace PorownanieGML.KontroleObiektow
             /// <param name="second">Dokument</param>
             public static DeepCompareItem KontrolaSygnaturyDokumentuItem(BT_Dokument first, BT_Dokument second)
             {
-                return new DeepCompareItem(KontrolaSygnaturyDokumentu(first, second), SytaVio.Compare.Bazowe.GetProperString(first.Sygnatura, first.SygnaturaDokumentu), SytaVio.Compare.Bazowe.GetProperString(second.Sygnatura, second.SygnaturaDokumentu));
+                return new DeepCompareItem(KontrolaSygnaturyDokumentu(first, second), Bazowe.GetProperString(first.Sygnatura, first.SygnaturaDokumentu), Bazowe.GetProperString(second.Sygnatura, second.SygnaturaDokumentu));
             }
 
 
@@ -143,7 +138,7 @@ namespace PorownanieGML.KontroleObiektow
             {
                 // This reads NazwaTworcyDokumentu directly with no fallback field and no nil
                 // reason.
-                return SytaVio.Compare.Bazowe.CompareStrings(first.NazwaTworcyDokumentu, second.NazwaTworcyDokumentu);
+                return Bazowe.CompareStrings(first.NazwaTworcyDokumentu, second.NazwaTworcyDokumentu);
             }
             /// <summary>
             /// Reprezentacja porównania jeden do jednego atrybutu NazwaTworcyDokumentu 
@@ -163,7 +158,7 @@ namespace PorownanieGML.KontroleObiektow
             /// <param name="second">Dokument</param>
             public static bool? KontrolaTytuluDokumentu(BT_Dokument first, BT_Dokument second)
             {
-                return SytaVio.Compare.Bazowe.CompareStrings(first.Tytul, second.Tytul);
+                return Bazowe.CompareStrings(first.Tytul, second.Tytul);
             }
             /// <summary>
             /// Reprezentacja porównania jeden do jednego atrybutu TytulDokumentu 
@@ -183,7 +178,7 @@ namespace PorownanieGML.KontroleObiektow
             /// <param name="second">Dokument</param>
             public static bool? KontrolaWydawcy(BT_Dokument first, BT_Dokument second)
             {
-                return SytaVio.Compare.Bazowe.CompareStrings(first.Wydawca, second.Wydawca);
+                return Bazowe.CompareStrings(first.Wydawca, second.Wydawca);
             }
             /// <summary>
             /// Reprezentacja porównania jeden do jednego atrybutu Wydawca
@@ -205,7 +200,7 @@ namespace PorownanieGML.KontroleObiektow
             {
                 // Rodzaj and RodzajDokumentu are separate attributes with different code types,
                 // DC_RodzajDokumentuKod and DC_RodzajDokumentu, and each has its own check.
-                return SytaVio.Compare.Bazowe.CompareEnum<DC_RodzajDokumentuKod>(first.Rodzaj, second.Rodzaj);
+                return Bazowe.CompareEnum<DC_RodzajDokumentuKod>(first.Rodzaj, second.Rodzaj);
             }
             /// <summary>
             /// Porównanie atrybutu RodzajDokumentu
@@ -214,7 +209,7 @@ namespace PorownanieGML.KontroleObiektow
             /// <param name="second">Dokument</param>
             public static bool? KontrolaRodzajuDokumentu(BT_Dokument first, BT_Dokument second)
             {
-                return SytaVio.Compare.Bazowe.CompareEnum<DC_RodzajDokumentu>(first.RodzajDokumentu, second.RodzajDokumentu);
+                return Bazowe.CompareEnum<DC_RodzajDokumentu>(first.RodzajDokumentu, second.RodzajDokumentu);
             }
             /// <summary>
             /// Reprezentacja porównania jeden do jednego atrybutu RodzajDokumentu 
@@ -247,7 +242,7 @@ namespace PorownanieGML.KontroleObiektow
             /// <param name="second">Dokument</param>
             public static bool? KontrolaStatusu(BT_Dokument first, BT_Dokument second)
             {
-                return SytaVio.Compare.Bazowe.CompareEnum<DC_StatusDokumentuKod>(first.Status, second.Status);
+                return Bazowe.CompareEnum<DC_StatusDokumentuKod>(first.Status, second.Status);
             }
             /// <summary>
             /// Reprezentacja porównania jeden do jednego atrybutu StatusDokumentu 
@@ -271,7 +266,7 @@ namespace PorownanieGML.KontroleObiektow
             {
                 // Attachments are matched by the IdIIPObiektu of the referenced object, and the
                 // version part of the id is ignored. An attachment without IdIIP gives a null key.
-                return SytaVio.Compare.Bazowe.CompareLists(first.ZalacznikDokumentu, second.ZalacznikDokumentu, x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu);
+                return Bazowe.CompareLists(first.ZalacznikDokumentu, second.ZalacznikDokumentu, x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu);
             }
             /// <summary>
             /// Reprezentacja porównania jeden do jednego listy zalacznikow dokumenty 
@@ -284,8 +279,8 @@ namespace PorownanieGML.KontroleObiektow
                 // are joined with ";" in the same form as the comparison key.
                 return new DeepCompareItem(
                     KontrolaZalacznikow(first, second),
-                    SytaVio.Compare.Bazowe.ConcentrateStringList(first.ZalacznikDokumentu.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList(), ";"),
-                    SytaVio.Compare.Bazowe.ConcentrateStringList(second.ZalacznikDokumentu.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList(), ";"));
+                    Bazowe.ConcentrateStringList(first.ZalacznikDokumentu.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList(), ";"),
+                    Bazowe.ConcentrateStringList(second.ZalacznikDokumentu.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList(), ";"));
             }
             #endregion Atrybuty
         }
@@ -364,7 +359,7 @@ namespace PorownanieGML.KontroleObiektow
             /// </summary>
             public static bool? KontrolaStartuZyciaObiektu(IObiektWersjonowany first, IObiektWersjonowany second)
             {
-                return SytaVio.Compare.Bazowe.CompareDates(first.StartObiekt, second.StartObiekt);
+                return Bazowe.CompareDates(first.StartObiekt, second.StartObiekt);
             }
             /// <summary>
             /// Reprezentacja porównania jeden do jednego atrybutu StartZyciaObiektu
@@ -380,7 +375,7 @@ namespace PorownanieGML.KontroleObiektow
             /// </summary>
             public static bool? KontrolaKoncaZyciaObiektu(IObiektWersjonowany first, IObiektWersjonowany second)
             {
-                return SytaVio.Compare.Bazowe.CompareDates(first.KoniecObiekt, second.KoniecObiekt);
+                return Bazowe.CompareDates(first.KoniecObiekt, second.KoniecObiekt);
             }
             /// <summary>
             /// Reprezentacja porównania jeden do jednego atrybutu KoniecZyciaObiektu

@@ -10,7 +10,7 @@ namespace PorownanieGML.KontroleObiektow
         /// comparison, so an absent value with a stated reason is judged together with that reason
         /// instead of just counting as empty.
         /// </summary>
-        internal static class OperatTechniczny
+        internal static partial class OperatTechniczny
         {
             /// <summary>
             /// Kontrola danej przedmiotu

@@ -9,7 +9,7 @@ namespace PorownanieGML.KontroleObiektow
         /// Checks for a boundary point. Most attributes here have a nil reason, and each of those
         /// checks passes the normalised reasons of both sides to the comparison.
         /// </summary>
-        internal static class PunktGraniczny//Kontrola obiektu OT_EGB_PunktGraniczny
+        internal static partial class PunktGraniczny//Kontrola obiektu OT_EGB_PunktGraniczny
         {
             /// <summary>
             /// Kontrola danej przedmiotu

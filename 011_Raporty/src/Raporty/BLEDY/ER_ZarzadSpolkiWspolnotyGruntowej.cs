@@ -1,4 +1,3 @@
-using Common.Names;
 using System;
 using System.Collections.Generic;
 using SytaVio;

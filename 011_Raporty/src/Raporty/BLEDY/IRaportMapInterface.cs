@@ -1,7 +1,4 @@
 using SytaVio;
-using SytaVio.GML.EGB;
-using SytaVio.GML.GES;
-using SytaVio.GML.OSOW;
 using SytaVio.GML.Geometry;
 using SytaVio.ModelPodstawowy;
 

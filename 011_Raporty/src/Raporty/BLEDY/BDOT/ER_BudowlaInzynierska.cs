@@ -1,6 +1,5 @@
 using SytaVio;
 using SytaVio.BDOT500.Budowle;
-using SytaVio.Dictionaries.BazoweDT;
 using System;
 using System.Collections.Generic;
 

@@ -1,6 +1,5 @@
 using SytaVio;
 using SytaVio.BDOT500.Komunikacja;
-using SytaVio.Dictionaries.BazoweDT;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,6 @@
 using SytaVio;
 using SytaVio.GESUT;
 using SytaVio.GML.Geometry;
-using Raporty.Renderer;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,5 @@
 using SytaVio;
-using SytaVio.Dictionaries.BazoweDT;
 using SytaVio.GESUT;
-using SytaVio.GET;
 using System;
 using System.Collections.Generic;
 

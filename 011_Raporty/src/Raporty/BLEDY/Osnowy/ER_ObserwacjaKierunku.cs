@@ -1,4 +1,3 @@
-using Common.Names;
 using SytaVio;
 using SytaVio.GML;
 using SytaVio.OS.Obserwacje;

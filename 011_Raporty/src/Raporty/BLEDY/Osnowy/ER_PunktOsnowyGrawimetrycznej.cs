@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using Raporty;
-using PdfSharp.Drawing;
+using PdfSharpCore.Drawing;
 using SytaVio;
 using SytaVio.OS.Osnowy;
 
