@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GeoAPI.Geometries;
 using SytaVio.GML;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.DanePodmiotowe;

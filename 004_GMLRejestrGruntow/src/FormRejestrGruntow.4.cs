@@ -400,7 +400,7 @@ namespace GMLRejestrGruntow
         {
             // The full statement for all units is limited to registered licences. An unregistered
             // licensee string shows the advertisement instead.
-            if (license.Licencjobiorca.Contains("niezarejestrowana"))
+            if (license?.Licencjobiorca?.Contains("niezarejestrowana") != false)
             {
                 Reklama();
                 return;
@@ -415,7 +415,7 @@ namespace GMLRejestrGruntow
 
         private void ZestawienieKlasouzytkowToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (license.Licencjobiorca.Contains("niezarejestrowana"))
+            if (license?.Licencjobiorca?.Contains("niezarejestrowana") != false)
             {
                 Reklama();
                 return;
@@ -429,7 +429,7 @@ namespace GMLRejestrGruntow
 
         private void zestawienieKlasouzytkowCSVToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (license.Licencjobiorca.Contains("niezarejestrowana"))
+            if (license?.Licencjobiorca?.Contains("niezarejestrowana") != false)
             {
                 Reklama();
                 return;
@@ -487,7 +487,7 @@ namespace GMLRejestrGruntow
 
         private void zestawieniePunktówGranicznychToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (license.Licencjobiorca.Contains("niezarejestrowana"))
+            if (license?.Licencjobiorca?.Contains("niezarejestrowana") != false)
             {
                 Reklama();
                 return;
@@ -552,7 +552,7 @@ namespace GMLRejestrGruntow
 
         private void arkuszBudynkowyToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (license.Licencjobiorca.Contains("niezarejestrowana"))
+            if (license?.Licencjobiorca?.Contains("niezarejestrowana") != false)
             {
                 Reklama();
                 return;

@@ -1,14 +1,10 @@
 using Wersjonowanie;
 using Raporty;
-using Raporty.SectionGenerator;
 using System.Windows.Forms;
 using System.Data.OleDb;
 using System.Text.RegularExpressions;
-using GeoAPI.Geometries;
 using NetTopologySuite;
-using NetTopologySuite.IO.GML2Classified.SimpleGeoObjects;
 using SharpMap.Layers;
-using SharpMap.UI.Persistence;
 using SytaVio;
 using OknoMapy;
 using System.Runtime.Remoting.Messaging;

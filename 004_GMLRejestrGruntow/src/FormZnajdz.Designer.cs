@@ -186,7 +186,7 @@ namespace GMLRejestrGruntow
 			AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			AutoScaleMode = AutoScaleMode.Font;
 			BackColor = System.Drawing.SystemColors.Window;
-			BackgroundImage = Resources.tlo_duze;
+			BackgroundImage = Properties.Resources.tlo_duze;
 			ClientSize = new System.Drawing.Size(276, 188);
 			Controls.Add(labelLokal);
 			Controls.Add(labelBudynek);

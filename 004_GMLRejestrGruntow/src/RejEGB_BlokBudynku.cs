@@ -1,3 +1,4 @@
+using ExControls;
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.GML;

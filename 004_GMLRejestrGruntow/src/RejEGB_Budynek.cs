@@ -5,14 +5,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
-using SharpMap.UI.Helpers;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.Adres;
-using SytaVio.EGiB.Metryka;
-using OknoMapy.wfsClient;
-using SytaVio.EGiB.Wersja;
-using SytaVio.GML.x1.Współrzędne;
-using SytaVio.GML.x1.Uogólnienia;
 using OknoMapy;
 
 namespace GMLRejestrGruntow

@@ -26,7 +26,7 @@ namespace GMLRejestrGruntow
         /// Exposes the wrapped record to code that works on RejFeatureMember; hidden from grids and
         /// property panels.
         /// </summary>
-        [Browsable(false)] public override GML.FeatureMember FeatureMember => eGB_Instytucja;
+        [Browsable(false)] public override SytaVio.GML.FeatureMember FeatureMember => eGB_Instytucja;
 
         [Browsable(true)]
         [DisplayIndex(11)]

@@ -1,7 +1,6 @@
 using ExControls;
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
-using SytaVio.EGiB.OperatTechniczny;
 using SytaVio.EGiB.PrawaDoNieruchomosci;
 using SytaVio.GML;
 using System.ComponentModel;

@@ -1,6 +1,5 @@
 using ExControls;
 using SytaVio;
-using SytaVio.EGiB.BazoweDaneOdniesienia;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.GML.Geometry;
 using Raporty;

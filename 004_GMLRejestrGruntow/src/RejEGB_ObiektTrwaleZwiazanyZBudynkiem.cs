@@ -24,7 +24,7 @@ namespace GMLRejestrGruntow
         #region Właściwości
 
         [Browsable(false)]
-        public override GML.FeatureMember FeatureMember => eGB_ObiektTrwaleZwiazanyZBudynkiem;
+        public override SytaVio.GML.FeatureMember FeatureMember => eGB_ObiektTrwaleZwiazanyZBudynkiem;
 
         /// <summary>
         /// The label used for this object is its kind, as returned by ToString.

@@ -23,7 +23,7 @@ namespace GMLRejestrGruntow
         #region Właściwości
 
         [Browsable(false)]
-        public override GML.FeatureMember FeatureMember => eGB_OsobaFizyczna;
+        public override SytaVio.GML.FeatureMember FeatureMember => eGB_OsobaFizyczna;
 
         /// <summary>
         /// Only the first name and the first surname part are shown without a nil reason fallback;

@@ -22,7 +22,7 @@ namespace GMLRejestrGruntow
         #region Właściwości
 
         [Browsable(false)]
-        public override GML.FeatureMember FeatureMember => eGB_PomieszczeniePrzynalezneDoLokalu;
+        public override SytaVio.GML.FeatureMember FeatureMember => eGB_PomieszczeniePrzynalezneDoLokalu;
 
         [Browsable(true)]
         [DisplayIndex(11)]

@@ -224,10 +224,10 @@ namespace GMLRejestrGruntow
         /// <summary>
         /// A null source maps to a null wrapper, never to a wrapper with all four fields empty.
         /// </summary>
-        public static explicit operator RejEGB_Udzial(EGB_UdzialWlasnosci eGB_UdzialWlasnosci) => eGB_UdzialWlasnosci != null ? new RejEGB_Udzial(eGB_UdzialWlasnosci) : null;
-        public static explicit operator RejEGB_Udzial(EGB_UdzialWeWladaniuNieruchomosciaSPLubJST eGB_UdzialWeWladaniuNieruchomosciaSPLubJST) => eGB_UdzialWeWladaniuNieruchomosciaSPLubJST != null ? new RejEGB_Udzial(eGB_UdzialWeWladaniuNieruchomosciaSPLubJST) : null;
-        public static explicit operator RejEGB_Udzial(EGB_UdzialGospodarowaniaNieruchomosciaSPLubJST eGB_UdzialGospodarowaniaNieruchomosciaSPLubJST) => eGB_UdzialGospodarowaniaNieruchomosciaSPLubJST != null ? new RejEGB_Udzial(eGB_UdzialGospodarowaniaNieruchomosciaSPLubJST) : null;
-        public static explicit operator RejEGB_Udzial(EGB_UdzialDzierzawy eGB_UdzialDzierzawy) => eGB_UdzialDzierzawy != null ? new RejEGB_Udzial(eGB_UdzialDzierzawy) : null;
+        public static implicit operator RejEGB_Udzial(EGB_UdzialWlasnosci eGB_UdzialWlasnosci) => eGB_UdzialWlasnosci != null ? new RejEGB_Udzial(eGB_UdzialWlasnosci) : null;
+        public static implicit operator RejEGB_Udzial(EGB_UdzialWeWladaniuNieruchomosciaSPLubJST eGB_UdzialWeWladaniuNieruchomosciaSPLubJST) => eGB_UdzialWeWladaniuNieruchomosciaSPLubJST != null ? new RejEGB_Udzial(eGB_UdzialWeWladaniuNieruchomosciaSPLubJST) : null;
+        public static implicit operator RejEGB_Udzial(EGB_UdzialGospodarowaniaNieruchomosciaSPLubJST eGB_UdzialGospodarowaniaNieruchomosciaSPLubJST) => eGB_UdzialGospodarowaniaNieruchomosciaSPLubJST != null ? new RejEGB_Udzial(eGB_UdzialGospodarowaniaNieruchomosciaSPLubJST) : null;
+        public static implicit operator RejEGB_Udzial(EGB_UdzialDzierzawy eGB_UdzialDzierzawy) => eGB_UdzialDzierzawy != null ? new RejEGB_Udzial(eGB_UdzialDzierzawy) : null;
 
         /// <summary>
         /// Each constructor sets its own member and clears the other three, which keeps the

@@ -1,3 +1,4 @@
+using ExControls;
 using SytaVio;
 using SytaVio.EGiB.Dzierzawa;
 using SytaVio.GML;

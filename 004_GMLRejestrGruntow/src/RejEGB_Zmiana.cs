@@ -1,5 +1,6 @@
 using System.Linq;
 
+using ExControls;
 using SytaVio;
 using SytaVio.ModelPodstawowy;
 using SytaVio.EGiB;

@@ -4,7 +4,6 @@ using SytaVio.GML.Geometry;
 using System;
 using System.ComponentModel;
 using SytaVio.EGiB.OgolnyObiekt;
-using SytaVio.EGiB.Klasyfikacja;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.PodstawaPrawna;
 using ExControls;

@@ -1,8 +1,6 @@
-using GeoAPI.Geometries;
 using SytaVio.EGiB.Adres;
 using SytaVio.EGiB.DanePodmiotowe;
 using SytaVio.EGiB.DanePrzedmiotowe;
-using SytaVio.EGiB.DanePrzedmiotowe.DoskonaleFunkcjonalnosci;
 using SytaVio.EGiB.PodstawaPrawna;
 using SytaVio.EGiB.PrawaDoNieruchomosci;
 using SytaVio.GML;
@@ -20,7 +18,7 @@ namespace GMLRejestrGruntow.Ustalenia
     /// </summary>
     class Ustalenie
     {
-        private List<IGeometry> geometry;
+        private List<NetTopologySuite.Geometries.Geometry> geometry;
         private List<int> idOdcinkow;
         private int lp;
         private List<LineString> odcinki;
@@ -36,7 +34,7 @@ namespace GMLRejestrGruntow.Ustalenia
         private string dzialkaBwlPojedynczo;
 
         private readonly string sep = ", ";
-        internal List<IGeometry> Geometry { get => geometry; set => geometry = value; }
+        internal List<NetTopologySuite.Geometries.Geometry> Geometry { get => geometry; set => geometry = value; }
         internal List<int> IdOdcinkow { get => idOdcinkow; set => idOdcinkow = value; }
         /// <summary>
         /// Sorts the shared id list in place on every read, so reading Id also reorders IdOdcinkow
@@ -143,11 +141,11 @@ namespace GMLRejestrGruntow.Ustalenia
         /// Null lists become empty lists, so the list properties are never null after construction.
         /// Parcels are assigned through the setters so their derived strings are filled.
         /// </summary>
-        internal Ustalenie(List<IGeometry> geometry, List<int> idOdcinkow, int lp, List<LineString> odcinki, EGB_DzialkaEwidencyjna dzialkaA, EGB_DzialkaEwidencyjna dzialkaB, List<Polygon> zakresy = null, List<int> nrSzkicow = null)
+        internal Ustalenie(List<NetTopologySuite.Geometries.Geometry> geometry, List<int> idOdcinkow, int lp, List<LineString> odcinki, EGB_DzialkaEwidencyjna dzialkaA, EGB_DzialkaEwidencyjna dzialkaB, List<Polygon> zakresy = null, List<int> nrSzkicow = null)
         {
             if (geometry == null)
             {
-                geometry = new List<IGeometry>();
+                geometry = new List<NetTopologySuite.Geometries.Geometry>();
             }
             Geometry = geometry;
             if (idOdcinkow == null)
@@ -179,9 +177,9 @@ namespace GMLRejestrGruntow.Ustalenia
         /// Single-segment form. A null range adds nothing, and sketch number 0 means no sketch, so
         /// 0 can never be stored as a real sketch number.
         /// </summary>
-        internal Ustalenie(IGeometry geometry, int idOdcinka, int lp, LineString odcinek, EGB_DzialkaEwidencyjna dzialkaA, EGB_DzialkaEwidencyjna dzialkaB, Polygon zakres = null, int nrSzkicu = 0)
+        internal Ustalenie(NetTopologySuite.Geometries.Geometry geometry, int idOdcinka, int lp, LineString odcinek, EGB_DzialkaEwidencyjna dzialkaA, EGB_DzialkaEwidencyjna dzialkaB, Polygon zakres = null, int nrSzkicu = 0)
         {
-            Geometry = new List<IGeometry>() { geometry };
+            Geometry = new List<NetTopologySuite.Geometries.Geometry>() { geometry };
             IdOdcinkow = new List<int>() { idOdcinka };
             Lp = lp;
             this.odcinki = new List<LineString>() { odcinek };
