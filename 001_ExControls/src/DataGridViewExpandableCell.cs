@@ -21,7 +21,7 @@ namespace ExControls
             // The cast throws if the cell sits in any other column type.
             DataGridViewExpandableColumn expandableColumn = (DataGridViewExpandableColumn)OwningColumn;
 
-            Font font = expandableColumn.InheritedStyle.Font;
+            Font font = expandableColumn.InheritedStyle.Font ?? cellStyle.Font;
             string str = (formattedValue == null) ? string.Empty : formattedValue.ToString();
             SizeF textSize = graphics.MeasureString(str, font);
 

@@ -10,7 +10,7 @@ using System.Text.RegularExpressions;
 namespace ExControls
 {
     // A filterable, sortable BindingList
-    public class ExBindingList<T> : BindingList<T>, IBindingListView, IComparable
+    public class ExBindingList<T> : BindingList<T>, IBindingListView, IComparable, ITypedList
     {
         // BindingList expanded. Now is follow SortableBinding, but work on list of objects.
 
@@ -380,6 +380,18 @@ namespace ExControls
                 }
             }
             base.OnListChanged(e);
+        }
+
+        // The columns of a bound grid come from T, as on .NET; Mono's BindingSource would otherwise
+        // take them from the first item's own type.
+        PropertyDescriptorCollection ITypedList.GetItemProperties(PropertyDescriptor[] listAccessors)
+        {
+            return TypeDescriptor.GetProperties(typeof(T));
+        }
+
+        string ITypedList.GetListName(PropertyDescriptor[] listAccessors)
+        {
+            return typeof(T).Name;
         }
 
         protected override void RemoveItem(int index)

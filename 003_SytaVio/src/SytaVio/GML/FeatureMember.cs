@@ -90,7 +90,7 @@ namespace SytaVio.GML
             this.gmlId = gmlId;
             // Every "Href" and "#" is removed anywhere in the text. For example, "#abHref" becomes
             // "ab".
-            this.gmlId = this.gmlId.Replace("Href", "").Replace("#", "");
+            this.gmlId = this.gmlId?.Replace("Href", "").Replace("#", "");
         }
 
         /// <summary>

@@ -1,0 +1,203 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DocumentFormat.OpenXml.Packaging;
+using DocumentFormat.OpenXml.Wordprocessing;
+using ExControls;
+using GMLRejestrGruntow;
+using GMLRejestrGruntow.Ustalenia;
+using SytaVio;
+using SytaVio.EGiB.DanePodmiotowe;
+using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.EGiB.PrawaDoNieruchomosci;
+using SytaVio.EGiB.PunktGraniczny;
+using SytaVio.GML;
+using SytaVio.ModelPodstawowy;
+using Xunit;
+
+namespace GMLRejestrGruntowTests
+{
+    /// <summary>
+    /// The main window over a Manager whose features are built in code: unit J, precinct O1, land
+    /// units G1 (parcels 101/1 and 102, two ownership shares of 1/2) and G2 (parcels 205/3 and
+    /// 300). 101/1 shares two boundary points with 102 and two with 205/3; 300 touches none.
+    /// </summary>
+    [Collection("WinForms")]
+    public class FormRejestrGruntowTests : IDisposable
+    {
+        readonly FormRejestrGruntow form = new FormRejestrGruntow();
+        readonly Manager manager;
+        readonly EGB_DzialkaEwidencyjna d1011, d102, d2053, d300;
+
+        public FormRejestrGruntowTests()
+        {
+            // A Manager reads Schema.StringTable, whose texts are hidden (shared/PLAN.md §3); the
+            // test fills its cache with neutral tokens "s0", "s1", ... through InternalsVisibleTo.
+            Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+            manager = new Manager();
+            DateTime start = new DateTime(2020, 1, 1);
+            var jednostka = new EGB_JednostkaEwidencyjna("J", null, Id("J"), start, start, null, "0101_1", "Gmina", new List<EGB_PunktGraniczny>(), null);
+            var obreb = new EGB_ObrebEwidencyjny("O1", null, Id("O1"), start, start, null, "0101_1.0001", null, "Obręb", null, null);
+            obreb.LokalizacjaObrebu_relation = Rel(jednostka);
+            var g1 = Jrg("G1", obreb, start);
+            var g2 = Jrg("G2", obreb, start);
+            var punkty = Enumerable.Range(1, 6).Select(i => new EGB_PunktGraniczny("P" + i, null, Id("P" + i), start, start, null, "0101_1.0001." + i, null, null, null, null, null, null)).ToArray();
+            d1011 = Dzialka("101/1", g1, obreb, start, punkty[0], punkty[1], punkty[2], punkty[3]);
+            d102 = Dzialka("102", g1, obreb, start, punkty[2], punkty[3], punkty[4]);
+            d2053 = Dzialka("205/3", g2, obreb, start, punkty[0], punkty[1], punkty[5]);
+            d300 = Dzialka("300", g2, obreb, start, punkty[5]);
+            var instytucja = new EGB_Instytucja("I", null, Id("I"), start, start, "Instytucja", null, null, null, "Urząd", null, null, null, null, null, null, null);
+            manager.AddFeatures(jednostka, obreb, g1, g2, d1011, d102, d2053, d300, instytucja);
+            manager.AddFeatures(punkty);
+            manager.AddFeatures(Udzial("U1", g1, instytucja, start), Udzial("U2", g1, instytucja, start));
+            manager.ResolveRelations();
+
+            Invoke(form, "UstawManager", manager);
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+        }
+
+        static BT_Identyfikator Id(string id) => new BT_Identyfikator(id, "PL");
+
+        static Relation Rel(FeatureMember featureMember) => new Relation("#" + featureMember.Id);
+
+        static EGB_JednostkaRejestrowaGruntow Jrg(string nr, EGB_ObrebEwidencyjny obreb, DateTime start)
+        {
+            var jrg = new EGB_JednostkaRejestrowaGruntow(nr, null, Id(nr), start, start, "0101_1.0001." + nr, null, null);
+            jrg.LokalizacjaJRG_relation = Rel(obreb);
+            return jrg;
+        }
+
+        static EGB_DzialkaEwidencyjna Dzialka(string nr, EGB_JednostkaRejestrowaGruntow jrg, EGB_ObrebEwidencyjny obreb, DateTime start, params EGB_PunktGraniczny[] punkty)
+        {
+            var dzialka = new EGB_DzialkaEwidencyjna("D" + nr, null, Id("D" + nr), start, start, "0101_1.0001." + nr, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+            dzialka.Jrg2_relation = Rel(jrg);
+            dzialka.LokalizacjaDzialki2_relation = Rel(obreb);
+            dzialka.PunktGranicyDzialki_relation = punkty.Select(Rel).ToList();
+            return dzialka;
+        }
+
+        static EGB_UdzialWlasnosci Udzial(string id, EGB_JednostkaRejestrowaGruntow jrg, EGB_Instytucja instytucja, DateTime start)
+        {
+            var podmiot = new EGB_Podmiot { Instytucja3_relation = Rel(instytucja) };
+            var przedmiot = new EGB_JednostkaRejestrowa { Jrg_relation = Rel(jrg) };
+            return new EGB_UdzialWlasnosci(id, null, Id(id), start, start, 1, 2, null, null, null, podmiot, przedmiot, null, null, null, null);
+        }
+
+        static object Invoke(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        static List<string> Parcels(ExDataGridView grid)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => ((RejEGB_DzialkaEwidencyjna)r.DataBoundItem).eGB_DzialkaEwidencyjna.NrDzialki).ToList();
+        }
+
+        void ChooseLandUnit(string nr)
+        {
+            ComboBox combo = Field<ComboBox>(form, "comboBoxJednostkiRejestroweGruntowe");
+            combo.SelectedItem = combo.Items.Cast<RejEGB_JednostkaRejestrowaGruntow>().Single(j => j.ToString() == nr);
+            Invoke(form, "ComboBoxJednostkiRejestroweGruntowe_SelectionChangeCommitted", combo, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void ChoosingALandUnitFillsItsParcelsSharesAndTheShareSum()
+        {
+            form.Show();
+            ChooseLandUnit("G2");
+            Assert.Equal(new[] { "205/3", "300" }, Parcels(Field<ExDataGridView>(form, "exDataGridViewDzialki")));
+            Assert.Empty(Field<ExDataGridView>(form, "exDataGridViewUdzialyDoGruntu").Rows);
+
+            ChooseLandUnit("G1");
+            Assert.Equal(new[] { "101/1", "102" }, Parcels(Field<ExDataGridView>(form, "exDataGridViewDzialki")));
+            Assert.Equal(2, Field<ExDataGridView>(form, "exDataGridViewUdzialyDoGruntu").Rows.Count);
+            Assert.Equal(1.0.ToString(), Field<TextBox>(form, "textBoxSumaUdzialowWl").Text);
+        }
+
+        [Fact]
+        public void WyszukajOnAParcelSelectsItsRowInItsLandUnit()
+        {
+            form.Show();
+            ChooseLandUnit("G1");
+
+            Assert.True(form.Wyszukaj(d300));
+
+            ExDataGridView grid = Field<ExDataGridView>(form, "exDataGridViewDzialki");
+            Assert.Same(d300, ((RejEGB_DzialkaEwidencyjna)grid.CurrentRow.DataBoundItem).eGB_DzialkaEwidencyjna);
+            Assert.Equal("G2", Field<ComboBox>(form, "comboBoxJednostkiRejestroweGruntowe").SelectedItem.ToString());
+        }
+
+        [Fact]
+        public void KartotekaFindsAnObjectByTextAndShowsItInTheMainWindow()
+        {
+            form.Show();
+            using (FormKartoteka kartoteka = new FormKartoteka(form))
+            {
+                kartoteka.Show();
+                Field<ToolStripComboBox>(kartoteka, "toolStripComboBoxObiekty").SelectedIndex = 3;
+                Field<ToolStripTextBox>(kartoteka, "toolStripTextBoxFind").Text = "205/3";
+
+                Invoke(kartoteka, "ToolStripButtonFind_Click", null, EventArgs.Empty);
+
+                ExDataGridView grid = Field<ExDataGridView>(form, "exDataGridViewDzialki");
+                Assert.Same(d2053, ((RejEGB_DzialkaEwidencyjna)grid.CurrentRow.DataBoundItem).eGB_DzialkaEwidencyjna);
+            }
+        }
+
+        [Fact]
+        public void LicenceGatedItemsShowTheAdvertWithoutALicence()
+        {
+            var adverts = new List<bool>();
+            // The advert is a modal dialog; a timer closes it and notes that it was the advert.
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    foreach (FormOProgramie dialog in Application.OpenForms.OfType<FormOProgramie>().ToList())
+                    {
+                        adverts.Add(dialog.Reklama);
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                foreach (string item in new[] { "WypisZWszystkichJRToolStripMenuItem_Click", "arkuszBudynkowyToolStripMenuItem_Click", "ProtokolUstalenToolStripMenuItem_Click", "ArkuszNadawczyToolStripMenuItem_Click" })
+                {
+                    Invoke(form, item, null, EventArgs.Empty);
+                }
+            }
+
+            Assert.Equal(new[] { true, true, true, true }, adverts);
+        }
+
+        [Fact]
+        public void BoundarySettlementPairsAreWrittenToADocx()
+        {
+            ChooseLandUnit("G1");
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".docx");
+
+            new UstaleniaGranic(form).Pary(path);
+
+            using (WordprocessingDocument document = WordprocessingDocument.Open(path, false))
+            {
+                var rows = document.MainDocumentPart.Document.Body.Descendants<TableRow>()
+                    .Select(r => r.Elements<TableCell>().Select(c => c.InnerText).ToArray()).ToList();
+                // Header, then 101/1 with each neighbour; 300 shares no boundary point.
+                Assert.Equal(3, rows.Count);
+                Assert.Equal(new[] { "1", "101/1", "102" }, new[] { rows[1][0], rows[1][1], rows[1][3] });
+                Assert.Equal(new[] { "2", "101/1", "205/3" }, new[] { rows[2][0], rows[2][1], rows[2][3] });
+            }
+        }
+    }
+}

@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ExControls;
+using MigracjaDanych;
+using Npgsql;
+using PrzetwarzanieWsadowe;
+using Resources.Properties;
+using SytaVio;
+using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.EGiB.PunktGraniczny;
+using SytaVio.GML;
+using SytaVio.GML.Geometry;
+using SytaVio.ModelPodstawowy;
+using Xunit;
+
+namespace MigracjaDanychTests
+{
+    /// <summary>
+    /// Against the PostgreSQL/PostGIS server of .ci/run (GML_TEST_PGHOST, GML_TEST_PGDATABASE; role
+    /// gml/gml) and the system's mod_spatialite. The schema comes from 007's sql/gml_postgis.sql.
+    /// </summary>
+    [Collection("PostgreSQL")]
+    public class MigratorTests : IDisposable
+    {
+        // A schema of this run's own, so that runs side by side do not share tables.
+        readonly ConnectionParams connectionParams = new ConnectionParams(
+            server: Environment.GetEnvironmentVariable("GML_TEST_PGHOST") ?? "127.0.0.1",
+            database: Environment.GetEnvironmentVariable("GML_TEST_PGDATABASE") ?? "gml_test",
+            schema: "gml" + System.Diagnostics.Process.GetCurrentProcess().Id);
+        readonly string directory = Path.Combine(Path.GetTempPath(), "007_" + Guid.NewGuid().ToString("N"));
+
+        public MigratorTests()
+        {
+            // Test-only (shared/PLAN.md §3): neutral tokens in the hidden table's cache, so that the
+            // code behind it runs; the program never fills it.
+            Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+
+            Directory.CreateDirectory(directory);
+            using (var connection = new Migrator(null).GetNpgsqlConnection(connectionParams))
+            {
+                connection.Open();
+                string ddl = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sql", "gml_postgis.sql"));
+                Sql(connection, "DROP SCHEMA IF EXISTS " + connectionParams.Schema + " CASCADE; "
+                    + ddl.Replace("EXISTS gml;", "EXISTS " + connectionParams.Schema + ";").Replace(" gml.", " " + connectionParams.Schema + "."));
+            }
+        }
+
+        static void Sql(NpgsqlConnection connection, string sql)
+        {
+            using (var command = new NpgsqlCommand(sql, connection))
+            {
+                command.ExecuteNonQuery();
+            }
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(directory, true);
+            using (var connection = new Migrator(null).GetNpgsqlConnection(connectionParams))
+            {
+                connection.Open();
+                Sql(connection, "DROP SCHEMA " + connectionParams.Schema + " CASCADE");
+            }
+        }
+
+        static MultiSurface Square(double x, double y)
+        {
+            var ring = new LinearRing(new PosList(new List<Pos> { new Pos(x, y), new Pos(x + 10, y), new Pos(x + 10, y + 10), new Pos(x, y + 10), new Pos(x, y) }));
+            return new MultiSurface(new List<SurfaceMember> { new SurfaceMember(new Polygon(ring, new List<LinearRing>())) });
+        }
+
+        /// <summary>A unit, a precinct inside it and a boundary point, built in code.</summary>
+        static Manager NewManager()
+        {
+            var jednostka = new EGB_JednostkaEwidencyjna("JE1", new Identifier("PL.PZGiK", "JE1"), new BT_Identyfikator("141201_1", "PL.PZGiK.1", null),
+                new DateTime(2020, 1, 2, 3, 4, 5), null, Square(0, 0), "141201_1", "Jednostka", new List<EGB_PunktGraniczny>(), null);
+            var obreb = new EGB_ObrebEwidencyjny("OB1", null, new BT_Identyfikator("141201_1.0003", "PL.PZGiK.1", null),
+                new DateTime(2020, 1, 2), null, Square(1, 1), "141201_1.0003", jednostka, "Obręb 3", new List<EGB_PunktGraniczny>(), null);
+            var punkt = new EGB_PunktGraniczny("PG1", null, new BT_Identyfikator("PG1", "PL.PZGiK.1", null), null, null,
+                new Point(new Pos(5500000.25, 7500000.5)), "141201_1.0003.1", null, true, null, null, "1/2020", null);
+            var manager = new Manager();
+            manager.FeatureCollection.Add(jednostka);
+            manager.FeatureCollection.Add(obreb);
+            manager.FeatureCollection.Add(punkt);
+            return manager;
+        }
+
+        static void AssertSameFeatures(FeatureCollection expected, FeatureCollection actual)
+        {
+            Assert.Equal(expected.Keys.Cast<string>().OrderBy(k => k), actual.Keys.Cast<string>().OrderBy(k => k));
+            var obreb = (EGB_ObrebEwidencyjny)actual[((FeatureMember)expected.Values.OfType<EGB_ObrebEwidencyjny>().Single()).Id];
+            Assert.Equal("OB1", obreb.GmlId);
+            Assert.Equal("141201_1.0003", obreb.IdObrebu);
+            Assert.Equal("Obręb 3", obreb.NazwaWlasna);
+            Assert.Equal(new DateTime(2020, 1, 2), obreb.StartObiekt);
+            Assert.Equal(expected.Values.OfType<EGB_ObrebEwidencyjny>().Single().Geometria.ToWKT(), obreb.Geometria.ToWKT());
+            Assert.Equal(expected.Values.OfType<EGB_JednostkaEwidencyjna>().Single().Id, obreb.LokalizacjaObrebu.Id);
+            var jednostka = actual.Values.OfType<EGB_JednostkaEwidencyjna>().Single();
+            Assert.Equal("PL.PZGiK", jednostka.Identifier.CodeSpace);
+            Assert.Equal(new DateTime(2020, 1, 2, 3, 4, 5), jednostka.StartObiekt);
+            var punkt = actual.Values.OfType<EGB_PunktGraniczny>().Single();
+            Assert.Equal(5500000.25, punkt.Geometria.Pos.X);
+            Assert.Equal(7500000.5, punkt.Geometria.Pos.Y);
+            Assert.Equal(true, punkt.CzyPunktNalezyDoSpornejGranicy);
+            Assert.Equal("1/2020", punkt.OznWMaterialeZrodlowym);
+        }
+
+        string NewSpatialite(string name)
+        {
+            string fileName = Path.Combine(directory, name);
+            File.WriteAllBytes(fileName, ResourceMigrator.gmlSpatialite);
+            return fileName;
+        }
+
+        [Fact]
+        public void ExportsToPostgisAndImportsBack()
+        {
+            var expected = NewManager().FeatureCollection;
+            var migrator = new Migrator(NewManager());
+            migrator.EksportPostgreSQL(null, connectionParams, true);
+
+            migrator.ImportPostgreSQL(null, connectionParams, true, null);
+
+            AssertSameFeatures(expected, migrator.Manager.FeatureCollection);
+        }
+
+        [Fact]
+        public void ExportsToSpatialiteAndImportsBack()
+        {
+            var expected = NewManager().FeatureCollection;
+            string fileName = NewSpatialite("a.sqlite");
+            var migrator = new Migrator(NewManager());
+            migrator.EksportSpatialite(null, fileName, true);
+
+            migrator.ImportSpatialite(null, fileName, true, null);
+
+            AssertSameFeatures(expected, migrator.Manager.FeatureCollection);
+        }
+
+        [Fact]
+        public void EveryFeatureClassGoesToItsTableAndBack()
+        {
+            var manager = new Manager();
+            foreach (var table in FeatureTable.Get((List<string>)null))
+            {
+                // The least each class takes: an id (and a parcel its number).
+                string n = table.TableName;
+                object Value(string column) => column == "lokalnyid" || column == "gmlid" ? n
+                    : column == "przestrzennazw" ? "PL" : column == "iddzialki" ? "1.1" : null;
+                manager.FeatureCollection.Add(table.Create(new Importer(), Value, column => null));
+            }
+            var expected = manager.FeatureCollection.Keys.Cast<string>().OrderBy(k => k).ToList();
+            var migrator = new Migrator(manager);
+            string fileName = NewSpatialite("a.sqlite");
+            Assert.Equal("", migrator.EksportPostgreSQL(null, connectionParams, true).Text);
+            Assert.Equal("", migrator.EksportSpatialite(null, fileName, true).Text);
+
+            migrator.ImportPostgreSQL(null, connectionParams, true, null);
+            Assert.Equal(expected, migrator.Manager.FeatureCollection.Keys.Cast<string>().OrderBy(k => k));
+            migrator.ImportSpatialite(null, fileName, true, null);
+            Assert.Equal(expected, migrator.Manager.FeatureCollection.Keys.Cast<string>().OrderBy(k => k));
+        }
+
+        [Fact]
+        public void ClearDbEmptiesTheTables()
+        {
+            var migrator = new Migrator(NewManager());
+            migrator.EksportPostgreSQL(null, connectionParams, true);
+            string fileName = NewSpatialite("a.sqlite");
+            migrator.EksportSpatialite(null, fileName, true);
+
+            using (var connection = migrator.GetNpgsqlConnection(connectionParams))
+            {
+                connection.Open();
+                new ExporterPostgis().ClearDb(connection, connectionParams.Schema);
+            }
+            using (var connection = migrator.GetSQLiteConnection(fileName))
+            {
+                connection.Open();
+                new ExporterSpatialite().ClearDb(connection);
+            }
+
+            migrator.ImportPostgreSQL(null, connectionParams, true, null);
+            Assert.Equal(0, migrator.Manager.FeatureCollection.Count);
+            migrator.ImportSpatialite(null, fileName, true, null);
+            Assert.Equal(0, migrator.Manager.FeatureCollection.Count);
+        }
+
+        [Fact]
+        public void ListsThePrecinctsOfEachStore()
+        {
+            var migrator = new Migrator(NewManager());
+            string fileName = NewSpatialite("a.sqlite");
+            migrator.EksportSpatialite(null, fileName, true);
+            migrator.EksportPostgreSQL(null, connectionParams, true);
+
+            // Each load empties the Manager, whose collection the load before returned, so each store
+            // is loaded only when its turn comes.
+            foreach (var obreby in new Func<FeatureCollection>[] { () => migrator.WczytajObreby(connectionParams), () => migrator.WczytajObreby(fileName) }.Select(wczytaj => wczytaj()))
+            {
+                var obreb = obreby.Values.OfType<EGB_ObrebEwidencyjny>().Single();
+                Assert.Equal("141201_1.0003", obreb.IdObrebu);
+                Assert.Equal("Obręb 3", obreb.NazwaWlasna);
+                Assert.Equal("Jednostka", obreb.LokalizacjaObrebu.NazwaWlasna);
+            }
+        }
+
+        [Fact]
+        public void BatchRunsTheMigrationOncePerFile()
+        {
+            var migrator = new Migrator(NewManager());
+            var lista = new ListaPlikow();
+            lista.AddIfNotExists(new Plik(NewSpatialite("1.sqlite")));
+            lista.AddIfNotExists(new Plik(NewSpatialite("2.sqlite")));
+            var processed = new List<string>();
+            var batchWorker = new BatchWorker(lista);
+            batchWorker.BatchMethod = plik => migrator.EksportSpatialite(null, plik.FileName, true);
+            batchWorker.FileProcessed += (sender, e) => processed.Add(e.Plik.FileName);
+
+            batchWorker.DoBatch(false);
+
+            Assert.Equal(lista.Select(p => p.FileName), processed);
+            foreach (var plik in lista)
+            {
+                Assert.True(plik.OK);
+                var imported = new Migrator(new Manager());
+                imported.ImportSpatialite(null, plik.FileName, true, null);
+                Assert.Equal(3, imported.Manager.FeatureCollection.Count);
+            }
+        }
+    }
+}

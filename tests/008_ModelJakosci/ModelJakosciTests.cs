@@ -1,0 +1,212 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using MigracjaDanych;
+using ModelJakosci;
+using Npgsql;
+using SytaVio;
+using SytaVio.BDOT500;
+using SytaVio.BDOT500.Komunikacja;
+using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.GESUT;
+using SytaVio.GML;
+using SytaVio.GML.Geometry;
+using SytaVio.ModelPodstawowy;
+using Xunit;
+
+namespace ModelJakosciTests
+{
+    /// <summary>
+    /// A GESUT object built in code: the concrete GESUT classes are read only from GML.
+    /// </summary>
+    class ObiektGESUT : GES_ObiektGESUT
+    {
+        public ObiektGESUT(string id, string przestrzenNazw)
+            : base(id, null, new BT_Identyfikator(id, przestrzenNazw), new DateTime(2020, 1, 1), new BT_CyklZyciaInfo(new DateTime(2020, 1, 1)), null, null, null, null, null)
+        {
+        }
+    }
+
+    /// <summary>
+    /// In the PostgreSQL collection: WczytajBledy uses the server of .ci/run (GML_TEST_PGHOST,
+    /// GML_TEST_PGDATABASE; role gml/gml) in a schema of its own, and KontrolaModeluJakosci reloads
+    /// the shared error catalogue (Szablon.Zastosuj), so these tests run one after another.
+    /// </summary>
+    [Collection("PostgreSQL")]
+    public class ModelJakosciTests
+    {
+        static readonly DateTime start = new DateTime(2020, 1, 1);
+
+        /// <summary>
+        /// A Manager holding the features; the licence refuses (no file), which the checks do not consult.
+        /// </summary>
+        static Manager Manager(params FeatureMember[] features)
+        {
+            // Test-only (shared/PLAN.md §3): neutral tokens in the hidden table's cache, so that the
+            // code behind it runs; the program never fills it.
+            Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+            Manager manager = new Manager();
+            manager.AddFeatures(features);
+            return manager;
+        }
+
+        static string Kwadrat(double x, double y, double bok = 10)
+        {
+            return FormattableString.Invariant($"POLYGON (({x} {y}, {x + bok} {y}, {x + bok} {y + bok}, {x} {y + bok}, {x} {y}))");
+        }
+
+        static BDZ_Plac Plac(string id, string wkt, DateTime dataPomiaru)
+        {
+            return new BDZ_Plac(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.BDOT500"), start, new BT_CyklZyciaInfo(start), null, new Polygon(wkt), dataPomiaru: dataPomiaru);
+        }
+
+        static BDZ_Jezdnia Jezdnia(string id, string wkt)
+        {
+            return new BDZ_Jezdnia(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.BDOT500"), start, new BT_CyklZyciaInfo(start), null, new Polygon(wkt), null);
+        }
+
+        static EGB_KonturUzytkuGruntowego Uzytek(string id, string idUzytku)
+        {
+            return new EGB_KonturUzytkuGruntowego(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.EGIB"), start, start, new Polygon(Kwadrat(0, 0)), idUzytku, null, null);
+        }
+
+        [Fact]
+        public void EGiBCheckFindsALandUseIdWithoutItsSymbol()
+        {
+            var zly = Uzytek("U1", "0101_1.0001.3");
+            var dobry = Uzytek("U2", "0101_1.0001.UG3");
+            List<Blad> bledy = new MJ(Manager(zly, dobry)).MJEGiB_144(false);
+
+            Assert.Equal(144, Assert.Single(bledy).NrBledu);
+            Assert.Same(zly, bledy[0].BlednyObiekt);
+        }
+
+        [Fact]
+        public void GESUTCheckFindsAForeignNamespace()
+        {
+            var zly = new ObiektGESUT("G1", "PL.PZGiK.1.EGIB");
+            var dobry = new ObiektGESUT("G2", "PL.PZGiK.1.GESUT");
+            List<Blad> bledy = new MJ(Manager(zly, dobry)).MJGESUT_1(false);
+
+            Assert.Equal(3001, Assert.Single(bledy).NrBledu);
+            Assert.Same(zly, bledy[0].BlednyObiekt);
+        }
+
+        [Fact]
+        public void BDOT500SegmentationFindsAdjacentSquaresThatCouldBeOne()
+        {
+            // Two touching squares measured together are one square cut in two.
+            var a = Plac("P1", Kwadrat(0, 0), start);
+            var b = Plac("P2", Kwadrat(10, 0), start);
+            List<Blad> bledy = new MJ(Manager(a, b)).MJBDOT500_NadmiernaSegmentacja_Plac(false);
+            Assert.Equal(2, bledy.Count);
+            Assert.All(bledy, x => Assert.Equal(4001, x.NrBledu));
+
+            var c = Plac("P3", Kwadrat(0, 0), start);
+            var d = Plac("P4", Kwadrat(10, 0), start.AddDays(1));
+            Assert.Empty(new MJ(Manager(c, d)).MJBDOT500_NadmiernaSegmentacja_Plac(false));
+        }
+
+        [Fact]
+        public void TopologyCheckFindsABorderWhoseVerticesDoNotMeet()
+        {
+            var a = Jezdnia("J1", Kwadrat(0, 0));
+            var b = Jezdnia("J2", Kwadrat(9.95, 0.03));
+            List<Blad> bledy = new MJ(Manager(a, b)).MJBDOT500_CiagloscTopologiczna_Jezdnie(false);
+            Assert.Equal(2, bledy.Count);
+            Assert.All(bledy, x => Assert.Equal(4010, x.NrBledu));
+
+            var c = Jezdnia("J3", Kwadrat(0, 0));
+            var d = Jezdnia("J4", Kwadrat(10, 0));
+            Assert.Empty(new MJ(Manager(c, d)).MJBDOT500_CiagloscTopologiczna_Jezdnie(false));
+        }
+
+        [Fact]
+        public void KontrolaRunsOnlyTheEnabledChecksAndReportsProgressToTheEnd()
+        {
+            Manager manager = Manager(Plac("P1", Kwadrat(0, 0), start), Plac("P2", Kwadrat(10, 0), start),
+                new ObiektGESUT("G1", "PL.PZGiK.1.EGIB"));
+            MJManager mjManager = new MJManager(manager);
+            mjManager.MJParams.Szablon = new Szablon
+            {
+                { 4001, new SzablonPoz(4001, true, WagaBledu.krytyczny) },
+                { 4002, new SzablonPoz(4002, false, WagaBledu.krytyczny) },
+                { 3001, new SzablonPoz(3001, false, WagaBledu.krytyczny) },
+            };
+            var notices = new List<MJEventArgs>();
+            mjManager.MJMNotice += (s, e) => { lock (notices) notices.Add(e); };
+
+            Assert.True(mjManager.KontrolaModeluJakosci(SchematMJ.Inny, true));
+
+            Assert.Contains(notices, e => e.Message == "Nadmierna segmentacja placu");
+            Assert.DoesNotContain(notices, e => e.Message == "Nadmierna segmentacja chodnika" || e.Message.StartsWith("Obiekt GESUT"));
+            Assert.Equal(100, notices.Last().Percentage);
+            Assert.Contains(manager.Bledy, b => b.NrBledu == 4001);
+            Assert.DoesNotContain(manager.Bledy, b => b.NrBledu == 3001);
+        }
+
+        [Fact]
+        public void TemplateSavedEncryptedOrPlainReadsBackEqual()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mjs");
+            var szablon = new Szablon
+            {
+                { 1, new SzablonPoz(1, true, WagaBledu.Bardzo_Istotny) },
+                { 168, new SzablonPoz(168, false, WagaBledu.krytyczny) },
+                { 3001, new SzablonPoz(3001, true, WagaBledu.KontrolaManualna) },
+            };
+            szablon.FileName = plik;
+            try
+            {
+                szablon.Zapisz(Szablon.defaultKey, true);
+                Assert.Equal(szablon.ToString(), new Szablon(plik, Szablon.defaultKey, true).ToString());
+                Assert.DoesNotContain("Bardzo_Istotny", File.ReadAllText(plik));
+
+                szablon.Zapisz(Szablon.defaultKey, false);
+                Assert.Equal(szablon.ToString(), new Szablon(plik, Szablon.defaultKey, false).ToString());
+            }
+            finally
+            {
+                File.Delete(plik);
+            }
+        }
+
+        [Fact]
+        public void WczytajBledyReadsTheRowsOfTheSchemasRange()
+        {
+            var connectionParams = new ConnectionParams(
+                server: Environment.GetEnvironmentVariable("GML_TEST_PGHOST") ?? "127.0.0.1",
+                database: Environment.GetEnvironmentVariable("GML_TEST_PGDATABASE") ?? "gml_test",
+                schema: "mj008");
+            Manager manager = Manager();
+            using (NpgsqlConnection connection = new Migrator(manager).GetNpgsqlConnection(connectionParams))
+            {
+                connection.Open();
+                using (var command = new NpgsqlCommand("DROP SCHEMA IF EXISTS mj008 CASCADE; CREATE SCHEMA mj008; " +
+                    "CREATE TABLE mj008.bledy (id integer, nrbledu integer, idobiektu text, idobiektupow text, klasaobiektu text, wagabledu text, " +
+                    "kategoriabledu text, blednyatrybut text, blednawartosc text, szczegoly text, opis text)", connection))
+                {
+                    command.ExecuteNonQuery();
+                }
+                foreach (int nr in new[] { 407, 3001 })
+                {
+                    using (var command = new NpgsqlCommand("INSERT INTO mj008.bledy (id, nrbledu, idobiektu, wagabledu, kategoriabledu, blednyatrybut, blednawartosc, szczegoly) " +
+                        "VALUES (@nr, @nr, 'X', 'krytyczny', 'brakAtrybutu', 'Geometria', @wartosc, 'uwaga')", connection))
+                    {
+                        command.Parameters.AddWithValue("nr", nr);
+                        command.Parameters.AddWithValue("wartosc", "w" + nr);
+                        command.ExecuteNonQuery();
+                    }
+                }
+            }
+            var mjManager = new MJManager(manager) { ConnectionParams = connectionParams };
+
+            Assert.True(mjManager.WczytajBledy(SchematMJ.EGiB_db));
+
+            Assert.Equal(407, Assert.Single(manager.FeatureCollection.bledy).NrBledu);
+            Assert.Contains("407\tGeometria\tw407\tuwaga", mjManager.NpgsqlNoticeLog.Text);
+            Assert.DoesNotContain("3001", mjManager.NpgsqlNoticeLog.Text);
+        }
+    }
+}

@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using SytaVio;
+using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.EGiB.PrawaDoNieruchomosci;
+using SytaVio.EGiB.PunktGraniczny;
+using SytaVio.GML.Geometry;
+using SytaVio.ModelPodstawowy;
+using PeldaNex;
+using PorownanieGML;
+using Xunit;
+
+namespace Tests.Raporty
+{
+    public class RaportyTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "raporty011_" + Guid.NewGuid().ToString("N"));
+
+        public RaportyTests()
+        {
+            // Behind the hidden table (shared/PLAN.md §3): the test fills SytaVio's StringCache with
+            // neutral tokens "s0", "s1", ... so that a Manager can be created. The program never does this.
+            Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        #region Dane zbudowane w kodzie
+
+        private static readonly DateTime start = new DateTime(2020, 1, 1);
+
+        private static BT_Identyfikator Iip(string lokalnyId)
+        {
+            return new BT_Identyfikator(lokalnyId, "PL.TEST.EGIB", start);
+        }
+
+        private static Polygon Kwadrat(double x, double y)
+        {
+            var pos = new List<Pos> { new Pos(x, y), new Pos(x + 10, y), new Pos(x + 10, y + 10), new Pos(x, y + 10), new Pos(x, y) };
+            return new Polygon(new LinearRing(new PosList(pos), null, null, null), null, null, null, null);
+        }
+
+        private static EGB_JednostkaRejestrowaGruntow Jrg(string id)
+        {
+            return new EGB_JednostkaRejestrowaGruntow(gmlId: "jrg" + id, identifier: null, idIIP: Iip("jrg" + id), startObiekt: start, startWersjaObiekt: start,
+                idJednostkiRejestrowej: id, wyroznienieGospodarstwRolnychLesnych: null, lokalizacjaJrg: null, koniecObiekt: null, koniecWersjaObiekt: null,
+                podstawaPrawnaUtworzeniaWersjiObiektu: null, podstawaPrawnaUtworzeniaWersjiObiektu_nilReason: null, podstawaPrawnaUsunieciaObiektu: null, dokument2: null);
+        }
+
+        private static EGB_PunktGraniczny Punkt(string id, double x, double y)
+        {
+            return new EGB_PunktGraniczny(gmlId: "p" + id, identifier: null, idIIP: Iip("p" + id), startObiekt: start, startWersjaObiekt: start,
+                geometria: new Point(new Pos(x, y), null, null, null), idPunktu: id, bladPolozeniaWzgledemOsnowy: null, czyPunktNalezyDoSpornejGranicy: null,
+                kodRzeduGranicy: null, kodStabilizacji: null, oznWMaterialeZrodlowym: null, zrodloDanychZRD: null, bladPolozeniaWzgledemOsnowy_nilReason: null,
+                czyPunktNalezyDoSpornejGranicy_nilReason: null, kodRzeduGranicy_nilReason: null, kodStabilizacji_nilReason: null, oznWMaterialeZrodlowym_nilReason: null,
+                zrodloDanychZRD_nilReason: null, koniecObiekt: null, koniecWersjaObiekt: null, podstawaPrawnaUtworzeniaWersjiObiektu: null,
+                podstawaPrawnaUtworzeniaWersjiObiektu_nilReason: null, podstawaPrawnaUsunieciaObiektu: null, dokument2: null, dodatkoweInformacje: null);
+        }
+
+        private static EGB_DzialkaEwidencyjna Dzialka(string lokalnyId, string idDzialki, EGB_JednostkaRejestrowaGruntow jrg, double x, double y,
+            List<EGB_PunktGraniczny> punkty = null, string dodatkoweInformacje = null)
+        {
+            return new EGB_DzialkaEwidencyjna(gmlId: "d" + lokalnyId, identifier: null, idIIP: Iip(lokalnyId), startObiekt: start, startWersjaObiekt: start,
+                idDzialki: idDzialki, powierzchniaEwidencyjna: null, dataWyceny: null, dataWyceny_nilReason: null, dzialkaObjetaFormaOchronyPrzyrody: null,
+                dzialkaObjetaFormaOchronyPrzyrody_nilReason: null, geometria: Kwadrat(x, y), geometria_nilReason: null, idRejonuStatystycznego: null,
+                idRejonuStatystycznego_nilReason: null, informacjaODokladnReprezentacjiPola: null, informacjaODokladnReprezentacjiPola_nilReason: null,
+                nrRejestruZabytkow: null, nrRejestruZabytkow_nilReason: null, wartoscGruntu: null, wartoscGruntu_nilReason: null, waznoscOd: null,
+                waznoscOd_nilReason: null, waznoscDo: null, waznoscDo_nilReason: null, jrg2: jrg, klasouzytekWGranicachDzialki: new List<EGB_Klasouzytek>(),
+                punktGranicyDzialki: punkty ?? new List<EGB_PunktGraniczny>(), punktGranicyDzialki_nilReason: null, lokalizacjaDzialki1: null,
+                lokalizacjaDzialki2: null, adresDzialki: null, dodatkoweInformacje: dodatkoweInformacje, georeferencja: null, numerElektronicznejKW: null,
+                numerKW: null, koniecObiekt: null, koniecWersjaObiekt: null, podstawaPrawnaUtworzeniaWersjiObiektu: null,
+                podstawaPrawnaUtworzeniaWersjiObiektu_nilReason: null, podstawaPrawnaUsunieciaObiektu: null, dokument2: null);
+        }
+
+        private static string Run(string program, string args)
+        {
+            var psi = new ProcessStartInfo(program, args) { RedirectStandardOutput = true, UseShellExecute = false };
+            using (var p = Process.Start(psi))
+            {
+                string output = p.StandardOutput.ReadToEnd();
+                p.WaitForExit();
+                return output;
+            }
+        }
+
+        #endregion
+
+        [Fact]
+        public void RaportZsin2_ZapisujePdfWKataloguZNumeramiBledowIMapa()
+        {
+            var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };
+            var punkt = Punkt("P.1", 5000, 6000);
+            manager.AddFeatures(punkt, Dzialka("1", "146101_1.0001.12/1", null, 4995, 5995, new List<EGB_PunktGraniczny> { punkt }));
+            manager.Bledy.Add(new Blad(1234, punkt, "geometria", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Krytyczny, "szczegoly A", "opis", "uwagi"));
+            manager.Bledy.Add(new Blad(1567, punkt, "idPunktu", "y", KategoriaBledu.brakAtrybutu, WagaBledu.Istotny, "szczegoly B", "opis", "uwagi"));
+
+            new RaportFactory(manager).RaportZSIN2(dir, manager.FileName);
+
+            // The file lands in the folder the caller gave, named after the GML file and the part.
+            string pdf = Path.Combine(dir, "plik ZSIN2 EGB_PunktGraniczny.pdf");
+            Assert.True(File.Exists(pdf));
+            string text = Run("pdftotext", "\"" + pdf + "\" -");
+            Assert.Contains("1234", text);
+            Assert.Contains("1567", text);
+            // The object's map is drawn at 300 x 300 pixels; the logo and background are 16 x 16.
+            string images = Run("pdfimages", "-list \"" + pdf + "\"");
+            Assert.Contains(images.Split('\n'), l => System.Text.RegularExpressions.Regex.IsMatch(l, @"\bimage\s+300\s+300\b"));
+        }
+
+        [Fact]
+        public void RaportJRG_WymieniaDzialkiJednostki()
+        {
+            var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };
+            var jrg = Jrg("G1");
+            var inna = Jrg("G2");
+            manager.AddFeatures(jrg, inna, Dzialka("1", "146101_1.0001.12/1", jrg, 0, 0), Dzialka("2", "146101_1.0001.12/2", jrg, 10, 0),
+                Dzialka("3", "146101_1.0001.99/7", inna, 20, 0));
+
+            MemoryStream ms = new RaportFactory(manager).CreateJRGRaport(jrg);
+
+            string pdf = Path.Combine(dir, "jrg.pdf");
+            File.WriteAllBytes(pdf, ms.ToArray());
+            string text = Run("pdftotext", "\"" + pdf + "\" -");
+            Assert.Contains("146101_1.0001.12/1", text);
+            Assert.Contains("146101_1.0001.12/2", text);
+            Assert.DoesNotContain("99/7", text);
+        }
+
+        [Fact]
+        public void ZestawieniePunktowGranicznych_JedenWierszNaPunkt()
+        {
+            var manager = new Manager();
+            var punkty = new List<EGB_PunktGraniczny> { Punkt("P.1", 1, 2), Punkt("P.2", 3, 4), Punkt("P.3", 5, 6) };
+            manager.AddFeature(Dzialka("1", "146101_1.0001.5", null, 0, 0, punkty));
+            string csv = Path.Combine(dir, "punkty.txt");
+
+            new global::Raporty.CSV.CSVZestawieniePunktowGranicznych().SaveFile(csv, manager.GetFeatures<EGB_DzialkaEwidencyjna>(), true, true);
+
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal(4, lines.Length);
+            Assert.StartsWith("ID Dzialki\t", lines[0]);
+            Assert.Equal(new[] { "P.1", "P.2", "P.3" }, lines.Skip(1).Select(l => l.Split('\t')[1]));
+            Assert.All(lines.Skip(1), l => Assert.StartsWith("146101_1.0001.5\t", l));
+        }
+
+        [Fact]
+        public void GMLComparer_ZmienionyAtrybutIDodanyObiekt_DoCsvIJson()
+        {
+            var pierwszy = new Manager { FileName = "a.gml" };
+            var drugi = new Manager { FileName = "b.gml" };
+            pierwszy.Baza = drugi.Baza = BT_Baza.EGiB;
+            pierwszy.AddFeature(Dzialka("1", "146101_1.0001.12/1", null, 0, 0, null, "stara"));
+            drugi.AddFeatures(Dzialka("1", "146101_1.0001.12/1", null, 0, 0, null, "nowa"), Dzialka("2", "146101_1.0001.12/2", null, 10, 0));
+
+            var comparer = new GMLComparer(pierwszy, drugi);
+            comparer.DeepCompare();
+
+            ComparasionStatistic stat = comparer.GetStatisticalInfo();
+            Assert.Equal(1, stat.CommonObjectCount);
+            Assert.Equal(1, stat.SecondSetExcluisiveItemsCount);
+            var zmienione = comparer.ComparasionResult.Values.SelectMany(i => i.ValuesComparasion).Where(v => v.Value.IsEqual == false).ToList();
+            Assert.Single(zmienione);
+            Assert.Equal("nowa", zmienione[0].Value.SecondValue[0]);
+
+            string csv = Path.Combine(dir, "porownanie.csv");
+            string json = Path.Combine(dir, "porownanie.json");
+            comparer.SaveToCSV(csv, true);
+            comparer.SaveToJSON(json);
+            Assert.Contains(File.ReadAllLines(csv), l => l.Contains(zmienione[0].Key) && l.Contains("\"stara\"") && l.EndsWith(";False"));
+            string dodany = comparer.ComparasionResult.Single(i => i.Value.FirstSetItem.Count == 0).Key;
+            string tekst = File.ReadAllText(json);
+            Assert.Contains(dodany, tekst);
+            Assert.Contains("nowa", tekst);
+        }
+    }
+}
