@@ -115,6 +115,39 @@ namespace Tests.Raporty
         }
 
         [Fact]
+        public void RaportZsinWgObiektu_MapaObiektuIStopkaNaDoleStrony()
+        {
+            var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };
+            var punkt = Punkt("P.1", 5000, 6000);
+            manager.AddFeatures(punkt, Dzialka("1", "146101_1.0001.12/1", null, 4995, 5995, new List<EGB_PunktGraniczny> { punkt }));
+            manager.Bledy.Add(new Blad(1234, punkt, "geometria", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Krytyczny, "szczegoly A", "opis", "uwagi"));
+
+            string pdf = Path.Combine(dir, "zsin.pdf");
+            File.WriteAllBytes(pdf, new RaportFactory(manager).CreateZsinErrorRaportByObject().ToArray());
+
+            string images = Run("pdfimages", "-list \"" + pdf + "\"");
+            Assert.Contains(images.Split('\n'), l => System.Text.RegularExpressions.Regex.IsMatch(l, @"\bimage\s+300\s+300\b"));
+            // The page number stays at the foot of the A4 page (842 pt), below the body.
+            var stopka = System.Text.RegularExpressions.Regex.Match(Run("pdftotext", "-bbox \"" + pdf + "\" -"), "yMin=\"([0-9.]+)\"[^>]*>Strona:");
+            Assert.True(double.Parse(stopka.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) > 780);
+        }
+
+        [Fact]
+        public void RaportBledowWgObiektuCzesc_ZapisujeKazdaCzesc()
+        {
+            var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };
+            var dzialka = Dzialka("1", "146101_1.0001.12/1", null, 0, 0);
+            manager.AddFeature(dzialka);
+            manager.Bledy.Add(new Blad(2501, dzialka, "idDzialki", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Istotny, "szczegoly", "opis", "uwagi"));
+
+            new RaportFactory(manager).RaportBledowProstyWgObiektuCzesc(dir, manager.FileName, new RaportFilter(true, false));
+
+            // A part without a section of its own (BT_OperatTech, the first) keeps the header page.
+            Assert.True(new FileInfo(Path.Combine(dir, "plik EGiB BT_OperatTech.pdf")).Length > 0);
+            Assert.Contains("2501", Run("pdftotext", "\"" + Path.Combine(dir, "plik EGiB EGB_DzialkaEwidencyjna.pdf") + "\" -"));
+        }
+
+        [Fact]
         public void RaportJRG_WymieniaDzialkiJednostki()
         {
             var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };
@@ -131,6 +164,8 @@ namespace Tests.Raporty
             Assert.Contains("146101_1.0001.12/1", text);
             Assert.Contains("146101_1.0001.12/2", text);
             Assert.DoesNotContain("99/7", text);
+            // A file without land registration units still gives a document.
+            Assert.True(new RaportFactory(new Manager()).CreateFullJRGRaport().Length > 0);
         }
 
         [Fact]

@@ -1974,9 +1974,9 @@ namespace PeldaNex
 				// FillLists and the Initialize methods leave one section at index 0 that holds the
 				// page header and footer but no content for the chosen part. That section is
 				// dropped here. Its headers and footers are cloned first and moved onto the next
-				// section, so the remaining pages keep the same header and footer. This needs at
-				// least two sections; with only one, Sections.First is null after the removal.
-				if (part != RaportPart.Bledy_Inne)
+				// section, so the remaining pages keep the same header and footer. A part that added
+				// no section (not in the switch, or excluded by the filter) keeps section 0 alone.
+				if (part != RaportPart.Bledy_Inne && pdfDocument.Sections.Count > 1)
 				{
 					// The clone has to happen before RemoveObjectAt(0), because the source section
 					// is no longer reachable once it has been removed.

@@ -39,6 +39,9 @@ namespace PeldaNex
                 AddJRG(pdfDocument, lista[i]);
                 UpdateProgress(new RaportProgressArgs(i + 1, lista.Count, lista[i].IdJednostkiRejestrowej));
             }
+            // A file with no land registration units gets the title page alone (a PDF needs a page).
+            if (lista.Count == 0)
+                pdfDocument.AddSection().AddParagraph("Wypis z rejestru gruntów", "TYTUL");
             return CreateDocument(pdfDocument);
         }
 

@@ -85,12 +85,14 @@ namespace PeldaNex
         }
 
         /// <summary>
-        /// Puts the background resource along the bottom edge of the page behind the footer.
+        /// Puts the background resource along the bottom edge of the page behind the footer, as a
+        /// strip as high as the reports' bottom margin: the footer grows by the image's height.
         /// </summary>
         protected void AddBackgroundImage(HeaderFooter footer, string fileName)
         {
             Image image = footer.AddImage(ImageSource.FromFile(SaveBackground(fileName)));
             image.Width = Unit.FromCentimeter(21);
+            image.Height = Unit.FromCentimeter(1.5);
             image.RelativeHorizontal = RelativeHorizontal.Page;
             image.RelativeVertical = RelativeVertical.Page;
             image.Left = ShapePosition.Left;

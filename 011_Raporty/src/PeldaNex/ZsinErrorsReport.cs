@@ -1658,8 +1658,8 @@ namespace PeldaNex
         {
             int maxMaps = 10;
             int numberOfMaps = 0;
-            // Maps here draw on the map field, which must already exist; among the shown entry
-            // points only CreateErrorsReportByObjectsSplitToParts creates it.
+            // Maps here draw on the map field, which must already exist; CreateErrorsReportByObjects
+            // and CreateErrorsReportByObjectsSplitToParts create it.
             if (!filter.DoGenerate(header0)) return null;
             Section newSection = GenerateSectionHeader(header0, header1, pdfDocument);
             if (errorList.Count > 0)
@@ -1754,6 +1754,7 @@ namespace PeldaNex
         public MemoryStream CreateErrorsReportByObjects()
         {
             done = 0;
+            map = MapRenderer.SytaVio2SharpMap.GenerateEGBLayers(gmlManager.GetFeatures()).GenerateMapObject();
             Document pdfDocument = DocumentParameters(new Document(), 9, 14);
             FillLists();
             pdfDocument = InitializeErrorsRaport(pdfDocument);
@@ -1889,6 +1890,7 @@ namespace PeldaNex
                 UpdateProgress("Generacja pozostałych błędów ukończona.");
             }
             otherErrors.Clear();
+            map.Dispose();
             return CreateDocument(pdfDocument);
         }
 
