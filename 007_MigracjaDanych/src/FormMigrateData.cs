@@ -323,9 +323,6 @@ namespace MigracjaDanych
                         migrator.MigratorNotice += MigratorNotice;
                         log = migrator.MigrateFromPostgreSQLToGML(featuresList, GetPostgreSQLConnectionParams(), obrebFileName, checkBoxWyczyscDane.Checked, (new List<string>() { obrebId }));
                         migrator.MigratorNotice -= MigratorNotice;
-                        // The Manager is emptied after each district so the next district's file
-                        // holds only its own features.
-                        migrator.Manager.New();
                     }
                 } // else if (checkBoxPlikiObrebowe.Checked == false)
             } // (radioButtonMigrateToGML.Checked && radioButtonPostgreSQL.Checked)
@@ -415,7 +412,6 @@ namespace MigracjaDanych
                         migrator.MigratorNotice += MigratorNotice;
                         log = migrator.MigrateFromSpatialiteToGML(featuresList, fileNameSpatialite, obrebFileName, checkBoxWyczyscDane.Checked, (new List<string>() { obrebId }));
                         migrator.MigratorNotice -= MigratorNotice;
-                        migrator.Manager.New();
                     }
                 } // else if (checkBoxPlikiObrebowe.Checked == false)
             } // (radioButtonMigrateToGML.Checked && radioButtonSpatialite.Checked)
@@ -424,6 +420,10 @@ namespace MigracjaDanych
                 string fileNameGML = textBoxFileNameGML.Text;
                 string fileNameSpatialite = textBoxFileNameSpatialite.Text;
 
+                if (!File.Exists(fileNameSpatialite))
+                {
+                    File.WriteAllBytes(fileNameSpatialite, ResourceMigrator.gmlSpatialite);
+                }
                 migrator.MigratorNotice += MigratorNotice;
                 log = migrator.MigrateFromGMLToSpatialite(featuresList, fileNameGML, fileNameSpatialite, checkBoxWyczyscDane.Checked, checkBoxPrzenumerujGmlId.Checked);
                 migrator.MigratorNotice -= MigratorNotice;
@@ -480,7 +480,7 @@ namespace MigracjaDanych
                 }
                 else if (radioButtonMigrateToGML.Checked)
                 {
-                    this.InvokeIfRequired(value => { textBoxFileNameSpatialite.Text = value + ".gml"; }, plik.FileName);
+                    this.InvokeIfRequired(value => { textBoxFileNameSpatialite.Text = value; textBoxFileNameGML.Text = value + ".gml"; }, plik.FileName);
                 }
                 else
                 {

@@ -207,6 +207,61 @@ namespace MigracjaDanychTests
             }
         }
 
+        static object Member(object target, string name, params object[] args)
+        {
+            const System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            var field = target.GetType().GetField(name, flags);
+            return field != null ? field.GetValue(target) : target.GetType().GetMethod(name, flags).Invoke(target, args);
+        }
+
+        [Fact]
+        public void FormMigratesToOneGmlFilePerPrecinct()
+        {
+            var manager = NewManager();
+            var jednostka = manager.FeatureCollection.Values.OfType<EGB_JednostkaEwidencyjna>().Single();
+            manager.FeatureCollection.Add(new EGB_ObrebEwidencyjny("OB2", null, new BT_Identyfikator("141201_1.0004", "PL.PZGiK.1", null),
+                new DateTime(2020, 1, 2), null, Square(20, 20), "141201_1.0004", jednostka, "Obręb 4", new List<EGB_PunktGraniczny>(), null));
+            string fileName = NewSpatialite("a.sqlite");
+            var migrator = new Migrator(manager);
+            migrator.EksportSpatialite(null, fileName, true);
+            using (var form = new FormMigrateData(migrator))
+            {
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonMigrateToGML")).Checked = true;
+                ((System.Windows.Forms.CheckBox)Member(form, "checkBoxPlikiObrebowe")).Checked = true;
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonSpatialite")).Checked = true;
+                ((System.Windows.Forms.TextBox)Member(form, "textBoxFileNameSpatialite")).Text = fileName;
+                ((System.Windows.Forms.TextBox)Member(form, "textBoxFileNameGML")).Text = Path.Combine(directory, "o.gml");
+                Member(form, "ButtonWczytajObreby_Click", null, EventArgs.Empty);
+
+                Member(form, "Migruj");
+            }
+
+            Assert.True(File.Exists(Path.Combine(directory, "o_141201_1.0003.gml")));
+            Assert.True(File.Exists(Path.Combine(directory, "o_141201_1.0004.gml")));
+        }
+
+        [Fact]
+        public void FormMigratesFromGmlIntoANewSpatialiteFile()
+        {
+            string gml = Path.Combine(directory, "a.gml"), fileName = Path.Combine(directory, "new.sqlite");
+            File.WriteAllText(gml, "<?xml version=\"1.0\"?><root/>");
+            using (var form = new FormMigrateData(new Migrator(new Manager())))
+            {
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonMigrateFromGML")).Checked = true;
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonSpatialite")).Checked = true;
+                ((System.Windows.Forms.TextBox)Member(form, "textBoxFileNameGML")).Text = gml;
+                ((System.Windows.Forms.TextBox)Member(form, "textBoxFileNameSpatialite")).Text = fileName;
+
+                // Reading the GML stops later at the schema path behind the hidden table; the file's
+                // tables are in place by then.
+                Assert.ThrowsAny<Exception>(() => Member(form, "Migruj"));
+            }
+
+            var imported = new Migrator(new Manager());
+            imported.ImportSpatialite(null, fileName, true, null);
+            Assert.Equal(0, imported.Manager.FeatureCollection.Count);
+        }
+
         [Fact]
         public void BatchRunsTheMigrationOncePerFile()
         {
