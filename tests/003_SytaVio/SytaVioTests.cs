@@ -112,10 +112,23 @@ namespace SytaVioTests
 
             string result = new EksporterCSV(manager).Eksportuj(template);
 
-            // Without a licence the export stops after 51 rows with a modal MessageBox, which a
-            // test cannot close, so only two features are exported here.
             Assert.Equal(new[] { "{x}{IdObrebu};{NazwaWlasna}", "{x}0101_1.O1;O1", "{x}0101_1.O2;O2" },
                 File.ReadAllLines(result).Take(1).Concat(File.ReadAllLines(result).Skip(1).OrderBy(l => l)));
+
+            // Without a licence the export stops after 51 rows and says so in a message box, which
+            // the timer closes.
+            DateTime start = new DateTime(2020, 1, 1);
+            for (int i = 3; i <= 60; i++)
+            {
+                manager.AddFeature(Obreb("O" + i, 1000 + i, start));
+            }
+            var timer = new System.Windows.Forms.Timer { Interval = 300 };
+            timer.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                .Where(f => f.GetType().DeclaringType == typeof(System.Windows.Forms.MessageBox)).ToList().ForEach(f => f.Close());
+            timer.Start();
+            result = new EksporterCSV(manager).Eksportuj(template);
+            timer.Stop();
+            Assert.Equal(1 + 51, File.ReadAllLines(result).Length);
         }
     }
 }
