@@ -6,20 +6,19 @@ using System.Windows.Forms;
 namespace GMLRejestrGruntow
 {
     /// <summary>
-    /// About box: program, version and licence. With reklama it also tells that the chosen function
-    /// needs a registered licence (the program's advert).
+    /// About box: program, version and licence. With reklama it also shows labelReklama, the
+    /// program's advert for a function that needs a registered licence (its text is not in the
+    /// source, so the label shows its own name).
     /// </summary>
     public class FormOProgramie : Form
     {
         private readonly Label labelOpis = new Label();
+        private readonly Label labelReklama = new Label();
         private readonly Button buttonOK = new Button();
-
-        public bool Reklama { get; }
 
         public FormOProgramie(License license, bool reklama)
         {
-            Reklama = reklama;
-            Text = reklama ? "Wersja niezarejestrowana" : "O programie";
+            Text = "O programie";
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = false;
@@ -28,10 +27,9 @@ namespace GMLRejestrGruntow
             ClientSize = new Size(420, 260);
 
             labelOpis.Location = new Point(12, 12);
-            labelOpis.Size = new Size(396, 200);
+            labelOpis.Size = new Size(396, 180);
             labelOpis.Text = "GML Rejestr gruntów" + Environment.NewLine
-                + "Wersja " + Application.ProductVersion + Environment.NewLine + Environment.NewLine
-                + (reklama ? "Ta funkcja jest dostępna w zarejestrowanej wersji programu." + Environment.NewLine + Environment.NewLine : "")
+                + Application.ProductVersion + Environment.NewLine + Environment.NewLine
                 + license?.Info;
 
             buttonOK.Text = "OK";
@@ -40,6 +38,14 @@ namespace GMLRejestrGruntow
             AcceptButton = buttonOK;
 
             Controls.Add(labelOpis);
+            if (reklama)
+            {
+                labelReklama.Name = "labelReklama";
+                labelReklama.Text = labelReklama.Name;
+                labelReklama.Location = new Point(12, 200);
+                labelReklama.AutoSize = true;
+                Controls.Add(labelReklama);
+            }
             Controls.Add(buttonOK);
         }
     }

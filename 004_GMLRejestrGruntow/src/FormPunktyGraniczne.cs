@@ -25,7 +25,7 @@ namespace GMLRejestrGruntow.PunktyGraniczne
             Width = 700;
             Height = 400;
 
-            toolStripButtonZestawienie.Text = "Zestawienie punktów granicznych";
+            toolStripButtonZestawienie.Text = "Wykaz punktów granicznych dla JRG";
             toolStripButtonZestawienie.Image = Properties.Resources.report;
             toolStripButtonZestawienie.Click += (sender, e) => this.formRejestrGruntow.ZestawieniePunktToolStripMenuItem_Click(sender, e);
             toolStrip.Items.Add(toolStripButtonZestawienie);

@@ -28,7 +28,7 @@ namespace GMLRejestrGruntow
         private License license;
         private PeldaNex.RaportFactory rf;
         private Thread thread;
-        private string raportyFolder;
+        internal string raportyFolder;
         private string aplikacja;
         private string wersja;
         private FormOknoMapy formPodglad;
@@ -73,7 +73,7 @@ namespace GMLRejestrGruntow
             Manager wczytany = null;
             Exception blad = null;
             ResetProgressBar();
-            toolStripStatusLabel.Text = "Wczytywanie danych...";
+            toolStripStatusLabel.Text = fileName;
             statusStrip.Refresh();
             try
             {
@@ -102,8 +102,8 @@ namespace GMLRejestrGruntow
 
             if (blad != null)
             {
-                toolStripStatusLabel.Text = "Błąd: nie wczytano pliku " + fileName;
-                MessageBox.Show("Nie wczytano pliku " + fileName + Environment.NewLine + blad.Message, "Błąd wczytywania", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                toolStripStatusLabel.Text = "Błąd: " + blad.Message;
+                MessageBox.Show(blad.Message, fileName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 

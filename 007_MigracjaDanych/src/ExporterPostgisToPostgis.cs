@@ -67,7 +67,7 @@ namespace MigracjaDanych
                             AddNpgsqlParameter(npgsqlCommand, cell.Column, NpgsqlDbTypes[cell.Kind], cell.Value);
                     }
                     var columns = npgsqlCommand.Parameters.Select(p => p.ParameterName).ToList();
-                    npgsqlCommand.CommandText = string.Format("insert into \"{0}\".\"{1}\" ({2}) values ({3})", QuoteIdentifier(schema), table.TableName,
+                    npgsqlCommand.CommandText = string.Format("insert into \"{0}\".\"{1}\" ({2}) values ({3})", QuoteIdentifier(schema), QuoteIdentifier(table.TableName),
                         string.Join(", ", columns.Select(c => "\"" + c + "\"")), string.Join(", ", columns.Select(c => "@" + c)));
                     log.Append(Update(npgsqlCommand, featureMember));
                 }

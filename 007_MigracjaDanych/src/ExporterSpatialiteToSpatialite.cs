@@ -74,7 +74,7 @@ namespace MigracjaDanych
                         }
                     }
                     var columns = sqLiteCommand.Parameters.Cast<DbParameter>().Select(p => p.ParameterName).ToList();
-                    sqLiteCommand.CommandText = string.Format("insert into \"{0}\" ({1}) values ({2})", table.TableName,
+                    sqLiteCommand.CommandText = string.Format("insert into \"{0}\" ({1}) values ({2})", table.TableName.Replace("\"", "\"\""),
                         string.Join(", ", columns.Select(c => "\"" + c + "\"")),
                         string.Join(", ", columns.Select(c => geometryColumns.Contains(c) ? "GeomFromText(@" + c + ", 0)" : "@" + c)));
                     log.Append(Update(sqLiteCommand, featureMember));

@@ -121,27 +121,14 @@ namespace MigracjaDanych
         {
             type = Plain(type);
             if (type == typeof(string) || type.IsEnum) return Kind.Text;
-            if (type == typeof(int) || type == typeof(short)) return Kind.Integer;
+            if (type == typeof(int)) return Kind.Integer;
             if (type == typeof(long)) return Kind.Bigint;
-            if (type == typeof(double) || type == typeof(decimal) || type == typeof(float)) return Kind.Double;
+            if (type == typeof(double) || type == typeof(decimal)) return Kind.Double;
             if (type == typeof(bool)) return Kind.Boolean;
             if (type == typeof(DateTime)) return Kind.Timestamp;
             if (type == typeof(Area)) return Kind.Area;
             if (typeof(GM_Object).IsAssignableFrom(type)) return Kind.Geometry;
             return null;
-        }
-
-        /// <summary>
-        /// Column names and kinds of the table, "id" first; used for the DDL and the selects.
-        /// </summary>
-        public List<Cell> Columns()
-        {
-            var cells = new List<Cell> { new Cell { Column = "id", Kind = Kind.Text } };
-            foreach (var parameter in Constructor.GetParameters())
-            {
-                cells.AddRange(Cells(parameter, null, false).Where(c => !cells.Any(d => d.Column == c.Column)).ToList());
-            }
-            return cells;
         }
 
         /// <summary>
@@ -151,7 +138,7 @@ namespace MigracjaDanych
         public List<KeyValuePair<string, Kind>> ColumnList()
         {
             var list = new List<KeyValuePair<string, Kind>>();
-            foreach (var cell in Columns())
+            foreach (var cell in Values(null))
             {
                 if (cell.Kind == Kind.Area)
                 {
@@ -175,22 +162,23 @@ namespace MigracjaDanych
         }
 
         /// <summary>
-        /// The values of one feature, "id" first, each with its column and kind.
+        /// The values of one feature, "id" first, each with its column and kind; with no feature,
+        /// the columns alone.
         /// </summary>
         public List<Cell> Values(FeatureMember featureMember)
         {
-            var cells = new List<Cell> { new Cell { Column = "id", Kind = Kind.Text, Value = featureMember.Id } };
+            var cells = new List<Cell> { new Cell { Column = "id", Kind = Kind.Text, Value = featureMember?.Id } };
             foreach (var parameter in Constructor.GetParameters())
             {
-                cells.AddRange(Cells(parameter, featureMember, true).Where(c => !cells.Any(d => d.Column == c.Column)).ToList());
+                cells.AddRange(Cells(parameter, featureMember).Where(c => !cells.Any(d => d.Column == c.Column)).ToList());
             }
             return cells;
         }
 
-        private IEnumerable<Cell> Cells(ParameterInfo parameter, FeatureMember featureMember, bool withValues)
+        private IEnumerable<Cell> Cells(ParameterInfo parameter, FeatureMember featureMember)
         {
             string name = parameter.Name.ToLowerInvariant();
-            object value = withValues ? Read(featureMember, parameter.Name) : null;
+            object value = featureMember != null ? Read(featureMember, parameter.Name) : null;
             Type type = Plain(parameter.ParameterType);
             if (type == typeof(Identifier))
             {
@@ -220,10 +208,6 @@ namespace MigracjaDanych
                 else if (value != null && kind == Kind.Double)
                 {
                     value = Convert.ToDouble(value);
-                }
-                else if (value != null && kind == Kind.Integer)
-                {
-                    value = Convert.ToInt32(value);
                 }
                 yield return new Cell { Column = name, Kind = kind, Value = value };
             }

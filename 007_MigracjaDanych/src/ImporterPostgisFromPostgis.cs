@@ -31,7 +31,7 @@ namespace MigracjaDanych
                 {
                     npgsqlCommand.Connection = npgsqlConnection;
                     npgsqlCommand.CommandType = CommandType.Text;
-                    npgsqlCommand.CommandText = string.Format("select * from \"{0}\".\"{1}\"", EscapeIdentifier(schema), table.TableName);
+                    npgsqlCommand.CommandText = string.Format("select * from \"{0}\".\"{1}\"", EscapeIdentifier(schema), EscapeIdentifier(table.TableName));
                     using (var npgsqlDataReader = npgsqlCommand.ExecuteReader())
                     {
                         var columns = Enumerable.Range(0, npgsqlDataReader.FieldCount).Select(npgsqlDataReader.GetName).ToList();

@@ -31,7 +31,7 @@ namespace MigracjaDanych
                     sqlCommand.Connection = sqLiteConnection;
                     sqlCommand.CommandType = CommandType.Text;
                     sqlCommand.CommandText = string.Format("select {0} from \"{1}\"", string.Join(", ", columns.Select(c => c.Value == FeatureTable.Kind.Geometry
-                        ? "AsText(\"" + c.Key + "\") as \"" + c.Key + "\"" : "\"" + c.Key + "\"")), table.TableName);
+                        ? "AsText(\"" + c.Key + "\") as \"" + c.Key + "\"" : "\"" + c.Key + "\"")), table.TableName.Replace("\"", "\"\""));
                     using (SQLiteDataReader sqLiteDataReader = sqlCommand.ExecuteReader())
                     {
                         object Value(string column)

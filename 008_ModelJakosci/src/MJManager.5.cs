@@ -69,8 +69,8 @@ namespace ModelJakosci
                 tasks.ForEach(x => x.Start());
                 Task.WaitAll(tasks.ToArray());
 
-                NpgsqlNoticeLog.WriteLine(string.Format("Wykonano kontroli: {0}, znaleziono błędów: {1}", tasks.Count, bledy.Count));
-                MJMNoticeFire("Zakończono badanie modelu jakości", count, count);
+                // The tasks end in any order, so the bar is brought to its end once all are done.
+                MJMNoticeFire(null, count, count);
                 return true;
             }
             catch (AggregateException ex)
@@ -100,7 +100,6 @@ namespace ModelJakosci
                         DictionariesMJ.GetPulaBledowOd(schematMJ), DictionariesMJ.GetPulaBledowDo(schematMJ));
                     foreach (Blad blad in bledy)
                         NpgsqlNoticeLog.WriteLine(string.Format("{0}\t{1}\t{2}\t{3}", blad.NrBledu, blad.BledneAtrybuty, blad.BledneWartosci, blad.Uwagi));
-                    NpgsqlNoticeLog.WriteLine("Wczytano błędów: " + bledy.Count);
                 }
                 return true;
             }

@@ -23,8 +23,6 @@ namespace NpgsqlTypes
     /// <summary>Base of the geometry types; WKB type codes as PostGIS writes them.</summary>
     public abstract class PostgisGeometry
     {
-        public uint SRID { get; set; }
-
         internal abstract uint WkbType { get; }
     }
 
@@ -52,14 +50,13 @@ namespace NpgsqlTypes
         }
 
         public Coordinate2D this[int index] => points[index];
-        public int PointCount => points.Length;
         internal override uint WkbType => 2;
 
         public IEnumerator<Coordinate2D> GetEnumerator() => ((IEnumerable<Coordinate2D>)points).GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class PostgisPolygon : PostgisGeometry, IEnumerable<IEnumerable<Coordinate2D>>
+    public class PostgisPolygon : PostgisGeometry
     {
         readonly Coordinate2D[][] rings;
 
@@ -72,9 +69,6 @@ namespace NpgsqlTypes
         public Coordinate2D[] this[int ringIndex] => rings[ringIndex];
         public int RingCount => rings.Length;
         internal override uint WkbType => 3;
-
-        public IEnumerator<IEnumerable<Coordinate2D>> GetEnumerator() => ((IEnumerable<IEnumerable<Coordinate2D>>)rings).GetEnumerator();
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class PostgisMultiLineString : PostgisGeometry, IEnumerable<PostgisLineString>
@@ -86,8 +80,6 @@ namespace NpgsqlTypes
             this.lines = lines.ToArray();
         }
 
-        public PostgisLineString this[int index] => lines[index];
-        public int LineCount => lines.Length;
         internal override uint WkbType => 5;
 
         public IEnumerator<PostgisLineString> GetEnumerator() => ((IEnumerable<PostgisLineString>)lines).GetEnumerator();
@@ -103,8 +95,6 @@ namespace NpgsqlTypes
             this.polygons = polygons.ToArray();
         }
 
-        public PostgisPolygon this[int index] => polygons[index];
-        public int PolygonCount => polygons.Length;
         internal override uint WkbType => 6;
 
         public IEnumerator<PostgisPolygon> GetEnumerator() => ((IEnumerable<PostgisPolygon>)polygons).GetEnumerator();
@@ -120,8 +110,6 @@ namespace NpgsqlTypes
             this.geometries = geometries.ToArray();
         }
 
-        public PostgisGeometry this[int index] => geometries[index];
-        public int GeometryCount => geometries.Length;
         internal override uint WkbType => 7;
 
         public IEnumerator<PostgisGeometry> GetEnumerator() => ((IEnumerable<PostgisGeometry>)geometries).GetEnumerator();

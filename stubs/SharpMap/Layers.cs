@@ -20,7 +20,7 @@ namespace SharpMap.Layers
             Enabled = true;
         }
 
-        public string LayerName { get; set; }
+        internal string LayerName { get; }
 
         public bool Enabled { get; set; }
 

@@ -167,7 +167,7 @@ namespace GMLRejestrGruntowTests
                 {
                     foreach (FormOProgramie dialog in Application.OpenForms.OfType<FormOProgramie>().ToList())
                     {
-                        adverts.Add(dialog.Reklama);
+                        adverts.Add(dialog.Controls.ContainsKey("labelReklama"));
                         dialog.Close();
                     }
                 };

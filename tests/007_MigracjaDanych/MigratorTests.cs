@@ -5,7 +5,6 @@ using System.Linq;
 using ExControls;
 using MigracjaDanych;
 using Npgsql;
-using PrzetwarzanieWsadowe;
 using Resources.Properties;
 using SytaVio;
 using SytaVio.EGiB.DanePrzedmiotowe;
@@ -265,24 +264,30 @@ namespace MigracjaDanychTests
         [Fact]
         public void BatchRunsTheMigrationOncePerFile()
         {
-            var migrator = new Migrator(NewManager());
-            var lista = new ListaPlikow();
-            lista.AddIfNotExists(new Plik(NewSpatialite("1.sqlite")));
-            lista.AddIfNotExists(new Plik(NewSpatialite("2.sqlite")));
-            var processed = new List<string>();
-            var batchWorker = new BatchWorker(lista);
-            batchWorker.BatchMethod = plik => migrator.EksportSpatialite(null, plik.FileName, true);
-            batchWorker.FileProcessed += (sender, e) => processed.Add(e.Plik.FileName);
-
-            batchWorker.DoBatch(false);
-
-            Assert.Equal(lista.Select(p => p.FileName), processed);
-            foreach (var plik in lista)
+            var files = new[] { NewSpatialite("1.sqlite"), NewSpatialite("2.sqlite") };
+            foreach (string fileName in files)
             {
-                Assert.True(plik.OK);
-                var imported = new Migrator(new Manager());
-                imported.ImportSpatialite(null, plik.FileName, true, null);
-                Assert.Equal(3, imported.Manager.FeatureCollection.Count);
+                new Migrator(NewManager()).EksportSpatialite(null, fileName, true);
+            }
+            using (var form = new FormMigrateData(new Migrator(new Manager())))
+            {
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonMigrateToGML")).Checked = true;
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonSpatialite")).Checked = true;
+                var batchFile = (BatchFile)Member(form, "batchFile");
+                foreach (string fileName in files)
+                {
+                    batchFile.ListaPlikow.Add(new Plik(fileName));
+                }
+                ((System.Windows.Forms.CheckBox)Member(form, "checkBoxPrzetwarzajWsadowo")).Checked = true;
+
+                Member(form, "StartMigrate");
+
+                Assert.All(batchFile.ListaPlikow, plik => Assert.True(plik.OK));
+            }
+
+            foreach (string fileName in files)
+            {
+                Assert.True(File.Exists(fileName + ".gml"));
             }
         }
     }

@@ -139,8 +139,8 @@ namespace ModelJakosciTests
 
             Assert.True(mjManager.KontrolaModeluJakosci(SchematMJ.Inny, true));
 
-            Assert.Contains(notices, e => e.Message == "Nadmierna segmentacja placu");
-            Assert.DoesNotContain(notices, e => e.Message == "Nadmierna segmentacja chodnika" || e.Message.StartsWith("Obiekt GESUT"));
+            Assert.Equal(100, Assert.Single(notices, e => e.Message == "Nadmierna segmentacja placu").Percentage);
+            Assert.DoesNotContain(notices, e => e.Message == "Nadmierna segmentacja chodnika" || e.Message?.StartsWith("Obiekt GESUT") == true);
             Assert.Equal(100, notices.Last().Percentage);
             Assert.Contains(manager.Bledy, b => b.NrBledu == 4001);
             Assert.DoesNotContain(manager.Bledy, b => b.NrBledu == 3001);

@@ -64,8 +64,8 @@ namespace SytaVio
             bledy.Clear();
 
             Assembly thisExe = System.Reflection.Assembly.GetExecutingAssembly();
-            // CodeBase is a URI; its local path is the assembly file, so the catalogue file must
-            // sit beside the loaded assembly.
+            // CodeBase is a URI; its local path is the assembly file, so the catalogue file
+            // must sit beside the loaded assembly.
             string codeBase = new Uri(thisExe.CodeBase).LocalPath;
             string fileDirectory = Path.GetDirectoryName(codeBase);
             string csvFilePath = Path.Combine(fileDirectory, "KatalogBledow.csv");

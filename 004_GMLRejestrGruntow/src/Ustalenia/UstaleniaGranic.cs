@@ -11,7 +11,6 @@ using SytaVio.GML;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 
 namespace GMLRejestrGruntow.Ustalenia
@@ -20,7 +19,7 @@ namespace GMLRejestrGruntow.Ustalenia
     /// Boundary settlement for the land unit chosen in the main window. Each parcel of the unit and
     /// each parcel sharing at least two boundary points with it make one finding (Ustalenie); the
     /// shared points, in the order of the unit's parcel, give the boundary segment. The documents are
-    /// written to the temporary folder and opened.
+    /// written to the main window's report folder under their menu items' names and opened.
     /// </summary>
     public class UstaleniaGranic
     {
@@ -64,7 +63,7 @@ namespace GMLRejestrGruntow.Ustalenia
 
                     int lp = ustalenia.Count + 1;
                     var geometria = new List<NetTopologySuite.Geometries.Geometry>();
-                    var wspolrzedne = wspolne.Where(p => p.Geometria != null).Select(p => new NetTopologySuite.Geometries.Coordinate(p.Geometria.Y, p.Geometria.X)).ToArray();
+                    var wspolrzedne = wspolne.Where(p => p.Geometria != null).Select(p => new NetTopologySuite.Geometries.Coordinate(p.Geometria.X, p.Geometria.Y)).ToArray();
                     if (wspolrzedne.Length > 1)
                     {
                         geometria.Add(new NetTopologySuite.Geometries.LineString(wspolrzedne));
@@ -100,47 +99,44 @@ namespace GMLRejestrGruntow.Ustalenia
             formRejestrGruntow.FormPodlgad?.MapBox.Map.Layers.Add(warstwa);
         }
 
-        public void RaportProtokolUstalenDOCX() => Otworz(ProtokolUstalen(Plik("protokoły ustaleń.docx"), false));
+        public void RaportProtokolUstalenDOCX() => Otworz(ProtokolUstalen(Plik("Protokół ustaleń.docx"), false));
 
-        public void RaportProtokolUstalenA3DOCX() => Otworz(ProtokolUstalen(Plik("protokoły ustaleń A3.docx"), true));
+        public void RaportProtokolUstalenA3DOCX() => Otworz(ProtokolUstalen(Plik("Protokół ustaleń A3.docx"), true));
 
-        public void RaportSkorowidzProtokolowDOCX() => Otworz(SkorowidzProtokolow(Plik("skorowidz protokołów.docx")));
+        public void RaportSkorowidzProtokolowDOCX() => Otworz(SkorowidzProtokolow(Plik("Skorowidz protokołów.docx")));
 
-        public void RaportSkorowidzDzialekDOCX() => Otworz(SkorowidzDzialek(Plik("skorowidz działek.docx")));
+        public void RaportSkorowidzDzialekDOCX() => Otworz(SkorowidzDzialek(Plik("Skorowidz działek.docx")));
 
-        public void RaportZawiadomienieDOCX() => Otworz(Zawiadomienie(Plik("zawiadomienia.docx")));
+        public void RaportZawiadomienieDOCX() => Otworz(Zawiadomienie(Plik("Zawiadomienie.docx")));
 
-        public void RaportZawiadomienieBIPDOCX() => Otworz(ZawiadomienieBIP(Plik("zawiadomienie BIP.docx"), false));
+        public void RaportZawiadomienieBIPDOCX() => Otworz(ZawiadomienieBIP(Plik("Zawiadomienie BIP.docx"), false));
 
-        public void RaportZawiadomienieBIPWszystkieDzialkiDOCX() => Otworz(ZawiadomienieBIP(Plik("zawiadomienie BIP wszystkie działki.docx"), true));
+        public void RaportZawiadomienieBIPWszystkieDzialkiDOCX() => Otworz(ZawiadomienieBIP(Plik("Zawiadomienie BIP (wszystkie działki).docx"), true));
 
-        public void RaportListaObecnosciDOCX() => Otworz(ListaObecnosci(Plik("lista obecności.docx")));
+        public void RaportListaObecnosciDOCX() => Otworz(ListaObecnosci(Plik("Lista obecności.docx")));
 
-        public void RaportParyDOCX() => Otworz(Pary(Plik("pary działek.docx")));
+        public void RaportParyDOCX() => Otworz(Pary(Plik("Pary.docx")));
 
-        public void RaportKsiazkaNadawczaDOCX() => Otworz(KsiazkaNadawcza(Plik("książka nadawcza.docx")));
+        public void RaportKsiazkaNadawczaDOCX() => Otworz(KsiazkaNadawcza(Plik("Książka nadawcza.docx")));
 
-        public void RaportZwrotkaDOCX() => Otworz(Zwrotka(Plik("zwrotki.docx")));
+        public void RaportZwrotkaDOCX() => Otworz(Zwrotka(Plik("Zwrotka.docx")));
 
-        public void RaportAdresyZbiorczoDOCX() => Otworz(AdresyZbiorczo(Plik("adresy zbiorczo.docx")));
+        public void RaportAdresyZbiorczoDOCX() => Otworz(AdresyZbiorczo(Plik("Adresy zbiorczo.docx")));
 
-        public void RaportArkuszNadawczyXLS() => Otworz(ArkuszNadawczy(Plik("arkusz nadawczy.xlsx")));
+        public void RaportArkuszNadawczyXLS() => Otworz(ArkuszNadawczy(Plik("Arkusz nadawczy.xlsx")));
 
         internal string ProtokolUstalen(string sciezka, bool a3)
         {
             List<OpenXmlElement> tresc = new List<OpenXmlElement>();
             foreach (Ustalenie u in Ustalenia())
             {
-                tresc.Add(Akapit("Protokół ustalenia przebiegu granic nr " + u.Lp, true));
-                tresc.Add(Akapit("Jednostka ewidencyjna: " + u.JEW + Environment.NewLine + "Obręb: " + u.Obreb));
+                tresc.Add(Akapit((a3 ? "Protokół ustaleń A3 " : "Protokół ustaleń ") + u.Lp, true));
+                tresc.Add(Akapit("Jednostka ewidencyjna: " + u.JEW + Environment.NewLine + "Obręb ewidencyjny: " + u.Obreb));
                 tresc.Add(Tabela(new[]
                 {
-                    new[] { "", "Działka A", "Działka B" },
-                    new[] { "Numer działki", u.DzialkaAnr, u.DzialkaBnr },
-                    new[] { "Księga wieczysta", u.DzialkaAkw, u.DzialkaBkw },
-                    new[] { "Właściciele", u.DzialkaAwl, u.DzialkaBwl },
+                    new[] { "DzialkaAnr", "DzialkaAkw", "DzialkaAwl", "DzialkaBnr", "DzialkaBkw", "DzialkaBwl", "Id" },
+                    new[] { u.DzialkaAnr, u.DzialkaAkw, u.DzialkaAwl, u.DzialkaBnr, u.DzialkaBkw, u.DzialkaBwl, u.Id },
                 }));
-                tresc.Add(Akapit("Odcinki granicy: " + u.Id));
                 tresc.Add(NowaStrona());
             }
             return Docx(sciezka, tresc, a3);
@@ -148,7 +144,7 @@ namespace GMLRejestrGruntow.Ustalenia
 
         internal string SkorowidzProtokolow(string sciezka)
         {
-            var wiersze = new List<string[]> { new[] { "Nr protokołu", "Działka A", "Działka B", "Odcinki" } };
+            var wiersze = new List<string[]> { new[] { "Lp", "DzialkaAnr", "DzialkaBnr", "Id" } };
             wiersze.AddRange(Ustalenia().Select(u => new[] { u.Lp.ToString(), u.DzialkaAnr, u.DzialkaBnr, u.Id }));
             return Docx(sciezka, new OpenXmlElement[] { Akapit("Skorowidz protokołów", true), Tabela(wiersze) });
         }
@@ -156,7 +152,7 @@ namespace GMLRejestrGruntow.Ustalenia
         internal string SkorowidzDzialek(string sciezka)
         {
             List<Ustalenie> ustalenia = Ustalenia();
-            var wiersze = new List<string[]> { new[] { "Działka", "Księga wieczysta", "Właściciele", "Nr protokołów" } };
+            var wiersze = new List<string[]> { new[] { "DzialkaAnr", "DzialkaAkw", "DzialkaAwl", "Lp" } };
             foreach (var u in ustalenia.Concat(ustalenia.Select(x => x.Zamien())).GroupBy(x => x.DzialkaA).OrderBy(g => g.Key.NrDzialkiLicznik).ThenBy(g => g.Key.NrDzialkiMianownik))
             {
                 wiersze.Add(new[] { u.First().DzialkaAnr, u.First().DzialkaAkw, u.First().DzialkaAwl, string.Join(", ", u.Select(x => x.Lp).OrderBy(x => x)) });
@@ -171,7 +167,7 @@ namespace GMLRejestrGruntow.Ustalenia
             {
                 tresc.Add(Akapit(Ustalenie.WlascicielPojedynczo(adresat.Key) + Environment.NewLine + Ustalenie.AdresPojedynczo(adresat.Key)));
                 tresc.Add(Akapit("Zawiadomienie", true));
-                tresc.Add(Akapit("o czynnościach ustalenia przebiegu granic działek: " + string.Join(", ", adresat.Value)));
+                tresc.Add(Akapit(string.Join(", ", adresat.Value)));
                 tresc.Add(NowaStrona());
             }
             return Docx(sciezka, tresc);
@@ -187,27 +183,27 @@ namespace GMLRejestrGruntow.Ustalenia
             }
             return Docx(sciezka, new OpenXmlElement[]
             {
-                Akapit("Zawiadomienie", true),
-                Akapit("o czynnościach ustalenia przebiegu granic działek: " + string.Join(", ", Numery(dzialki))),
+                Akapit(wszystkieDzialki ? "Zawiadomienie BIP (wszystkie działki)" : "Zawiadomienie BIP", true),
+                Akapit(string.Join(", ", Numery(dzialki))),
             });
         }
 
         internal string ListaObecnosci(string sciezka)
         {
-            var wiersze = new List<string[]> { new[] { "Lp.", "Imię i nazwisko lub nazwa", "Działki", "Podpis" } };
+            var wiersze = new List<string[]> { new[] { "Lp", "WlascicielPojedynczo", "NrDzialki" } };
             int lp = 1;
             foreach (var adresat in Adresaci())
             {
-                wiersze.Add(new[] { (lp++).ToString(), Ustalenie.WlascicielPojedynczo(adresat.Key), string.Join(", ", adresat.Value), "" });
+                wiersze.Add(new[] { (lp++).ToString(), Ustalenie.WlascicielPojedynczo(adresat.Key), string.Join(", ", adresat.Value) });
             }
             return Docx(sciezka, new OpenXmlElement[] { Akapit("Lista obecności", true), Tabela(wiersze) });
         }
 
         internal string Pary(string sciezka)
         {
-            var wiersze = new List<string[]> { new[] { "Lp.", "Działka A", "Właściciele A", "Działka B", "Właściciele B" } };
+            var wiersze = new List<string[]> { new[] { "Lp", "DzialkaAnr", "DzialkaAwl", "DzialkaBnr", "DzialkaBwl" } };
             wiersze.AddRange(Ustalenia().Select(u => new[] { u.Lp.ToString(), u.DzialkaAnr, u.DzialkaAwl, u.DzialkaBnr, u.DzialkaBwl }));
-            return Docx(sciezka, new OpenXmlElement[] { Akapit("Pary działek", true), Tabela(wiersze) });
+            return Docx(sciezka, new OpenXmlElement[] { Akapit("Pary", true), Tabela(wiersze) });
         }
 
         internal string KsiazkaNadawcza(string sciezka)
@@ -220,10 +216,9 @@ namespace GMLRejestrGruntow.Ustalenia
             List<OpenXmlElement> tresc = new List<OpenXmlElement>();
             foreach (var adresat in Adresaci())
             {
-                tresc.Add(Akapit("Potwierdzenie odbioru", true));
-                tresc.Add(Akapit("Adresat: " + Ustalenie.WlascicielPojedynczo(adresat.Key) + Environment.NewLine + Ustalenie.AdresPojedynczo(adresat.Key)));
-                tresc.Add(Akapit("Zawiadomienie o ustaleniu przebiegu granic działek: " + string.Join(", ", adresat.Value)));
-                tresc.Add(Akapit("Data odbioru: ....................    Podpis: ...................."));
+                tresc.Add(Akapit("Zwrotka", true));
+                tresc.Add(Akapit(Ustalenie.WlascicielPojedynczo(adresat.Key) + Environment.NewLine + Ustalenie.AdresPojedynczo(adresat.Key)));
+                tresc.Add(Akapit(string.Join(", ", adresat.Value)));
                 tresc.Add(NowaStrona());
             }
             return Docx(sciezka, tresc);
@@ -231,7 +226,7 @@ namespace GMLRejestrGruntow.Ustalenia
 
         internal string AdresyZbiorczo(string sciezka)
         {
-            List<OpenXmlElement> tresc = new List<OpenXmlElement> { Akapit("Adresy", true) };
+            List<OpenXmlElement> tresc = new List<OpenXmlElement> { Akapit("Adresy zbiorczo", true) };
             foreach (var adresat in Adresaci())
             {
                 tresc.Add(Akapit(Ustalenie.WlascicielPojedynczo(adresat.Key) + Environment.NewLine + Ustalenie.AdresPojedynczo(adresat.Key)));
@@ -288,7 +283,7 @@ namespace GMLRejestrGruntow.Ustalenia
 
         private List<string[]> Wysylka()
         {
-            var wiersze = new List<string[]> { new[] { "Lp.", "Adresat", "Adres" } };
+            var wiersze = new List<string[]> { new[] { "Lp", "WlascicielPojedynczo", "AdresPojedynczo" } };
             int lp = 1;
             foreach (var adresat in Adresaci())
             {
@@ -307,7 +302,7 @@ namespace GMLRejestrGruntow.Ustalenia
             return dzialki.Values.Cast<EGB_DzialkaEwidencyjna>().OrderBy(d => d.NrDzialkiLicznik).ThenBy(d => d.NrDzialkiMianownik);
         }
 
-        private static string Plik(string nazwa) => Path.Combine(Path.GetTempPath(), nazwa);
+        private string Plik(string nazwa) => formRejestrGruntow.raportyFolder + nazwa;
 
         private static void Otworz(string sciezka) => Process.Start(sciezka);
 

@@ -44,8 +44,6 @@ namespace Raporty
                 {
                     case "Calibri": familyName = "Carlito"; break;
                     case "Arial": familyName = "Liberation Sans"; break;
-                    case "Times New Roman": familyName = "Liberation Serif"; break;
-                    case "Courier New": familyName = "Liberation Mono"; break;
                 }
                 return base.ResolveTypeface(familyName, isBold, isItalic);
             }

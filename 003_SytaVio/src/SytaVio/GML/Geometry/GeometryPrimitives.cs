@@ -829,9 +829,9 @@ namespace SytaVio.GML.Geometry
         public static GM_Object CreateFromWKT(string wkt)
         {
             // The checks run in order and use StartsWith. "MULTISURFACE" does not start with
-            // "SURFACE", so the order does not matter for these prefixes. POLYGON and
-            // MULTIPOLYGON, as ToWKT writes surfaces, read as Surface and MultiSurface. Leading
-            // whitespace or any other type name makes this return null.
+            // "SURFACE", so the order does not matter for these prefixes. Leading whitespace or
+            // any other type name makes this return null; POLYGON and MULTIPOLYGON, as ToWKT
+            // writes surfaces, read as Surface and MultiSurface.
             if(wkt.ToUpper().StartsWith("POINT"))
             {
                 return new Point(wkt);
@@ -848,7 +848,11 @@ namespace SytaVio.GML.Geometry
             {
                 return new Surface(wkt);
             }
-            else if (wkt.ToUpper().StartsWith("MULTISURFACE") || wkt.ToUpper().StartsWith("MULTIPOLYGON"))
+            else if (wkt.ToUpper().StartsWith("MULTISURFACE"))
+            {
+                return new MultiSurface(wkt);
+            }
+            else if (wkt.ToUpper().StartsWith("MULTIPOLYGON"))
             {
                 return new MultiSurface(wkt);
             }
