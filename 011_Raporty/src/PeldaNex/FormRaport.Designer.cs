@@ -180,28 +180,28 @@ namespace PeldaNex
             // 
             this.RaportToolStripSelectAll.Name = "RaportToolStripSelectAll";
             this.RaportToolStripSelectAll.Text = "+";
-            this.RaportToolStripSelectAll.ToolTipText = "Zaznacz generacje wszystkich obiektów";
+            this.RaportToolStripSelectAll.ToolTipText = "RaportToolStripSelectAll";
             this.RaportToolStripSelectAll.Click += new System.EventHandler(this.ToolStripButton1_Click);
             // 
             // RaportToolStripDeselectAll
             // 
             this.RaportToolStripDeselectAll.Name = "RaportToolStripDeselectAll";
             this.RaportToolStripDeselectAll.Text = "-";
-            this.RaportToolStripDeselectAll.ToolTipText = "Odznacz generacje wszystkich obiektów";
+            this.RaportToolStripDeselectAll.ToolTipText = "RaportToolStripDeselectAll";
             this.RaportToolStripDeselectAll.Click += new System.EventHandler(this.ToolStripButton2_Click);
             // 
             // RaportToolStripSelectMaps
             // 
             this.RaportToolStripSelectMaps.Name = "RaportToolStripSelectMaps";
             this.RaportToolStripSelectMaps.Text = "M+";
-            this.RaportToolStripSelectMaps.ToolTipText = "Zaznacz generacje wszystkich map";
+            this.RaportToolStripSelectMaps.ToolTipText = "RaportToolStripSelectMaps";
             this.RaportToolStripSelectMaps.Click += new System.EventHandler(this.ToolStripButton4_Click);
             // 
             // RaportToolStripDeselectMaps
             // 
             this.RaportToolStripDeselectMaps.Name = "RaportToolStripDeselectMaps";
             this.RaportToolStripDeselectMaps.Text = "M-";
-            this.RaportToolStripDeselectMaps.ToolTipText = "Odznacz generacje wszystkich map";
+            this.RaportToolStripDeselectMaps.ToolTipText = "RaportToolStripDeselectMaps";
             this.RaportToolStripDeselectMaps.Click += new System.EventHandler(this.ToolStripButton5_Click);
             // 
             // button1

@@ -41,7 +41,7 @@ namespace PeldaNex
             }
             // A file with no land registration units gets the title page alone (a PDF needs a page).
             if (lista.Count == 0)
-                pdfDocument.AddSection().AddParagraph("Wypis z rejestru gruntów", "TYTUL");
+                pdfDocument.AddSection().AddParagraph(nameof(JRGReport), "TYTUL");
             return CreateDocument(pdfDocument);
         }
 
@@ -54,7 +54,7 @@ namespace PeldaNex
             margin.rightMargin = "1.5cm";
             margin.botMargin = "1.5cm";
             SetSectionMargins(section, PageFormat.A4, margin);
-            section.AddParagraph("Wypis z rejestru gruntów", "TYTUL");
+            section.AddParagraph(nameof(JRGReport), "TYTUL");
             section.AddParagraph("Jednostka rejestrowa: " + jrg.IdJednostkiRejestrowej);
             if (jrg.LokalizacjaJRG != null)
             {

@@ -23,7 +23,7 @@ namespace PeldaNex
             this.filter = filter ?? new RaportFilter(true, false);
         }
 
-        protected virtual string Tytul { get { return "Statystyka błędów"; } }
+        protected virtual string Tytul { get { return nameof(StatsReport); } }
 
         protected virtual bool CzyRaportowac(Blad b)
         {
@@ -60,18 +60,18 @@ namespace PeldaNex
             List<Blad> bledy = gmlManager.Bledy.Where(b => CzyRaportowac(b) && WFiltrze(b)).ToList();
             var grupy = bledy.GroupBy(Obiekt).OrderBy(g => g.Key).ToList();
 
-            Table table = NowaTabela(section, "Obiekt", "Liczba błędów", "Według wag");
+            Table table = NowaTabela(section, "Obiekt", "Liczba błędów", nameof(Blad.WagaBledu));
             int done = 0;
             foreach (var grupa in grupy)
             {
                 Wiersz(table, grupa.Key, grupa.Count().ToString(), Wagi(grupa));
                 UpdateProgress(new RaportProgressArgs(++done, grupy.Count, grupa.Key));
             }
-            Wiersz(table, "Razem", bledy.Count.ToString(), Wagi(bledy));
+            Wiersz(table, nameof(bledy), bledy.Count.ToString(), Wagi(bledy));
 
             if (detailed)
             {
-                section.AddParagraph("Liczba błędów według numeru", "TYTUL").Format.SpaceBefore = "1cm";
+                section.AddParagraph(nameof(Blad.NrBledu), "TYTUL").Format.SpaceBefore = "1cm";
                 table = NowaTabela(section, "Obiekt", "Nr błędu", "Waga", "Opis", "Liczba");
                 foreach (var grupa in grupy)
                 {
@@ -130,7 +130,7 @@ namespace PeldaNex
         {
         }
 
-        protected override string Tytul { get { return "Statystyka błędów ZSIN2"; } }
+        protected override string Tytul { get { return nameof(ZsinStatsReport); } }
 
         protected override bool CzyRaportowac(Blad b)
         {

@@ -295,8 +295,8 @@ namespace Raporty
         {
             HashSet<FeatureMember> kolekcja = ReportedCollection(rsd);
             Section section = NewSection(rsd);
-            Title(section, "Statystyka błędów");
-            Table table = NewTable("Obiekt|6cm", "Liczba błędów|3cm", "Według wag|8cm");
+            Title(section, nameof(RaportSectionType.StatystykaBledow));
+            Table table = NewTable("Obiekt|6cm", "Liczba błędów|3cm", nameof(Blad.WagaBledu) + "|8cm");
             foreach (RaportPart part in rsd.ObiektyRaportowane)
             {
                 List<Blad> bledy = Errors(rsd, part, kolekcja);
@@ -312,8 +312,8 @@ namespace Raporty
         {
             HashSet<FeatureMember> kolekcja = ReportedCollection(rsd);
             Section section = NewSection(rsd);
-            Title(section, "Statystyka obiektowa");
-            Table table = NewTable("Obiekt|6cm", "Liczba obiektów|3cm", "Obiekty z błędami|3cm", "Liczba błędów|3cm");
+            Title(section, nameof(RaportSectionType.StatystykaObiektowa));
+            Table table = NewTable("Obiekt|6cm", nameof(FeatureMember) + "|3cm", nameof(Blad.BlednyObiekt) + "|3cm", "Liczba błędów|3cm");
             List<FeatureMember> features = gmlManager == null ? new List<FeatureMember>() : (kolekcja != null ? kolekcja.ToList() : gmlManager.GetFeatures().ToList());
             foreach (RaportPart part in rsd.ObiektyRaportowane)
             {
@@ -340,7 +340,7 @@ namespace Raporty
                     continue;
                 Section section = NewSection(rsd);
                 Title(section, part.ToString());
-                Table table = NewTable("Nr|1.5cm", "Waga|2cm", "Opis błędu|8cm", "Liczba|2cm", "Przykładowe obiekty|4cm");
+                Table table = NewTable("Nr|1.5cm", "Waga|2cm", "Opis błędu|8cm", "Liczba|2cm", nameof(Blad.BlednyObiekt) + "|4cm");
                 foreach (var grupa in bledy.GroupBy(b => b.NrBledu))
                 {
                     Blad pierwszy = grupa.First();
@@ -458,17 +458,17 @@ namespace Raporty
         public List<Section> GenerateComparasionSections(PorownanieGML.ComparasionResultMetadataContainer crmd)
         {
             Section section = new Section();
-            Title(section, "Porównanie plików GML");
-            section.AddParagraph("Plik 1: " + crmd.FirstGmlName);
-            section.AddParagraph("Plik 2: " + crmd.SecondGmlName);
-            section.AddParagraph("Data analizy: " + crmd.AnalysisDate + ", wersja " + crmd.AnalyzerVersion);
-            Table table = NewTable("Obiekt|5cm", "Atrybut|3.5cm", "Plik 1|4cm", "Plik 2|4cm");
+            Title(section, nameof(PorownanieGML));
+            section.AddParagraph(nameof(crmd.FirstGmlName) + ": " + crmd.FirstGmlName);
+            section.AddParagraph(nameof(crmd.SecondGmlName) + ": " + crmd.SecondGmlName);
+            section.AddParagraph(nameof(crmd.AnalysisDate) + ": " + crmd.AnalysisDate + ", " + nameof(crmd.AnalyzerVersion) + ": " + crmd.AnalyzerVersion);
+            Table table = NewTable("Obiekt|5cm", nameof(PorownanieGML.ComparasionItem.ValuesComparasion) + "|3.5cm", nameof(PorownanieGML.DeepCompareItem.FirstValue) + "|4cm", nameof(PorownanieGML.DeepCompareItem.SecondValue) + "|4cm");
             foreach (var kvp in crmd.ComparasionResult)
             {
                 PorownanieGML.ComparasionItem item = kvp.Value;
                 if (item.FirstSetItem.Count == 0 || item.SecondSetItem.Count == 0)
                 {
-                    AddRow(table, kvp.Key, item.FirstSetItem.Count == 0 ? "tylko w pliku 2" : "tylko w pliku 1", "", "");
+                    AddRow(table, kvp.Key, item.FirstSetItem.Count == 0 ? nameof(item.SecondSetItem) : nameof(item.FirstSetItem), "", "");
                     continue;
                 }
                 foreach (var value in item.ValuesComparasion.Where(v => v.Value.IsEqual != true))
