@@ -58,6 +58,8 @@ namespace ModelJakosci
             if (szablon != null)
             {
                 foreach (SzablonPoz poz in szablon.Values) szablonBindingList.Add(new SzablonBindingListPoz(poz));
+                // The previous setup's combo column would stay beside the regenerated columns.
+                exDataGridView.Columns.Clear();
                 exDataGridView.DataSource = szablonBindingList;
 
                 // usunięcie domyślnej kolumny

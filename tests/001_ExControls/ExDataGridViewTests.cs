@@ -96,5 +96,24 @@ namespace ExControlsTests
                     .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value).ToArray()).ToArray());
             }
         }
+        [Fact]
+        public void SelectedCellShowsItsText()
+        {
+            using (Form form = new Form())
+            {
+                Grid grid = new Grid();
+                form.Controls.Add(grid);
+                form.Show();
+                grid.ChangeDataSource(new BindingSource(new ExBindingList<Parcel>(new List<Parcel> { new Parcel("1", "Kowalska", 10) }), null), true);
+                grid.CurrentCell = grid.Rows[0].Cells["Owner"];
+                var bounds = grid.GetCellDisplayRectangle(grid.Columns["Owner"].Index, 0, false);
+                using (var bitmap = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                {
+                    grid.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+                    var back = bitmap.GetPixel(bounds.Right - 3, bounds.Bottom - 3);
+                    Assert.Contains(Enumerable.Range(bounds.Left, bounds.Width / 2), x => bitmap.GetPixel(x, bounds.Top + bounds.Height / 2) != back);
+                }
+            }
+        }
     }
 }

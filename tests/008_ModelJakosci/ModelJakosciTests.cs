@@ -173,6 +173,34 @@ namespace ModelJakosciTests
         }
 
         [Fact]
+        public void EditorOpensATemplateAfterNew()
+        {
+            string plik = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".mjs");
+            // The editor asks before New and tells after Save; a timer answers Yes and closes the note.
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            using (var form = new FormEdytorSzablonow(null))
+            {
+                timer.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f != form).ToList()
+                    .ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.Yes);
+                timer.Start();
+                form.Show();
+                Call(form, "ToolStripButtonNowy_Click", null, EventArgs.Empty);
+                Call(form, "SaveAs", plik);
+                int rows = ((System.Windows.Forms.DataGridView)form.Controls.Find("exDataGridView", true)[0]).Rows.Count;
+                Call(form, "Open", plik);
+                Call(form, "Open", plik);
+                Assert.True(rows > 1000);
+                Assert.Equal(rows, ((System.Windows.Forms.DataGridView)form.Controls.Find("exDataGridView", true)[0]).Rows.Count);
+            }
+            File.Delete(plik);
+        }
+
+        static void Call(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        [Fact]
         public void WczytajBledyReadsTheRowsOfTheSchemasRange()
         {
             var connectionParams = new ConnectionParams(
