@@ -1,15 +1,21 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using MigracjaDanych;
 using ModelJakosci;
+using PeldaNex;
+using PorownanieGML;
+using Raporty;
 using SytaVio;
 
 namespace Host
 {
     /// <summary>
-    /// Does the host program's part for the two dialogs: makes a Manager (from a GML file when one
-    /// is given) and opens the migration dialog ("migracja") or the quality-model dialog ("mj").
-    /// Usage: Host.exe migracja|mj [file.gml]
+    /// Does the host program's part for the dialogs and reports: makes a Manager (from a GML file
+    /// when one is given) and opens the migration dialog ("migracja") or the quality-model dialog
+    /// ("mj"), writes the error report by object with the filter chosen in FormRaport ("raport"), or
+    /// compares two files to CSV, JSON and PDF ("porownanie").
+    /// Usage: Host.exe migracja|mj [file.gml] | raport file.gml out.pdf | porownanie a.gml b.gml out
     /// </summary>
     static class Program
     {
@@ -21,6 +27,21 @@ namespace Host
             if (args.Length > 0 && args[0] == "mj")
             {
                 Application.Run(new FormModelJakosci(new MJManager(manager)));
+            }
+            else if (args.Length > 2 && args[0] == "raport")
+            {
+                // The dialog writes the chosen filter into the one it is given.
+                RaportFilter filter = new RaportFilter();
+                new FormRaport(filter).ShowDialog();
+                File.WriteAllBytes(args[2], new RaportFactory(manager, filter).CreateErrorRaportByObject().ToArray());
+            }
+            else if (args.Length > 3 && args[0] == "porownanie")
+            {
+                GMLComparer comparer = new GMLComparer(manager, new Manager(args[2]));
+                comparer.DeepCompare();
+                comparer.SaveToCSV(args[3] + ".csv", true);
+                comparer.SaveToJSON(args[3] + ".json", true);
+                new RaportProvider(manager).SaveComparasionResult(args[3] + ".pdf", comparer.GetResultWithMetadata());
             }
             else
             {
