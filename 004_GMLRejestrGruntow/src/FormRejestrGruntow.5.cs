@@ -432,7 +432,7 @@ namespace GMLRejestrGruntow
             this.toolStripStatusLabel.Text = "Generowanie statystyki...";
             this.statusStrip.Refresh();
             var g = new AsyncRaportGenerator(this.manager);
-            Task t = g.GenerujRaportStatystyczny(RaportModelJakosci.BRAK, filepath, this.aplikacja, this.wersja, null, null, null, true, false, false, false);
+            Task t = g.GenerujRaportStatystyczny(RaportModelJakosci.Wszystko, filepath, this.aplikacja, this.wersja, null, null, null, true, false, false, false);
             while (!t.IsCompleted)
                 Application.DoEvents();
             this.toolStripStatusLabel.Text = "OK";
@@ -665,13 +665,14 @@ namespace GMLRejestrGruntow
 
         /// <summary>
         /// Can be reached from report progress events, so the update goes through InvokeIfRequired.
-        /// The percentage must lie within the bar's current Minimum..Maximum, which Raport_Progress
-        /// may have changed.
+        /// Raport_Progress may have left another Maximum, so it is set back to 100 before the
+        /// percentage, as Render_Progress does.
         /// </summary>
         public void ProgressBar(int percentage)
         {
             this.InvokeIfRequired(value =>
             {
+                this.toolStripStatusProgressBar.Maximum = 100;
                 this.toolStripStatusProgressBar.Value = value;
             }, percentage);
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -16,6 +17,7 @@ using SytaVio.EGiB.PrawaDoNieruchomosci;
 using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.GML;
 using SytaVio.ModelPodstawowy;
+using Tests.Raporty;
 using Xunit;
 
 namespace GMLRejestrGruntowTests
@@ -179,6 +181,41 @@ namespace GMLRejestrGruntowTests
             }
 
             Assert.Equal(new[] { true, true, true, true }, adverts);
+        }
+
+        [Fact]
+        public void StatisticsCountTheErrorsTheRegisterHolds()
+        {
+            manager.Bledy.Add(new Blad(28002, d102, "idDzialki", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Krytyczny, "s"));
+            manager.Bledy.Add(new Blad(1234, d102, "geometria", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Krytyczny, "s"));
+            manager.Bledy.Add(new Blad(1567, d300, "geometria", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Istotny, "s"));
+            string pdf = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + " statystyka.pdf");
+
+            Invoke(form, "GenerujStatystyke", pdf);
+
+            string text = RaportyTests.Run("pdftotext", "-layout \"" + pdf + "\" -");
+            Assert.Matches(@"EGB_DzialkaEwidencyjna\s+3\s+Krytyczny: 2, Istotny: 1", text);
+        }
+
+        [Fact]
+        public void LandUseSummaryOfAllUnitsAfterTheStatementOfAllUnitsNamesTheParcels()
+        {
+            form.Show();
+            // The statement leaves the progress bar at its own Maximum (Raport_Progress), below
+            // the summary's percentages. It then opens its PDF, which has no viewer here.
+            try
+            {
+                Invoke(form, "RaportWypisAll");
+            }
+            catch (TargetInvocationException e) when (e.InnerException is Win32Exception)
+            {
+            }
+            string pdf = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + " klasoużytki.pdf");
+
+            Invoke(form, "GenerujZestawienieKlasouzytkow", pdf);
+
+            string text = RaportyTests.Run("pdftotext", "\"" + pdf + "\" -");
+            Assert.All(new[] { "101/1", "102", "205/3", "300" }, nr => Assert.Contains("0101_1.0001." + nr, text));
         }
 
         [Fact]

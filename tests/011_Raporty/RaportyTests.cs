@@ -79,7 +79,7 @@ namespace Tests.Raporty
                 podstawaPrawnaUtworzeniaWersjiObiektu_nilReason: null, podstawaPrawnaUsunieciaObiektu: null, dokument2: null);
         }
 
-        private static string Run(string program, string args)
+        internal static string Run(string program, string args)
         {
             var psi = new ProcessStartInfo(program, args) { RedirectStandardOutput = true, UseShellExecute = false };
             using (var p = Process.Start(psi))
