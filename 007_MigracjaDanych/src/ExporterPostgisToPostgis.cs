@@ -4,7 +4,6 @@ using System.Linq;
 using Npgsql;
 using NpgsqlTypes;
 using SytaVio;
-using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
@@ -38,7 +37,7 @@ namespace MigracjaDanych
             long id_podstawaPrawnaUtworzeniaWersjiObiektu = GetNextId(npgsqlConnection, "podstawaprawnautworzenia", schema);
             long id_podstawaPrawnaUsunieciaObiektu = GetNextId(npgsqlConnection, "podstawaprawnausunieciao", schema);
             long id_dokument2 = GetNextId(npgsqlConnection, "dokument2", schema);
-            long id_lokalizacjaObrebu = GetNextId(npgsqlConnection, "lokalizacjaobrebu", schema);
+            var linkIds = FeatureTable.Links.Select(l => l.Table).Distinct().ToDictionary(t => t, t => GetNextId(npgsqlConnection, t, schema));
 
             int count = featureCollection.Count, counter = 0;
             foreach (FeatureMember featureMember in featureCollection.Values)
@@ -76,20 +75,19 @@ namespace MigracjaDanych
                 {
                     log.Append(ToPostgisEGB_OgolnyObiektRelations(npgsqlConnection, eGB_OgolnyObiekt, ref id_podstawaPrawnaUtworzeniaWersjiObiektu, ref id_podstawaPrawnaUsunieciaObiektu, ref id_dokument2, migrateMode, schema));
                 }
-                if (featureMember is EGB_ObrebEwidencyjny obreb)
+                foreach (var link in FeatureTable.Links.Where(l => l.Owner.IsInstanceOfType(featureMember)))
                 {
-                    string jednostka = migrateMode ? obreb.LokalizacjaObrebu_relation?.Id : obreb.LokalizacjaObrebu?.Id;
-                    if (jednostka != null)
+                    foreach (string id in link.Ids(featureMember, migrateMode))
                     {
                         using (var npgsqlCommand = new NpgsqlCommand())
                         {
                             npgsqlCommand.Connection = npgsqlConnection;
                             npgsqlCommand.CommandType = CommandType.Text;
-                            npgsqlCommand.CommandText = string.Format("insert into \"{0}\".\"lokalizacjaobrebu\" (\"id\", \"egb_jednostkaewid\", \"egb_obrebewid\") values (@id, @egb_jednostkaewid, @egb_obrebewid)", QuoteIdentifier(schema));
-                            AddNpgsqlParameter(npgsqlCommand, "id", NpgsqlDbType.Integer, id_lokalizacjaObrebu++);
-                            AddNpgsqlParameter(npgsqlCommand, "egb_jednostkaewid", NpgsqlDbType.Text, jednostka);
-                            AddNpgsqlParameter(npgsqlCommand, "egb_obrebewid", NpgsqlDbType.Text, obreb.Id);
-                            log.Append(Update(npgsqlCommand, obreb));
+                            npgsqlCommand.CommandText = string.Format("insert into \"{0}\".\"{1}\" (\"id\", \"{2}\", \"{3}\") values (@id, @owner, @target)", QuoteIdentifier(schema), link.Table, link.OwnerColumn, link.TargetColumn);
+                            AddNpgsqlParameter(npgsqlCommand, "id", NpgsqlDbType.Integer, linkIds[link.Table]++);
+                            AddNpgsqlParameter(npgsqlCommand, "owner", NpgsqlDbType.Text, featureMember.Id);
+                            AddNpgsqlParameter(npgsqlCommand, "target", NpgsqlDbType.Text, id);
+                            log.Append(Update(npgsqlCommand, featureMember));
                         }
                     }
                 }

@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Data.SQLite;
 using System.Linq;
 using SytaVio;
-using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
@@ -37,7 +36,7 @@ namespace MigracjaDanych
             long id_podstawaPrawnaUtworzeniaWersjiObiektu = GetNextId(sqLiteConnection, "podstawaprawnautworzenia");
             long id_podstawaPrawnaUsunieciaObiektu = GetNextId(sqLiteConnection, "podstawaprawnausunieciao");
             long id_dokument2 = GetNextId(sqLiteConnection, "dokument2");
-            long id_lokalizacjaObrebu = GetNextId(sqLiteConnection, "lokalizacjaobrebu");
+            var linkIds = FeatureTable.Links.Select(l => l.Table).Distinct().ToDictionary(t => t, t => GetNextId(sqLiteConnection, t));
 
             int count = featureCollection.Count, counter = 0;
             foreach (FeatureMember featureMember in featureCollection.Values)
@@ -84,20 +83,19 @@ namespace MigracjaDanych
                 {
                     log.Append(ToSpatialiteEGB_OgolnyObiektRelations(sqLiteConnection, eGB_OgolnyObiekt, ref id_podstawaPrawnaUtworzeniaWersjiObiektu, ref id_podstawaPrawnaUsunieciaObiektu, ref id_dokument2, migrateMode));
                 }
-                if (featureMember is EGB_ObrebEwidencyjny obreb)
+                foreach (var link in FeatureTable.Links.Where(l => l.Owner.IsInstanceOfType(featureMember)))
                 {
-                    string jednostka = migrateMode ? obreb.LokalizacjaObrebu_relation?.Id : obreb.LokalizacjaObrebu?.Id;
-                    if (jednostka != null)
+                    foreach (string id in link.Ids(featureMember, migrateMode))
                     {
                         using (var sqLiteCommand = new SQLiteCommand())
                         {
                             sqLiteCommand.Connection = sqLiteConnection;
                             sqLiteCommand.CommandType = CommandType.Text;
-                            sqLiteCommand.CommandText = "insert into \"lokalizacjaobrebu\" (\"id\", \"egb_jednostkaewid\", \"egb_obrebewid\") values (@id, @egb_jednostkaewid, @egb_obrebewid)";
-                            AddSQLiteParameter(sqLiteCommand, "id", DbType.Int64, id_lokalizacjaObrebu++);
-                            AddSQLiteParameter(sqLiteCommand, "egb_jednostkaewid", DbType.String, jednostka);
-                            AddSQLiteParameter(sqLiteCommand, "egb_obrebewid", DbType.String, obreb.Id);
-                            log.Append(Update(sqLiteCommand, obreb));
+                            sqLiteCommand.CommandText = string.Format("insert into \"{0}\" (\"id\", \"{1}\", \"{2}\") values (@id, @owner, @target)", link.Table, link.OwnerColumn, link.TargetColumn);
+                            AddSQLiteParameter(sqLiteCommand, "id", DbType.Int64, linkIds[link.Table]++);
+                            AddSQLiteParameter(sqLiteCommand, "owner", DbType.String, featureMember.Id);
+                            AddSQLiteParameter(sqLiteCommand, "target", DbType.String, id);
+                            log.Append(Update(sqLiteCommand, featureMember));
                         }
                     }
                 }

@@ -60,6 +60,136 @@ namespace MigracjaDanych
             new KeyValuePair<string, string>("bt:KR_Opis", "kr_opis")
         };
 
+        /// <summary>
+        /// The link tables that ClearDb names (beside podstawaprawnautworzenia,
+        /// podstawaprawnausunieciao and dokument2, which the general object's code writes): table,
+        /// class that holds the link and its member, "A.B" for member B of the value object in A.
+        /// </summary>
+        internal static readonly List<Link> Links = new[]
+        {
+            ("adresbudynku", "EGB_Budynek", "AdresBudynku"), ("adresdokoresgrupy", "EGB_PodmiotGrupowy", "AdresDoKoresGrupy"),
+            ("adresdokoresinstytucji", "EGB_Instytucja", "AdresDoKoresInstytucji"), ("adresdokoresosobyfiz", "EGB_OsobaFizyczna", "AdresDoKoresOsobyFiz"),
+            ("adresdokoreszarzwspolgr", "EGB_ZarzadSpolkiWspolnotyGruntowej", "AdresDoKoresZarzWspolGr"), ("adresdzialki", "EGB_DzialkaEwidencyjna", "AdresDzialki"),
+            ("adresinstytucji", "EGB_Instytucja", "AdresInstytucji"), ("adreslokalu", "EGB_LokalSamodzielny", "AdresLokalu"),
+            ("adresosobyfizycznej", "EGB_OsobaFizyczna", "AdresOsobyFizycznej"), ("adrespodmiotugrupowego", "EGB_PodmiotGrupowy", "AdresPodmiotuGrupowego"),
+            ("adreszarzwspolgr", "EGB_ZarzadSpolkiWspolnotyGruntowej", "AdresZarzWspolGr"), ("budynekobjetydzierzawa", "EGB_Dzierzawa", "BudynekObjetyDzierzawa"),
+            ("budynekzelementamitrwale", "EGB_ObiektTrwaleZwiazanyZBudynkiem", "BudynekZElementamiTrwaleZwiazanymi"),
+            ("budynekzwyodrebnionymblo", "EGB_BlokBudynku", "BudynekZWyodrebnionymBlokiemBudynku"),
+            ("budynekzwyodrebnionymlok", "EGB_LokalSamodzielny", "BudynekZWyodrebnionymLokalem"),
+            ("czescdzialkiobjetadzierz", "EGB_Dzierzawa", "CzescDzialkiObjetaDzierzawa"), ("dokument1", "EGB_Zmiana", "Dokument1"),
+            ("dzialkaobjetadzierzawa", "EGB_Dzierzawa", "DzialkaObjetaDzierzawa"), ("dzialkazabudowanabudynki", "EGB_Budynek", "DzialkaZabudowanaBudynkiem"),
+            ("instytucja", "EGB_PodmiotGrupowy", "Instytucja"), ("jrdlabudynku", "EGB_Budynek", "JRdlaBudynku"),
+            ("jrdlalokalu", "EGB_LokalSamodzielny", "JRdlaLokalu"), ("jrg2", "EGB_DzialkaEwidencyjna", "Jrg2"),
+            ("jrgzwiazanazjrb", "EGB_JednostkaRejestrowaBudynkow", "JRGZwiazanaZJRB"), ("jrgzwiazanazjrl", "EGB_JednostkaRejestrowaLokali", "JRGZwiazanaZJRL"),
+            ("klasouzytekwgranicachdzi", "EGB_DzialkaEwidencyjna", "KlasouzytekWGranicachDzialki"), ("lokalizacjaarkusza", "EGB_ArkuszEwidencyjny", "LokalizacjaArkusza"),
+            ("lokalizacjadzialki1", "EGB_DzialkaEwidencyjna", "LokalizacjaDzialki1"), ("lokalizacjadzialki2", "EGB_DzialkaEwidencyjna", "LokalizacjaDzialki2"),
+            ("lokalizacjajrb", "EGB_JednostkaRejestrowaBudynkow", "LokalizacjaJRB"), ("lokalizacjajrg", "EGB_JednostkaRejestrowaGruntow", "LokalizacjaJRG"),
+            ("lokalizacjajrl", "EGB_JednostkaRejestrowaLokali", "LokalizacjaJRL"), ("lokalizacjakonturu", "EGB_KonturKlasyfikacyjny", "LokalizacjaKonturu"),
+            ("lokalizacjaobrebu", "EGB_ObrebEwidencyjny", "LokalizacjaObrebu"),
+            ("lokalizacjapomieszczenia", "EGB_PomieszczeniePrzynalezneDoLokalu", "LokalizacjaPomieszczeniaPrzynaleznego"),
+            ("lokalizacjauzytku", "EGB_KonturUzytkuGruntowego", "LokalizacjaUzytku"), ("lokalobjetydzierzawa", "EGB_Dzierzawa", "LokalObjetyDzierzawa"),
+            ("malzenstwo3", "EGB_PodmiotGrupowy", "Malzenstwo3"), ("nieruchomoscwspolnadlalo", "EGB_JednostkaRejestrowaLokali", "NieruchomoscWspolnaDlaLokalu"),
+            ("operattechniczny", "EGB_Zmiana", "OperatTechniczny"), ("osobafizyczna1", "EGB_ZarzadSpolkiWspolnotyGruntowej", "OsobaFizyczna1"),
+            ("osobafizyczna2", "EGB_Malzenstwo", "OsobaFizyczna2"), ("osobafizyczna3", "EGB_Malzenstwo", "OsobaFizyczna3"),
+            ("osobafizyczna4", "EGB_PodmiotGrupowy", "OsobaFizyczna4"), ("pomieszczenieprzynal2", "EGB_LokalSamodzielny", "PomieszczeniePrzynalezne2"),
+            ("przedmiotudzialudzierzaw", "EGB_UdzialDzierzawy", "PrzedmiotUdzialuDzierzawy"),
+            ("punktgranicyarkusza", "EGB_ArkuszEwidencyjny", "PunktGranicyArkusza"), ("punktgranicydzialki", "EGB_DzialkaEwidencyjna", "PunktGranicyDzialki"),
+            ("punktgranicyjednostkiew", "EGB_JednostkaEwidencyjna", "PunktGranicyJednostkiEwidencyjnej"), ("punktgranicyobrebu", "EGB_ObrebEwidencyjny", "PunktGranicyObrebu"),
+            ("udzialgospniersplubjst", "EGB_UdzialWlasnosci", "UdzialGospNierSPLubJST"), ("udzialwewladaniugruntem", "EGB_UdzialWlasnosci", "UdzialWeWladaniuGruntem"),
+            ("udzialwnieruchomosciwsp", "EGB_UdzialWlasnosci", "UdzialWNieruchomosciWspolnej"), ("udzialzwiazany", "EGB_UdzialWlasnosci", "UdzialZwiazany"),
+            ("wspolnotagruntowa", "EGB_ZarzadSpolkiWspolnotyGruntowej", "WspolnotaGruntowa"), ("zalacznikdokumentu", "BT_Dokument", "ZalacznikDokumentu")
+        }.Concat(new[]
+        {
+            ("podmiotudzialudzierzawy", "EGB_UdzialDzierzawy", "PodmiotUdzialuDzierzawy"), ("podmiotudzialugz", "EGB_UdzialGospodarowaniaNieruchomosciaSPLubJST", "PodmiotUdzialuGZ"),
+            ("podmiotudzialuwewladaniu", "EGB_UdzialWeWladaniuNieruchomosciaSPLubJST", "PodmiotUdzialuWeWladaniu"), ("podmiotudzialuwlasnosci", "EGB_UdzialWlasnosci", "PodmiotUdzialuWlasnosci")
+        }.SelectMany(l => new[] { "OsobaFizyczna5", "Malzenstwo4", "PodmiotGrupowy1", "Instytucja3" }.Select(m => (l.Item1, l.Item2, l.Item3 + "." + m)))).Concat(new[]
+        {
+            ("przedmiotudzialugz1", "EGB_UdzialGospodarowaniaNieruchomosciaSPLubJST", "PrzedmiotUdzialuGZ1"),
+            ("przedmiotudzialuwladania", "EGB_UdzialWeWladaniuNieruchomosciaSPLubJST", "PrzedmiotUdzialuWladania"), ("przedmiotudzialuwlasnosc", "EGB_UdzialWlasnosci", "PrzedmiotUdzialuWlasnosci")
+        }.SelectMany(l => new[] { "Jrg", "Jrb", "Jrl" }.Select(m => (l.Item1, l.Item2, l.Item3 + "." + m)))).Select(l => new Link(l.Item1, l.Item2, l.Item3)).ToList();
+
+        /// <summary>
+        /// One link of a class: a row of its table holds "id", the holder's id in the column named
+        /// after the holder's table and the linked object's id in the column named after the linked
+        /// class's table (after the link table, where the two are one table).
+        /// </summary>
+        internal class Link
+        {
+            public string Table { get; }
+            public Type Owner { get; }
+            public string OwnerColumn { get; }
+            public string TargetColumn { get; }
+            private readonly string[] path;
+
+            public Link(string table, string owner, string member)
+            {
+                Table = table;
+                Owner = typeof(FeatureMember).Assembly.GetTypes().Single(t => t.Name == owner && typeof(FeatureMember).IsAssignableFrom(t));
+                path = member.Split('.');
+                Type type = path.Aggregate(Owner, (holder, name) => Property(holder, name).PropertyType);
+                string ownerTable = TableOf(Owner), targetTable = TableOf(type.IsGenericType ? type.GetGenericArguments()[0] : type);
+                OwnerColumn = ownerTable;
+                TargetColumn = targetTable == ownerTable ? table : targetTable;
+            }
+
+            private static string TableOf(Type type)
+            {
+                return Tables.Single(t => t.Key.EndsWith(":" + type.Name)).Value;
+            }
+
+            private static PropertyInfo Property(Type type, string name)
+            {
+                return type.GetProperties().First(p => p.Name == name);
+            }
+
+            /// <summary>
+            /// The ids that the feature links to: those of the linked objects, or in migrateMode
+            /// those of its _relation members, as a feature read from GML holds them.
+            /// </summary>
+            public List<string> Ids(FeatureMember featureMember, bool migrateMode)
+            {
+                object holder = featureMember;
+                foreach (string name in path.Take(path.Length - 1))
+                {
+                    holder = holder == null ? null : Property(holder.GetType(), name).GetValue(holder);
+                }
+                object value = holder == null ? null : Property(holder.GetType(), path.Last() + (migrateMode ? "_relation" : "")).GetValue(holder);
+                var values = value is System.Collections.IEnumerable list ? list.Cast<object>() : new[] { value };
+                return values.Select(v => v is Relation relation ? relation.Id : (v as FeatureMember)?.Id).Where(id => id != null).ToList();
+            }
+
+            /// <summary>
+            /// Adds a link to the given id to the feature's _relation member, as reading GML does; a
+            /// value object that holds it is made where the feature has none.
+            /// </summary>
+            public void Add(FeatureMember featureMember, string id)
+            {
+                object holder = featureMember;
+                foreach (string name in path.Take(path.Length - 1))
+                {
+                    var property = Property(holder.GetType(), name);
+                    if (property.GetValue(holder) == null)
+                    {
+                        var constructor = property.PropertyType.GetConstructors().First(c => c.GetParameters().All(p => p.HasDefaultValue));
+                        property.SetValue(holder, constructor.Invoke(constructor.GetParameters().Select(p => p.DefaultValue).ToArray()));
+                    }
+                    holder = property.GetValue(holder);
+                }
+                var relationProperty = Property(holder.GetType(), path.Last() + "_relation");
+                var relation = new Relation("urn:pzgik:id:" + id);
+                if (relationProperty.PropertyType == typeof(Relation))
+                {
+                    relationProperty.SetValue(holder, relation);
+                }
+                else
+                {
+                    var relations = (List<Relation>)relationProperty.GetValue(holder) ?? new List<Relation>();
+                    relations.Add(relation);
+                    relationProperty.SetValue(holder, relations);
+                }
+            }
+        }
+
         internal enum Kind { Text, Integer, Bigint, Double, Boolean, Timestamp, Area, Geometry }
 
         internal class Cell

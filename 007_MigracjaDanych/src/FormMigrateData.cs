@@ -716,7 +716,7 @@ namespace MigracjaDanych
 
         private void Status(string status)
         {
-            toolStripStatusLabel.Text = status;
+            this.InvokeIfRequired(value => { toolStripStatusLabel.Text = value; }, status);
         } // Status
 
         private void ProgressBar(int percentage)

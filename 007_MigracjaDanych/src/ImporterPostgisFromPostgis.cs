@@ -4,7 +4,6 @@ using System.Linq;
 using Npgsql;
 using NpgsqlTypes;
 using SytaVio;
-using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.GML;
 
@@ -54,30 +53,28 @@ namespace MigracjaDanych
             {
                 FromPostgis_OgolnyObiektMigrateRealtions(npgsqlConnection, eGB_OgolnyObiekt, schema);
             }
-            using (var npgsqlCommand = new NpgsqlCommand())
+            foreach (var link in FeatureTable.Links)
             {
-                npgsqlCommand.Connection = npgsqlConnection;
-                npgsqlCommand.CommandType = CommandType.Text;
-                npgsqlCommand.CommandText = string.Format("select * from \"{0}\".\"lokalizacjaobrebu\"", EscapeIdentifier(schema));
-                using (var npgsqlDataReader = npgsqlCommand.ExecuteReader())
+                using (var npgsqlCommand = new NpgsqlCommand())
                 {
-                    while (npgsqlDataReader.Read())
+                    npgsqlCommand.Connection = npgsqlConnection;
+                    npgsqlCommand.CommandType = CommandType.Text;
+                    npgsqlCommand.CommandText = string.Format("select \"{2}\", \"{3}\" from \"{0}\".\"{1}\"", EscapeIdentifier(schema), link.Table, link.OwnerColumn, link.TargetColumn);
+                    using (var npgsqlDataReader = npgsqlCommand.ExecuteReader())
                     {
-                        string jednostka = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
-                        string obreb = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_obrebewid")).ToString());
-                        if (obreb != null && featureCollection[obreb] is EGB_ObrebEwidencyjny obrebEwidencyjny && jednostka != null)
+                        while (npgsqlDataReader.Read())
                         {
-                            obrebEwidencyjny.LokalizacjaObrebu_relation = new Relation("urn:pzgik:id:" + jednostka);
-                            if (featureCollection[jednostka] is EGB_JednostkaEwidencyjna jednostkaEwidencyjna)
+                            string owner = ParseString(npgsqlDataReader.GetValue(0).ToString()), target = ParseString(npgsqlDataReader.GetValue(1).ToString());
+                            if (owner != null && target != null && featureCollection[owner] is FeatureMember feature && link.Owner.IsInstanceOfType(feature))
                             {
-                                obrebEwidencyjny.LokalizacjaObrebu = jednostkaEwidencyjna;
-                                obrebEwidencyjny.OutgoingRelations.Add(jednostkaEwidencyjna);
-                                jednostkaEwidencyjna.IncomingRelations.Add(obrebEwidencyjny);
+                                link.Add(feature, target);
                             }
                         }
                     }
                 }
             }
+            // The links become objects as after reading GML.
+            new Manager { FeatureCollection = featureCollection }.ResolveRelations();
 
             if (listaObrebow != null)
             {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.Linq;
 using SytaVio;
-using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.OgolnyObiekt;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
@@ -55,30 +54,28 @@ namespace MigracjaDanych
             {
                 FromSpatialite_OgolnyObiektMigrateRealtions(sqLiteConnection, eGB_OgolnyObiekt);
             }
-            using (SQLiteCommand sqlCommand = new SQLiteCommand())
+            foreach (var link in FeatureTable.Links)
             {
-                sqlCommand.Connection = sqLiteConnection;
-                sqlCommand.CommandType = CommandType.Text;
-                sqlCommand.CommandText = "select \"egb_jednostkaewid\", \"egb_obrebewid\" from \"lokalizacjaobrebu\"";
-                using (SQLiteDataReader sqLiteDataReader = sqlCommand.ExecuteReader())
+                using (SQLiteCommand sqlCommand = new SQLiteCommand())
                 {
-                    while (sqLiteDataReader.Read())
+                    sqlCommand.Connection = sqLiteConnection;
+                    sqlCommand.CommandType = CommandType.Text;
+                    sqlCommand.CommandText = string.Format("select \"{1}\", \"{2}\" from \"{0}\"", link.Table, link.OwnerColumn, link.TargetColumn);
+                    using (SQLiteDataReader sqLiteDataReader = sqlCommand.ExecuteReader())
                     {
-                        string jednostka = ParseString(sqLiteDataReader.GetValue(sqLiteDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
-                        string obreb = ParseString(sqLiteDataReader.GetValue(sqLiteDataReader.GetOrdinal("egb_obrebewid")).ToString());
-                        if (obreb != null && featureCollection[obreb] is EGB_ObrebEwidencyjny obrebEwidencyjny && jednostka != null)
+                        while (sqLiteDataReader.Read())
                         {
-                            obrebEwidencyjny.LokalizacjaObrebu_relation = new Relation("urn:pzgik:id:" + jednostka);
-                            if (featureCollection[jednostka] is EGB_JednostkaEwidencyjna jednostkaEwidencyjna)
+                            string owner = ParseString(sqLiteDataReader.GetValue(0).ToString()), target = ParseString(sqLiteDataReader.GetValue(1).ToString());
+                            if (owner != null && target != null && featureCollection[owner] is FeatureMember feature && link.Owner.IsInstanceOfType(feature))
                             {
-                                obrebEwidencyjny.LokalizacjaObrebu = jednostkaEwidencyjna;
-                                obrebEwidencyjny.OutgoingRelations.Add(jednostkaEwidencyjna);
-                                jednostkaEwidencyjna.IncomingRelations.Add(obrebEwidencyjny);
+                                link.Add(feature, target);
                             }
                         }
                     }
                 }
             }
+            // The links become objects as after reading GML.
+            new Manager { FeatureCollection = featureCollection }.ResolveRelations();
 
             if (listaObrebow != null)
             {

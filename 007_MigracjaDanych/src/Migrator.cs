@@ -273,9 +273,9 @@ namespace MigracjaDanych
                 var log = importerSpatialite.FromSpatialite(connection, ref feature, out int countAll, listaObiektow, false, null, listaObrebow);
                 importerSpatialite.FeatureImported -= FeatureProcessed;
                 FireNotice("Zaimportowano obiektów: " + feature.Count.ToString());
-                // The imported collection replaces the Manager's collection whatever wyczyscDane
-                // says, and is then checked for errors.
-                manager.FeatureCollection = feature;
+                // The imported objects join the Manager's collection, emptied above when
+                // wyczyscDane is set, which is then checked for errors.
+                manager.FeatureCollection.AddRange(feature);
                 FireNotice("Zaimportowano obiektów: " + manager.FeatureCount.ToString());
                 manager.CheckForErrors(false);
 
@@ -309,7 +309,7 @@ namespace MigracjaDanych
                 // checking holds no database connection open.
                 connection.Close();
 
-                manager.FeatureCollection = featureCollection;
+                manager.FeatureCollection.AddRange(featureCollection);
                 FireNotice("Zaimportowano obiektów: " + manager.FeatureCount.ToString());
                 manager.CheckForErrors(false);
 

@@ -7,7 +7,9 @@ using MigracjaDanych;
 using Npgsql;
 using Resources.Properties;
 using SytaVio;
+using SytaVio.EGiB.DanePodmiotowe;
 using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.EGiB.PrawaDoNieruchomosci;
 using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
@@ -86,6 +88,44 @@ namespace MigracjaDanychTests
             return manager;
         }
 
+        /// <summary>A feature of the given table with the least it takes: an id (and a parcel its number).</summary>
+        static FeatureMember Feature(string table, string id)
+        {
+            object Value(string column) => column == "lokalnyid" || column == "gmlid" || column == "iddzialki" ? id : column == "przestrzennazw" ? "PL" : null;
+            return FeatureTable.Get((List<string>)null).Single(t => t.TableName == table).Create(new Importer(), Value, column => null);
+        }
+
+        /// <summary>
+        /// NewManager's objects with a second precinct, a land unit, a parcel in each precinct (the
+        /// first in the land unit, bounded by the point), a building on the first parcel and a share
+        /// of an institution in the land unit.
+        /// </summary>
+        static Manager NewLinkedManager()
+        {
+            var manager = NewManager();
+            var jednostka = manager.FeatureCollection.Values.OfType<EGB_JednostkaEwidencyjna>().Single();
+            var obreb2 = new EGB_ObrebEwidencyjny("OB2", null, new BT_Identyfikator("141201_1.0004", "PL.PZGiK.1", null),
+                new DateTime(2020, 1, 2), null, Square(20, 20), "141201_1.0004", jednostka, "Obręb 4", new List<EGB_PunktGraniczny>(), null);
+            var jrg = (EGB_JednostkaRejestrowaGruntow)Feature("egb_jednostkarejgru", "JRG1");
+            var dzialka = (EGB_DzialkaEwidencyjna)Feature("egb_dzialkaewid", "DZ1");
+            dzialka.LokalizacjaDzialki2 = manager.FeatureCollection.Values.OfType<EGB_ObrebEwidencyjny>().Single();
+            dzialka.Jrg2 = jrg;
+            dzialka.PunktGranicyDzialki = manager.FeatureCollection.Values.OfType<EGB_PunktGraniczny>().ToList();
+            var dzialka2 = (EGB_DzialkaEwidencyjna)Feature("egb_dzialkaewid", "DZ2");
+            dzialka2.LokalizacjaDzialki2 = obreb2;
+            var budynek = (EGB_Budynek)Feature("egb_budynek", "BU1");
+            budynek.DzialkaZabudowanaBudynkiem = new List<EGB_DzialkaEwidencyjna> { dzialka };
+            var instytucja = (EGB_Instytucja)Feature("egb_instytucja", "IN1");
+            var udzial = (EGB_UdzialWlasnosci)Feature("egb_udzialwlasnosci", "UW1");
+            udzial.PodmiotUdzialuWlasnosci = new EGB_Podmiot(instytucja3: instytucja);
+            udzial.PrzedmiotUdzialuWlasnosci = new EGB_JednostkaRejestrowa(jrg);
+            foreach (var feature in new FeatureMember[] { obreb2, jrg, dzialka, dzialka2, budynek, instytucja, udzial })
+            {
+                manager.FeatureCollection.Add(feature);
+            }
+            return manager;
+        }
+
         static void AssertSameFeatures(FeatureCollection expected, FeatureCollection actual)
         {
             Assert.Equal(expected.Keys.Cast<string>().OrderBy(k => k), actual.Keys.Cast<string>().OrderBy(k => k));
@@ -139,16 +179,39 @@ namespace MigracjaDanychTests
         }
 
         [Fact]
+        public void LinksGoToTheirTablesAndBack()
+        {
+            string fileName = NewSpatialite("a.sqlite");
+            var migrator = new Migrator(NewLinkedManager());
+            Assert.Equal("", migrator.EksportPostgreSQL(null, connectionParams, true).Text);
+            Assert.Equal("", migrator.EksportSpatialite(null, fileName, true).Text);
+
+            foreach (Action import in new Action[] { () => migrator.ImportPostgreSQL(null, connectionParams, true, null), () => migrator.ImportSpatialite(null, fileName, true, null) })
+            {
+                import();
+                var features = migrator.Manager.FeatureCollection.Values.Cast<FeatureMember>().ToList();
+                var dzialka = features.OfType<EGB_DzialkaEwidencyjna>().Single(d => d.IdDzialki == "DZ1");
+                Assert.Equal("141201_1.0003", dzialka.LokalizacjaDzialki2.IdObrebu);
+                Assert.Same(features.OfType<EGB_JednostkaRejestrowaGruntow>().Single(), dzialka.Jrg2);
+                Assert.Equal(5500000.25, dzialka.PunktGranicyDzialki.Single().Geometria.Pos.X);
+                Assert.Same(dzialka, features.OfType<EGB_Budynek>().Single().DzialkaZabudowanaBudynkiem.Single());
+                var udzial = features.OfType<EGB_UdzialWlasnosci>().Single();
+                Assert.Same(features.OfType<EGB_Instytucja>().Single(), udzial.PodmiotUdzialuWlasnosci.Instytucja3);
+                Assert.Same(dzialka.Jrg2, udzial.PrzedmiotUdzialuWlasnosci.Jrg);
+
+                var obreb4 = features.OfType<EGB_ObrebEwidencyjny>().Single(o => o.IdObrebu == "141201_1.0004");
+                var selected = migrator.Manager.GetFeatures(new List<string> { obreb4.Id });
+                Assert.Equal(new[] { "DZ2" }, selected.Values.OfType<EGB_DzialkaEwidencyjna>().Select(d => d.IdDzialki));
+            }
+        }
+
+        [Fact]
         public void EveryFeatureClassGoesToItsTableAndBack()
         {
             var manager = new Manager();
             foreach (var table in FeatureTable.Get((List<string>)null))
             {
-                // The least each class takes: an id (and a parcel its number).
-                string n = table.TableName;
-                object Value(string column) => column == "lokalnyid" || column == "gmlid" ? n
-                    : column == "przestrzennazw" ? "PL" : column == "iddzialki" ? "1.1" : null;
-                manager.FeatureCollection.Add(table.Create(new Importer(), Value, column => null));
+                manager.FeatureCollection.Add(Feature(table.TableName, table.TableName));
             }
             var expected = manager.FeatureCollection.Keys.Cast<string>().OrderBy(k => k).ToList();
             var migrator = new Migrator(manager);
@@ -216,12 +279,8 @@ namespace MigracjaDanychTests
         [Fact]
         public void FormMigratesToOneGmlFilePerPrecinct()
         {
-            var manager = NewManager();
-            var jednostka = manager.FeatureCollection.Values.OfType<EGB_JednostkaEwidencyjna>().Single();
-            manager.FeatureCollection.Add(new EGB_ObrebEwidencyjny("OB2", null, new BT_Identyfikator("141201_1.0004", "PL.PZGiK.1", null),
-                new DateTime(2020, 1, 2), null, Square(20, 20), "141201_1.0004", jednostka, "Obręb 4", new List<EGB_PunktGraniczny>(), null));
             string fileName = NewSpatialite("a.sqlite");
-            var migrator = new Migrator(manager);
+            var migrator = new Migrator(NewLinkedManager());
             migrator.EksportSpatialite(null, fileName, true);
             using (var form = new FormMigrateData(migrator))
             {
@@ -269,25 +328,49 @@ namespace MigracjaDanychTests
             {
                 new Migrator(NewManager()).EksportSpatialite(null, fileName, true);
             }
-            using (var form = new FormMigrateData(new Migrator(new Manager())))
+            Batch(new Migrator(new Manager()), files, "radioButtonMigrateToGML", "radioButtonSpatialite", "checkBoxPrzetwarzajWsadowo");
+
+            foreach (string fileName in files)
             {
-                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonMigrateToGML")).Checked = true;
-                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonSpatialite")).Checked = true;
+                Assert.True(File.Exists(fileName + ".gml"));
+            }
+        }
+
+        [Fact]
+        public void BatchImportKeepsEveryFile()
+        {
+            var files = new[] { NewSpatialite("1.sqlite"), NewSpatialite("2.sqlite") };
+            new Migrator(NewManager()).EksportSpatialite(null, files[0], true);
+            var manager = new Manager();
+            manager.FeatureCollection.Add(Feature("egb_budynek", "BU9"));
+            new Migrator(manager).EksportSpatialite(null, files[1], true);
+            var migrator = new Migrator(new Manager());
+
+            // Import is the form's first choice; batch before the store, as ticking batch turns GML on.
+            Batch(migrator, files, "checkBoxPrzetwarzajWsadowo", "radioButtonSpatialite");
+
+            Assert.Equal(NewManager().FeatureCollection.Keys.Cast<string>().Concat(manager.FeatureCollection.Keys.Cast<string>()).OrderBy(k => k),
+                migrator.Manager.FeatureCollection.Keys.Cast<string>().OrderBy(k => k));
+        }
+
+        /// <summary>Runs the form's batch over the Spatialite files, the given options ticked in turn.</summary>
+        static void Batch(Migrator migrator, string[] files, params string[] options)
+        {
+            using (var form = new FormMigrateData(migrator))
+            {
                 var batchFile = (BatchFile)Member(form, "batchFile");
                 foreach (string fileName in files)
                 {
                     batchFile.ListaPlikow.Add(new Plik(fileName));
                 }
-                ((System.Windows.Forms.CheckBox)Member(form, "checkBoxPrzetwarzajWsadowo")).Checked = true;
+                foreach (string option in options)
+                {
+                    Member(form, option).GetType().GetProperty("Checked").SetValue(Member(form, option), true);
+                }
 
                 Member(form, "StartMigrate");
 
                 Assert.All(batchFile.ListaPlikow, plik => Assert.True(plik.OK));
-            }
-
-            foreach (string fileName in files)
-            {
-                Assert.True(File.Exists(fileName + ".gml"));
             }
         }
     }
