@@ -20,6 +20,10 @@ using SytaVio.ModelPodstawowy;
 using Tests.Raporty;
 using Xunit;
 
+// Open forms and message boxes are one list for the whole process, which tests read and close:
+// the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GMLRejestrGruntowTests
 {
     /// <summary>

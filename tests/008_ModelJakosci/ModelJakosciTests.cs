@@ -180,7 +180,8 @@ namespace ModelJakosciTests
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             using (var form = new FormEdytorSzablonow(null))
             {
-                timer.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f != form).ToList()
+                timer.Tick += (sender, e) => System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>()
+                    .Where(f => f.GetType().DeclaringType == typeof(System.Windows.Forms.MessageBox)).ToList()
                     .ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.Yes);
                 timer.Start();
                 form.Show();
