@@ -26,8 +26,8 @@ namespace ExControls
             SizeF textSize = graphics.MeasureString(str, font);
 
             Color foreColor = cellStyle.ForeColor;
-            // Selected cells take the column's selection colour, or the cell style's where the column
-            // gives none, so the text stays readable on the selection background.
+            // Selected cells take the column's selection colour so the text stays readable on the
+            // selection background.
             if ((cellState & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected)
             {
                 foreColor = expandableColumn.InheritedStyle.SelectionForeColor; ;
