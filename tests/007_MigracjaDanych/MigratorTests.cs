@@ -119,7 +119,11 @@ namespace MigracjaDanychTests
             var udzial = (EGB_UdzialWlasnosci)Feature("egb_udzialwlasnosci", "UW1");
             udzial.PodmiotUdzialuWlasnosci = new EGB_Podmiot(instytucja3: instytucja);
             udzial.PrzedmiotUdzialuWlasnosci = new EGB_JednostkaRejestrowa(jrg);
-            foreach (var feature in new FeatureMember[] { obreb2, jrg, dzialka, dzialka2, budynek, instytucja, udzial })
+            var osoba = new EGB_OsobaFizyczna("OS1", null, new BT_Identyfikator("OS1", "PL", null), null, null, "Anna", "Kowalska", null, null,
+                null, null, null, null, null, null, "80010112345", null, EGB_Plec._1_Kobieta, null, null, null, null);
+            var udzial2 = (EGB_UdzialWlasnosci)Feature("egb_udzialwlasnosci", "UW2");
+            udzial2.PodmiotUdzialuWlasnosci = new EGB_Podmiot(osobaFizyczna5: osoba);
+            foreach (var feature in new FeatureMember[] { obreb2, jrg, dzialka, dzialka2, budynek, instytucja, udzial, osoba, udzial2 })
             {
                 manager.FeatureCollection.Add(feature);
             }
@@ -195,8 +199,11 @@ namespace MigracjaDanychTests
                 Assert.Same(features.OfType<EGB_JednostkaRejestrowaGruntow>().Single(), dzialka.Jrg2);
                 Assert.Equal(5500000.25, dzialka.PunktGranicyDzialki.Single().Geometria.Pos.X);
                 Assert.Same(dzialka, features.OfType<EGB_Budynek>().Single().DzialkaZabudowanaBudynkiem.Single());
-                var udzial = features.OfType<EGB_UdzialWlasnosci>().Single();
+                var udzial = features.OfType<EGB_UdzialWlasnosci>().Single(u => u.PodmiotUdzialuWlasnosci.Instytucja3 != null);
                 Assert.Same(features.OfType<EGB_Instytucja>().Single(), udzial.PodmiotUdzialuWlasnosci.Instytucja3);
+                var osoba = features.OfType<EGB_UdzialWlasnosci>().Single(u => u != udzial).PodmiotUdzialuWlasnosci.OsobaFizyczna5;
+                Assert.Equal(("Anna", "Kowalska", "80010112345"), (osoba.PierwszeImie, osoba.PierwszyCzlonNazwiska, osoba.Pesel));
+                Assert.DoesNotContain(features.SelectMany(f => f.Bledy), b => b.NrBledu == 11003);
                 Assert.Same(dzialka.Jrg2, udzial.PrzedmiotUdzialuWlasnosci.Jrg);
 
                 var obreb4 = features.OfType<EGB_ObrebEwidencyjny>().Single(o => o.IdObrebu == "141201_1.0004");

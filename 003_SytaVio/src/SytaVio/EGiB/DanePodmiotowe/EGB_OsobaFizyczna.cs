@@ -1,7 +1,11 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using SytaVio.EGiB.Adres;
 using SytaVio.EGiB.OgolnyObiekt;
+using SytaVio.EGiB.PodstawaPrawna;
+using SytaVio.ModelPodstawowy;
 using Schema;
 
 namespace SytaVio.EGiB.DanePodmiotowe
@@ -65,6 +69,34 @@ namespace SytaVio.EGiB.DanePodmiotowe
         public Relation AdresOsobyFizycznej_relation { get; set; }
         public EGB_Adres AdresDoKoresOsobyFiz { get; set; }
         public Relation AdresDoKoresOsobyFiz_relation { get; set; }
+
+        /// <summary>
+        /// Builds a person in memory, as EGB_Instytucja: only the address objects are set, not
+        /// their Relation counterparts.
+        /// </summary>
+        public EGB_OsobaFizyczna(string gmlId, Identifier identifier, BT_Identyfikator idIIP, DateTime? startObiekt, DateTime? startWersjaObiekt, string pierwszeImie, string pierwszyCzlonNazwiska, string drugieImie, NilReason? drugieImie_nilReason, string drugiCzlonNazwiska, NilReason? drugiCzlonNazwiska_nilReason, string imieOjca, NilReason? imieOjca_nilReason, string imieMatki, NilReason? imieMatki_nilReason, string pesel, NilReason? pesel_nilReason, EGB_Plec? plec, EGB_StatusPodmiotuEwid? status, string informacjaOSmierci, string oznDokumentuStwierdzajacegoTozsamosc, NilReason? oznDokumentuStwierdzajacegoTozsamosc_nilReason, EGB_Adres adresOsobyFizycznej = null, EGB_Adres adresDoKoresOsobyFiz = null, DateTime? koniecObiekt = null, DateTime? koniecWersjaObiekt = null, Change? podstawaPrawnaUtworzeniaWersjiObiektu = null, NilReason? podstawaPrawnaUtworzeniaWersjiObiektu_nilReason = null, Change podstawaPrawnaUsunieciaObiektu = null, List<BT_Dokument> dokument2 = null)
+            : base(gmlId, identifier, idIIP, startObiekt, startWersjaObiekt, koniecObiekt, koniecWersjaObiekt, podstawaPrawnaUtworzeniaWersjiObiektu, podstawaPrawnaUtworzeniaWersjiObiektu_nilReason, podstawaPrawnaUsunieciaObiektu, dokument2)
+        {
+            PierwszeImie = pierwszeImie;
+            PierwszyCzlonNazwiska = pierwszyCzlonNazwiska;
+            DrugieImie = drugieImie;
+            this.drugieImie_nilReason = drugieImie_nilReason;
+            DrugiCzlonNazwiska = drugiCzlonNazwiska;
+            this.drugiCzlonNazwiska_nilReason = drugiCzlonNazwiska_nilReason;
+            ImieOjca = imieOjca;
+            this.imieOjca_nilReason = imieOjca_nilReason;
+            ImieMatki = imieMatki;
+            this.imieMatki_nilReason = imieMatki_nilReason;
+            Pesel = pesel;
+            this.pesel_nilReason = pesel_nilReason;
+            Plec = plec;
+            Status = status;
+            InformacjaOSmierci = informacjaOSmierci;
+            OznDokumentuStwierdzajacegoTozsamosc = oznDokumentuStwierdzajacegoTozsamosc;
+            this.oznDokumentuStwierdzajacegoTozsamosc_nilReason = oznDokumentuStwierdzajacegoTozsamosc_nilReason;
+            AdresOsobyFizycznej = adresOsobyFizycznej;
+            AdresDoKoresOsobyFiz = adresDoKoresOsobyFiz;
+        }
 
         /// <summary>
         /// Reads a person from its GML element after the base constructor has read the common
