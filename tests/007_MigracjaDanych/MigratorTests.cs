@@ -98,7 +98,7 @@ namespace MigracjaDanychTests
         /// <summary>
         /// NewManager's objects with a second precinct, a land unit, a parcel in each precinct (the
         /// first in the land unit, bounded by the point), a building on the first parcel and a share
-        /// of an institution in the land unit.
+        /// of an institution in the land unit, and a share of a person.
         /// </summary>
         static Manager NewLinkedManager()
         {
