@@ -7,6 +7,7 @@ using System.IO;
 using System.Reflection;
 using System.ComponentModel;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Drawing.Printing;
 using System.Drawing;
 
@@ -320,10 +321,10 @@ namespace ExControls {
             if (filter.Length > 0) {
                 filter += " AND ";
             }
-            // The formatted value is placed between single quotes as is, so a value containing a
-            // quote breaks the filter expression. Each call adds an AND clause to any filter
+            // The stored value is placed between single quotes; the list strips only the outer
+            // ones, so a quote inside the value stays. Each call adds an AND clause to any filter
             // already set.
-            filter += Columns[cell.ColumnIndex].DataPropertyName + "='" + (cell.FormattedValue ?? string.Empty) + "'";  
+            filter += Columns[cell.ColumnIndex].DataPropertyName + "='" + (cell.Value ?? string.Empty) + "'";  
             ((IBindingListView)DataSource).Filter = filter;
         }
 
@@ -378,7 +379,7 @@ namespace ExControls {
         #region ToTxt
 
         /// <summary>
-        /// Null cells are skipped without a placeholder, so later values shift left in that line.
+        /// Null cells are written as empty fields, so later values keep their columns.
         /// </summary>
         public string ToTxt() {
             string result = "";
@@ -387,6 +388,8 @@ namespace ExControls {
                 foreach (DataGridViewCell cell in this.Rows[i].Cells) {
                     if (cell.Value != null) {
                         result += cell.Value.ToString() + "\t";
+                    } else {
+                        result += "\t";
                     }
                 }
                 // Strips the trailing tab of the row, and empty trailing cells with it.
@@ -441,6 +444,8 @@ namespace ExControls {
                 foreach (DataGridViewCell cell in this.Rows[i].Cells) {
                     if (cell.Value != null) {
                         line += cell.Value.ToString() + "\t";
+                    } else {
+                        line += "\t";
                     }
                 }
                 file.WriteLine(line.TrimEnd('\t'));
@@ -494,7 +499,7 @@ namespace ExControls {
         public void PasteClipboard() {
             char[] rowSplitter = { '\r', '\n' };
             char[] columnSplitter = { '\t' };
-            string[] rowsInClipboard = ((string)Clipboard.GetDataObject().GetData(DataFormats.Text)).Split(rowSplitter, StringSplitOptions.RemoveEmptyEntries);
+            string[] rowsInClipboard = Clipboard.GetText(TextDataFormat.Text).Split(rowSplitter, StringSplitOptions.RemoveEmptyEntries);
             // Pasting starts at the first entry of SelectedCells, which is not always the top-left
             // of the selection.
             int rowStartIndex = this.SelectedCells[0].RowIndex;
@@ -610,7 +615,7 @@ namespace ExControls {
                 }
             }
 
-            menuItemFilterRemove.Enabled = !string.IsNullOrEmpty(((IBindingListView)DataSource).Filter);
+            menuItemFilterRemove.Enabled = !string.IsNullOrEmpty((DataSource as IBindingListView)?.Filter);
         }
 
         #endregion
@@ -710,9 +715,8 @@ namespace ExControls {
                         if (txt == "(Puste)") {
                             txt = string.Empty;
                         }
-                        // Values are inserted into the pattern unescaped, so characters with a
-                        // regex meaning change the match.
-                        subFilter += "(^" + txt + "$)|";
+                        // Values are escaped so characters with a regex meaning match literally.
+                        subFilter += "(^" + Regex.Escape(txt) + "$)|";
                     }
                 }
                 if (subFilter == "") {
@@ -911,9 +915,8 @@ namespace ExControls {
                         e.Graphics.DrawRectangle(pen, rect);
                         Rectangle textRect = new Rectangle(rect.X, rect.Y + 2, rect.Width, rect.Height - 2);
                         object cellValue = cell.FormattedValue ?? string.Empty;
-                        // The formatted value is cast to string, so a non-string formatted value
-                        // throws.
-                        e.Graphics.DrawString((string)cellValue, rowFont, brush, textRect);
+                        // The formatted value is converted to its text form.
+                        e.Graphics.DrawString(cellValue.ToString(), rowFont, brush, textRect);
                         rect.X += rect.Width;
                     }
                 }
@@ -944,11 +947,11 @@ namespace ExControls {
         #endregion
 
         /// <summary>
-        /// Any filter is cleared whenever the source changes, and the picked-value filters are left
-        /// in place.
+        /// Any filter is cleared whenever the source changes, and the picked-value filters with it.
         /// </summary>
         private void ExDataGridView_DataSourceChanged(object sender, EventArgs e) {
             FilterRemove();
+            filters.Clear();
         }
 
         public void ChangeDataSource(object dataSource, bool generateColumns = false) {

@@ -97,6 +97,38 @@ namespace ExControlsTests
             }
         }
         [Fact]
+        public void EmptyCellsKeepTheirColumnsThroughFileAndTextAndAnUnboundGridOpensItsMenu()
+        {
+            using (Form form = new Form())
+            {
+                Grid grid = new Grid();
+                form.Controls.Add(grid);
+                form.Show();
+                grid.AllowUserToAddRows = false;
+                foreach (string name in new[] { "Id", "Owner", "Area" })
+                {
+                    grid.Columns.Add(name, name);
+                }
+                grid.Rows.Add("1", null, "10");
+                grid.Rows.Add("2", "Nowak", "20");
+                Func<string[][]> cells = () => grid.Rows.Cast<DataGridViewRow>()
+                    .Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => (string)c.Value ?? "").ToArray()).ToArray();
+                string[][] expected = cells();
+
+                string file = System.IO.Path.GetTempFileName();
+                grid.ToFile(file);
+                string text = grid.ToTxt();
+                grid.FromFile(file);
+                Assert.Equal(expected, cells());
+                grid.FromTxt(text);
+                Assert.Equal(expected, cells());
+
+                grid.RightClickHeader("Owner");
+                Assert.False(grid.MenuItem("menuItemFilterRemove").Enabled);
+            }
+        }
+
+        [Fact]
         public void SelectedCellShowsItsText()
         {
             using (Form form = new Form())
