@@ -9,10 +9,10 @@ public static class ExForms
     /// </summary>
     public static void LockInterface(this Form form, bool lockStatus)
     {
-        // Only recurses into children, so the form's top-level controls themselves are left
-        // unchanged.
+        // Applies the state to the form's top-level controls and recurses into their children.
         foreach (var c in form.Controls)
         {
+            ((Control)c).Enabled = lockStatus;
             LockControls(((Control)c), lockStatus);
         }
     }
