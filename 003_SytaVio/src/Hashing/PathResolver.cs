@@ -28,7 +28,7 @@ namespace Hashing
                 var ns = key.IndexOf('.');
                 var memberPath = key.Substring(ns + 1);
                 var o = GetMemberValue(fo, key.Substring(0, ns));
-                if (!(o is IEnumerable enumerable))
+                if (o is string || !(o is IEnumerable enumerable))
                     return ResolvePath(o, memberPath);
                 else return enumerable.ConvertAll2(item => ResolvePath(item, memberPath));
             }
