@@ -131,4 +131,24 @@ namespace SytaVioTests
             Assert.Equal(1 + 51, File.ReadAllLines(result).Length);
         }
     }
+
+    public class TemplateAndConstraintTests
+    {
+        public TemplateAndConstraintTests()
+        {
+            // The template filler and the checks read Schema.StringTable, whose texts are hidden
+            // (shared/PLAN.md §3); the test fills its cache with neutral tokens "s0", "s1", ...
+            // through InternalsVisibleTo.
+            Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+        }
+
+        [Fact]
+        public void TemplateFillsARepeatedCollectionOnceAndKeepsAStrayBrace()
+        {
+            // With the neutral tokens the first placeholder is misread and stays as written.
+            var parcel = new { Ids = new[] { "1", "2" } };
+            Assert.Equal("{x}1-1;\r\n{x}2-2;", Hashing.TemplateFiller.FillTemplate("{x}{Ids}-{Ids};", parcel));
+            Assert.Equal("{x} } 1\r\n{x} } 2", Hashing.TemplateFiller.FillTemplate("{x} } {Ids}", parcel));
+        }
+    }
 }

@@ -44,7 +44,7 @@ namespace Hashing
             var s1 = StringTable.CachedString50();
             foreach (var sc in template) {
                 if (sc == '{') { o = true; c = false; }
-                if (sc == '}') { c = true; o = false; }
+                if (sc == '}') { c = o; o = false; }
                 if (o) s1 += sc;
                 if (!c) continue;
                 c = false;
@@ -64,6 +64,7 @@ namespace Hashing
         internal static string FillTemplate(string s, object o, string jd = "\r\n") {
             if (!HasPlaceholders(s)) return s;
             foreach (var k in EnumeratePlaceholders(s)) {
+                if (!s.Contains('{' + k + '}')) continue;
                 //Hackerski sposób na IEnumerable
                 var eo = PathResolver.ResolvePath(o, k);
                 // Strings are excluded because they enumerate as characters. An empty collection
