@@ -107,9 +107,8 @@ namespace SytaVio.AD_MUiA
                 }
                 else
                 {
-                    // Unexpected wrapper children go to a private list that CheckConstraints never
-                    // returns.
-                    bledyDzieci.Add(new Blad(KatalogBledow.BladKatalogowy(10158), this, Names.AD_Endonim_Endonim, element.Name));
+                    // Unexpected wrapper children are reported in the caller's error list.
+                    bledy.Add(new Blad(KatalogBledow.BladKatalogowy(10158), this, Names.AD_Endonim_Endonim, element.Name));
                 }
             }
         }
