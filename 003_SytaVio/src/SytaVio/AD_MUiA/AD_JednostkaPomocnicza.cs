@@ -75,8 +75,8 @@ namespace SytaVio.AD_MUiA
                 }
                 else
                 {
-                    // Errors go to a private list, so they are never returned by CheckConstraints.
-                    bledyDzieci.Add(new Blad(KatalogBledow.BladKatalogowy(10156), this, Names.AD_Endonim_Nazwwa, element.Name));
+                    // Errors go to the list passed in by the caller.
+                    bledy.Add(new Blad(KatalogBledow.BladKatalogowy(10156), this, Names.AD_Endonim_Nazwwa, element.Name));
                 }
             }
         }
