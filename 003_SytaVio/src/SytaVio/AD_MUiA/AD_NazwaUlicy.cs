@@ -107,8 +107,8 @@ namespace SytaVio.AD_MUiA
                 }
                 else
                 {
-                    // Stored in a private list that CheckConstraints never returns.
-                    bledyDzieci.Add(new Blad(KatalogBledow.BladKatalogowy(10157), this, Names.AD_NazwaPospolita_numerPorzadkowy, element.Name));
+                    // Reported to the caller together with the other parsing errors.
+                    bledy.Add(new Blad(KatalogBledow.BladKatalogowy(10157), this, Names.AD_NazwaPospolita_numerPorzadkowy, element.Name));
                 }
             }
         }
