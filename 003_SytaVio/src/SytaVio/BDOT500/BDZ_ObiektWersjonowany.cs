@@ -14,13 +14,13 @@ namespace SytaVio.BDOT500
     {
         /// <summary>
         /// True when koniecObiekt is set or the lifecycle has KoniecWersjiObiektu. When
-        /// koniecObiekt is null this reads cyklZyciaObiektu, so a lifecycle object must be present.
+        /// koniecObiekt is null this reads cyklZyciaObiektu when a lifecycle object is present.
         /// </summary>
         public bool Archiwalny
         {
             get
             {
-                if ((koniecObiekt != null) || (cyklZyciaObiektu.KoniecWersjiObiektu != null))
+                if ((koniecObiekt != null) || (cyklZyciaObiektu?.KoniecWersjiObiektu != null))
                 {
                     return true;
                 }
