@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using SytaVio;
+using SytaVio.BDOT500;
+using SytaVio.BDOT500.Budowle;
 using SytaVio.EGiB.DanePrzedmiotowe;
 using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.EksportDanych;
@@ -149,6 +151,18 @@ namespace SytaVioTests
             var parcel = new { Ids = new[] { "1", "2" } };
             Assert.Equal("{x}1-1;\r\n{x}2-2;", Hashing.TemplateFiller.FillTemplate("{x}{Ids}-{Ids};", parcel));
             Assert.Equal("{x} } 1\r\n{x} } 2", Hashing.TemplateFiller.FillTemplate("{x} } {Ids}", parcel));
+        }
+
+        [Fact]
+        public void EarthworkWithoutLifecycleIsCurrentAndItsKindGuardsTheSlopeRule()
+        {
+            DateTime start = new DateTime(2020, 1, 1);
+            var nasyp = new BDZ_BudowlaZiemna("Z", null, new BT_Identyfikator("Z", "PL.PZGiK.1.BDOT500"), start, null, null,
+                new MultiSurface("MULTIPOLYGON (((0 0, 10 0, 10 10, 0 0)))"), new DirectPosition(0, 0), new DirectPosition(10, 0),
+                BDZ_RodzajBudZiemn.nasyp, koniecGoryKolejnejSkarpy: new List<DirectPosition> { new DirectPosition(5, 5) });
+
+            Assert.False(nasyp.Archiwalny);
+            Assert.DoesNotContain(nasyp.CheckConstraints(), b => b.NrBledu == 404010);
         }
     }
 }

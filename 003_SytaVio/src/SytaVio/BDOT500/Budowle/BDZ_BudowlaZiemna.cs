@@ -214,10 +214,10 @@ namespace SytaVio.BDOT500.Budowle
             Blad blad = null;
             // Records a multiplicity error for the further-slope edge points. The error carries
             // both list counts, e.g. "2" and "0".
-            if (rodzajBudZiemn != null && (rodzajBudZiemn == BDZ_RodzajBudZiemn.skarpaNieumocniona || rodzajBudZiemn == BDZ_RodzajBudZiemn.skarpaUmocniona) && poczatekGoryKolejnejSkarpy != null && poczatekGoryKolejnejSkarpy.Count > 0 || (koniecGoryKolejnejSkarpy != null && koniecGoryKolejnejSkarpy.Count > 0))
+            if (rodzajBudZiemn != null && (rodzajBudZiemn == BDZ_RodzajBudZiemn.skarpaNieumocniona || rodzajBudZiemn == BDZ_RodzajBudZiemn.skarpaUmocniona) && ((poczatekGoryKolejnejSkarpy != null && poczatekGoryKolejnejSkarpy.Count > 0) || (koniecGoryKolejnejSkarpy != null && koniecGoryKolejnejSkarpy.Count > 0)))
             {
                 blad = new Blad(KatalogBledow.BladKatalogowy(KatalogBledow.enumKatalogBledow.E404010_NieodpowiedniaIloscPunktow), this,
-                    new List<string>() { Schema.StringTable.qS(), Schema.StringTable.qs() }, new List<string>() { poczatekGoryKolejnejSkarpy.Count.ToString(), koniecGoryKolejnejSkarpy.Count.ToString() });
+                    new List<string>() { Schema.StringTable.qS(), Schema.StringTable.qs() }, new List<string>() { (poczatekGoryKolejnejSkarpy?.Count ?? 0).ToString(), (koniecGoryKolejnejSkarpy?.Count ?? 0).ToString() });
                 if (bledy != null)
                 {
                     bledy.Add(blad);
