@@ -420,12 +420,12 @@ namespace SytaVio.BDOT500.Komunikacja
             BDZelement.AppendXmlElement(Dictionaries.SHP_GEOMETRIA_GEOM, geometria, null, null, null, null, null, false);
             BDZelement.AppendXmlElement(Dictionaries.Ciag.rodzajCiagu_LABEL, Dictionaries.GetName(rodzajCiagu), null, null, null, null, null, false);
             BDZelement.AppendXmlElement(Dictionaries.Ciag.materialNaw_LABEL, Dictionaries.GetName(materialNaw), null, null, null, null, materialNaw_nilReason, false);
-            // Every entry must be non-null, since item.Value throws InvalidOperationException on a
-            // null entry. When entries exist, the nil reason is not written. When there are none,
-            // one element is still written, carrying the nil reason if one is set.
+            // A null entry is written as an element with no value. When entries exist, the nil
+            // reason is not written. When there are none, one element is still written, carrying
+            // the nil reason if one is set.
             if(rodzajKomun != null && rodzajKomun.Count > 0)
                 foreach (var item in rodzajKomun)
-                    BDZelement.AppendXmlElement(Dictionaries.Ciag.rodzajKomun_LABEL, Dictionaries.GetName(item.Value), null, null, null, null, null, false);
+                    BDZelement.AppendXmlElement(Dictionaries.Ciag.rodzajKomun_LABEL, item.HasValue ? Dictionaries.GetName(item.Value) : null, null, null, null, null, null, false);
             else if (rodzajKomun_nilReason != null)
                 BDZelement.AppendXmlElement(Dictionaries.Ciag.rodzajKomun_LABEL, null, null, null, null, null, rodzajKomun_nilReason, false);
             else
