@@ -190,7 +190,11 @@ namespace SytaVio.BDOT500.Komunikacja
                         // Only an element with text adds an entry. An empty element adds nothing
                         // and leaves any reason in rodzajKomun_nilReason.
                         if(!string.IsNullOrEmpty(child.GetStringFromXml(ref rodzajKomun_nilReason, ref bledy)))
-							rodzajKomun.Add(child.GetEnumByNameFromXml<BDZ_RodzKomun>(ref rodzajKomun_nilReason, ref bledy, 415003, this, Dictionaries.Jezdnia.rodzajKomun));
+						{
+							BDZ_RodzKomun? rodzaj = child.GetEnumByNameFromXml<BDZ_RodzKomun>(ref rodzajKomun_nilReason, ref bledy, 415003, this, Dictionaries.Jezdnia.rodzajKomun);
+							if (rodzaj.HasValue)
+								rodzajKomun.Add(rodzaj);
+						}
 						break;
                     default:
                         bledy.Add(new Blad(KatalogBledow.BladKatalogowy(415000) ,this, Dictionaries.Jezdnia.BDZattribute, child.Name));
