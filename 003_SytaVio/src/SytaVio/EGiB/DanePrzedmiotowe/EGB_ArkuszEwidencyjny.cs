@@ -394,9 +394,8 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
                 if (punktGranicyArkusza != null && punktGranicyArkusza.Count > 0)
                 {
-                    // punktGranicyArkusza_nilReason is indexed with the same i, so it must be at
-                    // least as long as the position of any null point. Otherwise the indexer
-                    // throws ArgumentOutOfRangeException.
+                    // punktGranicyArkusza_nilReason is indexed with the same i where it reaches
+                    // that far; otherwise a null point gets no nil reason.
                     for (int i = 0; i < punktGranicyArkusza.Count(); i++)
                     {
                         if (punktGranicyArkusza[i] != null)
@@ -405,18 +404,12 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                         }
                         else
                         {
-                            // For a null point, three placeholder elements carrying that point's
-                            // nil reason are written, and the loop then stops. Points after the
-                            // first null are not written.
-                            XmlElement x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, punktGranicyArkusza_nilReason[i]);
+                            // For a null point, one placeholder element carrying that point's nil
+                            // reason is written, and the points after it follow.
+                            XmlElement x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, i < punktGranicyArkusza_nilReason.Count ? punktGranicyArkusza_nilReason[i] : null);
                             // The same attribute removed from the sheet element when geometry is
-                            // missing is also removed from each placeholder.
+                            // missing is also removed from the placeholder.
                             x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
-                            x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, punktGranicyArkusza_nilReason[i]);
-                            x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
-                            x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, punktGranicyArkusza_nilReason[i]);
-                            x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
-                            break;
                         }
                     }
                 }
@@ -492,9 +485,13 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         public override string ToString()
         {
             string v = StringTable.CachedString50();
-            // IdArkusza must be non-null here, or this throws. Split always returns at least one
+            // A null IdArkusza keeps the default label. Split always returns at least one
             // element, so the label is the last dot-separated segment. Example: "1234.5" gives
             // "5".
+            if (this.IdArkusza == null)
+            {
+                return v;
+            }
             String[] split = this.IdArkusza.Split('.');
             if (split.Count() > 0)
             {
