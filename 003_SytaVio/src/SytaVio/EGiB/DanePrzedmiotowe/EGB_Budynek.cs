@@ -990,9 +990,9 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                             }
                         }
 
-                        // avh is created non-null at field initialisation, so this branch runs
-                        // only if the list has been replaced by null.
-                        if (avh == null)
+                        // When no part has been read, the nil reason is taken from the element
+                        // itself.
+                        if (avh == null || avh.Count == 0)
                         {
                             avi = element.GetNilReasonAttributeFromXml(ref bledy);
                         }
@@ -1523,8 +1523,8 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         {
             if (aus != null)
             {
-                // The number must be positive and have exactly two digits, so only 10–99 pass.
-                if (aus <= 0 || aus.ToString().Length != 2)
+                // The century must lie in the range 1–10.
+                if (aus < 1 || aus > 10)
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49038), this, "wiekZakonczeniaBudowy", aus.ToString()));
                 }
@@ -1535,8 +1535,8 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         {
             if (aut != null)
             {
-                // The same two-digit rule for the century of reconstruction.
-                if (aut <= 0 || aut.ToString().Length != 2)
+                // The same 1–10 range rule for the century of reconstruction.
+                if (aut < 1 || aut > 10)
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49039), this, "wiekZakonczeniaPrzebudowy", aut.ToString()));
                 }
@@ -2047,7 +2047,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
             if (aug != null)
             {
-                foreach (EGB_FunkcjaBudynku funkcjaBudynku in aug)
+                foreach (EGB_FunkcjaBudynku funkcjaBudynku in aug.Where(f => f != null))
                 {
                     budynekElement.AppendXmlElement("innaFunkcjaBudynku", funkcjaBudynku.GetValue());
                 }
