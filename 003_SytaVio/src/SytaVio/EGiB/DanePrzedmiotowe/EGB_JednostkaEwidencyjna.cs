@@ -259,13 +259,9 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                         else
                         {
                             XmlElement tempXmlelement;
-                            tempXmlelement = tempElement.AppendXmlElement(ModelKomunikatowBledow.pktGranicyJedEw, null, null, null, punktGranicyJednostkiEwidencyjnej_nilReason[i], false);
+                            NilReason? tempnil = i < punktGranicyJednostkiEwidencyjnej_nilReason.Count ? punktGranicyJednostkiEwidencyjnej_nilReason[i] : null;
+                            tempXmlelement = tempElement.AppendXmlElement(ModelKomunikatowBledow.pktGranicyJedEw, null, null, null, tempnil, false);
                             tempXmlelement.Attributes.Remove(tempXmlelement.Attributes[ModelKomunikatowBledow.p]);
-                            tempXmlelement = tempElement.AppendXmlElement(ModelKomunikatowBledow.pktGranicyJedEw, null, null, null, punktGranicyJednostkiEwidencyjnej_nilReason[i], false);
-                            tempXmlelement.Attributes.Remove(tempXmlelement.Attributes[ModelKomunikatowBledow.p]);
-                            tempXmlelement = tempElement.AppendXmlElement(ModelKomunikatowBledow.pktGranicyJedEw, null, null, null, punktGranicyJednostkiEwidencyjnej_nilReason[i], false);
-                            tempXmlelement.Attributes.Remove(tempXmlelement.Attributes[ModelKomunikatowBledow.p]);
-                            break;
                         }
                     }
                 }
