@@ -164,5 +164,25 @@ namespace SytaVioTests
             Assert.False(nasyp.Archiwalny);
             Assert.DoesNotContain(nasyp.CheckConstraints(), b => b.NrBledu == 404010);
         }
+
+        [Fact]
+        public void BuildingTakesCenturiesOneToTenAndReportsANegativeApartmentCountOnce()
+        {
+            DateTime start = new DateTime(2020, 1, 1);
+            var budynek = new EGB_Budynek("B", null, new BT_Identyfikator("B", "PL"), start, start, "0101_1.0001.12.1_BUD", null, null,
+                null, null, null, null, null, null, null, null, null, null, null, null,
+                null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null,
+                null, null, null, null, null, null, null, null, null, null, null, null, null, null, new List<EGB_DzialkaEwidencyjna>());
+            budynek.WiekZakonczeniaBudowy = 5;
+            budynek.WiekZakonczeniaPrzebudowy = 11;
+            budynek.LiczbaLokaliOOkreslonejLiczbieIzb = new EGB_LiczbaLokali(liczbaMieszkan1izbowych: -1);
+
+            budynek.CheckConstraints();
+            List<Blad> bledy = budynek.CheckConstraints();
+
+            Assert.DoesNotContain(bledy, b => b.NrBledu == 49038);
+            Assert.Single(bledy, b => b.NrBledu == 49039);
+            Assert.Single(bledy, b => b.NrBledu == 10144);
+        }
     }
 }

@@ -119,11 +119,12 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         /// <summary>
         /// A count of apartments cannot be negative. Zero is accepted and null is skipped. Each
-        /// bucket has its own catalogue entry, so a report names the exact bucket. Violations are
-        /// recorded in Bledy, and each call adds them again.
+        /// bucket has its own catalogue entry, so a report names the exact bucket. Each call
+        /// returns the violations in a new list.
         /// </summary>
         public List<Blad> CheckConstraints(bool xml = false)
         {
+            var bledy = new List<Blad>();
             if (LiczbaMieszkan1izbowych != null && LiczbaMieszkan1izbowych < 0)
                 bledy.Add(new Blad((10144).BladKatalogowy(), this, "EGB_LiczbaLokali.liczbaMieszkan1izbowych", LiczbaMieszkan1izbowych.ToString()));
             if (LiczbaMieszkan2izbowych != null && LiczbaMieszkan2izbowych < 0)
@@ -147,7 +148,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             if (LiczbaMieszkanZPonad10izbami != null && LiczbaMieszkanZPonad10izbami < 0)
                 bledy.Add(new Blad((10154).BladKatalogowy(), this, "EGB_LiczbaLokali.liczbaMieszkanZPonad10izbami", LiczbaMieszkanZPonad10izbami.ToString()));
 
-            return new List<Blad>();
+            return bledy;
         }
 
         /// <summary>
