@@ -352,13 +352,8 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                             dgmlObj.AppendXmlElement(Schema.StringTable.PH(), null, Schema.StringTable.CachedString52(), Schema.StringTable.Dx() + this.punktGranicyObrebu[i].Id);
                         else
                         {
-                            var remove = dgmlObj.AppendXmlElement(Schema.StringTable.PH(), null, null, null, null, null, this.punktGranicyObrebu_nilReason[i]);
+                            var remove = dgmlObj.AppendXmlElement(Schema.StringTable.PH(), null, null, null, null, null, i < this.punktGranicyObrebu_nilReason.Count ? this.punktGranicyObrebu_nilReason[i] : null);
                             remove.Attributes.Remove(remove.Attributes[Schema.StringTable.CachedString31()]);
-                            remove = dgmlObj.AppendXmlElement(Schema.StringTable.PH(), null, null, null, null, null, this.punktGranicyObrebu_nilReason[i]);
-                            remove.Attributes.Remove(remove.Attributes[Schema.StringTable.CachedString31()]);
-                            remove = dgmlObj.AppendXmlElement(Schema.StringTable.PH(), null, null, null, null, null, this.punktGranicyObrebu_nilReason[i]);
-                            remove.Attributes.Remove(remove.Attributes[Schema.StringTable.CachedString31()]);
-                            break;
                         }
                     }
                 }
