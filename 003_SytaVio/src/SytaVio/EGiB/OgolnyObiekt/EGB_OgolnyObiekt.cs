@@ -166,9 +166,9 @@ namespace SytaVio.EGiB.OgolnyObiekt
         private Blad Constraint10902(List<Blad> lista = null)
         {
             Blad blad = null;
-            // This check reads only the object field in both modes. After parsing from XML that
-            // field is null, so the check adds nothing then.
-            if (!koniecObiekt.HasValue && !koniecWersjaObiekt.HasValue && podstawaPrawnaUsunieciaObiektu != null)
+            // This check reads both the object field and the relation field, so it also applies
+            // after parsing from XML.
+            if (!koniecObiekt.HasValue && !koniecWersjaObiekt.HasValue && (podstawaPrawnaUsunieciaObiektu != null || podstawaPrawnaUsunieciaObiektu_relation != null))
             {
                 blad = new Blad(KatalogBledow.BladKatalogowy(10902), this, nameof(identifier), nameof(Id));
                 lista.Add(blad);
@@ -182,7 +182,7 @@ namespace SytaVio.EGiB.OgolnyObiekt
             // The base output is expected to contain a gmlegb:EGB_OgolnyObiekt element. The first
             // match is the one extended.
             XmlElement egb = (XmlElement)featureMember.GetElementsByTagName( "gmlegb:EGB_OgolnyObiekt")[0];
-            egb = (XmlElement)egb.RenameNode("gml:EGB_PowierzchniowyElementPoziomuOgolnego", Schema.StringTable.CachedString1());
+            egb = (XmlElement)egb.RenameNode("gmlegb:EGB_OgolnyObiekt", Schema.StringTable.CachedString1());
             if ( !migrateMode )
             {
                 // References are written as local fragment links built from the target's Id, for
