@@ -96,7 +96,7 @@ namespace SytaVio.GESUT
                                 Adres = xmlDaneOsoby.GetStringFromXml(ref xmlNilReason, ref bledy);
                                 break;
                             case string name when name == StringTable.FR():
-                                foreach (XmlElement props in dse.ChildNodes.OfType<XmlElement>())
+                                foreach (XmlElement props in xmlDaneOsoby.ChildNodes.OfType<XmlElement>())
                                     if (props.Name == StringTable.FQ())
                                         AdresPRG = new PRG.PRG_PunktAdresowy(props, ref bledy);
                                 break;
