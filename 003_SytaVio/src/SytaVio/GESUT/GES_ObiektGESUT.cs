@@ -527,7 +527,7 @@ namespace SytaVio.GESUT
                 }
             }
 
-            if (dataPomiaru != null || dataPomiaru != null)
+            if (dataPomiaru != null || dataPomiaru_nilReason != null)
             {
                 wnElement.AppendXmlElement(StringTable.KB(), dataPomiaru.Krotka(), nilReason: dataPomiaru_nilReason);
             }
