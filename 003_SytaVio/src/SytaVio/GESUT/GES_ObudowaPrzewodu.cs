@@ -459,7 +459,7 @@ namespace SytaVio.GESUT
 					// with count 1. Duplicates count separately, so two equal entries pass.
 					if (rodzajSieci == null || rodzajSieci.Count<=1)
 					{
-						Blad blad = new Blad(KatalogBledow.BladKatalogowy(305009), this, Strings.rodzajSieci, rodzajSieci.Count.ToString());
+						Blad blad = new Blad(KatalogBledow.BladKatalogowy(305009), this, Strings.rodzajSieci, (rodzajSieci?.Count ?? 0).ToString());
 						bledy?.Add(blad);
 						return blad;
 					}
@@ -597,7 +597,7 @@ namespace SytaVio.GESUT
 			idIIPPrzewoduElement.AppendXmlElement(Strings.obudowa, Dictionaries.GetName(obudowa));
 			// One rodzajSieci element per list entry, duplicates included.
 			if (rodzajSieci != null && rodzajSieci.Count > 0)
-				foreach (GES_RodzSieci item in rodzajSieci)
+				foreach (GES_RodzSieci? item in rodzajSieci)
 				{
 					idIIPPrzewoduElement.AppendXmlElement(Strings.rodzajSieci, Dictionaries.GetName(item));
 				}
