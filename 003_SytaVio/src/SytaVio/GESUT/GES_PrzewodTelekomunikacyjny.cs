@@ -61,7 +61,9 @@ public class GES_PrzewodTelekomunikacyjny : GES_Przewod, IPrzewodKablowy
                     Wiazka = element.GetBoolFromXml(ref nilReason, ref bledy);
                     break;
                 case EGESUT.LiczbaPrzewodow:
+                    nilReason = null;
                     LiczbaPrzewodow = element.GetIntFromXml(ref nilReason, ref bledy);
+                    LiczbaPrzewodow_nilReason = nilReason;
                     break;
                 // Any other child element is recorded as warning 315000 with its name, and parsing
                 // continues.

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using SytaVio;
+using SytaVio.GESUT;
+using SytaVio.GML;
+using SytaVio.GML.Geometry;
+using Xunit;
+
+namespace SytaVioTests
+{
+    public class GeometryTests
+    {
+        // Element names are the code's own constants, whatever text they stand for.
+        static XmlElement Element(string xml)
+        {
+            var document = new XmlDocument();
+            document.LoadXml(xml);
+            return document.DocumentElement;
+        }
+
+        [Fact]
+        public void ATelecomCableKeepsTheNilReasonOfItsWireCount()
+        {
+            // The hidden table's cache holds neutral tokens (shared/PLAN.md §3), test only.
+            Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+            var przewod = new GES_PrzewodTelekomunikacyjny(Element(
+                $"<x><{EGESUT.Wiazka}>true</{EGESUT.Wiazka}><{EGESUT.LiczbaPrzewodow} {Schema.StringTable.CachedString33()}=\"unknown\"/></x>"));
+
+            Assert.Equal(NilReason.unknown, przewod.LiczbaPrzewodow_nilReason);
+            Assert.DoesNotContain(przewod.CheckConstraints(), b => b.NrBledu == 315002);
+        }
+    }
+}
