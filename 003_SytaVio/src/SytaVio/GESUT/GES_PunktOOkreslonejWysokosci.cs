@@ -176,7 +176,7 @@ public class GES_PunktOOkreslonejWysokosci : GES_ObiektGESUT, IGeom
         {
             var blad = new Blad(KatalogBledow.BladKatalogowy(302003), this,
                 [EGESUT.IdIIP, EGESUT.Zrodlo, EGESUT.IdMaterialu],
-                [EGESUT.IdIIP + IdIIP, EGESUT.Zrodlo + Zrodlo, EGESUT.IdMaterialu + string.Join(", ", IdMaterialu.Select(x => x.ToString()))]);
+                [EGESUT.IdIIP + IdIIP, EGESUT.Zrodlo + Zrodlo, EGESUT.IdMaterialu + string.Join(", ", IdMaterialu?.Select(x => x?.ToString()) ?? Enumerable.Empty<string?>())]);
             bledy?.Add(blad);
             return blad;
         }
