@@ -255,6 +255,11 @@ namespace SytaVio.GESUT
             {
                 foreach (GES_RodzSieci? elem in rodzajSieci)
                 {
+                    if (elem == null)
+                    {
+                        xmlObiektGESUT.AppendXmlElement(StringTable.RodzajSieciElementName(), null);
+                        continue;
+                    }
                     GES_RodzSieci item_elem = elem.Value;
                     xmlObiektGESUT.AppendXmlElement(StringTable.RodzajSieciElementName(), Dictionaries.GetName(item_elem));
                 }
