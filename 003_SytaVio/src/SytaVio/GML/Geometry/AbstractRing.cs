@@ -67,10 +67,11 @@ namespace SytaVio.GML.Geometry
             ref List<Blad> bledy, bool gmlId = false, bool srsName = false, bool srsDimension = false)
         {
             AbstractRing result = null;
-            // Only an element named with the AbstractRing tag is accepted, and it always becomes a
-            // LinearRing. Any other name records catalogue error 10912 and returns null, so
-            // callers must check the result.
-            if (xmlElement.Name == GmlGeometryPrimitives_Tags.AbstractRing)
+            // Only an element named with the AbstractRing tag or a LinearRing element is accepted,
+            // and it always becomes a LinearRing. Any other name records catalogue error 10912 and
+            // returns null, so callers must check the result.
+            if (xmlElement.Name == GmlGeometryPrimitives_Tags.AbstractRing
+                || xmlElement.LocalName == nameof(LinearRing))
             {
                 // nilReason and bledy are passed by ref so that the LinearRing constructor can set
                 // the reason and append its parse errors to the caller's list.
