@@ -107,7 +107,10 @@ namespace SytaVio.GML.Geometry
                         PosList posList = new PosList(xmlNode, ref bledy);
                         // When positions come as a list, only the first one is used as the center
                         // and any others are dropped.
-                        _pos = posList[0];
+                        if (posList.Any())
+                        {
+                            _pos = posList[0];
+                        }
                         break;
                     case GmlGeometryPrimitives_Tags.pos:
                         // If several position children appear, the last one read becomes the
@@ -152,7 +155,7 @@ namespace SytaVio.GML.Geometry
         /// <returns>węzeł xml</returns>
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
-            XmlElement element = xmlDocument.CreateElement(DZIK_Namespace.Prefix(), GmlGeometryPrimitives_Tags.CircleByCenterPoint, DZIK_Namespace.Namespace());
+            XmlElement element = xmlDocument.CreateElement(GML_Namespace.Prefix(), GmlGeometryPrimitives_Tags.CircleByCenterPoint, GML_Namespace.Namespace());
             // A circle is written as a single arc, so numArc is always "1". The attribute is
             // created without a namespace.
             XmlAttribute att = xmlDocument.CreateAttribute(GmlGeometryPrimitives_Tags.numArc);
