@@ -270,7 +270,7 @@ namespace SytaVio.GML.Geometry
             // The base element carries the shared attributes and is renamed to the Curve tag in
             // the GML namespace before children are added.
             element = element.RenameNode(GmlGeometryPrimitives_Tags.Curve, GML_Namespace.Namespace());
-            XmlElement segments = xmlDocument.CreateElement(DZIK_Namespace.Prefix(), GmlGeometryPrimitives_Tags.segments, DZIK_Namespace.Namespace());
+            XmlElement segments = xmlDocument.CreateElement(GML_Namespace.Prefix(), GmlGeometryPrimitives_Tags.segments, GML_Namespace.Namespace());
             if (this._segments != null)
             {
                 foreach (var segment in this._segments)
