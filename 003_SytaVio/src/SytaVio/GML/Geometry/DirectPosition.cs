@@ -105,16 +105,22 @@ namespace SytaVio.GML.Geometry
             }
             else if (xmlElement.InnerText != string.Empty)
             {
-                // Unlike the posList branch, this path calls double.Parse. Text that does not
-                // parse throws FormatException, and text with only one value throws
-                // IndexOutOfRangeException; neither adds to bledy.
+                // Text that does not parse, or that holds only one value, adds error 10906 to
+                // bledy and leaves the position at 0,0.
                 var TrimedText = xmlElement.InnerText.Trim().Replace(GmlGeometryPrimitives_Tags.Separator_decimal,
                     GmlGeometryPrimitives_Tags.Separator_space);
                 // Splitting on a single space keeps empty entries, so two spaces in a row produce
-                // an empty value that double.Parse rejects.
+                // an empty value that fails to parse.
                 string[] tab1 = TrimedText.Split(' ');
-                this.xPos = double.Parse(tab1[0], System.Globalization.CultureInfo.InvariantCulture);
-                this.yPos = double.Parse(tab1[1], System.Globalization.CultureInfo.InvariantCulture);
+                if (tab1.Length < 2 ||
+                    !double.TryParse(tab1[0], NumberStyles.Float | NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double temp1) ||
+                    !double.TryParse(tab1[1], NumberStyles.Float | NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double temp2))
+                {
+                    bledy.Add(new Blad(KatalogBledow.BladKatalogowy(10906), this, GmlGeometryPrimitives_Tags.pos, xmlElement.InnerText));
+                    return;
+                }
+                this.xPos = temp1;
+                this.yPos = temp2;
 
                 int sb1 = 0;
                 int sb2 = 0;
