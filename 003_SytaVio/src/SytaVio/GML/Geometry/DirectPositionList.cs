@@ -95,13 +95,18 @@ namespace SytaVio.GML.Geometry
                 var pairs = xmlElement.InnerText.Trim().Replace(GmlGeometryPrimitives_Tags.Separator_ts,
                     GmlGeometryPrimitives_Tags.EmptyString).Replace(GmlGeometryPrimitives_Tags.MainSeparator_space,
                     GmlGeometryPrimitives_Tags.EmptyString).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                // Values are consumed two at a time, even index as X and the next as Y. An odd
-                // count makes pairs[i + 1] throw IndexOutOfRangeException, and unparsable text
-                // throws FormatException.
+                // Values are consumed two at a time, even index as X and the next as Y. A pair
+                // with a missing or unparsable value records 10907 with the whole element text
+                // and is skipped.
                 for (int i = 0; i < pairs.Length; i += 2)
                 {
-                    var item1 = double.Parse(pairs[i], System.Globalization.CultureInfo.InvariantCulture);
-                    var item2 = double.Parse(pairs[i + 1], System.Globalization.CultureInfo.InvariantCulture);
+                    if (i + 1 >= pairs.Length ||
+                        !double.TryParse(pairs[i], NumberStyles.Float | NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double item1) ||
+                        !double.TryParse(pairs[i + 1], NumberStyles.Float | NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out double item2))
+                    {
+                        bledy.Add(new Blad(KatalogBledow.BladKatalogowy(10907), this, GmlGeometryPrimitives_Tags.pos, xmlElement.InnerText));
+                        continue;
+                    }
                     this.Add(new DirectPosition(item1, item2));
 
                     int sb1 = 0;
