@@ -30,5 +30,18 @@ namespace SytaVioTests
             Assert.Equal(NilReason.unknown, przewod.LiczbaPrzewodow_nilReason);
             Assert.DoesNotContain(przewod.CheckConstraints(), b => b.NrBledu == 315002);
         }
+
+        [Fact]
+        public void MultiSurfaceKeepsTheSurfacesItIsGivenOrReads()
+        {
+            Assert.Equal("MULTIPOLYGON (((0 0, 1 0, 1 1, 0 0)))",
+                new MultiSurface(new SurfaceMembers { new Polygon("POLYGON ((0 0, 1 0, 1 1, 0 0))") }).ToWKT());
+
+            var bledy = new List<Blad>();
+            NilReason? nilReason = null;
+            string members = RRGMLLib.LibnameSpace_gml_surfaceMembers;
+            var read = new MultiSurface(Element($"<m><{members}><{GMLResStrings.LocalGMLNamesPolygon}/><{GMLResStrings.LocalGMLNamesPolygon}/></{members}></m>"), ref nilReason, ref bledy);
+            Assert.Equal(2, read.SurfaceMembers.Count);
+        }
     }
 }

@@ -117,11 +117,11 @@ namespace SytaVio.GML.Geometry
         {
             if (surfaceMembers != null)
             {
-                // This loop walks this object's own list, which is still empty at this point, so
-                // nothing is added.
-                foreach (SurfaceMember surfaceMember in this.SurfaceMembers)
+                // Copies the given surfaces into this object's own list, wrapping each polygon or
+                // surface in a SurfaceMember.
+                foreach (GM_Surface surface in surfaceMembers)
                 {
-                    surfaceMembers.Add(surfaceMember);
+                    _surfaceMembers.Add(surface as SurfaceMember ?? (surface is Polygon polygon ? new SurfaceMember(polygon) : new SurfaceMember((Surface)surface)));
                 }
             }
             else _surfaceMembers = new List<SurfaceMember>();
@@ -150,12 +150,12 @@ namespace SytaVio.GML.Geometry
                         _surfaceMembers.Add(new SurfaceMember(element, ref nilReasonForParse, ref bledy, gmlId));
                         break;
                     case RRGMLLib.LibnameSpace_gml_surfaceMembers:
-                        // The parsed collection is not read; the loop below walks _surfaceMembers
-                        // instead.
+                        // The parsed collection's polygons and surfaces are appended to
+                        // _surfaceMembers, each wrapped in a SurfaceMember.
                         SurfaceMembers surfaceMembers = new SurfaceMembers(element, ref nilReasonForParse, ref bledy);
-                        foreach (var surface in _surfaceMembers)
+                        foreach (GM_Surface surface in surfaceMembers)
                         {
-                            _surfaceMembers.Add(surface);
+                            _surfaceMembers.Add(surface is Polygon polygon ? new SurfaceMember(polygon) : new SurfaceMember((Surface)surface));
                         }
                         break;
                     default:
@@ -181,8 +181,8 @@ namespace SytaVio.GML.Geometry
         public override List<Blad> CheckConstraints(bool xml = false)
         {
             List<Blad> bledy = new List<Blad>();
-            // The base result is dropped; only the null-list check is returned.
-            base.CheckConstraints(xml);
+            // The base errors are returned together with this class's own errors.
+            bledy.AddRange(base.CheckConstraints(xml));
 
             if (_surfaceMembers == null)
             {
