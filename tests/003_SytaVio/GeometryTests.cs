@@ -43,5 +43,21 @@ namespace SytaVioTests
             var read = new MultiSurface(Element($"<m><{members}><{GMLResStrings.LocalGMLNamesPolygon}/><{GMLResStrings.LocalGMLNamesPolygon}/></{members}></m>"), ref nilReason, ref bledy);
             Assert.Equal(2, read.SurfaceMembers.Count);
         }
+
+        [Fact]
+        public void CoordinatesAreReadOrReportedAsErrors()
+        {
+            var bledy = new List<Blad>();
+            NilReason? nilReason = null;
+            var point = new Point(Element($"<p><{RRGMLLib.GML_pos}>1 2</{RRGMLLib.GML_pos}></p>"), ref nilReason, ref bledy);
+            Assert.Equal(2, point.Y);
+            Assert.Empty(bledy);
+
+            // One value in a pos, an odd count in coordinates.
+            new DirectPosition(Element($"<{GmlGeometryPrimitives_Tags.pos}>5</{GmlGeometryPrimitives_Tags.pos}>"), ref bledy);
+            var list = new DirectPositionList(Element($"<{GmlGeometryPrimitives_Tags.coordinates}>1 2 3</{GmlGeometryPrimitives_Tags.coordinates}>"), ref bledy);
+            Assert.Single(list);
+            Assert.Equal(new int?[] { 10906, 10907 }, bledy.Select(b => b.NrBledu));
+        }
     }
 }

@@ -78,6 +78,8 @@ namespace SytaVio.GML.Geometry
                 switch (element.Name)
                 {
                     // If several coord or coordinates children are present, the last one wins.
+                    case RRGMLLib.LibnameSpace_gml_pos:
+                    case RRGMLLib.GML_pos:
                     case RRGMLLib.GML_coord:
                     case RRGMLLib.GML_coordinates:
                         this.Pos = new Pos(element, ref bledy);
@@ -103,7 +105,7 @@ namespace SytaVio.GML.Geometry
         public override List<Blad> CheckConstraints(bool xml = false)
         {
             List<Blad> bledy = new List<Blad>();
-            base.CheckConstraints(xml);
+            bledy.AddRange(base.CheckConstraints(xml));
 
             // Set only when no matching child element was read, or when null was assigned.
             if (_pos == null)
