@@ -201,8 +201,8 @@ namespace SytaVio.GML.Geometry
         public override List<Blad> CheckConstraints(bool xml = false)
         {
             List<Blad> bledy = new List<Blad>();
-            // The base check result is discarded.
-            base.CheckConstraints(xml);
+            // The base check result is included.
+            bledy.AddRange(base.CheckConstraints(xml));
 
             if (_exterior == null)
             {
