@@ -59,5 +59,11 @@ namespace SytaVioTests
             Assert.Single(list);
             Assert.Equal(new int?[] { 10906, 10907 }, bledy.Select(b => b.NrBledu));
         }
+
+        [Fact]
+        public void EqualPositionsAreOneKey()
+        {
+            Assert.Single(new HashSet<Pos> { new Pos(1, 2), new Pos(1, 2) });
+        }
     }
 }

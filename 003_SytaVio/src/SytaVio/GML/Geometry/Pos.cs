@@ -85,12 +85,14 @@ namespace SytaVio.GML.Geometry
             return this.DirectPosition.Equals(p.DirectPosition);
         }
         /// <summary>
-        /// The hash is based on identity, so two equal Pos objects can still hash differently in
+        /// The hash is based on the X and Y coordinates, so equal Pos objects hash alike in
         /// sets or dictionary keys.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            if (_directPosition == null)
+                return 0;
+            return _directPosition.X.GetHashCode() ^ (_directPosition.Y.GetHashCode() * 397);
         }
 
         public XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
