@@ -120,8 +120,8 @@ namespace SytaVio.GML.Geometry
         public override List<Blad> CheckConstraints(bool xml = false)
         {
             List<Blad> bledy = new List<Blad>();
-            // The base errors are discarded; only this class's own errors are returned.
-            base.CheckConstraints(xml);
+            // The base errors are returned together with this class's own errors.
+            bledy.AddRange(base.CheckConstraints(xml));
 
             if (curveMembers==null) bledy.Add(new Blad(KatalogBledow.BladKatalogowy(10915), this, GMLResStrings.MandatoryPropertyConstraintId, GMLResStrings.CurveMembersNazwaWlasciwosci));
 
