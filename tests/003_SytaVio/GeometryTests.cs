@@ -65,5 +65,20 @@ namespace SytaVioTests
         {
             Assert.Single(new HashSet<Pos> { new Pos(1, 2), new Pos(1, 2) });
         }
+
+        [Fact]
+        public void AnEmptyGmlIdIsReportedForEveryGeometry()
+        {
+            var ring = new LinearRing("LINESTRING (0 0, 1 0, 1 1, 0 0)");
+            var geometries = new GM_Object[]
+            {
+                new Ring(new List<CurveMember>(), ""),
+                new PolygonPatch(ring, null, ""),
+                new Surface(new PolygonPatch(ring), ""),
+                new Point(new Pos(1, 2), ""),
+                new MultiSurface(new List<SurfaceMember>(), ""),
+            };
+            Assert.All(geometries, g => Assert.Contains(g.CheckConstraints(), b => b.NrBledu == 10045));
+        }
     }
 }

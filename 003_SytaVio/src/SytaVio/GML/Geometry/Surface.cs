@@ -213,8 +213,8 @@ namespace SytaVio.GML.Geometry
         public override List<Blad> CheckConstraints(bool xml = false)
         {
             List<Blad> bledy = new List<Blad>();
-            // The base errors are discarded; only this class's own errors are returned.
-            base.CheckConstraints(xml);
+            // The base errors are returned together with this class's own errors.
+            bledy.AddRange(base.CheckConstraints(xml));
 
             if (Patches == null) bledy.Add(new Blad(KatalogBledow.BladKatalogowy(10072), this, GMLResStrings.MandatoryPropertyConstraintId, GMLResStrings.PatchesNazwaWlasciwosci));
 
