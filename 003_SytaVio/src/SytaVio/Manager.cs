@@ -776,17 +776,20 @@ namespace SytaVio
                 else if (ogolnyObiekt is EGB_UdzialWeWladaniuNieruchomosciaSPLubJST udzialWeWladaniu)
                 {
                     // The PrzedmiotUdzialuWladania relations are resolved only when
-                    // PodmiotUdzialuWeWladaniu is present. They are not null-checked separately,
-                    // so a null PrzedmiotUdzialuWladania throws here.
+                    // PodmiotUdzialuWeWladaniu is present. A null PrzedmiotUdzialuWladania is
+                    // skipped.
                     if (udzialWeWladaniu.PodmiotUdzialuWeWladaniu != null)
                     {
                         udzialWeWladaniu.PodmiotUdzialuWeWladaniu.OsobaFizyczna5 = ResolveReference<EGB_OsobaFizyczna>(udzialWeWladaniu, CachedString191(), udzialWeWladaniu.PodmiotUdzialuWeWladaniu.OsobaFizyczna5_relation);
                         udzialWeWladaniu.PodmiotUdzialuWeWladaniu.Malzenstwo4 = ResolveReference<EGB_Malzenstwo>(udzialWeWladaniu, CachedString192(), udzialWeWladaniu.PodmiotUdzialuWeWladaniu.Malzenstwo4_relation);
                         udzialWeWladaniu.PodmiotUdzialuWeWladaniu.PodmiotGrupowy1 = ResolveReference<EGB_PodmiotGrupowy>(udzialWeWladaniu, CachedString193(), udzialWeWladaniu.PodmiotUdzialuWeWladaniu.PodmiotGrupowy1_relation);
                         udzialWeWladaniu.PodmiotUdzialuWeWladaniu.Instytucja3 = ResolveReference<EGB_Instytucja>(udzialWeWladaniu, CachedString194(), udzialWeWladaniu.PodmiotUdzialuWeWladaniu.Instytucja3_relation);
-                        udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrg = ResolveReference<EGB_JednostkaRejestrowaGruntow>(udzialWeWladaniu, CachedString195(), udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrg_relation);
-                        udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrb = ResolveReference<EGB_JednostkaRejestrowaBudynkow>(udzialWeWladaniu, CachedString196(), udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrb_relation);
-                        udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrl = ResolveReference<EGB_JednostkaRejestrowaLokali>(udzialWeWladaniu, CachedString197(), udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrl_relation);
+                        if (udzialWeWladaniu.PrzedmiotUdzialuWladania != null)
+                        {
+                            udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrg = ResolveReference<EGB_JednostkaRejestrowaGruntow>(udzialWeWladaniu, CachedString195(), udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrg_relation);
+                            udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrb = ResolveReference<EGB_JednostkaRejestrowaBudynkow>(udzialWeWladaniu, CachedString196(), udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrb_relation);
+                            udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrl = ResolveReference<EGB_JednostkaRejestrowaLokali>(udzialWeWladaniu, CachedString197(), udzialWeWladaniu.PrzedmiotUdzialuWladania.Jrl_relation);
+                        }
                     }
                 }
                 else if (ogolnyObiekt is EGB_UdzialGospodarowaniaNieruchomosciaSPLubJST udzialGospodarowania)
@@ -1326,7 +1329,8 @@ namespace SytaVio
             {
                 xmlTextReader.XmlResolver = null;
                 XmlDocument xmlDocument1 = new XmlDocument();
-                while (xmlTextReader.ReadToFollowing(CachedString283()))
+                while ((xmlTextReader.NodeType == XmlNodeType.Element && xmlTextReader.Name == CachedString283())
+                    || xmlTextReader.ReadToFollowing(CachedString283()))
                 {
                     // Each member is parsed on its own to read its first child's name. That first
                     // child may be whitespace, not the feature element.
@@ -1484,12 +1488,10 @@ namespace SytaVio
                                     break;
                                 }
                                 NilReason? nilReason = null;
-                                // First() throws InvalidOperationException when the header element
-                                // has no child with the expected name, so the null check below
-                                // never runs; the exception is caught by the outer catch in Load,
-                                // which writes the message to the log and skips loading the
-                                // features.
-                                XmlElement envelopeEle = docEle.ChildNodes.OfType<XmlElement>().First(element => element.Name == CachedString407());
+                                // FirstOrDefault() returns null when the header element has no
+                                // child with the expected name, and the null check below then
+                                // stops reading the header.
+                                XmlElement envelopeEle = docEle.ChildNodes.OfType<XmlElement>().FirstOrDefault(element => element.Name == CachedString407());
                                 if (envelopeEle == null)
                                 {
                                     break;
@@ -1512,7 +1514,8 @@ namespace SytaVio
                     using (XmlReader xmlfeaturereader = XmlReader.Create(sr, settings))
                     {
                         XmlDocument xmlDocument = new XmlDocument { PreserveWhitespace = true };
-                        while (xmlfeaturereader.ReadToFollowing(CachedString283()))
+                        while ((xmlfeaturereader.NodeType == XmlNodeType.Element && xmlfeaturereader.Name == CachedString283())
+                            || xmlfeaturereader.ReadToFollowing(CachedString283()))
                         {
                             string xml = xmlfeaturereader.ReadOuterXml();
                             XmlNodeType typNoduXml = xmlfeaturereader.NodeType;
@@ -1945,13 +1948,18 @@ namespace SytaVio
 
         /// <summary>
         /// Walks IncomingRelations recursively. The archived test looks at the feature currently
-        /// being visited, not at the neighbour. With no visited set, a cycle of relations whose
-        /// endpoints are not of type T keeps recursing.
+        /// being visited, not at the neighbour. Each feature is visited at most once per walk.
         /// </summary>
         void ZnajdzArkuszeObrebyJednostki<T>(FeatureMember featureMember, FeatureCollection result, bool aktualne = true) where T : FeatureMember
         {
-            if (featureMember == null) return;
-            if (featureMember is T && !result.ContainsValue(featureMember))
+            ZnajdzArkuszeObrebyJednostki<T>(featureMember, result, aktualne, new HashSet<FeatureMember>());
+        }
+
+        void ZnajdzArkuszeObrebyJednostki<T>(FeatureMember featureMember, FeatureCollection result, bool aktualne, HashSet<FeatureMember> odwiedzone) where T : FeatureMember
+        {
+            if (featureMember == null || !odwiedzone.Add(featureMember)) return;
+            if (featureMember is T && !result.ContainsValue(featureMember)
+                && (!aktualne || !(featureMember is IObiektWersjonowany wersjonowany && wersjonowany.Archiwalny)))
             {
                 result.Add(featureMember, false);
             }
@@ -1961,12 +1969,12 @@ namespace SytaVio
                 {
                     if (!aktualne || (aktualne && !obiektWersjonowany.Archiwalny))
                     {
-                        ZnajdzArkuszeObrebyJednostki<T>(incomeFeature, result, aktualne);
+                        ZnajdzArkuszeObrebyJednostki<T>(incomeFeature, result, aktualne, odwiedzone);
                     }
                 }
                 else
                 {
-                    ZnajdzArkuszeObrebyJednostki<T>(incomeFeature, result, aktualne);
+                    ZnajdzArkuszeObrebyJednostki<T>(incomeFeature, result, aktualne, odwiedzone);
                 }
             }
         }
@@ -2023,18 +2031,19 @@ namespace SytaVio
                         {
                             if (result.ContainsValue(incomeFeatureMember) && !result.ContainsValue(feature))
                             {
-                                if (featureMember is IObiektWersjonowany obiektWersjonowany)
+                                if (feature is IObiektWersjonowany obiektWersjonowany)
                                 {
                                     if (!aktualne || (aktualne && !obiektWersjonowany.Archiwalny))
                                     {
                                         result.Add(feature, false);
+                                        change = true;
                                     }
                                 }
                                 else
                                 {
                                     result.Add(feature, false);
+                                    change = true;
                                 }
-                                change = true;
                             }
                         }
                     }

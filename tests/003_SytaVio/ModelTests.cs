@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Xml;
+using Schema;
+using SytaVio;
+using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.EGiB.PunktGraniczny;
+using SytaVio.GML;
+using SytaVio.GML.Geometry;
+using SytaVio.ModelPodstawowy;
+using SytaVio.OS.Obserwacje;
+using SytaVio.OS.Osnowy;
+using Xunit;
+
+namespace SytaVioTests
+{
+    public class ManagerArchiveTests
+    {
+        [Fact]
+        public void CurrentOnlyQueriesLeaveArchivedFeaturesOutAndEnd()
+        {
+            // Schema.StringTable hides its texts (shared/PLAN.md §3); the cache is filled with
+            // neutral tokens "s0", "s1", ... as in ManagerTests.
+            StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+            var manager = new Manager();
+            DateTime start = new DateTime(2020, 1, 1), koniec = new DateTime(2021, 1, 1);
+            var jednostka = new EGB_JednostkaEwidencyjna("J", null, new BT_Identyfikator("J", "PL"), start, start, null, "0101", null, new List<EGB_PunktGraniczny>(), null);
+            var obreb = Obreb("O1", jednostka, start, null);
+            var obrebArchiwalny = Obreb("O2", jednostka, start, koniec);
+            var kontur = Kontur("K1", obreb, start, null);
+            var konturArchiwalny = Kontur("K2", obreb, start, koniec);
+            var konturNaArchiwalnym = Kontur("K3", obrebArchiwalny, start, null);
+            manager.AddFeatures(jednostka, obreb, obrebArchiwalny, kontur, konturArchiwalny, konturNaArchiwalnym);
+            manager.ResolveRelations();
+
+            Assert.Equal(new[] { kontur }, manager.GetFeatures<EGB_KonturUzytkuGruntowego>(obreb).Enumerate<EGB_KonturUzytkuGruntowego>());
+            Task<FeatureCollection> odKonturu = Task.Run(() => manager.GetFeatures<FeatureMember>(konturNaArchiwalnym));
+            Assert.True(odKonturu.Wait(TimeSpan.FromSeconds(30)));
+            Assert.False(odKonturu.Result.ContainsValue(obrebArchiwalny));
+            Assert.True(Task.Run(() => manager.GetFeatures<FeatureMember>(obrebArchiwalny)).Wait(TimeSpan.FromSeconds(30)));
+        }
+
+        [Fact]
+        public void MembersThatFollowEachOtherDirectlyAreAllCounted()
+        {
+            // Tokens for the hidden table (shared/PLAN.md §3): the member element is the token of slot 283.
+            StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+            string gml = System.IO.Path.GetTempFileName();
+            System.IO.File.WriteAllText(gml, "<c><s283><a/></s283><s283><a/></s283><s283><b/></s283></c>");
+            var count = typeof(Manager).GetMethod("GetFeatureCount", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance,
+                null, new[] { typeof(string), typeof(List<string>) }, null);
+
+            Assert.Equal(2, count.Invoke(new Manager(), new object[] { gml, new List<string> { "a" } }));
+        }
+
+        static EGB_ObrebEwidencyjny Obreb(string id, EGB_JednostkaEwidencyjna jednostka, DateTime start, DateTime? koniec)
+        {
+            var obreb = new EGB_ObrebEwidencyjny(id, null, new BT_Identyfikator(id, "PL"), start, start,
+                new MultiSurface("MULTIPOLYGON (((0 0, 10 0, 10 10, 0 0)))"), "0101_1." + id, null, id, null, null, koniecObiekt: koniec);
+            obreb.LokalizacjaObrebu_relation = new Relation("#" + jednostka.Id);
+            return obreb;
+        }
+
+        static EGB_KonturUzytkuGruntowego Kontur(string id, EGB_ObrebEwidencyjny obreb, DateTime start, DateTime? koniec)
+        {
+            var kontur = new EGB_KonturUzytkuGruntowego(id, null, new BT_Identyfikator(id, "PL"), start, start,
+                new Polygon("POLYGON ((1 1, 2 1, 2 2, 1 1))"), id, null, null, koniecObiekt: koniec);
+            kontur.LokalizacjaUzytku_relation = new Relation("#" + obreb.Id);
+            return kontur;
+        }
+    }
+}
