@@ -118,9 +118,9 @@ namespace SytaVio.ModelPodstawowy
 
             //rename feature member
             fixMember = (XmlElement)fixMember.RenameNode(Schema.StringTable.CachedString853(), Schema.StringTable.CachedString3());
-            // This dereferences identifier without a check, so writing XML requires the Identifier
-            // to be set.
-            fixMember.AppendChild(identifier.ToXml(xmlDocument, false));
+            // The Identifier element is written only when the Identifier is set.
+            if (identifier != null)
+                fixMember.AppendChild(identifier.ToXml(xmlDocument, false));
             // In normal mode the loaded dataset objects are written. In migrate mode only the href
             // of each relation read from XML is written.
             if (!migrateMode)
