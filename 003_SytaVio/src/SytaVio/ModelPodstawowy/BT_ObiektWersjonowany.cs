@@ -31,7 +31,7 @@ namespace SytaVio.ModelPodstawowy
         /// <summary>
         /// GMLId obiektu
         /// </summary>
-        public override string Id { get => cyklZycia.KoniecWersjiObiektu != null ? this.IdIIP.IdIIPWersjiObiektu : this.IdIIP.IdIIPObiektu; }
+        public override string Id { get => cyklZycia?.KoniecWersjiObiektu != null ? this.IdIIP.IdIIPWersjiObiektu : this.IdIIP.IdIIPObiektu; }
 
         /// <summary>
         /// Odwołanie do obiektu
@@ -41,7 +41,7 @@ namespace SytaVio.ModelPodstawowy
         /// <summary>
         /// Informacja, czy obiekt jest archiwalny.
         /// </summary>
-        public bool Archiwalny { get => KoniecObiekt != null || cyklZycia.KoniecWersjiObiektu != null ? true : false; }
+        public bool Archiwalny { get => KoniecObiekt != null || cyklZycia?.KoniecWersjiObiektu != null ? true : false; }
 
         /// <summary>
         /// Cykl życia obiektu.
