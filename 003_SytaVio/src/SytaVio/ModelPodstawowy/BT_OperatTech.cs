@@ -363,10 +363,10 @@ namespace SytaVio.ModelPodstawowy
                         foreach (XmlElement node2 in node.ChildNodes.OfType<XmlElement>())
                         {
                             zleceniodawca_nilReason = node2.GetNilReasonAttributeFromXml(ref bledyZleceniodawcy);
-                            // The whole gt:zleceniodawca element is stored, not its child, but
+                            // The child element is stored, not the gt:zleceniodawca element, and
                             // only when it has at least one child element. An element with
                             // attributes only leaves zleceniodawca null.
-                            zleceniodawca = node;
+                            zleceniodawca = node2;
                         }
                     break;
                 default:
