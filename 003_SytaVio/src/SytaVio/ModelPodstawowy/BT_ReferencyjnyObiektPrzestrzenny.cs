@@ -83,9 +83,9 @@ namespace SytaVio.ModelPodstawowy
 
             foreach (XmlElement node in xmlElement.ChildNodes.OfType<XmlElement>())
             {
-                // The unprefixed "idIIP" is matched, not "iip:idIIP", although ToXml writes
-                // "iip:idIIP". If several identifiers are given, the last iip:Identyfikator wins.
-                if (node.Name == "idIIP")
+                // Both the unprefixed "idIIP" and "iip:idIIP", as ToXml writes it, are matched.
+                // If several identifiers are given, the last iip:Identyfikator wins.
+                if (node.Name == "idIIP" || node.Name == "iip:idIIP")
                 {
                     foreach (XmlElement node2 in node.ChildNodes.OfType<XmlElement>())
                     {
