@@ -71,4 +71,28 @@ namespace SytaVioTests
             return kontur;
         }
     }
+
+    public class ModelReadWriteTests
+    {
+        public ModelReadWriteTests()
+        {
+            // Neutral tokens for the hidden texts, as in ManagerTests.
+            StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+        }
+
+        [Fact]
+        public void DatasetKeepsANilMetadataReason()
+        {
+            var xml = new XmlDocument();
+            xml.LoadXml("<z xmlns:gml='http://www.opengis.net/gml/3.2' xmlns:iip='urn:iip' gml:id='Z'><iip:Identyfikator>Z</iip:Identyfikator>"
+                + $"<metadane {StringTable.CachedString33()}='unknown'/></z>");
+
+            var zbior = new BT_ZbiorDanychPrzestrzennych(xml.DocumentElement);
+
+            Assert.Equal(NilReason.unknown, zbior.Metadane_nilReason);
+            Assert.DoesNotContain(zbior.CheckConstraints(), b => b.NrBledu == 23001);
+            XmlElement metadane = (XmlElement)zbior.ToXml(xml).GetElementsByTagName("metadane")[0];
+            Assert.Equal("unknown", metadane.GetAttribute(StringTable.CachedString33()));
+        }
+    }
 }

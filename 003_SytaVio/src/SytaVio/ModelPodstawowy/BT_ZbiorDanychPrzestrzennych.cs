@@ -152,6 +152,10 @@ namespace SytaVio.ModelPodstawowy
                         break;
 
                     case "metadane":
+                        if (node.Attributes[Schema.StringTable.CachedString33()] != null)
+                        {
+                            metadane_nilReason = node.GetNilReasonAttributeFromXml(ref bledy);
+                        }
                         foreach (XmlElement node2 in node.ChildNodes.OfType<XmlElement>())
                         {
                             metadane = node2;
