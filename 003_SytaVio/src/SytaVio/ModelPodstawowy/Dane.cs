@@ -308,7 +308,7 @@ namespace SytaVio.ModelPodstawowy
                                         }
                                     case Strings.rodzajZawartosci:
                                         {
-                                            if (string.IsNullOrEmpty(element.GetStringFromXml(ref nilReason, ref bledy)))
+                                            if (string.IsNullOrEmpty(child.GetStringFromXml(ref nilReason, ref bledy)))
                                                 break;
                                             // A value that does not name a BT_RodzajElementu
                                             // member is handled by the enum reader with catalogue
