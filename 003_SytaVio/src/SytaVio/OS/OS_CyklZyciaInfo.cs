@@ -24,15 +24,15 @@ namespace SytaVio.OS
 				switch (element.Name)
 				{
 					case "beginLifespanVersion":
-						poczatekWersjiObiektu = element.GetDateTimeFromXml(ref nilReason, ref this.bledy);
+						poczatekWersjiObiektu = element.GetDateTimeFromXml(ref nilReason, ref bledy);
 						break;
 					case "endLifespanVersion":
-						koniecWersjiObiektu = element.GetDateTimeFromXml(ref nilReason, ref this.bledy);
+						koniecWersjiObiektu = element.GetDateTimeFromXml(ref nilReason, ref bledy);
 						break;
 					default:
 						// Any child other than the two lifespan dates is reported under catalogued
 						// error 10078, and reading goes on.
-						this.bledy.Add(new Blad(KatalogBledow.BladKatalogowy(10078), this, XmlHelper.GetXmlName(element), element.Name));
+						bledy.Add(new Blad(KatalogBledow.BladKatalogowy(10078), this, XmlHelper.GetXmlName(element), element.Name));
 						break;
 				}
 			}
