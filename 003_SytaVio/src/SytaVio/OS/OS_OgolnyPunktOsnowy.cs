@@ -137,7 +137,7 @@ namespace SytaVio.OS
                         break;
 
                     case StringTable.dz_idIIPGestoscd:
-                        idD.Add((new BT_ReferencjaDoObiektu(xmlElement, ref bledy)));
+                        idD.Add((new BT_ReferencjaDoObiektu(xmlElementChild, ref bledy)));
                         break;
 
                     case StringTable.ge_nazwapktosn:
@@ -212,19 +212,19 @@ namespace SytaVio.OS
                         break;
 
                     case StringTable.dz_zdjeciazestawny:
-                        foto.Add((new BT_Zbior(xmlElement, ref bledy)));
+                        foto.Add((new BT_Zbior(xmlElementChild, ref bledy)));
                         break;
 
                     case StringTable.dz_idIIPgkosnpion:
-                        godlo.Add((new BT_ReferencjaDoObiektu(xmlElement, ref bledy)));
+                        godlo.Add((new BT_ReferencjaDoObiektu(xmlElementChild, ref bledy)));
                         break;
 
                     case StringTable.dz_szkicAliFotografia:
-                        szkic.Add((new BT_Zbior(xmlElement, ref bledy)));
+                        szkic.Add((new BT_Zbior(xmlElementChild, ref bledy)));
                         break;
 
                     case StringTable.dz_szkicAliFotografiaGrupa:
-                        szkicZesp = new BT_Zbior(xmlElement, ref bledy);
+                        szkicZesp = new BT_Zbior(xmlElementChild, ref bledy);
                         break;
 
                     case StringTable.dz_sysWspolrzednychPlaskich:
