@@ -112,9 +112,8 @@ namespace SytaVio.OS
                             // Errors from reading the nil-reason attribute go to this local list
                             // and are not added to the record's errors.
                             this.zleceniodawca_nilReason = ExtensionMethods.GetNilReasonAttributeFromXml(el, ref _bledy);
-                            // Stores the enclosing element rather than its child, so the
-                            // nil-reason element is kept whole.
-                            this.zleceniodawca = element;
+                            // Stores the child element; ToXml adds the enclosing tag again.
+                            this.zleceniodawca = el;
                         }
                         break;
                     case string name when name == StringTable.hR():
@@ -142,7 +141,7 @@ namespace SytaVio.OS
 
             if (this.idOpracowania != null && this.idOpracowania.Count > 0)
             {
-                foreach (var temp in idOpracowania) { _opisOpracowania.AppendXmlElement(StringTable.Ht(), temp); }
+                foreach (var temp in idOpracowania) { _opisOpracowania.AppendXmlElement(StringTable.HL(), temp); }
             }
             else
             {
