@@ -94,5 +94,12 @@ namespace SytaVioTests
             XmlElement metadane = (XmlElement)zbior.ToXml(xml).GetElementsByTagName("metadane")[0];
             Assert.Equal("unknown", metadane.GetAttribute(StringTable.CachedString33()));
         }
+
+        [Fact]
+        public void GravimetricSpanWithoutDifferencesReportsItsOwnCatalogueEntry()
+        {
+            var przeslo = new OS_ObserwacjaGrawimetrycznaPrzeslo("P", null, null, null, null, null, null, null);
+            Assert.Contains(przeslo.CheckConstraints(), b => b.NrBledu == 512001 && b.KategoriaBledu == KategoriaBledu.brakAtrybutu);
+        }
     }
 }

@@ -215,7 +215,7 @@ namespace SytaVio.OS.Obserwacje
             // passes this check.
             if (diffG == null || diffG.Count == 0)
             {
-                blad = new Blad(KatalogBledow.BladKatalogowy(511001), this, AppSettings.DiffG, AppSettings.Value);
+                blad = new Blad(KatalogBledow.BladKatalogowy(512001), this, AppSettings.DiffG, AppSettings.Value);
                 bledy?.Add(blad);
             }
             return blad;
