@@ -101,5 +101,15 @@ namespace SytaVioTests
             var przeslo = new OS_ObserwacjaGrawimetrycznaPrzeslo("P", null, null, null, null, null, null, null);
             Assert.Contains(przeslo.CheckConstraints(), b => b.NrBledu == 512001 && b.KategoriaBledu == KategoriaBledu.brakAtrybutu);
         }
+
+        [Fact]
+        public void DistanceObservationWithoutDistancesReportsThem()
+        {
+            var odleglosc = new OS_ObserwacjaOdleglosci("D", null, null, null, null, null);
+            Assert.Contains(odleglosc.CheckConstraints(), b => b.NrBledu == 517003);
+            odleglosc.Odleglosc = null;
+            odleglosc.MOdl = null;
+            Assert.Contains(odleglosc.CheckConstraints(), b => b.NrBledu == 517003);
+        }
     }
 }

@@ -147,8 +147,8 @@ namespace SytaVio.OS.Obserwacje
 
         private Blad b_SprawdzOdlegloscIstnieje(List<Blad> bledy) {
             Blad blad = null;
-            if (odleglosc == null && odleglosc.Count == 0) {
-                if (odleglosc.Any(d => d != null)) {
+            if (odleglosc == null || odleglosc.Count == 0) {
+                if (odleglosc == null || !odleglosc.Any(d => d != null)) {
                     blad = new Blad(KatalogBledow.BladKatalogowy(517003), this, StringTable.CachedString865(), StringTable.CachedString50());
                     bledy?.Add(blad);
                 }
@@ -171,7 +171,7 @@ namespace SytaVio.OS.Obserwacje
             Blad blad = null;
             // Every distance whose unit is not metres is collected. All of them are joined into
             // the single error 517005 rather than one error each.
-            IEnumerable<Distance> nan = odleglosc.Where(d => d.Uom != UOM.m);
+            IEnumerable<Distance> nan = odleglosc?.Where(d => d.Uom != UOM.m) ?? Enumerable.Empty<Distance>();
 
             if (odleglosc != null && nan.Count() != 0) {
                 blad = new Blad(KatalogBledow.BladKatalogowy(517005), this, StringTable.CachedString865(), string.Join(StringTable.CachedString406(), nan));
@@ -184,7 +184,7 @@ namespace SytaVio.OS.Obserwacje
         private Blad b_SprawdzMOdlNienullTmD(List<Blad> bledy) {
             Blad blad = null;
             // Works the same way for mOdl, giving error 517006 for any entry not in metres.
-            IEnumerable<Distance> nan = mOdl.Where(d => d.Uom != UOM.m);
+            IEnumerable<Distance> nan = mOdl?.Where(d => d.Uom != UOM.m) ?? Enumerable.Empty<Distance>();
             if (mOdl != null && nan.Count() != 0) {
                 blad = new Blad(KatalogBledow.BladKatalogowy(517006), this, StringTable.CachedString864(), string.Join(StringTable.CachedString406(), nan));
                 bledy?.Add(blad);
