@@ -167,6 +167,9 @@ namespace SytaVio.OS.Osnowy
                         // instead of throwing, so one bad element does not abort construction.
                         NazwaLinii = xn.GetStringFromXml(ref nilReason, ref bledy);
                         break;
+                    case KeyWordsOS.KodNumerLinii:
+                        NumerLinii = xn.GetStringFromXml(ref nilReason, ref bledy);
+                        break;
                     case KeyWordsOS.KodNumerPoligonu:
                         NumerPoligonu = xn.GetStringFromXml(ref nilReason, ref bledy);
                         break;
