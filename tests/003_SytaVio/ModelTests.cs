@@ -111,5 +111,23 @@ namespace SytaVioTests
             odleglosc.MOdl = null;
             Assert.Contains(odleglosc.CheckConstraints(), b => b.NrBledu == 517003);
         }
+
+        [Fact]
+        public void GnssVectorKeepsHeightAndHorizontalPointLinksApart()
+        {
+            var xml = new XmlDocument();
+            XmlElement wektor = xml.CreateElement("w");
+            foreach (var (name, href) in new[] { (StringTable.gX(), "#W"), (StringTable.gx(), "#P") })
+            {
+                XmlElement link = xml.CreateElement(name);
+                link.SetAttribute(StringTable.CachedString52(), href);
+                wektor.AppendChild(link);
+            }
+
+            var read = new OS_WektorGNSS(wektor);
+
+            Assert.Equal("#W", Assert.Single(read.PktOsnWys2_relation).Href);
+            Assert.Equal("#P", Assert.Single(read.PktOsnPoz1_relation).Href);
+        }
     }
 }

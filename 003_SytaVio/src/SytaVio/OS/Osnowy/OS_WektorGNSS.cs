@@ -204,7 +204,7 @@ public sealed class OS_WektorGNSS : SytaVio.GML.FeatureMember, IConstrainedXmlOb
                     pktOsnWys2_relation.Add(new Relation(childNode,  ref bledy));
                 else
                 if(name == StringTable.gx())
-                    pktOsnWys2_relation.Add(new Relation(childNode,  ref bledy));
+                    pktOsnPoz1_relation.Add(new Relation(childNode,  ref bledy));
                    
             }
         }
@@ -539,9 +539,9 @@ public sealed class OS_WektorGNSS : SytaVio.GML.FeatureMember, IConstrainedXmlOb
                         xmlElement.AppendXmlElement(StringTable.gX(), null);
                         xmlElement.AppendXmlElement(StringTable.gX(), null);
                     }
-                    if(this.pktOsnWys2!=null && this.pktOsnWys2.Count > 0)
+                    if(this.pktOsnPoz1!=null && this.pktOsnPoz1.Count > 0)
                     {
-                        foreach(var item in this.pktOsnWys2)
+                        foreach(var item in this.pktOsnPoz1)
                         {
                             xmlElement.AppendXmlElement(StringTable.gx(), null, StringTable.CachedString52(), item.Href);
                         }
@@ -566,9 +566,9 @@ public sealed class OS_WektorGNSS : SytaVio.GML.FeatureMember, IConstrainedXmlOb
                         xmlElement.AppendXmlElement(StringTable.gX(), null);
                         xmlElement.AppendXmlElement(StringTable.gX(), null);
                     }
-                    if(this.pktOsnWys2_relation!=null && this.pktOsnWys2_relation.Count > 0)
+                    if(this.pktOsnPoz1_relation!=null && this.pktOsnPoz1_relation.Count > 0)
                     {
-                        foreach(var item in this.pktOsnWys2_relation)
+                        foreach(var item in this.pktOsnPoz1_relation)
                         {
                             xmlElement.AppendXmlElement(StringTable.gx(), null, StringTable.CachedString52(), item.Href);
                         }
