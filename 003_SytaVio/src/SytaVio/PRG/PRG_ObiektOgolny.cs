@@ -128,7 +128,7 @@ namespace SytaVio.PRG
             // does not.
             XmlElement obiektXml = (XmlElement)((XmlElement)xml.GetElementsByTagName(StringTable.CachedString892())[0]).RenameNode(StringTable.CachedString940(), StringTable.CachedString341());
             obiektXml.AppendXmlElement(StringTable.CachedString895(), cyklZycia);
-            obiektXml.AppendXmlElement(StringTable.CachedString941(), ExtensionMethods.Krotka(waznyDo), null, null, null, null, waznyDo_nilReason);
+            obiektXml.AppendXmlElement(StringTable.CachedString936(), ExtensionMethods.Krotka(waznyDo), null, null, null, null, waznyDo_nilReason);
             obiektXml.AppendXmlElement(StringTable.CachedString935(), ExtensionMethods.Krotka(waznyOd));
             return xml;
         }
