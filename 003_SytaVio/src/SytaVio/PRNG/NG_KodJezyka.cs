@@ -63,7 +63,7 @@ namespace SytaVio.PRNG
                     // enum member, and an unknown value is reported as 10138.
                     if (name == StringTable.CachedString411())
                     {
-                        string kod = element.GetStringFromXml(ref nilReason, ref bledyOdczytu);
+                        string kod = subElement.GetStringFromXml(ref nilReason, ref bledyOdczytu);
                         if (string.IsNullOrEmpty(kod))
                             kodJezykaEnumeration = null;
                         else if (Dictionaries.GetNameByAttributeValue(typeof(NG_KodJezykaEnumeration), kod) != null)
@@ -73,7 +73,7 @@ namespace SytaVio.PRNG
                     }
                     else if (name == StringTable.CachedString412())
                     {
-                        kodJezykaOther = element.GetStringFromXml(ref nilReason, ref bledy);
+                        kodJezykaOther = subElement.GetStringFromXml(ref nilReason, ref bledy);
                     }
                     else
                     {
