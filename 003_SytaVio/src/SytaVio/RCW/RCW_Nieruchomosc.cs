@@ -209,7 +209,7 @@ namespace SytaVio.RCW
                         // recorded, so a nil element leaves the list empty.
                         if (string.IsNullOrEmpty(element.GetStringFromXml(ref rodzajObciazenia_nilreason, ref bledy)))
                             continue;//powinienem dostac tutaj NIl, ale dostaję "", dlatego to tak wygląda.
-                        rodzajObciazenia.Add(element.GetEnumByValueFromXml<RCW_RodzajObciazenia>(ref rodzajObciazenia_nilreason, ref bledy, 601003, this, StringTable.kJ())); //Idemponetne z NIL
+                        if (element.GetEnumByValueFromXml<RCW_RodzajObciazenia>(ref rodzajObciazenia_nilreason, ref bledy, 601003, this, StringTable.kJ()) is RCW_RodzajObciazenia obciazenie) rodzajObciazenia.Add(obciazenie); //Idemponetne z NIL
                         continue;
                     case var name when name == StringTable.kh()://SzczegolyDotObciazenia
                         szczegolyDotObciazenia = element.GetStringFromXml(ref szczegolyDotObciazenia_nilreason, ref bledy);
