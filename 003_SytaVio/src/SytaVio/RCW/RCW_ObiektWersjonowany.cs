@@ -58,11 +58,11 @@ namespace SytaVio.RCW
         {
             get
             {
-                return new BT_CyklZyciaInfo(startObiekt, koniecWersjaObiekt);
+                return new BT_CyklZyciaInfo(startWersjaObiekt, koniecWersjaObiekt);
             }
             set
             {
-                startObiekt = value.PoczatekWersjiObiektu;
+                startWersjaObiekt = value.PoczatekWersjiObiektu;
                 koniecWersjaObiekt = value.KoniecWersjiObiektu;
             }
         }
