@@ -235,7 +235,7 @@ namespace SytaVio.RCW
             // its reason if a reason is known, else empty.
             if (uzbrojenieIstniejace != null && uzbrojenieIstniejace.Count > 0)
                 foreach (var v in uzbrojenieIstniejace)
-                    element.AppendXmlElement(StringTable.kn(), v);
+                    element.AppendXmlElement(StringTable.kn(), v.GetValue());
             else if (uzbrojenieIstniejace_nilreason != null)
                 element.AppendXmlElement(StringTable.kn(), null, null, null, null, null, uzbrojenieIstniejace_nilreason);
             else element.AppendXmlElement(StringTable.kn(), null);
