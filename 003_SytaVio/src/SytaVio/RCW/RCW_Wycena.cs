@@ -194,8 +194,7 @@ namespace SytaVio.RCW
         }
 
         /// <summary>
-        /// Only the base rules are checked here; the document type check below is not called from
-        /// this method.
+        /// The base rules and the document type check below are checked here.
         /// </summary>
         public override List<Blad> CheckConstraints(bool xml = false)
         {
@@ -204,6 +203,8 @@ namespace SytaVio.RCW
             // ----------------
             // Parent
             wynik.AddRange(base.CheckConstraints(xml));
+
+            __RCW_Wycena_CheckPodstawaPrawna2Constraints(wynik);
 
             return wynik;
         }
