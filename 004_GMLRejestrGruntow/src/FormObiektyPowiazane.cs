@@ -169,10 +169,13 @@ namespace GMLRejestrGruntow
 
         private void ExDataGridView_CellClick(object sender, EventArgs e)
         {
+            var args = e as DataGridViewCellEventArgs;
+            if (args != null && args.RowIndex < 0)
+                return;
             // This stays null when no row is current or the bound item is not a RejFeatureMember,
             // and Wybierz then returns null.
             wybranyObiekt = exDataGridView.CurrentRow?.DataBoundItem as RejFeatureMember;
-            // Setting DialogResult on a modal form closes it, so the first click on any cell picks
+            // Setting DialogResult on a modal form closes it, so the first click on any data cell picks
             // the record.
             DialogResult = DialogResult.OK;
         }

@@ -240,5 +240,37 @@ namespace GMLRejestrGruntowTests
                 Assert.Equal(new[] { "2", "101/1", "205/3" }, new[] { rows[2][0], rows[2][1], rows[2][3] });
             }
         }
+
+        [Fact]
+        public void RelatedObjectsDialogIgnoresAHeaderClickAndPicksTheClickedRow()
+        {
+            using (var dialog = new FormObiektyPowiazane(form, new FeatureMember[] { d102, d300 }))
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                ExDataGridView grid = Field<ExDataGridView>(dialog, "exDataGridView");
+                int column = grid.Columns["FeatureMember"].Index, ticks = 0;
+                // First a click on the column header, then, if the dialog is still open, one on
+                // the second row.
+                timer.Tick += (sender, e) =>
+                {
+                    if (++ticks == 1)
+                    {
+                        Invoke(dialog, "ExDataGridView_CellClick", grid, new DataGridViewCellEventArgs(column, -1));
+                    }
+                    else if (ticks == 2)
+                    {
+                        grid.CurrentCell = grid[column, 1];
+                        Invoke(dialog, "ExDataGridView_CellClick", grid, new DataGridViewCellEventArgs(column, 1));
+                    }
+                    else
+                    {
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+
+                Assert.Same(d300, dialog.Wybierz()?.FeatureMember);
+            }
+        }
     }
 }
