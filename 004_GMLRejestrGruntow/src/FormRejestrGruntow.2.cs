@@ -273,9 +273,8 @@ namespace GMLRejestrGruntow
                 }
                 else
                 {
-                    // On a null unit this clears the precinct combo box, not the unit combo box,
-                    // and still returns true.
-                    comboBoxObrebyEwidencyjne.SelectedItem = null;
+                    // On a null unit this clears the unit combo box and returns true.
+                    comboBoxJednostkiEwidencyjne.SelectedItem = null;
                 }
                 return true;
             }
