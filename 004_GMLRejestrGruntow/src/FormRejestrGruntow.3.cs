@@ -265,9 +265,12 @@ namespace GMLRejestrGruntow
             {
                 if (found.eGB_ObrebEwidencyjny.Id == eGB_ObrebEwidencyjny.Id)
                 {
-                    ComboBoxObrebyEwidencyjne_SelectionChangeCommitted(null, null);
-                    if (znajdzWKartotece)
-                        formKartoteka?.Find(eGB_ObrebEwidencyjny);
+                    if (SetComboBoxObrebyEwidencyjne(found))
+                    {
+                        ComboBoxObrebyEwidencyjne_SelectionChangeCommitted(null, null);
+                        if (znajdzWKartotece)
+                            formKartoteka?.Find(eGB_ObrebEwidencyjny);
+                    }
                     return true;
                 }
             }

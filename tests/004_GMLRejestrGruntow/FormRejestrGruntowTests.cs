@@ -146,6 +146,23 @@ namespace GMLRejestrGruntowTests
         }
 
         [Fact]
+        public void WyszukajOnAPrecinctNotSelectedSelectsIt()
+        {
+            var obreb2 = new EGB_ObrebEwidencyjny("O2", null, Id("O2"), null, null, null, "0101_1.0002", null, "Obręb 2", null, null);
+            obreb2.LokalizacjaObrebu_relation = Rel(manager.GetFeatures<EGB_JednostkaEwidencyjna>().Values.Cast<EGB_JednostkaEwidencyjna>().Single());
+            manager.AddFeatures(obreb2);
+            manager.ResolveRelations();
+            Invoke(form, "UstawManager", manager);
+            form.Show();
+            ComboBox combo = Field<ComboBox>(form, "comboBoxObrebyEwidencyjne");
+            Assert.Equal("0101_1.0001", ((RejEGB_ObrebEwidencyjny)combo.SelectedItem).eGB_ObrebEwidencyjny.IdObrebu);
+
+            Assert.True(form.Wyszukaj(obreb2));
+
+            Assert.Same(obreb2, ((RejEGB_ObrebEwidencyjny)combo.SelectedItem).eGB_ObrebEwidencyjny);
+        }
+
+        [Fact]
         public void KartotekaFindsAnObjectByTextAndShowsItInTheMainWindow()
         {
             form.Show();
