@@ -223,14 +223,22 @@ namespace GMLRejestrGruntow
             toolStripStatusLabel.Text = "Eksportowanie danych...";
             manager.FeatureSaved += FeatureExported;
             string newFileName = "";
+            Exception blad = null;
             thread =
                 new Thread(
                     () =>
                     {
                         // newFileName is written on the worker thread and read only after IsAlive
                         // turns false, so the path is complete when it is read. If the worker
-                        // throws, the exception is not caught here.
-                        newFileName = manager.Eksportuj(fileName);
+                        // throws, the exception is kept and reported on the UI thread.
+                        try
+                        {
+                            newFileName = manager.Eksportuj(fileName);
+                        }
+                        catch (Exception ex)
+                        {
+                            blad = ex;
+                        }
                     });
             thread.Start();
             while (thread.IsAlive)
@@ -238,8 +246,15 @@ namespace GMLRejestrGruntow
                 Application.DoEvents();
             }
             manager.FeatureSaved -= FeatureExported;
+            if (blad != null)
+            {
+                toolStripStatusLabel.Text = "Błąd: " + blad.Message;
+                return;
+            }
             ProgressBar(100);
             toolStripStatusLabel.Text = "OK";
+            if (string.IsNullOrEmpty(newFileName))
+                return;
             // The exported file is opened with its associated application. The path returned by
             // the manager is used, which may differ from the chosen template path.
             Process.Start(newFileName);
