@@ -338,7 +338,7 @@ namespace GMLRejestrGruntow
                 // dodanie literki żeby się nie nadpisywało, jeśli plik jest używany
                 string outpath = this.raportyFolder + this.wypisToolStripMenuItem.Text;
                 FileStream fs = null;
-                // Retries with a new name until the file can be opened. If the file is locked by
+                // Retries with a new name while an existing file cannot be opened. If the file is locked by
                 // another process, an underscore is added each time, e.g. "Wypis.pdf" fails, then
                 // "Wypis_.pdf", then "Wypis__.pdf". FileMode.Create truncates a file that can be
                 // opened.
@@ -347,6 +347,11 @@ namespace GMLRejestrGruntow
                     fs = this.TryFileAccess(outpath + ".pdf", FileMode.Create, FileAccess.Write);
                     if (fs == null)
                     {
+                        if (!File.Exists(outpath + ".pdf"))
+                        {
+                            this.ResetProgressBar();
+                            return;
+                        }
                         //zmiana nazwy, żeby nie nadpisywało
                         outpath += "_";
                     }
@@ -384,6 +389,11 @@ namespace GMLRejestrGruntow
                 fs = this.TryFileAccess(outpath + ".pdf", FileMode.Create, FileAccess.Write);
                 if (fs == null)
                 {
+                    if (!File.Exists(outpath + ".pdf"))
+                    {
+                        this.ResetProgressBar();
+                        return;
+                    }
                     //zmiana nazwy, żeby nie nadpisywało
                     outpath += "_";
                 }
