@@ -94,7 +94,7 @@ namespace GMLRejestrGruntow
 						items.Add((RejEGB_ArkuszEwidencyjny)(SytaVio.EGiB.DanePrzedmiotowe.EGB_ArkuszEwidencyjny)featureMember);
 					items.Sort();
 					foreach (var item in items)
-						comboBoxObreb.Items.Add(item.eGB_ArkuszEwidencyjny.LokalizacjaArkusza);
+						comboBoxObreb.Items.Add(item);
 				}
 
 				comboBoxDzialka.Items.Clear();
