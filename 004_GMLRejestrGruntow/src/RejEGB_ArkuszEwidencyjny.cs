@@ -53,7 +53,7 @@ namespace GMLRejestrGruntow {
                     if (eGB_ArkuszEwidencyjny.PunktGranicyArkusza[i] != null)
                         ret.Add(eGB_ArkuszEwidencyjny.PunktGranicyArkusza[i].IdPunktu);
                     else
-                        ret.Add(eGB_ArkuszEwidencyjny.PunktGranicyArkusza[i].ToString());
+                        ret.Add(string.Empty);
                 }
 
                 // Point identifiers are joined with "; ", keeping the list order. For example,
