@@ -147,7 +147,7 @@ namespace GMLRejestrGruntow
 					if (eGB_DzialkaEwidencyjna.PunktGranicyDzialki[i] != null)
 						l.Add(eGB_DzialkaEwidencyjna.PunktGranicyDzialki[i].IdPunktu);
 					else
-						l.Add(eGB_DzialkaEwidencyjna.PunktGranicyDzialki[i].ToString());
+						l.Add(eGB_DzialkaEwidencyjna.PunktGranicyDzialki[i]?.ToString());
 				}
 				return string.Join("; ", l);
 			}
