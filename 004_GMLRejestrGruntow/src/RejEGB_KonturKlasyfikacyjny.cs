@@ -56,9 +56,9 @@ namespace GMLRejestrGruntow
             {
                 // Drops everything up to and including the first two dots, so an identifier
                 // "A.B.12" gives "12". If an identifier has fewer dots, IndexOf returns -1 and the
-                // whole remaining string is kept. A null identifier throws here, because only the
-                // first access uses ?.
+                // whole remaining string is kept. A null identifier gives an empty string.
                 string value = eGB_KonturKlasyfikacyjny?.IdKonturu;
+                if (value == null) return string.Empty;
                 int index = value.IndexOf(".");
                 value = value.Substring(index + 1, value.Length - index - 1);
 
