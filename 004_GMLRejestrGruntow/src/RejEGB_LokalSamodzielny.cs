@@ -380,12 +380,12 @@ namespace GMLRejestrGruntow
         /// <returns></returns>
         public override int CompareTo(object o)
         {
-            // Sorts by the Numer of the registration unit. Objects of other types, and an argument
-            // without a unit, compare as equal.
+            // Sorts by the Numer of the registration unit. Objects of other types, and a pair where
+            // either has no unit, compare as equal.
             if (o is RejEGB_LokalSamodzielny)
             {
                 RejEGB_LokalSamodzielny dp = (RejEGB_LokalSamodzielny)o;
-                if (dp.Jrl != null)
+                if (dp.Jrl != null && Jrl != null)
                 {
                     // When the numbers are equal, the result is 1, not 0.
                     if (dp.Jrl.Numer > Jrl.Numer)
