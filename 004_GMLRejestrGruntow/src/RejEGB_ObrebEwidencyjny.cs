@@ -138,7 +138,7 @@ namespace GMLRejestrGruntow
                     }
                     else
                     {
-                        lp.Add(eGB_ObrebEwidencyjny.PunktGranicyObrebu[i].ToString());
+                        lp.Add(eGB_ObrebEwidencyjny.PunktGranicyObrebu[i]?.ToString());
                     }
                 }
                 // Point identifiers are joined on one line with "; ", unlike the multi-line cells
