@@ -55,7 +55,9 @@ namespace GMLRejestrGruntow
                     long max;
                     // If the text before the slash is not a number, TryParse sets max to 0, so
                     // this returns 0 rather than null.
-                    long.TryParse(eGB_UdzialDzierzawy.Udzial.Substring(0, eGB_UdzialDzierzawy.Udzial.IndexOf('/')), out max);
+                    string udzial = eGB_UdzialDzierzawy.Udzial ?? "";
+                    int slash = udzial.IndexOf('/');
+                    long.TryParse(slash >= 0 ? udzial.Substring(0, slash) : udzial, out max);
                     return max;
                 }
                 return null;
@@ -77,7 +79,8 @@ namespace GMLRejestrGruntow
                     long max;
                     // An unparsable denominator also comes back as 0, not null, so callers that
                     // divide by Mianownik must allow for zero.
-                    long.TryParse(eGB_UdzialDzierzawy.Udzial.Substring(eGB_UdzialDzierzawy.Udzial.IndexOf('/') + 1, eGB_UdzialDzierzawy.Udzial.Length - eGB_UdzialDzierzawy.Udzial.IndexOf('/') - 1), out max);
+                    string udzial = eGB_UdzialDzierzawy.Udzial ?? "";
+                    long.TryParse(udzial.Substring(udzial.IndexOf('/') + 1, udzial.Length - udzial.IndexOf('/') - 1), out max);
                     return max;
                 }
                 return null;
@@ -214,7 +217,7 @@ namespace GMLRejestrGruntow
                 // throwing.
                 if (eGB_UdzialDzierzawy != null) return string.Format("Id dzierżawy: {0}; pow. gruntów dzierżawy: {1} [{2}]; opis: {3}", 
                     eGB_UdzialDzierzawy.PrzedmiotUdzialuDzierzawy?.IdDzierzawy, 
-                    eGB_UdzialDzierzawy.PrzedmiotUdzialuDzierzawy?.PowGruntowDzierzawy.ToString(), 
+                    eGB_UdzialDzierzawy.PrzedmiotUdzialuDzierzawy?.PowGruntowDzierzawy?.ToString(), 
                     eGB_UdzialDzierzawy.PrzedmiotUdzialuDzierzawy?.PowGruntowDzierzawy?.Uom,
                     eGB_UdzialDzierzawy.PrzedmiotUdzialuDzierzawy?.OpisPrzedmiotuDzierzawy);
                 return null;

@@ -13,6 +13,7 @@ using GMLRejestrGruntow.Ustalenia;
 using SytaVio;
 using SytaVio.EGiB.DanePodmiotowe;
 using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.EGiB.Dzierzawa;
 using SytaVio.EGiB.PrawaDoNieruchomosci;
 using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.GML;
@@ -288,6 +289,21 @@ namespace GMLRejestrGruntowTests
 
                 Assert.Same(d300, dialog.Wybierz()?.FeatureMember);
             }
+        }
+
+        [Fact]
+        public void ALeaseWithAWholeShareAndNoAreaIsShownWithTheLandUnitsShares()
+        {
+            var dzierzawa = new EGB_Dzierzawa("DZ", null, Id("DZ"), null, null, "DZ1", null, null, null, null) { DzialkaObjetaDzierzawa_relation = new List<Relation> { Rel(d300) } };
+            var udzial = new EGB_UdzialDzierzawy("UD", null, Id("UD"), null, null, "1", null, null) { PrzedmiotUdzialuDzierzawy_relation = Rel(dzierzawa) };
+            manager.AddFeatures(dzierzawa, udzial);
+            manager.ResolveRelations();
+
+            ChooseLandUnit("G2");
+
+            DataGridViewRow row = Assert.Single(Field<ExDataGridView>(form, "exDataGridViewUdzialyDoGruntu").Rows.Cast<DataGridViewRow>());
+            Assert.Equal("1/1", row.DataBoundItem.ToString());
+            Assert.StartsWith("Id dzierżawy: DZ1; pow. gruntów dzierżawy:  [];", (string)row.Cells["Inne"].Value);
         }
     }
 }
