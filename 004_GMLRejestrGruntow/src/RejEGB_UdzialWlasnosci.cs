@@ -2,6 +2,7 @@ using ExControls;
 using SytaVio;
 using SytaVio.EGiB.PrawaDoNieruchomosci;
 using SytaVio.GML;
+using System.Collections.Generic;
 using System.ComponentModel;
 
 namespace GMLRejestrGruntow
@@ -57,10 +58,10 @@ namespace GMLRejestrGruntow
         public string UdzialZwiazany => eGB_UdzialWlasnosci?.UdzialZwiazany == null ? eGB_UdzialWlasnosci?.UdzialZwiazany_nilReason?.ToString() : eGB_UdzialWlasnosci?.UdzialZwiazany?.ToString();
 
         [Browsable(true), DisplayIndex(22), Category("Relacje"), DisplayName("Udział we władaniu gruntem"), Description("Udział we władaniu gruntami SP lub JST, z którym związany jest udział we własności tymi gruntami"), ColumnWidth(100)]
-        public string UdzialWeWladaniuGruntem => string.Join("; ", eGB_UdzialWlasnosci?.UdzialWeWladaniuGruntem?.ConvertAll(x => x.ToString()));
+        public string UdzialWeWladaniuGruntem => string.Join("; ", eGB_UdzialWlasnosci?.UdzialWeWladaniuGruntem?.ConvertAll(x => x.ToString()) ?? new List<string>());
 
         [Browsable(true), DisplayIndex(23), Category("Relacje"), DisplayName("Udział gospodarowania"), Description("Udział w gospodarowaniu nieruchomościami SP lub JST, z którym związany jest udział we własności tymi nieruchomościami"), ColumnWidth(100)]
-        public string UdzialGospNierSPLubJST => string.Join("; ", eGB_UdzialWlasnosci?.UdzialGospNierSPLubJST?.ConvertAll(x => x.ToString()));
+        public string UdzialGospNierSPLubJST => string.Join("; ", eGB_UdzialWlasnosci?.UdzialGospNierSPLubJST?.ConvertAll(x => x.ToString()) ?? new List<string>());
 
         public static explicit operator RejEGB_UdzialWlasnosci(EGB_UdzialWlasnosci eGB_UdzialWlasnosci)
         {
