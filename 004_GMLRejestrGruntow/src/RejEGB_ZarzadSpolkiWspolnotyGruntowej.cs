@@ -71,7 +71,7 @@ namespace GMLRejestrGruntow
             {
                 // Each member is converted to its display wrapper and shown one per line in the
                 // same cell, so an empty member list gives an empty string.
-                return String.Join(Environment.NewLine, eGB_ZarzadSpolkiWspolnotyGruntowej?.OsobaFizyczna1.ConvertAll(x => (RejEGB_OsobaFizyczna)x));
+                return String.Join(Environment.NewLine, eGB_ZarzadSpolkiWspolnotyGruntowej?.OsobaFizyczna1.ConvertAll(x => (RejEGB_OsobaFizyczna)x) ?? Enumerable.Empty<RejEGB_OsobaFizyczna>());
             }
         }
 
