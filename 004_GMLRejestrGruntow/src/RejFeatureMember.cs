@@ -32,7 +32,7 @@ namespace GMLRejestrGruntow
         [DisplayName("Nazwa obiektu")]
         [Description("Nazwa klasu obiektów")]
         [ColumnWidth(250)]
-        public string Nazwa => Dictionaries.GetAlias((Prezentacja.KlasaObiektu)Enum.Parse(typeof(Prezentacja.KlasaObiektu), FeatureMember?.GetType().Name));
+        public string Nazwa => (FeatureMember is null) ? null : Dictionaries.GetAlias((Prezentacja.KlasaObiektu)Enum.Parse(typeof(Prezentacja.KlasaObiektu), FeatureMember.GetType().Name));
 
         [Browsable(true)]
         [DisplayIndex(252)]
