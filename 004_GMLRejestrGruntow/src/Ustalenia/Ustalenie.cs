@@ -226,11 +226,10 @@ namespace GMLRejestrGruntow.Ustalenia
                 }
             }
             string result = string.Join(Environment.NewLine, kw);
-            if (string.IsNullOrEmpty(result))
+            if (string.IsNullOrEmpty(result) && dzialka != null)
             {
-                // Reached when the parcel has no land-book numbers; if the parcel is null this
-                // dereferences it, so a null parcel can only get this far if its land-book lists
-                // would be empty anyway.
+                // Reached when the parcel has no land-book numbers; a null parcel keeps the
+                // empty text.
                 if (dzialka.DodatkoweInformacje != null && dzialka.DodatkoweInformacje.Contains("inne dokumenty określające prawa:"))
                 {
                     result = dzialka.DodatkoweInformacje;
