@@ -383,6 +383,8 @@ namespace MapRenderer
                 if (markedObject != null && markedObject is IGeom && ((IGeom)markedObject).Geom != null)
                     foreach (var geom in ((IGeom)markedObject).Geom)
                     {
+                        if (geom == null)
+                            continue;
                         using (Pen pen = new Pen(Color.Yellow))
                         {
                             pen.Width = 5f;
@@ -526,11 +528,11 @@ namespace MapRenderer
             string rcX = (bound.UpperCorner.X + offset).ToString().Replace(",", ".");
             string rcY = (bound.UpperCorner.Y - offset).ToString().Replace(",", ".");
 
-            return "POLYGON (" + lcX + " " + lcY + ", " +
+            return "POLYGON ((" + lcX + " " + lcY + ", " +
                                  lcX + " " + rcY + ", " +
                                  rcX + " " + rcY + ", " +
                                  rcX + " " + lcY + ", " +
-                                 lcX + " " + lcY + ")";
+                                 lcX + " " + lcY + "))";
         }
 
         /// <summary>

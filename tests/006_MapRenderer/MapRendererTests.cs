@@ -81,14 +81,14 @@ namespace MapRendererTests
         public void WktBoundsSquareSmallGeometryAndKeepLargeOnesBox()
         {
             // Diagonal 5 is under 20: a square of side 20 around the centre (12, 21.5).
-            Assert.Equal("POLYGON (2 31.5, 2 11.5, 22 11.5, 22 31.5, 2 31.5)",
+            Assert.Equal("POLYGON ((2 31.5, 2 11.5, 22 11.5, 22 31.5, 2 31.5))",
                 RenderWrapper.GenerateWktBound(new Polygon("POLYGON ((10 20, 14 20, 14 23, 10 20))"), 20, 20));
 
             var large = new Polygon("POLYGON ((0 0, 100 0, 100 50, 0 0))");
             Assert.Equal(large.Bound.ToWKT(), RenderWrapper.GenerateWktBound(large, 20, 20));
 
             // A boundary point's box grows by the offset on every side.
-            Assert.Equal("POLYGON (-25 37, -25 -23, 35 -23, 35 37, -25 37)",
+            Assert.Equal("POLYGON ((-25 37, -25 -23, 35 -23, 35 37, -25 37))",
                 RenderWrapper.ExtendBound(new Envelope(new Pos(5, 7), new Pos(5, 7)), 30));
         }
 
