@@ -50,9 +50,9 @@ namespace MigracjaDanych
 		/// <returns></returns>
 		public long? ParseLong(string long_str)
 		{
-			// Parsing goes through int, so text beyond the int range such as "3000000000" gives
-			// null even though the result type is long.
-			if (int.TryParse(long_str, out int tmpParse))
+			// Parsing goes through long, so text within the long range such as "3000000000" is
+			// returned; anything else gives null.
+			if (long.TryParse(long_str, out long tmpParse))
 				return tmpParse;
 			else
 				return default;
@@ -86,7 +86,8 @@ namespace MigracjaDanych
 			}
 			XmlDocument doc = new XmlDocument();
 			doc.XmlResolver = null;
-			while (reader.ReadToFollowing("gml:featureMember"))
+			while ((reader.NodeType == XmlNodeType.Element && reader.Name == "gml:featureMember")
+				|| reader.ReadToFollowing("gml:featureMember"))
 			{
 				doc.LoadXml(reader.ReadOuterXml());
 				// The feature type is the name of the first child node, prefix included, so the

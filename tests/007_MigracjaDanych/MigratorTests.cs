@@ -233,6 +233,17 @@ namespace MigracjaDanychTests
         }
 
         [Fact]
+        public void FeatureMembersWithoutWhitespaceBetweenThemAreAllCounted()
+        {
+            string gml = Path.Combine(directory, "a.gml");
+            File.WriteAllText(gml, "<?xml version=\"1.0\"?><gml:FeatureCollection xmlns:gml=\"http://www.opengis.net/gml/3.2\" xmlns:egb=\"urn:egb\">"
+                + "<gml:featureMember><egb:EGB_Budynek/></gml:featureMember><gml:featureMember><egb:EGB_Budynek/></gml:featureMember>"
+                + "<gml:featureMember><egb:EGB_DzialkaEwidencyjna/></gml:featureMember></gml:FeatureCollection>");
+
+            Assert.Equal(2, new Exporter().GetFeatureCount(gml, new List<string> { "egb:EGB_Budynek" }));
+        }
+
+        [Fact]
         public void ClearDbEmptiesTheTables()
         {
             var migrator = new Migrator(NewManager());
