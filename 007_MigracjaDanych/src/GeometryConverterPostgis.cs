@@ -170,7 +170,7 @@ namespace MigracjaDanych
                 // This reads vertices 0 and 2 of the first ring as the two corners. That only
                 // holds for rings laid out like the ones ToPostgisEnvelope builds, where 0 is the
                 // lower corner and 2 the opposite corner.
-                return new Envelope(new Pos(p[0,0].X,p[0,0].Y), new Pos(p[0,2].X,p[0,2].Y));
+                return new Envelope(new Pos(p[0,0].Y,p[0,0].X), new Pos(p[0,2].Y,p[0,2].X));
             }
             return null;
         }
