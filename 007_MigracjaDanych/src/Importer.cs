@@ -147,7 +147,7 @@ namespace MigracjaDanych
                 uom = (UOM?)Enum.Parse( typeof( UOM ), SytaVio.Dictionaries.GetNameByAttributeValue( typeof( UOM ), uom_str ) );
             // A precision not found in the dictionary leaves precyzja null.
             if ( SytaVio.Dictionaries.GetNameByAttributeValue( typeof( Precyzja ), precyzja_str ) != null )
-                precyzja = (Precyzja?)Enum.Parse( typeof( Precyzja ), precyzja_str );
+                precyzja = (Precyzja?)Enum.Parse( typeof( Precyzja ), SytaVio.Dictionaries.GetNameByAttributeValue( typeof( Precyzja ), precyzja_str ) );
             // An Area is built whenever the value parses, even with a null unit or precision. Only
             // an unparsable value gives null.
             if ( value != null )
