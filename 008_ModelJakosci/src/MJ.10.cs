@@ -259,10 +259,8 @@ namespace ModelJakosci
                     }
                     else
                     {
-                        // The loop advances i by two on each pass, so only even-indexed boundary
-                        // points are checked; points at odd indexes are never tested for null or
-                        // archival state.
-                        for (int i = 0; i < el.PunktGranicyArkusza.Count; i++, i++)
+                        // Every boundary point is checked for null or archival state.
+                        for (int i = 0; i < el.PunktGranicyArkusza.Count; i++)
                         {
                             var pgap = el.PunktGranicyArkusza[i];
                             NilReason? nilReason = null;
@@ -355,9 +353,10 @@ namespace ModelJakosci
                             if (pg != null)
                             {
                                 bool found = false;
-                                // A null PunktGranicyArkusza throws here. The list is searched
+                                // A null PunktGranicyArkusza leaves the point not found. The list is searched
                                 // linearly, so the cost is vertices times candidates times listed
                                 // points.
+                                if (el.PunktGranicyArkusza != null)
                                 foreach (var point2 in el.PunktGranicyArkusza)
                                 {
                                     if (point2 != null)
@@ -593,10 +592,9 @@ namespace ModelJakosci
                                 if (działka.Equals(działka1))
                                 {
                                     count1++;
-                                    // An error is raised only at the second equal neighbour, so a
-                                    // single exact duplicate pair is not reported; break keeps it
+                                    // An error is raised at the first equal neighbour; break keeps it
                                     // to at most one error per parcel.
-                                    if (count1 > 1)
+                                    if (count1 > 0)
                                     {
                                         DopiszBlad(Errors, dz, addErrors, new Blad(KatalogBledow.BladKatalogowy(79), dz, "Geometria", działka.AsText()));
                                         break;
