@@ -409,6 +409,7 @@ namespace ModelJakosci
                             if (pgEGB != null)
                             {
                                 bool isOK = false;
+                                if (dzialka.PunktGranicyDzialki != null)
                                 foreach (EGB_PunktGraniczny pgEGB_dzialki in dzialka.PunktGranicyDzialki)
                                 {
                                     if (pgEGB_dzialki != null && pgEGB_dzialki.Id == pgEGB.Id)
@@ -451,7 +452,7 @@ namespace ModelJakosci
                         var adresGeom = (Point)ntsAdresy[adresWDzialce.Id];
                         // An address located inside the parcel's geometry must be listed among the
                         // parcel's addresses, matched by Id.
-                        if (dzialkaGeom != null && adresGeom != null && dzialkaGeom.Contains(adresGeom) && !dzialka.AdresDzialki.Any(adr => adr.Id == adresWDzialce.Id))
+                        if (dzialkaGeom != null && adresGeom != null && dzialkaGeom.Contains(adresGeom) && !(dzialka.AdresDzialki?.Any(adr => adr.Id == adresWDzialce.Id) ?? false))
                         {
                             DopiszBlad(errors, dzialka, addErrors, new Blad(KatalogBledow.BladKatalogowy(123), dzialka, "AdresDzialki", adresWDzialce.Id));
                         }
