@@ -54,7 +54,7 @@ namespace ModelJakosci
                     Area pEw = dz.PowierzchniaEwidencyjna;
 
                     bool nieprawidlowaDokladnosc = false;
-                    if (pEw.Value != null)
+                    if (pEw != null && pEw.Value != null)
                     {
                         // A null or zero recorded area, or a zero geometric area, skips the ratio
                         // test so nothing is divided by zero. The parcel can then be flagged only
