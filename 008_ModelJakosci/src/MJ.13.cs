@@ -256,10 +256,10 @@ namespace ModelJakosci
                             if (ntsb != null && ntsk != null && ntsb.Equals(ntsk))
                             {
                                 ile++;
-                                // An error is written only once the count passes 1. The break
-                                // stops at the first report, so each building gets at most one
-                                // error.
-                                if (ile > 1)
+                                // An error is written as soon as one other building matches. The
+                                // break stops at the first report, so each building gets at most
+                                // one error.
+                                if (ile > 0)
                                 {
                                     DopiszBlad(bledy, b, addErrors, new Blad(KatalogBledow.BladKatalogowy(183), b, "Geometria", ntsb.AsText()));
                                     break;
