@@ -32,10 +32,10 @@ namespace ModelJakosci {
                             var buf_uzytek = (NetTopologySuite.Geometries.Polygon)ntsUzytki[uzytek.Id];
                             if (buf_budynek != null && buf_uzytek != null) {
                                 if (buf_budynek.Intersects(buf_uzytek)) {
-                                    // Only the land-use kinds TReN, Bip, Rm and Ps are accepted
+                                    // Only the land-use kinds B, Ba, Bi and Br are accepted
                                     // here; an overlap with any other kind is reported, each
                                     // overlapping area once per building.
-                                    if (uzytek.Ofu != EGB_OFU.TReN && uzytek.Ofu != EGB_OFU.Bip && uzytek.Ofu != EGB_OFU.Rm && uzytek.Ofu != EGB_OFU.Ps) {
+                                    if (uzytek.Ofu != EGB_OFU.B && uzytek.Ofu != EGB_OFU.Ba && uzytek.Ofu != EGB_OFU.Bi && uzytek.Ofu != EGB_OFU.Br) {
                                         // Intersection is computed only after Intersects is true,
                                         // which avoids the costlier operation for areas that are
                                         // clearly disjoint.

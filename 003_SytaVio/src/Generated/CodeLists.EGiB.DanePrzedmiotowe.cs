@@ -43,6 +43,12 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
     public enum EGB_OFU
     {
+        [Enum("B", "B")]
+        B,
+        [Enum("Ba", "Ba")]
+        Ba,
+        [Enum("Bi", "Bi")]
+        Bi,
         [Enum("Bip", "Bip")]
         Bip,
         [Enum("Br", "Br")]
