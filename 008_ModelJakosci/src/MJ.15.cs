@@ -75,9 +75,9 @@ namespace ModelJakosci
 			List<Blad> LBledy = new List<Blad>();
 			foreach (EGB_Budynek EGB_Budynek in budynki.Values)
 			{
-				if (EGB_Budynek.LacznaPowUzytkowaLokaliWyodrebnionych != null)
+				if (EGB_Budynek.LacznaPowUzytkLokaliNiewyodrebnionych != null)
 				{
-					SytaVio.Area powierzchnia = EGB_Budynek.LacznaPowUzytkowaLokaliWyodrebnionych;
+					SytaVio.Area powierzchnia = EGB_Budynek.LacznaPowUzytkLokaliNiewyodrebnionych;
 					System.Nullable<SytaVio.Precyzja> PowodNiepodaniaWartosci = powierzchnia.Precyzja;
 					// Only the exact precision value Istnieje passes. A null precision falls to
 					// the else branch and is reported, just like any other value.
