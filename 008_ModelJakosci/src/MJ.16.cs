@@ -256,9 +256,8 @@ namespace ModelJakosci
                             }
                         }
 
-                        // tmp counts other objects with a geometrically equal shape. Because of
-                        // the tmp > 1 condition, one duplicate is tolerated and an error is raised
-                        // only from the second duplicate onward.
+                        // tmp counts other objects with a geometrically equal shape. An error is
+                        // raised as soon as the first duplicate is found.
                         var tmp = 0;
                         foreach (EGB_ObiektTrwaleZwiazanyZBudynkiem feature2 in lst)
                         {
@@ -268,7 +267,7 @@ namespace ModelJakosci
                                 if (geom.Equals(geom2))
                                 {
                                     tmp++;
-                                    if (tmp > 1)
+                                    if (tmp > 0)
                                     {
                                         DopiszBlad(errors, feature, addErrors, new Blad(KatalogBledow.BladKatalogowy(260), feature, "Geometria", geom.AsText()));
                                         // The loop stops after the first error, so each feature is
