@@ -135,7 +135,7 @@ namespace ModelJakosci
             int i = 1;
 
             List<Blad> bledy = new List<Blad>();
-            // The dictionary has the same layout as in rule 275: LokalnyId mapped to the IdLokalu
+            // The dictionary is the reverse of rule 275: IdLokalu mapped to the LokalnyId
             // of its first premises.
             var wartosci = new Dictionary<string, string>();
             foreach (EGB_LokalSamodzielny lokal in lokale.Values)
@@ -145,15 +145,15 @@ namespace ModelJakosci
                     string lokalIdLokalu = lokal.IdLokalu ?? "";
                     string lokalIdIIP = lokal.IdIIP.LokalnyId ?? "";
 
-                    if (!wartosci.ContainsKey(lokalIdIIP))
+                    if (!wartosci.ContainsKey(lokalIdLokalu))
                     {
-                        wartosci.Add(lokalIdIIP, lokalIdLokalu);
+                        wartosci.Add(lokalIdLokalu, lokalIdIIP);
                     }
                     else
                     {
-                        // Reports premises sharing a LokalnyId but carrying a different IdLokalu,
+                        // Reports premises sharing an IdLokalu but carrying a different LokalnyId,
                         // under catalogue entry 276.
-                        if (wartosci[lokalIdIIP] != lokalIdLokalu)
+                        if (wartosci[lokalIdLokalu] != lokalIdIIP)
                         {
                             DopiszBlad(bledy, lokal, addErrors, new Blad(KatalogBledow.BladKatalogowy(276), lokal, "idLokalu", lokalIdLokalu));
                         }
