@@ -106,7 +106,7 @@ namespace ModelJakosci {
                     if (pp == "5.4" && SW == 4 && SL == 1 && (US == 6 || US == 8 || US == 9 || US == 10 || US == 16 || US == 17 || US == 24 || US == 25 || US == 26 || US == 27 || US == 28 || US == 29 || US == 30 || US == 31 || US == 38 || US == 47) && WL == 1) { zgodne = true; }
 
                     if (pp == "11.1"  && (SW ==3 || SW ==4 || SW ==36  )&& SL==1 && US==37 && WL==1 ){ zgodne = true; }
-                    if (pp == "11.1"  && SW ==37 && SL==1 && US==37 && SZ==2 && (WL==4 || WL==5) &&
+                    if (pp == "11.1"  && SW ==37 && SL==1 && SZ==2 && (WL==4 || WL==5) &&
                                                                                 (US==1 || US==2 || US==3 || US==6 || US==7 || US==8 || US==9 || US==10 || US==11 || US==12 || US==13 || US==14 || US==15 || US==16 || US==17 || US==23 || US==24 || US==25 || US==26 || US==27 || US==28 || US==29 || US==30 || US==31 || US==32 || US==33 || US==34 || US==35 || US==36 || US==37 || US==38 || US==47 )){ zgodne = true; }
                     if (pp == "11.2" && SW == 37 && SL == 1 && US == 13 && WL == 2) { zgodne = true; }
                     if (pp == "12.1" && SW == 37 && SL == 1 && (US == 1 || US == 2 || US == 34 || US == 35)  && WL==1 ) { zgodne = true; }
