@@ -129,14 +129,13 @@ namespace ModelJakosci
             {
                 if (wersje.Count > 1 && wersje[0] is SytaVio.ModelPodstawowy.BT_Dokument)
                 {
-                    // Entry 0 is handled as the last version here. It gets the full set of
-                    // conditions, while the entries between the first and the last are checked in
-                    // the loop below.
+                    // Entry 0 is handled as the first version here. It gets the full set of
+                    // conditions, while the later entries are checked in the loop below.
                     SytaVio.ModelPodstawowy.BT_Dokument ostatnia = (SytaVio.ModelPodstawowy.BT_Dokument)wersje[0];
 
                     // Without KoniecObiekt, the start of the version must equal StartObiekt and
                     // must be strictly before the end of the version. With KoniecObiekt, the end
-                    // of the version must also equal KoniecObiekt.
+                    // of the version must also not be after KoniecObiekt.
                     if (ostatnia.KoniecObiekt == null)
                     { 
                         if (ostatnia.CyklZycia != null)
@@ -157,16 +156,14 @@ namespace ModelJakosci
                         {
                             if (ostatnia.StartObiekt != ostatnia.CyklZycia.PoczatekWersjiObiektu ||
                                 ostatnia.CyklZycia.PoczatekWersjiObiektu >= ostatnia.CyklZycia.KoniecWersjiObiektu ||
-                                ostatnia.CyklZycia.KoniecWersjiObiektu != ostatnia.KoniecObiekt)
+                                ostatnia.CyklZycia.KoniecWersjiObiektu > ostatnia.KoniecObiekt)
                             {
                                 DopiszBlad(bledy, ostatnia, addErrors, new Blad(KatalogBledow.BladKatalogowy(448), ostatnia, "KoniecWersjiObiektu", ostatnia.CyklZycia.KoniecWersjiObiektu.ToString()));
                             }
                         }
                     }
-                    // The loop skips both index 0 and the final index. With exactly two versions
-                    // its body never runs. Example: with 4 versions, only indexes 1 and 2 are
-                    // checked.
-                    for (int i = 1; i < wersje.Count - 1; i++)
+                    // The loop skips index 0 only, so the last version is checked here too.
+                    for (int i = 1; i < wersje.Count; i++)
                     {
                         SytaVio.ModelPodstawowy.BT_Dokument wersja = (SytaVio.ModelPodstawowy.BT_Dokument)wersje[i];
 
@@ -206,25 +203,31 @@ namespace ModelJakosci
             {
                 if (wersje.Count > 1 && wersje[0] is SytaVio.ModelPodstawowy.BT_Dokument)
                 {
-                    // ilosc is shared across the whole version list and is never reset. Once a
-                    // second version with an end date has been seen, that version and every later
-                    // entry are reported.
+                    // ilosc is reset for each entry and counts earlier versions in the list that
+                    // have the same end date as the current one.
                     int ilosc = 0;
                     for (int i = 0; i < wersje.Count; i++)
                     {
                         SytaVio.ModelPodstawowy.BT_Dokument wersja = (SytaVio.ModelPodstawowy.BT_Dokument)wersje[i];
+                        ilosc = 0;
 
                         if (wersja.CyklZycia != null)
                         {
                             if (wersja.CyklZycia.KoniecWersjiObiektu != null)
                             {
-                                ilosc += 1;
+                                for (int j = 0; j < i; j++)
+                                {
+                                    SytaVio.ModelPodstawowy.BT_Dokument poprzednia = (SytaVio.ModelPodstawowy.BT_Dokument)wersje[j];
+                                    if (poprzednia.CyklZycia != null && poprzednia.CyklZycia.KoniecWersjiObiektu == wersja.CyklZycia.KoniecWersjiObiektu)
+                                    {
+                                        ilosc += 1;
+                                    }
+                                }
                             }
                         }
-                        // The test runs after every entry, not only after ones that incremented
-                        // ilosc. Example: end dates at indexes 0, 1 and 3 give errors for indexes
-                        // 1, 2 and 3.
-                        if (ilosc > 1)
+                        // An entry is reported when an earlier version has the same end date.
+                        // Example: equal end dates at indexes 0 and 3 give an error for index 3.
+                        if (ilosc > 0)
                         {
                             DopiszBlad(bledy, wersja, addErrors, new Blad(KatalogBledow.BladKatalogowy(449), wersja, "KoniecWersjiObiektu", wersja.CyklZycia.KoniecWersjiObiektu.ToString()));
                         }

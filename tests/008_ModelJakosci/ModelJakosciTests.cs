@@ -83,6 +83,19 @@ namespace ModelJakosciTests
         }
 
         [Fact]
+        public void DocumentVersionCheckPassesDistinctEndDatesAndFindsARepeatedOne()
+        {
+            Func<string, int, int, BT_Dokument> wersja = (dokument, od, @do) => new BT_Dokument(dokument + od, null,
+                new BT_Identyfikator(dokument, "PL.PZGiK.1.EGIB", start.AddDays(od)), start, new BT_CyklZyciaInfo(start.AddDays(od), start.AddDays(@do)));
+            var powtorzona = new[] { wersja("D2", 0, 2), wersja("D2", 1, 2) };
+            List<Blad> bledy = new MJ(Manager(wersja("D1", 0, 1), wersja("D1", 1, 2), wersja("D1", 2, 3),
+                powtorzona[0], powtorzona[1])).MJEGiB_449(false);
+
+            Assert.Equal(449, Assert.Single(bledy).NrBledu);
+            Assert.Contains(bledy[0].BlednyObiekt, powtorzona.Cast<object>());
+        }
+
+        [Fact]
         public void GESUTCheckFindsAForeignNamespace()
         {
             var zly = new ObiektGESUT("G1", "PL.PZGiK.1.EGIB");
