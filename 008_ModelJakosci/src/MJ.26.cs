@@ -163,8 +163,8 @@ namespace ModelJakosci
                             // therefore not reported.
                             if (!przewodEndPoints.Any(x => x == point) && point.Touches(geom))
                             {
-                                // UserData must hold an object of type T for this cast to succeed.
-                                if (additionalCheck(przewod, (T)pGeom.UserData))
+                                // Only neighbours whose UserData holds an object of type T are compared.
+                                if (pGeom.UserData is T sasiad && additionalCheck(przewod, sasiad))
                                 {
                                     // The error records the coordinates of the touching point as
                                     // "X Y".
