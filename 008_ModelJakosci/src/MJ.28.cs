@@ -272,9 +272,11 @@ namespace ModelJakosci
                     foreach (var e in endpoints)
                     {
                         // Both endpoints are queried separately, so a neighbour near both ends is
-                        // added twice. The check below then runs twice for that neighbour and can
-                        // report the same pair twice.
-                        candidates.AddRange(spatialIndexGESUT.Query(GetEnvelope(e, mjParams.TolerancjaTopologii)));
+                        // returned twice but kept only once.
+                        foreach (var g in spatialIndexGESUT.Query(GetEnvelope(e, mjParams.TolerancjaTopologii)))
+                        {
+                            if (!candidates.Any(x => ReferenceEquals(x, g))) candidates.Add(g);
+                        }
                     }
                     // The filter drops index hits that are the same line (same Id) or a different
                     // utility type.
