@@ -371,7 +371,7 @@ namespace ModelJakosci
             where T : FeatureMember
         {
             // Non-primitive members of the collection are skipped silently rather than reported.
-            return geometrie.Where(x => x is GM_Primitive).SelectMany(x => ZbadajBrakujaceSegmenty<T>((GM_Primitive)x, nrBledu, blednyAtrybut, obiekt)).ToList();
+            return geometrie?.Where(x => x is GM_Primitive).SelectMany(x => ZbadajBrakujaceSegmenty<T>((GM_Primitive)x, nrBledu, blednyAtrybut, obiekt)).ToList() ?? new List<Blad>();
         }
         private List<Blad> ZbadajBrakujaceSegmenty<T>(GM_Primitive geometria, int nrBledu, string blednyAtrybut, T obiekt) where T : FeatureMember
         {
