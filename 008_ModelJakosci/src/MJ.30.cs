@@ -408,7 +408,7 @@ namespace ModelJakosci
                     if (duplicates.Count > 0)
                     {
                         //Wyrzuć Błąd
-                        DopiszBlad(blady, obudowa, addErrors, new Blad(KatalogBledow.BladKatalogowy(3140), obudowa, nameof(obudowa.Geometria), string.Join(";", duplicates.Select(x => $"{x.X} {x.Y}"))));
+                        DopiszBlad(blady, obudowa, addErrors, new Blad(KatalogBledow.BladKatalogowy(3142), obudowa, nameof(obudowa.Geometria), string.Join(";", duplicates.Select(x => $"{x.X} {x.Y}"))));
                     }
                 }
                 MJNoticeForProcedure?.Invoke(this, new MJEventArgs(obudowa.Id, k++, count));
