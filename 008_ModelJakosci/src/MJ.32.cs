@@ -56,9 +56,12 @@ namespace ModelJakosci
                             hasError = true;
                         }
 
-                        // Once a coordinate fails, hasError stays true for the rest of the loop.
+                        // Once a coordinate fails, one error is added and the loop stops.
                         if (hasError)
+                        {
                             DopiszBlad(errors, gES_UrzadzenieTechniczneZwiazaneZSiecia, addErrors, new Blad(KatalogBledow.BladKatalogowy(3182), gES_UrzadzenieTechniczneZwiazaneZSiecia, "Geometria", gES_UrzadzenieTechniczneZwiazaneZSiecia?.Geometria?.ToWKT() ?? ""));
+                            break;
+                        }
                     }
 
                     // Devices with no geometry raise no progress notice, so the last index sent
@@ -126,10 +129,13 @@ namespace ModelJakosci
                         var candidates = new List<Geometry>();
                         // Candidates are looked up around each end point, not around the whole
                         // line. This way only devices lying near an end within the topology
-                        // tolerance are compared.
+                        // tolerance are compared. A device near both ends is kept only once.
                         NetTopologySuite.Geometries.Point[] endpoints = GetEndpoints(urzadz, null);
                         foreach (var endpoint in endpoints)
-                            candidates.AddRange(spatialIndexGESUT.Query(GetEnvelope(endpoint, mjParams.TolerancjaTopologii)));
+                            foreach (var g in spatialIndexGESUT.Query(GetEnvelope(endpoint, mjParams.TolerancjaTopologii)))
+                            {
+                                if (!candidates.Any(x => ReferenceEquals(x, g))) candidates.Add(g);
+                            }
 
                         // The device's own entry in the spatial index is excluded by Id. Index
                         // entries whose UserData is not a device of this type are ignored.
@@ -220,8 +226,8 @@ namespace ModelJakosci
                     {
                         // Overlaps is true only when the two geometries have the same dimension
                         // and share part of their interior without either containing the other.
-                        // Lines that merely cross at a point are not reported here.
-                        if (possible.Overlaps(urzadz))
+                        // Crosses reports lines that cross each other at a point.
+                        if (possible.Overlaps(urzadz) || possible.Crosses(urzadz))
                             DopiszBlad(errors, gES_UrzadzenieTechniczneZwiazaneZSiecia, addErrors, new Blad(KatalogBledow.BladKatalogowy(3186), gES_UrzadzenieTechniczneZwiazaneZSiecia, "Geometria", ""));
                     }
                 }
