@@ -389,7 +389,7 @@ namespace ModelJakosci
             {
                 if (!WspWUkl2000(item))
                 {
-                    DopiszBlad(result, item, addErrors, new Blad(KatalogBledow.BladKatalogowy(3277), item
+                    DopiszBlad(result, item, addErrors, new Blad(KatalogBledow.BladKatalogowy(3227), item
                         , "Geometria", item?.Geometria?.ToWKT() ?? ""));
                 }
 
