@@ -215,8 +215,8 @@ namespace ModelJakosci
                 if (slupIMaszt.Geometria != null)
                 {
                     if (slupIMaszt.RodzajSlup == GES_RodzSlup.Maszt &&
-                        slupIMaszt.Geometria is GM_Surface &&
-                        slupIMaszt.Geometria is GM_Curve)
+                        (slupIMaszt.Geometria is GM_Surface ||
+                        slupIMaszt.Geometria is GM_Curve))
                     {
                         DopiszBlad(bledy, slupIMaszt, addErrors,
                             new Blad(KatalogBledow.BladKatalogowy(3242), slupIMaszt, "Geometria", slupIMaszt?.Geometria?.ToWKT() ?? ""));
@@ -406,7 +406,7 @@ namespace ModelJakosci
                                 break;
                         }
 
-                        if (!(przecinajaceLacza.Count() == 0 || przecinajaceLacza.Any(x => !x.Within(_centroid))) || !czyRuraTaSamaWTolerancji)
+                        if (!(przecinajaceLacza.Count() == 0 || przecinajaceLacza.Any(x => x.Within(_centroid))) || !czyRuraTaSamaWTolerancji)
                         {
                             var blad = new Blad(KatalogBledow.BladKatalogowy(3246), slupIMaszt, "Geometria", slupIMaszt?.Geometria?.ToWKT() ?? "");
                             DopiszBlad(bledy, slupIMaszt, addErrors, blad);
@@ -500,7 +500,7 @@ namespace ModelJakosci
                         double cos = (p2.X - p1.X) / dlugoscKrawedziP;
                         // Every vertex is projected using that direction. The spread of the
                         // projected X and Y values then gives the two extents.
-                        var wyliczoneKoordynaty = slupIMaszt.Geometria.AllCoordinates.Select(x => new DirectPosition(x.X * cos + x.Y * sin, x.X * cos - x.Y * sin));
+                        var wyliczoneKoordynaty = slupIMaszt.Geometria.AllCoordinates.Select(x => new DirectPosition(x.X * cos + x.Y * sin, x.Y * cos - x.X * sin));
                         var roznicaKoordynatowX = wyliczoneKoordynaty.Select(x => x.X);
                         var roznicaKoordynatowY = wyliczoneKoordynaty.Select(x => x.Y);
                         var poziom = roznicaKoordynatowX.Max() - roznicaKoordynatowX.Min();
