@@ -127,12 +127,12 @@ namespace ModelJakosci
 
                     // For the first version, the object start must equal the version start, and
                     // the version start must not be after the version end. If the object has an
-                    // end, that end must also equal the version end.
+                    // end, the version end must not be after it.
                     if ((rm.KoniecObiekt == null && (rm.StartObiekt != rmStartWersjaObiekt ||
                                                      rmStartWersjaObiekt > rmKoniecWersjaObiekt))
                         || (rm.KoniecObiekt != null &&
                             (rm.StartObiekt != rmStartWersjaObiekt || rmStartWersjaObiekt > rmKoniecWersjaObiekt ||
-                             rmKoniecWersjaObiekt != rm.KoniecObiekt)))
+                             rmKoniecWersjaObiekt > rm.KoniecObiekt)))
                         lista.Add(new Blad(KatalogBledow.BladKatalogowy(numerBledu), rm, "koniecWersjaObiekt",
                             rmKoniecWersjaObiekt.ToString()));
                 }
@@ -164,9 +164,8 @@ namespace ModelJakosci
         {
             var lista = new List<Blad>();
 
-            // Versions with a non-null end are counted in list order. Each such version after the
-            // first is reported, and a null-end version is also reported once the count has passed
-            // one.
+            // Versions with a null end are counted in list order. Each such version after the
+            // first is reported.
             foreach (var podzielone in obiektyWersje.Where(x => x.Value is List<T>).Select(x => x.Value))
             {
                 int tmp = 0;
@@ -176,12 +175,12 @@ namespace ModelJakosci
 
                     var rmKoniecWersjaObiekt = (rm as EGB_ObiektWersjonowany)?.KoniecWersjaObiekt
                                                ?? rm.CyklZycia.KoniecWersjiObiektu;
-                    if (rmKoniecWersjaObiekt != null)
+                    if (rmKoniecWersjaObiekt == null)
                     {
                         tmp += 1;
                     }
 
-                    if (tmp > 1)
+                    if (rmKoniecWersjaObiekt == null && tmp > 1)
                     {
                         lista.Add(new Blad(KatalogBledow.BladKatalogowy(numerBledu), rm, "koniecWersjaObiekt",
                             rmKoniecWersjaObiekt.ToString()));
