@@ -51,9 +51,9 @@ namespace ModelJakosci
 					// it there is what makes two segments continuable into one.
 					foreach (var endPoint in GetEndpoints(curve, null))
 					{
-						var intersectingFeature = index.Query(endPoint.EnvelopeInternal).Where(x => x.UserData is T);
+						var intersectingFeature = index.Query(endPoint.EnvelopeInternal).Where(x => x.UserData is T && ((T)x.UserData).Id != feature.Id);
 
-						// A curve end is judged only when exactly one feature of type T touches
+						// A curve end is judged only when exactly one other feature of type T touches
 						// its envelope; zero or several candidates are skipped, so junctions of
 						// three or more lines never produce an error.
 						if (intersectingFeature.Count() != 1)
@@ -119,9 +119,9 @@ namespace ModelJakosci
 
 					foreach (var endPoint in endPoints.Take(endPoints.Count() - 1))
 					{
-						var intersectingFeature = index.Query(endPoint.EnvelopeInternal).Where(x => x.UserData is T);
+						var intersectingFeature = index.Query(endPoint.EnvelopeInternal).Where(x => x.UserData is T && ((T)x.UserData).Id != feature.Id);
 
-						// As in the segmentation check, only a vertex touched by exactly one
+						// As in the segmentation check, only a vertex touched by exactly one other
 						// indexed feature of type T is reported, and that feature is the one
 						// checked against the comparer.
 						if (intersectingFeature.Count() != 1)
