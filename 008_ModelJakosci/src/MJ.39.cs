@@ -222,7 +222,7 @@ namespace ModelJakosci
                                 powGeomKli = Math.Round((double)egb_Klasouzytek_Analog.PowierzchniaEwidencyjnaKlasouzytku.Value, 2);
                             else
                                 powGeomKli = Math.Round((double)egb_Klasouzytek_Analog.PowierzchniaEwidencyjnaKlasouzytku.Value, 4);
-                            powGeomEwidKli = egb_Klasouzytek.PowierzchniaEwidencyjnaKlasouzytku.Value;
+                            powGeomEwidKli = egb_Klasouzytek.PowierzchniaEwidencyjnaKlasouzytku?.Value;
                             if (powGeomEwidKli != null && 0.0 != powGeomEwidKli)
                             {
                                 const double scale = 100.0;
@@ -257,7 +257,7 @@ namespace ModelJakosci
                     if (!nowyAnalogKli)
                     {
                         Blad analog = new Blad(KatalogBledow.BladKatalogowy(1010), egb_DzialkaEwidencyjna, "egb_klasouzytek", "brak");
-                        analog.Uwagi = $"Brak klasoużytku na mapie - działka: {egb_DzialkaEwidencyjna.IdDzialki}, klasoużytek: ofu/ozu/ozk: {egb_Klasouzytek.OznaczenieKlasouzytku.Oznaczenie}, pow: {egb_Klasouzytek.PowierzchniaEwidencyjnaKlasouzytku.Value} [ha]";
+                        analog.Uwagi = $"Brak klasoużytku na mapie - działka: {egb_DzialkaEwidencyjna.IdDzialki}, klasoużytek: ofu/ozu/ozk: {egb_Klasouzytek.OznaczenieKlasouzytku.Oznaczenie}, pow: {egb_Klasouzytek.PowierzchniaEwidencyjnaKlasouzytku?.Value} [ha]";
                         DopiszBlad(bledy, egb_DzialkaEwidencyjna, addErrors, analog);
 
                         dzialkaDoTestow.Bledy.Add(analog);
