@@ -581,18 +581,18 @@ return pola;
             if (coordinates != null)
             {
                 Point[] c = coordinates.ToArray();
-                // The outer loop stops two short of the end, so the last-but-one point is never
-                // taken as the first of a pair.
-                for (int i = 0; i < c.Length - 2; i++)
+                // The outer loop stops one short of the end, so every point but the last is taken
+                // as the first of a pair.
+                for (int i = 0; i < c.Length - 1; i++)
                 {
                     Point first = c[i];
                     int j = i + 1;
                     while (j < c.Length)
                     {
                         Point second = c[j];
-                        // The test needs both X and Y to differ, so points sharing one coordinate
-                        // are never measured against each other.
-                        if (first.X != second.X && first.Y != second.Y)
+                        // The test skips only points equal in both X and Y; points sharing one
+                        // coordinate are still measured against each other.
+                        if (first.X != second.X || first.Y != second.Y)
                         {
                             var distance = first.Distance(second);
                             if (distance < mjParams.MinimalnaOdleglosc)
@@ -623,7 +623,7 @@ return pola;
                     {
                         var second = directPositionList[j];
 
-                        if (first.X != second.X && first.Y != second.Y)
+                        if (first.X != second.X || first.Y != second.Y)
                         {
                             double dX = first.X - second.X;
                             double dY = first.Y - second.Y;
@@ -656,8 +656,8 @@ return pola;
         }
 
         /// <summary>
-        /// Coordinates are cast to float before measuring, so large projected values lose
-        /// precision; unlike the other variants, equal points and the exact limit distance both
+        /// Distances are measured in double precision from the original coordinates; unlike the
+        /// other variants, equal points and the exact limit distance both
         /// count as too close.
         /// </summary>
         private DirectPositionList FindSmallDistancesSMID(DirectPositionList coordinates)
@@ -671,7 +671,9 @@ return pola;
                 {
                     var second = vectors[j].vector;
 
-                    if (System.Numerics.Vector2.Distance(first, second) <= mjParams.MinimalnaOdleglosc)
+                    double dX = vectors[i].directPosition.X - vectors[j].directPosition.X;
+                    double dY = vectors[i].directPosition.Y - vectors[j].directPosition.Y;
+                    if (Math.Sqrt(dX * dX + dY * dY) <= mjParams.MinimalnaOdleglosc)
                     {
                         result.Add(vectors[i].directPosition);
                         result.Add(vectors[j].directPosition);

@@ -71,6 +71,11 @@ namespace ModelJakosciTests
             return new EGB_KonturUzytkuGruntowego(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.EGIB"), start, start, new Polygon(Kwadrat(0, 0)), idUzytku, null, null);
         }
 
+        static EGB_ArkuszEwidencyjny Arkusz(string id, string wkt)
+        {
+            return new EGB_ArkuszEwidencyjny(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.EGIB"), start, start, new MultiSurface("MULTIPOLYGON (" + wkt.Substring("POLYGON ".Length) + ")"), null, id, null, null, null);
+        }
+
         [Fact]
         public void EGiBCheckFindsALandUseIdWithoutItsSymbol()
         {
@@ -93,6 +98,17 @@ namespace ModelJakosciTests
 
             Assert.Equal(449, Assert.Single(bledy).NrBledu);
             Assert.Contains(bledy[0].BlednyObiekt, powtorzona.Cast<object>());
+        }
+
+        [Fact]
+        public void SheetCheckFindsVerticesTooCloseAlongOneAxis()
+        {
+            var zly = Arkusz("A1", "POLYGON ((5500000 6500000, 5500010 6500000, 5500010 6500010, 5500010 6500010.1, 5500000 6500010.1, 5500000 6500000))");
+            var dobry = Arkusz("A2", Kwadrat(5500020, 6500000));
+            List<Blad> bledy = new MJ(Manager(zly, dobry)).MJEGiB_61(false);
+
+            Assert.Equal(61, Assert.Single(bledy).NrBledu);
+            Assert.Same(zly, bledy[0].BlednyObiekt);
         }
 
         [Fact]
