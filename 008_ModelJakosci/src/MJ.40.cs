@@ -92,12 +92,13 @@ namespace ModelJakosci
                         double mpParametr = UzyskajParametrMP(dzialka);
 
                         bool czyNaDzialceSaZbioryPunktow = dzialka.PunktGranicyDzialki.Any(x => x.ZrodloDanychZRD == EGB_ZrodloDanychZRD.ZbioryPunktow);
-                        // ToDictionary throws ArgumentException when two boundary points of a
-                        // parcel share the same coordinates. Points without geometry are filtered
+                        // When two boundary points of a parcel share the same coordinates, only
+                        // the first of them is kept. Points without geometry are filtered
                         // out first so that keySelector never dereferences a null.
                         Dictionary<string, EGB_PunktGraniczny> punktyGraniczne = dzialka.PunktGranicyDzialki
                             .Where(x => x.Geometria != null)
-                            .ToDictionary(x => keySelector(x.Geometria.Pos), x => x);
+                            .GroupBy(x => keySelector(x.Geometria.Pos))
+                            .ToDictionary(g => g.Key, g => g.First());
 
                         foreach (LinearRing ring in rings)
                         {
