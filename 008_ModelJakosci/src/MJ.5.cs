@@ -344,12 +344,12 @@ private bool IsSelfOverlaps(LinearRing linearRing)
                  iGeom.Geom.Bound.LowerCorner != null &&
                  iGeom.Geom.Bound.UpperCorner != null)
             {
-                // Only LowerCorner is tested against both ends of the range, so a geometry whose
-                // upper corner leaves the grid still passes.
+                // LowerCorner is tested against the lower end of the range and UpperCorner
+                // against the upper end, so the whole bound must lie in the grid.
                 if (iGeom.Geom.Bound.LowerCorner.X < ukl2000.LowerCorner.X ||
                     iGeom.Geom.Bound.LowerCorner.Y < ukl2000.LowerCorner.Y ||
-                    iGeom.Geom.Bound.LowerCorner.X > ukl2000.UpperCorner.X ||
-                    iGeom.Geom.Bound.LowerCorner.Y > ukl2000.UpperCorner.Y)
+                    iGeom.Geom.Bound.UpperCorner.X > ukl2000.UpperCorner.X ||
+                    iGeom.Geom.Bound.UpperCorner.Y > ukl2000.UpperCorner.Y)
                 {
                     return false;
                 }
@@ -375,32 +375,32 @@ private bool IsSelfOverlaps(LinearRing linearRing)
                     case 5:
                         if (iGeom.Geom.Bound.LowerCorner.X < ukl2000_5.LowerCorner.X ||
                             iGeom.Geom.Bound.LowerCorner.Y < ukl2000_5.LowerCorner.Y ||
-                            iGeom.Geom.Bound.LowerCorner.X > ukl2000_5.UpperCorner.X ||
-                            iGeom.Geom.Bound.LowerCorner.Y > ukl2000_5.UpperCorner.Y ||
+                            iGeom.Geom.Bound.UpperCorner.X > ukl2000_5.UpperCorner.X ||
+                            iGeom.Geom.Bound.UpperCorner.Y > ukl2000_5.UpperCorner.Y ||
                             iGeom.Geom.Srid != 2176)
                             return false;
                         return true;
                     case 6:
                         if (iGeom.Geom.Bound.LowerCorner.X < ukl2000_6.LowerCorner.X ||
                             iGeom.Geom.Bound.LowerCorner.Y < ukl2000_6.LowerCorner.Y ||
-                            iGeom.Geom.Bound.LowerCorner.X > ukl2000_6.UpperCorner.X ||
-                            iGeom.Geom.Bound.LowerCorner.Y > ukl2000_6.UpperCorner.Y ||
+                            iGeom.Geom.Bound.UpperCorner.X > ukl2000_6.UpperCorner.X ||
+                            iGeom.Geom.Bound.UpperCorner.Y > ukl2000_6.UpperCorner.Y ||
                             iGeom.Geom.Srid != 2177)
                             return false;
                         return true;
                     case 7:
                         if (iGeom.Geom.Bound.LowerCorner.X < ukl2000_7.LowerCorner.X ||
                             iGeom.Geom.Bound.LowerCorner.Y < ukl2000_7.LowerCorner.Y ||
-                            iGeom.Geom.Bound.LowerCorner.X > ukl2000_7.UpperCorner.X ||
-                            iGeom.Geom.Bound.LowerCorner.Y > ukl2000_7.UpperCorner.Y ||
+                            iGeom.Geom.Bound.UpperCorner.X > ukl2000_7.UpperCorner.X ||
+                            iGeom.Geom.Bound.UpperCorner.Y > ukl2000_7.UpperCorner.Y ||
                             iGeom.Geom.Srid != 2178)
                             return false;
                         return true;
                     case 8:
                         if (iGeom.Geom.Bound.LowerCorner.X < ukl2000_8.LowerCorner.X ||
                             iGeom.Geom.Bound.LowerCorner.Y < ukl2000_8.LowerCorner.Y ||
-                            iGeom.Geom.Bound.LowerCorner.X > ukl2000_8.UpperCorner.X ||
-                            iGeom.Geom.Bound.LowerCorner.Y > ukl2000_8.UpperCorner.Y ||
+                            iGeom.Geom.Bound.UpperCorner.X > ukl2000_8.UpperCorner.X ||
+                            iGeom.Geom.Bound.UpperCorner.Y > ukl2000_8.UpperCorner.Y ||
                             iGeom.Geom.Srid != 2179)
                             return false;
                         return true;

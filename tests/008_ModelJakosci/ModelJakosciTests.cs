@@ -112,6 +112,17 @@ namespace ModelJakosciTests
         }
 
         [Fact]
+        public void SheetCheckFindsASheetReachingPastTheGrid()
+        {
+            var zly = Arkusz("A1", Kwadrat(6119995, 6500000));
+            var dobry = Arkusz("A2", Kwadrat(5500000, 6500000));
+            List<Blad> bledy = new MJ(Manager(zly, dobry)).MJEGiB_64(false);
+
+            Assert.Equal(64, Assert.Single(bledy).NrBledu);
+            Assert.Same(zly, bledy[0].BlednyObiekt);
+        }
+
+        [Fact]
         public void GESUTCheckFindsAForeignNamespace()
         {
             var zly = new ObiektGESUT("G1", "PL.PZGiK.1.EGIB");
