@@ -132,10 +132,10 @@ namespace ModelJakosci
                             {
                                 licznik++;
 
-                                // An error is reported only once at least two other units match.
+                                // An error is reported as soon as one other unit matches.
                                 // The break keeps it to one error per unit however many copies
                                 // exist.
-                                if (licznik > 1)
+                                if (licznik > 0)
                                 {
                                     DopiszBlad(bledy, idew, addErrors, new Blad(KatalogBledow.BladKatalogowy(4), idew, "Geometria", wielokatIdew.AsText()));
                                     break;
@@ -583,9 +583,8 @@ namespace ModelJakosci
                     }
                     else
                     {
-                        // The index advances by two, so only entries at even positions (0, 2, 4
-                        // and so on) are examined.
-                        for (int i = 0; i < idew.PunktGranicyJednostkiEwidencyjnej.Count; i += 2)
+                        // Every entry in the boundary point list is examined.
+                        for (int i = 0; i < idew.PunktGranicyJednostkiEwidencyjnej.Count; i++)
                         {
                             EGB_PunktGraniczny punktGraniczny = idew.PunktGranicyJednostkiEwidencyjnej[i];
                             NilReason? reason = null;
