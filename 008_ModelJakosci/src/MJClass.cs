@@ -539,11 +539,12 @@ namespace ModelJakosci
                         // mpMain only grows, across all rings and points of the parcel. The worst
                         // accuracy category met so far sets the error used for every later ring.
                         double mpMain = 0.1;
-                        // listaPunktow is not cleared between rings, so each ring's sum includes
-                        // the matched points of the earlier rings.
+                        // listaPunktow is cleared at the start of each ring, so each ring's sum
+                        // uses only that ring's matched points.
                         foreach (LinearRing ring in rings)
                         {
                             int i = 0;
+                            listaPunktow.Clear();
                             foreach (Pos pos in ring.PosList)
                             {
                                 foreach (EGB_PunktGraniczny p in eg.PunktGranicyDzialki)
