@@ -212,7 +212,7 @@ namespace ModelJakosci
                                 // Points are compared by Id, so a different object with the same
                                 // Id counts as listed.
                                 bool exPunktGraniczny = false;
-                                foreach (EGB_PunktGraniczny punkt in obreb.PunktGranicyObrebu)
+                                foreach (EGB_PunktGraniczny punkt in obreb.PunktGranicyObrebu ?? Enumerable.Empty<EGB_PunktGraniczny>())
                                 {
                                     if (punkt != null && punkt.Id == punktGraniczny.Id)
                                     {
@@ -363,7 +363,7 @@ namespace ModelJakosci
                             if (arkuszGeo !=null && ntsPorownywany != null && arkuszGeo.Equals(ntsPorownywany))
                             {
                                 countEquals++;
-                                if (countEquals > 1)
+                                if (countEquals > 0)
                                 {
                                     DopiszBlad(bledy, arkusz, addErrors, new Blad(KatalogBledow.BladKatalogowy(55), arkusz, "Geometria", arkuszGeo.AsText()));
                                     break;

@@ -123,6 +123,19 @@ namespace ModelJakosciTests
         }
 
         [Fact]
+        public void SheetCheckFindsBothSheetsOfADuplicatePair()
+        {
+            var a = Arkusz("A1", Kwadrat(5500000, 6500000));
+            var b = Arkusz("A2", Kwadrat(5500000, 6500000));
+            var c = Arkusz("A3", Kwadrat(5500010, 6500000));
+            List<Blad> bledy = new MJ(Manager(a, b, c)).MJEGiB_55(false);
+
+            Assert.Equal(2, bledy.Count);
+            Assert.All(bledy, x => Assert.Equal(55, x.NrBledu));
+            Assert.DoesNotContain(bledy, x => x.BlednyObiekt == c);
+        }
+
+        [Fact]
         public void GESUTCheckFindsAForeignNamespace()
         {
             var zly = new ObiektGESUT("G1", "PL.PZGiK.1.EGIB");
