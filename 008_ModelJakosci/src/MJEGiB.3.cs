@@ -121,22 +121,21 @@ namespace ModelJakosci
                     var p0 = (EGB_OperatTechniczny)l[0];
 
                     // The first version must start when the object starts and end after it starts;
-                    // when the object has an end, the first version's end must also equal it.
+                    // when the object has an end, the first version's end must not be after it.
                     // Comparisons on nullable dates are false when either side is null, so a
-                    // missing KoniecWersjaObiekt fails the "start before end" test only through
-                    // the equality branches.
+                    // missing KoniecWersjaObiekt passes both of these tests.
                     if ((p0.KoniecObiekt == null && (p0.StartObiekt != p0.StartWersjaObiekt || p0.StartWersjaObiekt >= p0.KoniecWersjaObiekt))
-                        || (p0.KoniecObiekt != null && (p0.StartObiekt != p0.StartWersjaObiekt || p0.StartWersjaObiekt >= p0.KoniecWersjaObiekt || p0.KoniecWersjaObiekt != p0.KoniecObiekt))
+                        || (p0.KoniecObiekt != null && (p0.StartObiekt != p0.StartWersjaObiekt || p0.StartWersjaObiekt >= p0.KoniecWersjaObiekt || p0.KoniecWersjaObiekt > p0.KoniecObiekt))
                         )
                     {
                         DopiszBlad(errors, p0, addErrors,
                             new Blad(KatalogBledow.BladKatalogowy(Nr.MJEGiB_467), p0, "KoniecWersjaObiekt", p0.KoniecWersjaObiekt.ToString()));
                     }
 
-                    // Middle versions only: the last version is left to MJEGiB_469, and the first
-                    // was checked above. Here the version must start strictly after the object
-                    // starts, unlike the first version which must start exactly with it.
-                    for (int i = 1; i < l.Count - 1; i++)
+                    // Every version after the first, the last included; the first was checked
+                    // above. Here the version must start strictly after the object starts, unlike
+                    // the first version which must start exactly with it.
+                    for (int i = 1; i < l.Count; i++)
                     {
                         var p = (EGB_OperatTechniczny)l[i];
 
@@ -171,10 +170,10 @@ namespace ModelJakosci
                     for (int i = 0; i < l.Count; i++)
                     {
                         var p = (EGB_OperatTechniczny)l[i];
-                        // The counter is not reset, so once a second closed version is seen every
-                        // following version is reported, closed or not. For versions A(closed),
-                        // B(open), C(closed), D(open) the errors fall on C and D.
-                        if (p.KoniecWersjaObiekt != null)
+                        // The counter is not reset, so once a second open version is seen every
+                        // following version is reported, open or not. For versions A(closed),
+                        // B(open), C(closed), D(open) the error falls on D.
+                        if (p.KoniecWersjaObiekt == null)
                         {
                             ilUniekalnych++;
                         }
