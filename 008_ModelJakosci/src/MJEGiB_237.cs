@@ -29,13 +29,11 @@ namespace ModelJakosci
                 EGB_KlasaWgPKOB? klasaWgPKOB = budynek.KlasaWgPKOB;
                 DateTime? dataOddania = budynek.DataOddaniaDoUzytkowaniaBudynku;
                 int? lacznaLiczbaIzb = budynek.LacznaLiczbaIzbWBudynku;
-                // The text "brak" stands for a missing room count in the reported value; the check
-                // below only ever runs when the count is present.
+                // The text "brak" stands for a missing room count in the reported value.
                 string currentValue = lacznaLiczbaIzb.HasValue ? lacznaLiczbaIzb.ToString() : "brak";
-                // Only buildings with all three values set (PKOB class, date of putting into use
-                // and total room count) are checked; a building missing any of them is skipped
-                // without an error.
-                if (klasaWgPKOB.HasValue && dataOddania.HasValue && lacznaLiczbaIzb.HasValue)
+                // Only buildings with both the PKOB class and the date of putting into use set
+                // are checked; a building missing either of them is skipped without an error.
+                if (klasaWgPKOB.HasValue && dataOddania.HasValue)
                 {
                     bool addError = false;
                     // Residential PKOB classes go through their own branch, so the nilReason
