@@ -136,9 +136,9 @@ namespace ModelJakosci
             {
                 if (punkt.RzednaDolu.HasValue && Math.Abs(punkt.RzednaDolu.Value - mean) > 2 * stdDev)
                 {
-                    // This reports under catalogue entry 3267, the same number used for the
-                    // RzednaGory outlier check.
-                    DopiszBlad(bledy, punkt, addErrors, new Blad(KatalogBledow.BladKatalogowy(3267), punkt, nameof(GES_PunktOOkreslonejWysokosci.RzednaDolu), punkt.RzednaDolu.ToString()));
+                    // This reports under catalogue entry 3268, separate from the number used for
+                    // the RzednaGory outlier check.
+                    DopiszBlad(bledy, punkt, addErrors, new Blad(KatalogBledow.BladKatalogowy(3268), punkt, nameof(GES_PunktOOkreslonejWysokosci.RzednaDolu), punkt.RzednaDolu.ToString()));
                 }
 
                 MJNoticeForProcedure?.Invoke(this, new MJEventArgs(punkt.Id, indexEssProcedure++, count));
