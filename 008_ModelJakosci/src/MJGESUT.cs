@@ -297,9 +297,9 @@ namespace ModelJakosci
         if (GES_PrzewodKanalizacyjny.Srednica == null && ((GES_PrzewodKanalizacyjny.WymiarPoziomy == null && GES_PrzewodKanalizacyjny.WymiarPionowy != null) ||
                                                           (GES_PrzewodKanalizacyjny.WymiarPoziomy != null && GES_PrzewodKanalizacyjny.WymiarPionowy == null)))
         {
-          // The error is raised with catalogue entry 3100, not 3099; entry 3100 is also the one
-          // MJGESUT_100 passes to KontrolaManualna.
-          Blad blad = new Blad(KatalogBledow.BladKatalogowy(3100), GES_PrzewodKanalizacyjny, "WymiarPoziomy",
+          // The error is raised with catalogue entry 3099; entry 3100 is the one MJGESUT_100
+          // passes to KontrolaManualna.
+          Blad blad = new Blad(KatalogBledow.BladKatalogowy(3099), GES_PrzewodKanalizacyjny, "WymiarPoziomy",
                                                                     GES_PrzewodKanalizacyjny.WymiarPoziomy.ToString());
           DopiszBlad(listaBledow, GES_PrzewodKanalizacyjny, addErrors, blad);
         }
