@@ -511,10 +511,9 @@ namespace ModelJakosci
                 }
                 else
                 {
-                // This branch also catches a height point with an empty list, because the first
-                // condition requires Count > 0. A null RodzajPunkt is never reported, on any
-                // object type.
-                if (gesutObject.RodzajPunkt != null && gesutObject.RodzajPunkt.Count == 0)
+                // A height point with an empty list is not reported here. A null RodzajPunkt is
+                // never reported, on any object type.
+                if (!(gesutObject is GES_PunktOOkreslonejWysokosci) && gesutObject.RodzajPunkt != null && gesutObject.RodzajPunkt.Count == 0)
                 {
                     Blad blad = new Blad(KatalogBledow.BladKatalogowy(3039), gesutObject, nameof(gesutObject.RodzajPunkt), "");
                     DopiszBlad(bledy, gesutObject, addErrors, blad);
