@@ -39,13 +39,12 @@ namespace ModelJakosci
                     // continue.
                     continue;
                 }
-                // The grouping gives the Inny test on the right of the || the widest scope: any
-                // structure type with the Inny use is flagged here, so the Most and Estakada
-                // checks below are only reached when this test is false. Mur is flagged only for
-                // the Kolejowy use.
-                if ((budowlaInzynierskaAObject.RodzajBudInz == BDZ_RodzajBudInz.Mur &&
-                     budowlaInzynierskaAObject.RodzajKomun.Contains(BDZ_RodzKomun.Kolejowy)) ||
-                    budowlaInzynierskaAObject.RodzajKomun.Contains(BDZ_RodzKomun.Inny)
+                // The grouping limits this check to Mur structures, which are flagged for the
+                // Kolejowy or Inny use; other structure types go on to the Most and Estakada
+                // checks below.
+                if (budowlaInzynierskaAObject.RodzajBudInz == BDZ_RodzajBudInz.Mur &&
+                    (budowlaInzynierskaAObject.RodzajKomun.Contains(BDZ_RodzKomun.Kolejowy) ||
+                     budowlaInzynierskaAObject.RodzajKomun.Contains(BDZ_RodzKomun.Inny))
                     )
                 {
                     DopiszBlad(bledy, budowlaInzynierskaAObject, addErrors, new Blad(KatalogBledow.BladKatalogowy(3505), budowlaInzynierskaAObject, "BDZ_RodzKomun", budowlaInzynierskaAObject.RodzajKomun.ToString()));
