@@ -92,9 +92,12 @@ namespace ModelJakosci
 						foreach (var p in punkty)
 						{
 							// Candidates come from the shared GESUT spatial index, queried with an
-							// envelope grown by the topology tolerance around each endpoint; one
-							// neighbour can appear twice if it sits near both ends.
-							roznymiWezlami.AddRange(spatialIndexGESUT.Query(GetEnvelope(p, mjParams.TolerancjaTopologii)));
+							// envelope grown by the topology tolerance around each endpoint; a
+							// neighbour near both ends is kept only once.
+							foreach (var g in spatialIndexGESUT.Query(GetEnvelope(p, mjParams.TolerancjaTopologii)))
+							{
+								if (!roznymiWezlami.Any(x => ReferenceEquals(x, g))) roznymiWezlami.Add(g);
+							}
 						}
 
 						// The index holds other object types, so only casings are kept, and the
@@ -171,9 +174,13 @@ namespace ModelJakosci
         public List<Blad> MJGESUT_151(bool addErrors = true)
         {
 	        var result = new List<Blad>();
-			// The errors returned by the precision helper are not added to the result, and
-			// addErrors is not passed, so this method always returns an empty list.
-			ZbadajPrecyzjeZapisuWsporzednych<GES_ObudowaPrzewodu>(gES_ObudowyPrzewodu, x => x.Geometria,3151,2);
+			// The errors returned by the precision helper are added to the result, and to the
+			// shared list only when addErrors is set.
+			result.AddRange(ZbadajPrecyzjeZapisuWsporzednych<GES_ObudowaPrzewodu>(gES_ObudowyPrzewodu, x => x.Geometria,3151,2));
+			if (addErrors)
+			{
+				DopiszBledy(result);
+			}
 	        return result;
         }
 
@@ -428,7 +435,7 @@ namespace ModelJakosci
                     {
                         // All gap points go into one error, joined with "; ", for example "1.5
                         // 2.5; 3 4".
-                        Blad blad = new Blad(KatalogBledow.BladKatalogowy(3167), o, "Geometria", string.Join("; ", t.Select(x => $"{x.X} {x.Y}")));
+                        Blad blad = new Blad(KatalogBledow.BladKatalogowy(3168), o, "Geometria", string.Join("; ", t.Select(x => $"{x.X} {x.Y}")));
                         DopiszBlad(result, o, addErrors, blad);
                     }
                 }
