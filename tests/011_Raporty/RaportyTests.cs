@@ -214,5 +214,30 @@ namespace Tests.Raporty
             Assert.Contains(dodany, tekst);
             Assert.Contains("nowa", tekst);
         }
+
+        [Fact]
+        public void GMLComparer_BrakiWartosciDzialek()
+        {
+            var pierwszy = new Manager { FileName = "a.gml" };
+            var drugi = new Manager { FileName = "b.gml" };
+            pierwszy.Baza = drugi.Baza = BT_Baza.EGiB;
+            // Valuation date missing on both sides, for different reasons.
+            var a1 = Dzialka("1", "146101_1.0001.1", null, 0, 0);
+            var b1 = Dzialka("1", "146101_1.0001.1", null, 0, 0);
+            a1.DataWyceny_nilReason = NilReason.unknown;
+            b1.DataWyceny_nilReason = NilReason.other;
+            // Registered area on one side only.
+            var a2 = Dzialka("2", "146101_1.0001.2", null, 10, 0);
+            var b2 = Dzialka("2", "146101_1.0001.2", null, 10, 0);
+            a2.PowierzchniaEwidencyjna = new Area(100);
+            pierwszy.AddFeatures(a1, a2);
+            drugi.AddFeatures(b1, b2);
+
+            var comparer = new GMLComparer(pierwszy, drugi);
+            comparer.DeepCompare();
+
+            var rozne = comparer.ComparasionResult.Values.SelectMany(i => i.ValuesComparasion).Where(v => v.Value.IsEqual == false).Select(v => v.Key);
+            Assert.Equal(new[] { "dataWyceny", "powierzchniaEwidencyjna" }, rozne.OrderBy(k => k));
+        }
     }
 }

@@ -296,12 +296,12 @@ namespace PorownanieGML.KontroleObiektow
                 else
                 {
                     // Here the nil reasons differ, so aNil.Equals(bNil) is never true and this
-                    // branch always yields true. CompareFloats and CompareDates follow the same
+                    // branch always yields false. CompareFloats and CompareDates follow the same
                     // pattern.
                     if (aNil.Equals(bNil) && a == null && b == null)
                         returnedValue = false;
                     else
-                        returnedValue = true;
+                        returnedValue = false;
                 }
             }
 
@@ -314,7 +314,7 @@ namespace PorownanieGML.KontroleObiektow
         }
 
         /// <summary>
-        /// Unlike the int, float and date versions, a nil-reason mismatch that is not a conflict
+        /// As in the int, float and date versions, a nil-reason mismatch that is not a conflict
         /// always gives false.
         /// </summary>
         public static bool? CompareDecimals(decimal? a, decimal? b, int? aNil = null, int? bNil = null)
@@ -374,7 +374,7 @@ namespace PorownanieGML.KontroleObiektow
                     if (aNil == bNil && a == null && b == null)
                         returnedValue = false;
                     else
-                        returnedValue = true;
+                        returnedValue = false;
                 }
             }
 
@@ -413,7 +413,7 @@ namespace PorownanieGML.KontroleObiektow
                         b == null)
                         returnedValue = false;
                     else
-                        returnedValue = true;
+                        returnedValue = false;
                 }
             }
 
@@ -504,7 +504,7 @@ namespace PorownanieGML.KontroleObiektow
         }
 
         /// <summary>
-        /// Both values must be non-null unless both are null; a.Value on a null throws. A value or
+        /// An area present on only one side gives false. A value or
         /// enum that returns unknown makes the whole result unknown.
         /// </summary>
         public static bool? CompareArea(Area a, Area b, int? aNil = null, int? bNil = null, bool ignoreUOM = false, bool ignorePrecision = false)
@@ -515,6 +515,8 @@ namespace PorownanieGML.KontroleObiektow
             {
                 if (a == null && b == null)
                     return true;
+                if (a == null || b == null)
+                    return false;
 
                 bool? areValueEqual = CompareFloats(a.Value, b.Value);
                 bool? areUOMEqual;
