@@ -343,7 +343,7 @@ namespace PorownanieGML.KontroleObiektow
             }
             public static bool? KontrolaNrLokalu(EGB_LokalSamodzielny first, EGB_LokalSamodzielny second)
             {
-                return Bazowe.CompareStrings(first.IdLokalu, second.IdLokalu);
+                return Bazowe.CompareStrings(Convert.ToString(first.NrLokalu), Convert.ToString(second.NrLokalu));
             }
             public static DeepCompareItem KontrolaNrLokaluItem(EGB_LokalSamodzielny first, EGB_LokalSamodzielny second)
             {
