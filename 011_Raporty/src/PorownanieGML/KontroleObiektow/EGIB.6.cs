@@ -230,10 +230,10 @@ namespace PorownanieGML.KontroleObiektow
 
             static public bool? KontrolaOperatow(EGB_Zmiana first, EGB_Zmiana second)
             {
-                // Operat entries are matched by their IdIIPObiektu. This selector dereferences
-                // IdIIP directly, unlike the null-conditional selectors used elsewhere in this
+                // Operat entries are matched by their IdIIPObiektu. This selector uses
+                // null-conditional access, like the selectors used elsewhere in this
                 // file.
-                return Bazowe.CompareLists(first.OperatTechniczny, second.OperatTechniczny, x => x.IdIIP.IdIIPObiektu);
+                return Bazowe.CompareLists(first.OperatTechniczny, second.OperatTechniczny, x => x?.IdIIP?.IdIIPObiektu);
             }
 
             static public DeepCompareItem KontrolaOperatowItem(EGB_Zmiana first, EGB_Zmiana second)
@@ -249,7 +249,7 @@ namespace PorownanieGML.KontroleObiektow
             {
                 // Documents are matched by IdIIPObiektu, the same way as operats. This method has
                 // no Item counterpart here.
-                return Bazowe.CompareLists(first.Dokument1, second.Dokument1, x => x.IdIIP.IdIIPObiektu);
+                return Bazowe.CompareLists(first.Dokument1, second.Dokument1, x => x?.IdIIP?.IdIIPObiektu);
             }
         }
     }
