@@ -79,6 +79,15 @@ namespace Tests.Raporty
                 podstawaPrawnaUtworzeniaWersjiObiektu_nilReason: null, podstawaPrawnaUsunieciaObiektu: null, dokument2: null);
         }
 
+        private static EGB_Budynek Budynek(string lokalnyId, EGB_LiczbaLokali liczbaLokali, EGB_DzialkaEwidencyjna dzialka)
+        {
+            // Positional nulls as in tests/006: the building-part list is passed as null.
+            return new EGB_Budynek("b" + lokalnyId, null, Iip(lokalnyId), start, start, "146101_1.0001.12.1_BUD", null, null,
+                null, null, null, null, null, null, null, null, null, null, null, null,
+                null, null, null, null, null, null, null, null, null, null, liczbaLokali, null, null, null, null, null,
+                null, null, null, null, null, null, null, null, null, null, null, null, null, null, new List<EGB_DzialkaEwidencyjna> { dzialka });
+        }
+
         internal static string Run(string program, string args)
         {
             var psi = new ProcessStartInfo(program, args) { RedirectStandardOutput = true, UseShellExecute = false };
@@ -238,6 +247,36 @@ namespace Tests.Raporty
 
             var rozne = comparer.ComparasionResult.Values.SelectMany(i => i.ValuesComparasion).Where(v => v.Value.IsEqual == false).Select(v => v.Key);
             Assert.Equal(new[] { "dataWyceny", "powierzchniaEwidencyjna" }, rozne.OrderBy(k => k));
+        }
+
+        [Fact]
+        public void Budynki_LiczbyLokaliBezCzesciDoPorownaniaIArkusza()
+        {
+            var pierwszy = new Manager { FileName = "a.gml" };
+            var drugi = new Manager { FileName = "b.gml" };
+            pierwszy.Baza = drugi.Baza = BT_Baza.EGiB;
+            var dzialka = Dzialka("1", "146101_1.0001.12", null, 0, 0);
+            var bezIip = Dzialka("1", "146101_1.0001.12", null, 0, 0);
+            bezIip.IdIIP = null;
+            // 1 and 23 one-room and two-room flats against 12 and 3: the same digits in a row.
+            var a = Budynek("B1", new EGB_LiczbaLokali(1, 23), dzialka);
+            var b = Budynek("B1", new EGB_LiczbaLokali(12, 3), dzialka);
+            // The same counts, but the parcel on one side lacks an IIP identifier.
+            var c = Budynek("B2", new EGB_LiczbaLokali(1), dzialka);
+            var d = Budynek("B2", new EGB_LiczbaLokali(1), bezIip);
+            pierwszy.AddFeatures(a, c);
+            drugi.AddFeatures(b, d);
+
+            var comparer = new GMLComparer(pierwszy, drugi);
+            comparer.DeepCompare();
+
+            var rozne = comparer.ComparasionResult.Values.Where(i => i.ValuesComparasion.Any(v => v.Value.IsEqual == false)).ToList();
+            Assert.Equal(2, rozne.Count);
+            Assert.All(rozne, i => Assert.Single(i.ValuesComparasion, v => v.Value.IsEqual == false));
+
+            string csv = Path.Combine(dir, "budynki.txt");
+            new global::Raporty.CSV.CSVArkuszBudynkowy().SaveFile(csv, pierwszy.GetFeatures<EGB_Budynek>(), true, true);
+            Assert.Equal(3, File.ReadAllLines(csv).Length);
         }
     }
 }

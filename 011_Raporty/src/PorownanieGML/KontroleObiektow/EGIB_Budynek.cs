@@ -135,15 +135,15 @@ namespace PorownanieGML.KontroleObiektow
             public static bool? KontrolaLiczbyLokaliOOkreslonejLiczbieIzb(SytaVio.EGiB.DanePrzedmiotowe.EGB_Budynek first, SytaVio.EGiB.DanePrzedmiotowe.EGB_Budynek second)
             {
                 // The two lists are not compared field by field. Each is reduced to one int key:
-                // the eleven room counts are turned to text, joined in the order written here (the
-                // 10-room count first), and the joined string is hashed. The key is rebuilt in the
-                // same process that compares it, so it is never stored.
-                return Bazowe.CompareObjects(first.LiczbaLokaliOOkreslonejLiczbieIzb, second.LiczbaLokaliOOkreslonejLiczbieIzb, x => (x.LiczbaMieszkan10izbowych.ToString() +
-                    x.LiczbaMieszkan1izbowych.ToString() + x.LiczbaMieszkan2izbowych.ToString() +
-                    x.LiczbaMieszkan3izbowych.ToString() + x.LiczbaMieszkan4izbowych.ToString() +
-                    x.LiczbaMieszkan5izbowych.ToString() + x.LiczbaMieszkan6izbowych.ToString() +
-                    x.LiczbaMieszkan7izbowych.ToString() + x.LiczbaMieszkan8izbowych.ToString() +
-                    x.LiczbaMieszkan9izbowych.ToString() + x.LiczbaMieszkanZPonad10izbami.ToString()).GetHashCode(), Bazowe.GetProperNilreason(first.LiczbaLokaliOOkreslonejLiczbieIzb_nilReason), Bazowe.GetProperNilreason(second.LiczbaLokaliOOkreslonejLiczbieIzb_nilReason));
+                // the eleven room counts are turned to text, joined with "|" in the order written
+                // here (the 10-room count first), and the joined string is hashed. The key is
+                // rebuilt in the same process that compares it, so it is never stored.
+                return Bazowe.CompareObjects(first.LiczbaLokaliOOkreslonejLiczbieIzb, second.LiczbaLokaliOOkreslonejLiczbieIzb, x => (x.LiczbaMieszkan10izbowych.ToString() + "|" +
+                    x.LiczbaMieszkan1izbowych.ToString() + "|" + x.LiczbaMieszkan2izbowych.ToString() + "|" +
+                    x.LiczbaMieszkan3izbowych.ToString() + "|" + x.LiczbaMieszkan4izbowych.ToString() + "|" +
+                    x.LiczbaMieszkan5izbowych.ToString() + "|" + x.LiczbaMieszkan6izbowych.ToString() + "|" +
+                    x.LiczbaMieszkan7izbowych.ToString() + "|" + x.LiczbaMieszkan8izbowych.ToString() + "|" +
+                    x.LiczbaMieszkan9izbowych.ToString() + "|" + x.LiczbaMieszkanZPonad10izbami.ToString()).GetHashCode(), Bazowe.GetProperNilreason(first.LiczbaLokaliOOkreslonejLiczbieIzb_nilReason), Bazowe.GetProperNilreason(second.LiczbaLokaliOOkreslonejLiczbieIzb_nilReason));
             }
 
             public static DeepCompareItem KontrolaLiczbyLokaliOOkreslonejLiczbieIzbItem(SytaVio.EGiB.DanePrzedmiotowe.EGB_Budynek first, SytaVio.EGiB.DanePrzedmiotowe.EGB_Budynek second)
