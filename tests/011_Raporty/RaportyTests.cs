@@ -239,8 +239,12 @@ namespace Tests.Raporty
             var a2 = Dzialka("2", "146101_1.0001.2", null, 10, 0);
             var b2 = Dzialka("2", "146101_1.0001.2", null, 10, 0);
             a2.PowierzchniaEwidencyjna = new Area(100);
-            pierwszy.AddFeatures(a1, a2);
-            drugi.AddFeatures(b1, b2);
+            // No start of the object, so the lifecycle has no version start.
+            var a3 = Dzialka("3", "146101_1.0001.3", null, 20, 0);
+            var b3 = Dzialka("3", "146101_1.0001.3", null, 20, 0);
+            a3.StartObiekt = b3.StartObiekt = null;
+            pierwszy.AddFeatures(a1, a2, a3);
+            drugi.AddFeatures(b1, b2, b3);
 
             var comparer = new GMLComparer(pierwszy, drugi);
             comparer.DeepCompare();

@@ -304,9 +304,8 @@ namespace PorownanieGML.KontroleObiektow
                 // Both IdIIP values null counts as equal. When only one is null, the result is
                 // false.
                 bool result = first.IdIIP == null && second.IdIIP == null || first.IdIIP != null && second.IdIIP != null && first.IdIIP.PrzestrzenNazw == second.IdIIP.PrzestrzenNazw && first.IdIIP.LokalnyId == second.IdIIP.LokalnyId;
-                // When badajWersje is true and both IdIIP are null, the first clause is true and
-                // this line dereferences a null IdIIP.
-                if (badajWersje) result = result && first.IdIIP.WersjaId == second.IdIIP.WersjaId;
+                // When badajWersje is true and both IdIIP are null, the version is not compared.
+                if (badajWersje && first.IdIIP != null && second.IdIIP != null) result = result && first.IdIIP.WersjaId == second.IdIIP.WersjaId;
                 return result;
             }
             /// <summary>
@@ -315,9 +314,9 @@ namespace PorownanieGML.KontroleObiektow
             /// <param name="badajWersje">Ustawienia, przy których na pewno porównany zostanie pełny id wersjonowany, tylko przy porównaniu jeden do jednego obiektów wersjonowanych</param>
             public static DeepCompareItem KontrolaIdentyfikatoraItem(IReferencyjnyObiektPrzestrzenny first, IReferencyjnyObiektPrzestrzenny second, bool badajWersje = false)
             {
-                // KontrolaIdentyfikatora is called without badajWersje here, so a versioned id is
-                // displayed while only namespace and local id are compared.
-                return new DeepCompareItem(KontrolaIdentyfikatora(first, second), badajWersje ? first.IdIIP?.IdIIPWersjiObiektu : first.IdIIP?.IdIIPObiektu, badajWersje ? second.IdIIP?.IdIIPWersjiObiektu : second.IdIIP?.IdIIPObiektu);
+                // KontrolaIdentyfikatora is called with badajWersje here, so a versioned id is
+                // displayed when the version is also compared.
+                return new DeepCompareItem(KontrolaIdentyfikatora(first, second, badajWersje), badajWersje ? first.IdIIP?.IdIIPWersjiObiektu : first.IdIIP?.IdIIPObiektu, badajWersje ? second.IdIIP?.IdIIPWersjiObiektu : second.IdIIP?.IdIIPObiektu);
             }
 
             #endregion Atrybuty
@@ -349,8 +348,8 @@ namespace PorownanieGML.KontroleObiektow
             public static DeepCompareItem KontrolaCykluZyciaItem(IObiektWersjonowany first, IObiektWersjonowany second)
             {
                 // The text shows start and end separated by spaces, with a trailing space.
-                // PoczatekWersjiObiektu.Value is read whenever CyklZycia is present.
-                return new DeepCompareItem(KontrolaCykluZycia(first, second), first.CyklZycia?.PoczatekWersjiObiektu.Value.ToString() + " " + first.CyklZycia?.KoniecWersjiObiektu.ToString() + " ", second.CyklZycia?.PoczatekWersjiObiektu.Value.ToString() + " " + second.CyklZycia?.KoniecWersjiObiektu.ToString() + " ");
+                // An empty PoczatekWersjiObiektu is shown as an empty string.
+                return new DeepCompareItem(KontrolaCykluZycia(first, second), first.CyklZycia?.PoczatekWersjiObiektu.ToString() + " " + first.CyklZycia?.KoniecWersjiObiektu.ToString() + " ", second.CyklZycia?.PoczatekWersjiObiektu.ToString() + " " + second.CyklZycia?.KoniecWersjiObiektu.ToString() + " ");
             }
 
 
