@@ -85,6 +85,7 @@ namespace Raporty
             {
                 System.Windows.Forms.Application.DoEvents();
             }
+            tmp.GetAwaiter().GetResult();
             // Disposed only after IsCompleted is true, which Task.Dispose requires.
             tmp.Dispose();
         }
@@ -276,9 +277,10 @@ namespace Raporty
                         }
                     });
                 // In synchronous mode each part finishes before the next starts. The statistics
-                // task below is still returned unstarted-for-waiting.
+                // task below is still returned unstarted-for-waiting. A failed part does not stop
+                // the next one; its task, returned below, still carries the failure.
                 if (!asynchroniczny)
-                    Wait(tasks[ti]);
+                    Wait(tasks[ti], false);
                 ti++;
             }
             if(czyDodacStatystyke)
@@ -434,10 +436,11 @@ namespace Raporty
 
                 zpo.Add(item);
                 counter++;
-                // Each full batch of 50 is rendered and waited for here, one after another. Only
-                // the last, partial batch is returned as a running task. For example, 120 parcels
-                // give files " 1.pdf" and " 2.pdf" at once and " 3.pdf" (20 parcels) as the
-                // returned task. With exactly 100 parcels the returned array is empty.
+                // Each full batch of 50 is rendered and waited for here, one after another, and
+                // returned already finished, so a failed batch does not stop the next one but still
+                // reaches the caller. Only the last, partial batch is returned as a running task.
+                // For example, 120 parcels give files " 1.pdf" and " 2.pdf" at once and " 3.pdf"
+                // (20 parcels) as the running task.
                 if (counter == podzielPo)
                 {
                     // The batch is copied because zpo is cleared and refilled for the next batch.
@@ -448,8 +451,8 @@ namespace Raporty
                     // Only kolekcja is passed, so the non-empty batch decides which parcels are
                     // listed. Aplikacja and wersja fall back to "DEFAULT".
                     var tmp2 = GenerujZestawienieKlasouzytkow(filepath.Replace(".pdf", " "+counterPdf+".pdf"), czyMapa,czyTylkoBledy,czyWyrozniacBledy, kolekcja: zpo2);
-                    Wait(tmp2);
-                    tmp2.Dispose();
+                    Wait(tmp2, false);
+                    tasks.Add(tmp2);
                     zpo.Clear();
                 }
             }
@@ -545,9 +548,10 @@ namespace Raporty
             WaitAll(GenerujRaportWgSchematu(path, schema));
         }
         /// <summary>
-        /// A null task counts as already finished.
+        /// A null task counts as already finished. The failure of a failed task is rethrown unless
+        /// czyZglosicBlad is false.
         /// </summary>
-        private void Wait(Task task)
+        private void Wait(Task task, bool czyZglosicBlad = true)
         {
             if (task != null)
             {
@@ -555,6 +559,8 @@ namespace Raporty
                 {
                     System.Windows.Forms.Application.DoEvents();
                 }
+                if (czyZglosicBlad)
+                    task.GetAwaiter().GetResult();
             }
         }
         private void WaitAll(List<Task> taskList)
@@ -562,11 +568,16 @@ namespace Raporty
             WaitAll(taskList.ToArray());
         }
         /// <summary>
-        /// Waits for each task in turn. Null entries, such as unused slots from
-        /// GenerujRaportNaCzesci, are skipped.
+        /// Waits for each task in turn, and only then rethrows the first failure. Null entries,
+        /// such as unused slots from GenerujRaportNaCzesci, are skipped.
         /// </summary>
         private void WaitAll(Task[] taskArray)
         {
+            foreach (var item in taskArray)
+            {
+                if (item != null)
+                    Wait(item, false);
+            }
             foreach (var item in taskArray)
             {
                 if (item != null)
