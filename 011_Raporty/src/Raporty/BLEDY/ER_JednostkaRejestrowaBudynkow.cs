@@ -10,7 +10,7 @@ namespace Raporty.BLEDY
     /// Report entry for a building registration unit. The interface members below forward unchanged
     /// to the base class.
     /// </summary>
-    class ER_JednostkaRejestrowaBudynkow : BladGeneric<EGB_JednostkaRejestrowaBudynkow>, IRaportTextInterface
+    class ER_JednostkaRejestrowaBudynkow : BladGeneric<EGB_JednostkaRejestrowaBudynkow>, IRaportTextInterface, IRaportDataInterface
     {
         public ER_JednostkaRejestrowaBudynkow(Blad a) : base(a) { }
 
