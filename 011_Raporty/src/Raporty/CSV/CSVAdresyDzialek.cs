@@ -34,11 +34,11 @@ namespace Raporty.CSV
                 var numerObrebu = dzialka.LokalizacjaDzialki2 ?.NrObrebu.ToString() ??
                     dzialka.LokalizacjaDzialki1?.LokalizacjaArkusza?.NrObrebu.ToString() ??
                     "";
-                // Each address becomes one tab-separated CSVAdres line, so the address column
-                // itself contains tabs.
+                // Each address becomes one CSVAdres line whose tabs are turned into spaces, so the
+                // address column itself contains no tabs.
                 var dzialkaAdresy =(dzialka.AdresDzialki == null || dzialka.AdresDzialki.Count == 0) ?
                     new List<string>() :
-                    dzialka.AdresDzialki.Select(x => csvAdres.GenerateCSVLine(x, includeNilreason)).SelectMany(x=>x).Select(x=> duplicatedWhitespaces.Replace(x, "")).ToList();
+                    dzialka.AdresDzialki.Select(x => csvAdres.GenerateCSVLine(x, includeNilreason)).SelectMany(x=>x).Select(x=> duplicatedWhitespaces.Replace(x, "")).Select(x => x.Replace("\t", " ")).ToList();
 
                 ReturnList.Add(dzialka.IdDzialki + "\t" + numerObrebu + "\t" + dzialka.NrDzialki + "\t" + string.Join(";", dzialkaAdresy));
             }
