@@ -89,12 +89,12 @@ namespace Raporty.CSV
                     budynek.PowierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali?.ToString() + "\t" +
                     GetValueOfAttribute(budynek.LiczbaUjawnionychSamodzielnychLokali?.ToString() ?? "", includeNilreason ? budynek.LiczbaUjawnionychSamodzielnychLokali_nilReason : null) + "\t" +
                     GetValueOfAttribute(budynek.NumerRejestruZabytkow, budynek.NumerRejestruZabytkow_nilReason) + "\t" +
-                    string.Join(";", budynek.AdresBudynku?.Select(x => GetValueOfAttribute(x.TerytMiejscowosci, includeNilreason ? x.TerytMiejscowosci_nilReason : null) + " " + GetValueOfAttribute(x.Miejscowosc, includeNilreason ? x.Miejscowosc_nilReason : null))) + "\t" +
-                    string.Join(";", budynek.AdresBudynku?.Select(x => GetValueOfAttribute(x.TerytUlicy, includeNilreason ? x.TerytUlicy_nilReason : null) + " " + GetValueOfAttribute(x.Ulica, includeNilreason ? x.Ulica_nilReason : null))) + "\t" +
-                    string.Join(";", budynek.AdresBudynku?.Select(x => GetValueOfAttribute(x.NumerPorzadkowy, includeNilreason ? x.NumerPorzadkowy_nilReason : null) ?? "")) + "\t" +
-                    string.Join(";", budynek.DzialkaZabudowanaBudynkiem?.Select(x => x?.IdDzialki ?? "")) + "\t" +
+                    string.Join(";", budynek.AdresBudynku?.Select(x => GetValueOfAttribute(x.TerytMiejscowosci, includeNilreason ? x.TerytMiejscowosci_nilReason : null) + " " + GetValueOfAttribute(x.Miejscowosc, includeNilreason ? x.Miejscowosc_nilReason : null)) ?? Enumerable.Empty<string>()) + "\t" +
+                    string.Join(";", budynek.AdresBudynku?.Select(x => GetValueOfAttribute(x.TerytUlicy, includeNilreason ? x.TerytUlicy_nilReason : null) + " " + GetValueOfAttribute(x.Ulica, includeNilreason ? x.Ulica_nilReason : null)) ?? Enumerable.Empty<string>()) + "\t" +
+                    string.Join(";", budynek.AdresBudynku?.Select(x => GetValueOfAttribute(x.NumerPorzadkowy, includeNilreason ? x.NumerPorzadkowy_nilReason : null) ?? "") ?? Enumerable.Empty<string>()) + "\t" +
+                    string.Join(";", budynek.DzialkaZabudowanaBudynkiem?.Select(x => x?.IdDzialki ?? "") ?? Enumerable.Empty<string>()) + "\t" +
                     GetValueOfAttribute(budynek.StanUzytkowaniaBudynku, includeNilreason ? budynek.StanUzytkowaniaBudynku_nilReason : null) + "\t" +
-                    GetValueOfAttribute(string.Join(";", budynek.InformacjaDotyczacaCzesciBudynku?.Select(x => x.OznaczenieCzesciBudynku)), includeNilreason ? budynek.InformacjaDotyczacaCzesciBudynku_nilReason : null) + "\t" +
+                    GetValueOfAttribute(budynek.InformacjaDotyczacaCzesciBudynku == null ? "" : string.Join(";", budynek.InformacjaDotyczacaCzesciBudynku.Select(x => x.OznaczenieCzesciBudynku)), includeNilreason ? budynek.InformacjaDotyczacaCzesciBudynku_nilReason : null) + "\t" +
                     GetValueOfAttribute(budynek.DataOddaniaDoUzytkowaniaBudynku?.ToString("yyyy-MM-dd") ?? "", includeNilreason ? budynek.DataOddaniaDoUzytkowaniaBudynku_nilReason : null) + "\t" +
                     GetValueOfAttribute(budynek.LiczbaLokaliOOkreslonejLiczbieIzb?.LiczbaMieszkan1izbowych?.ToString() ?? "", includeNilreason ? budynek.LiczbaLokaliOOkreslonejLiczbieIzb_nilReason : null) + "\t" +
                     GetValueOfAttribute(budynek.LiczbaLokaliOOkreslonejLiczbieIzb?.LiczbaMieszkan2izbowych?.ToString() ?? "", includeNilreason ? budynek.LiczbaLokaliOOkreslonejLiczbieIzb_nilReason : null) + "\t" +
@@ -109,7 +109,7 @@ namespace Raporty.CSV
                     GetValueOfAttribute(budynek.LiczbaLokaliOOkreslonejLiczbieIzb?.LiczbaMieszkanZPonad10izbami?.ToString() ?? "", includeNilreason ? budynek.LiczbaLokaliOOkreslonejLiczbieIzb_nilReason : null) + "\t" +
                     GetValueOfAttribute(budynek.LacznaLiczbaIzbWBudynku?.ToString() ?? "", includeNilreason ? budynek.LacznaLiczbaIzbWBudynku_nilReason : null) + "\t" +
                     GetValueOfAttribute(budynek.DataRozbiorkiBudynku?.ToString("yyyy-MM-dd") ?? "", includeNilreason ? budynek.DataRozbiorkiBudynku_nilReason : null) + "\t" +
-                    GetValueOfAttribute(string.Join(";", budynek.InformacjaDotyczacaCzesciBudynku?.Select(x => x.DataRozbiorki?.ToString("yyyy-MM-dd") ?? "")), includeNilreason ? budynek.InformacjaDotyczacaCzesciBudynku_nilReason : null) + "\t" +
+                    GetValueOfAttribute(string.Join(";", budynek.InformacjaDotyczacaCzesciBudynku?.Select(x => x.DataRozbiorki?.ToString("yyyy-MM-dd") ?? "") ?? Enumerable.Empty<string>()), includeNilreason ? budynek.InformacjaDotyczacaCzesciBudynku_nilReason : null) + "\t" +
                     GetValueOfAttribute(budynek.PrzyczynaRozbiorkiBudynku, includeNilreason ? budynek.PrzyczynaRozbiorkiBudynku_nilReason : null) + "\t" +
                     budynek.DodatkoweInformacje?.Replace("\r", "").Replace('\n', ';') + "\t"
                     );
