@@ -10,6 +10,7 @@ using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.GML.Geometry;
 using SytaVio.ModelPodstawowy;
 using PeldaNex;
+using Raporty;
 using PorownanieGML;
 using Xunit;
 
@@ -281,6 +282,24 @@ namespace Tests.Raporty
             string csv = Path.Combine(dir, "budynki.txt");
             new global::Raporty.CSV.CSVArkuszBudynkowy().SaveFile(csv, pierwszy.GetFeatures<EGB_Budynek>(), true, true);
             Assert.Equal(3, File.ReadAllLines(csv).Length);
+        }
+
+        [Fact]
+        public void RaportPorownania_BezNadpisywaniaDodajePodkreslenie()
+        {
+            var manager = new Manager { FileName = "a.gml" };
+            manager.Baza = BT_Baza.EGiB;
+            manager.AddFeature(Dzialka("1", "146101_1.0001.12/1", null, 0, 0));
+            var comparer = new GMLComparer(manager, manager);
+            comparer.DeepCompare();
+            // An existing report with an upper-case extension gets a new name beside it.
+            string pdf = Path.Combine(dir, "porownanie.PDF");
+            File.WriteAllText(pdf, "");
+
+            new RaportProvider(manager) { CzyNadpisywacPlik = false }.SaveComparasionResult(pdf, comparer.GetResultWithMetadata());
+
+            Assert.Equal(0, new FileInfo(pdf).Length);
+            Assert.True(new FileInfo(Path.Combine(dir, "porownanie_.PDF")).Length > 0);
         }
     }
 }

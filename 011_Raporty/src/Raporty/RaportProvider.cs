@@ -368,12 +368,21 @@ namespace Raporty
         /// <summary>
         /// Appends an underscore before each ".pdf" until the name is free. Example: report.pdf,
         /// then report_.pdf, then report__.pdf. Replace acts on every ".pdf" in the path, including
-        /// any in directory names.
+        /// any in directory names. A path without ".pdf", such as report.PDF, gets the underscore
+        /// before its own extension.
         /// </summary>
         private string CheckIfPathExists(string path)
         {
             if (File.Exists(path))
-                return CheckIfPathExists(path.Replace(".pdf", "_.pdf"));
+            {
+                string nowaSciezka = path.Replace(".pdf", "_.pdf");
+                if (nowaSciezka == path)
+                {
+                    string rozszerzenie = Path.GetExtension(path) ?? "";
+                    nowaSciezka = path.Substring(0, path.Length - rozszerzenie.Length) + "_" + rozszerzenie;
+                }
+                return CheckIfPathExists(nowaSciezka);
+            }
             else
                 return path;
         }
@@ -433,7 +442,6 @@ namespace Raporty
             finally
             {
                 RemoveGeneratedMapImages();
-                completed = true;
             }
             this.OnRaportFinished(path);
             return completed;
