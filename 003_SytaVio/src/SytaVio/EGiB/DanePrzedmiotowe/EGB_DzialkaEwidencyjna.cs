@@ -791,25 +791,16 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                             EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.Or(), null, StringTable.CachedString52(), StringTable.Dx() + punktGranicyDzialki[i].Id);
                         else
                         {
-                            // When a stored boundary point is null, three nil placeholder elements
-                            // are written and the loop stops at once, so points after the first
-                            // null are never written. The nil reason is read from
-                            // punktGranicyDzialki_nilReason at the same index, so that list must
-                            // be at least as long as punktGranicyDzialki up to the first null, or
-                            // the indexer throws.
+                            // A null boundary point is written as one nil placeholder element,
+                            // and the points after it follow. The nil reason is read from
+                            // punktGranicyDzialki_nilReason at the same index when that list
+                            // reaches it.
                             XmlElement _punktGranicyDzialki_nilReason = EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.Or(),
-                               null, null, null, null, null, punktGranicyDzialki_nilReason[i]);
-                            // The attribute named by CachedString31 is stripped from each
+                               null, null, null, null, null, i < punktGranicyDzialki_nilReason.Count ? punktGranicyDzialki_nilReason[i] : null);
+                            // The attribute named by CachedString31 is stripped from the
                             // placeholder. AppendXmlElement must have added it, because
                             // Attributes.Remove on a missing attribute gets null here.
                             _punktGranicyDzialki_nilReason.Attributes.Remove(_punktGranicyDzialki_nilReason.Attributes[StringTable.CachedString31()]);
-                            _punktGranicyDzialki_nilReason = EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.Or(),
-                               null, null, null, null, null, punktGranicyDzialki_nilReason[i]);
-                            _punktGranicyDzialki_nilReason.Attributes.Remove(_punktGranicyDzialki_nilReason.Attributes[StringTable.CachedString31()]);
-                            _punktGranicyDzialki_nilReason = EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.Or(),
-                               null, null, null, null, null, punktGranicyDzialki_nilReason[i]);
-                            _punktGranicyDzialki_nilReason.Attributes.Remove(_punktGranicyDzialki_nilReason.Attributes[StringTable.CachedString31()]);
-                            break;
                         }
                     }
                 else
