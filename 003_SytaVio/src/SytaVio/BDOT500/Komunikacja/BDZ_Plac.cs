@@ -275,10 +275,8 @@ if(this._rodzajKomun != null && this._rodzajKomun.Count >0)
 {
 foreach (var item in this._rodzajKomun)
 {
-// Entries must be non-null here, because casting a null BDZ_RodzKomun? throws
-// InvalidOperationException.
-var value =(BDZ_RodzKomun)item;
-BDZ_Plac.AppendXmlElement(ArrayResource.StringResource.element_rodzajKomun,  Dictionaries.GetName(value));
+// A null entry, left by a value that matched no code, is written as an element with no value.
+BDZ_Plac.AppendXmlElement(ArrayResource.StringResource.element_rodzajKomun,  Dictionaries.GetName(item));
 }
 }
 else if(this.RodzajKomun_nilReason != null)
