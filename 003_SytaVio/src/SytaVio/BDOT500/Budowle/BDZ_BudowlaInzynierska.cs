@@ -295,7 +295,7 @@ namespace SytaVio.BDOT500.Budowle
             {
                 foreach (BDZ_RodzKomun? rk in rodzajeKomunikacji)
                 {
-                    element2.AppendXmlElement(StringTable.Qr(), Dictionaries.GetName(rk.Value));
+                    element2.AppendXmlElement(StringTable.Qr(), Dictionaries.GetName(rk));
                 }
             }
             else if (rodzajKomunNil.HasValue) 
