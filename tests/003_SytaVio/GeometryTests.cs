@@ -77,6 +77,7 @@ namespace SytaVioTests
                 new Surface(new PolygonPatch(ring), ""),
                 new Point(new Pos(1, 2), ""),
                 new MultiSurface(new List<SurfaceMember>(), ""),
+                new Polygon(ring, null, ""),
             };
             Assert.All(geometries, g => Assert.Contains(g.CheckConstraints(), b => b.NrBledu == 10045));
         }

@@ -207,8 +207,8 @@ namespace SytaVio.GML.Geometry
         public override List<Blad> CheckConstraints(bool xml = false)
         {
             List<Blad> bledy = new List<Blad>();
-            // The base result is dropped; only the missing-exterior check is returned.
-            base.CheckConstraints(xml);
+            // The base errors are returned together with this class's own errors.
+            bledy.AddRange(base.CheckConstraints(xml));
 
             if (_exterior == null)
             {
