@@ -78,6 +78,7 @@ namespace SytaVioTests
                 new Point(new Pos(1, 2), ""),
                 new MultiSurface(new List<SurfaceMember>(), ""),
                 new Polygon(ring, null, ""),
+                new LineString(new PosList(new List<Pos> { new Pos(0, 0), new Pos(1, 1) }), ""),
             };
             Assert.All(geometries, g => Assert.Contains(g.CheckConstraints(), b => b.NrBledu == 10045));
         }

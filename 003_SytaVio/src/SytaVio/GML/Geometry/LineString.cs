@@ -118,13 +118,12 @@ namespace SytaVio.GML.Geometry
         }
 
         /// <summary>
-        /// Only the local null check goes into the returned list; whatever the base call returns is
-        /// not kept.
+        /// The base errors are returned together with the local null check.
         /// </summary>
         public override List<Blad> CheckConstraints(bool xml = false)
         {
             List<Blad> bledy = new List<Blad>();
-            base.CheckConstraints(xml);
+            bledy.AddRange(base.CheckConstraints(xml));
 
             // Can be true only when null was passed to the constructor or to the PosList setter.
             if (_posList == null)
