@@ -132,9 +132,9 @@ namespace SytaVio.GML.Geometry
         /// <returns>węzeł xml</returns>
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
-            // Unlike Curve, this does not call base.ToXml, so only the DZIK-namespace element and
+            // Unlike Curve, this does not call base.ToXml, so only the GML-namespace element and
             // its positions are written.
-            XmlElement element = xmlDocument.CreateElement(DZIK_Namespace.Prefix(), GmlGeometryPrimitives_Tags.ArcString, DZIK_Namespace.Namespace());
+            XmlElement element = xmlDocument.CreateElement(GML_Namespace.Prefix(), GmlGeometryPrimitives_Tags.ArcString, GML_Namespace.Namespace());
             if (this.PosList != null)
             {
                 // Nested positions are always written with migrateMode false, whatever mode the
