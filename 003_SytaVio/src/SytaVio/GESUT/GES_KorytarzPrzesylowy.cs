@@ -35,7 +35,7 @@ namespace SytaVio.GESUT
 			get
 			{
 				string result = Properties.Queries.Z;
-				foreach (GES_RodzSieci rodzaj in rodzajSieci)
+				foreach (GES_RodzSieci? rodzaj in rodzajSieci)
 				{
 					result += rodzaj.ToString();
 				}
@@ -235,7 +235,7 @@ namespace SytaVio.GESUT
 			}
 			else
 			{
-				foreach (GES_RodzSieci sekcja in rodzajSieci)
+				foreach (GES_RodzSieci? sekcja in rodzajSieci)
 				{
 					XmlElement fakeElem = element.AppendXmlElement(Properties.Queries.rodzajSieci, Dictionaries.GetName(sekcja), null, null, null, null, null, false);
 				}
