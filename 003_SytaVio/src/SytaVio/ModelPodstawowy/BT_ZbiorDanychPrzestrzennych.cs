@@ -238,9 +238,10 @@ namespace SytaVio.ModelPodstawowy
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             XmlElement retNode = xmlDocument.CreateElement("gml", XmlConstants.gml, XmlConstants.UriSchemaGML321);
-            // identifier is not null-checked here, so a dataset without an identifier throws
-            // instead of writing XML. obiekt and obiekt_relation are not written.
-            retNode.AppendChild(identifier.ToXml(xmlDocument));
+            // The identifier is written only when it is set. obiekt and obiekt_relation are not
+            // written.
+            if (identifier != null)
+                retNode.AppendChild(identifier.ToXml(xmlDocument));
             retNode.AppendXmlElement("idIIP", idIIP);                      
             retNode.AppendXmlElement("metadane", metadane, null, null, null, null, metadane_nilReason);
             return retNode;
