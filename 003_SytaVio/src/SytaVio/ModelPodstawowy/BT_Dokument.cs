@@ -26,7 +26,7 @@ namespace SytaVio.ModelPodstawowy
         /// <summary>
         /// GMLId obiektu
         /// </summary>
-        public override string Id => IdIIP.PrzestrzenNazw + Schema.StringTable.CachedString287() + IdIIP.LokalnyId + (cyklZycia.KoniecWersjiObiektu != null ? IdIIP.WersjaId.ToString() : null);
+        public override string Id => IdIIP.PrzestrzenNazw + Schema.StringTable.CachedString287() + IdIIP.LokalnyId + (cyklZycia?.KoniecWersjiObiektu != null ? IdIIP.WersjaId.ToString() : null);
 
         /// <summary>
         /// Odwołanie do obiektu
