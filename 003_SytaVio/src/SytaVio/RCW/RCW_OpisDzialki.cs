@@ -258,8 +258,8 @@ namespace SytaVio.RCW
 			{
 				foreach (RCW_PrzeznaczenieWMPZP? przeznaczenieWMPZP_ in przeznaczenieWMPZP)
 				{
-					// Zoning values are converted through the dictionary lookup, while the utility
-					// lists below pass the raw enum to the append helper.
+					// Zoning values are converted through the dictionary lookup, as are the utility
+					// lists below.
 					element.AppendXmlElement(Schema.StringTable.kT(), Dictionaries.GetValue(przeznaczenieWMPZP_));
 				}
 			}
@@ -276,7 +276,7 @@ namespace SytaVio.RCW
 			{
 				foreach (RCW_UzbrojenieDzialki? uzbrojenieIstniejace_ in uzbrojenieIstniejace)
 				{
-					element.AppendXmlElement(Schema.StringTable.kn(), (object)uzbrojenieIstniejace_);
+					element.AppendXmlElement(Schema.StringTable.kn(), Dictionaries.GetValue(uzbrojenieIstniejace_));
 				}
 			}
 			else if (uzbrojenieIstniejace_nilreason.HasValue)
@@ -291,7 +291,7 @@ namespace SytaVio.RCW
 			{
 				foreach (RCW_UzbrojenieDzialki? uzbrojenieMozliweDoPolaczenia_ in uzbrojenieMozliweDoPolaczenia)
 				{
-					element.AppendXmlElement(Schema.StringTable.kt(), (object)uzbrojenieMozliweDoPolaczenia_);
+					element.AppendXmlElement(Schema.StringTable.kt(), Dictionaries.GetValue(uzbrojenieMozliweDoPolaczenia_));
 				}
 			}
 			else if (uzbrojenieMozliweDoPolaczenia_nilreason.HasValue)
