@@ -180,7 +180,7 @@ namespace SytaVio.RCW
             {
                 foreach (var el in InstalacjeWLokalu)
                 {
-                    xmlObj.AppendXmlElement(Schema.StringTable.kz(), el);
+                    xmlObj.AppendXmlElement(Schema.StringTable.kz(), el.GetValue());
                 }
             }
             else if (InstalacjeWLokalu_nilreason.HasValue)
