@@ -65,7 +65,7 @@ namespace SytaVio.PRG
             // Builds the wrapper and inner element that subclasses later locate and rename.
             XmlElement xml = xmlDocument.CreateElement(StringTable.CachedString43(), StringTable.CachedString521(), StringTable.CachedString13());
             XmlElement obiektXml = xml.AppendXmlElement(StringTable.CachedString892(), null, StringTable.CachedString297(), GmlId);
-            obiektXml.AppendChild(this.Identifier.ToXml(xmlDocument, false));
+            if (this.Identifier != null) obiektXml.AppendChild(this.Identifier.ToXml(xmlDocument, false));
             obiektXml.AppendXmlElement(StringTable.CachedString891(), IdIIP);
             return xml;
         }
