@@ -405,7 +405,7 @@ namespace SytaVio.OS
             // is written.
             var target = (XmlElement)retVal.GetElementsByTagName(StringTable.gml_FeatureProperty)[0];
             target = target.RenameNode(StringTable.gml_PointProperty, StringTable.CachedString9());
-            target.AppendChild(Identifier.ToXml(xmlDocument));
+            if (Identifier != null) target.AppendChild(Identifier.ToXml(xmlDocument));
             target.AppendXmlElement(StringTable.dz_idIIP, idIIP);
             target.AppendXmlElement(StringTable.dz_przekazywaneDane, nrPkt);
 
