@@ -65,7 +65,7 @@ namespace SytaVio.RCW
             // The gml id attribute goes on the inner identifier element, and the identifier and
             // IIP id are nested beneath it.
             var identifier = element.AppendXmlElement(Schema.StringTable.iD(), null, Schema.StringTable.CachedString297(), GmlId);
-            identifier.AppendChild(Identifier.ToXml(xmlDocument));
+            if (Identifier != null) identifier.AppendChild(Identifier.ToXml(xmlDocument));
 
             identifier.AppendXmlElement(Schema.StringTable.ic(), IdIIP);
             return element;
