@@ -52,8 +52,9 @@ namespace GMLRejestrGruntow
             {
                 // Drops everything up to and including the first two dots, so "A.B.7" gives "7".
                 // If an identifier has fewer dots, IndexOf returns -1 and the whole string is
-                // kept. A null identifier throws.
+                // kept. A null identifier gives an empty string.
                 string value = eGB_KonturUzytkuGruntowego?.IdUzytku;
+                if (value == null) return string.Empty;
                 int index = value.IndexOf(".");
                 value = value.Substring(index + 1, value.Length - index - 1);
 
