@@ -62,7 +62,8 @@ namespace MigracjaDanych
             Log todoError = new Log();
             todoError.WriteLine("BŁĘDY: ");
             int count = 0;
-            while (reader2.ReadToFollowing("gml:featureMember"))
+            while ((reader2.NodeType == XmlNodeType.Element && reader2.Name == "gml:featureMember")
+                || reader2.ReadToFollowing("gml:featureMember"))
             {
                 // The document left over from the header pass is reused for every feature, with
                 // whitespace kept so text values reach Create unchanged.
