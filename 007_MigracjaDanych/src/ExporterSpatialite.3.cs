@@ -70,7 +70,8 @@ namespace MigracjaDanych
             Log log = new Log();
             log.WriteLine("BŁĘDY: ");
             int i = 0;
-            while (reader.ReadToFollowing("gml:featureMember"))
+            while ((reader.NodeType == XmlNodeType.Element && reader.Name == "gml:featureMember")
+                || reader.ReadToFollowing("gml:featureMember"))
             {
                 doc.PreserveWhitespace = true;
                 doc.LoadXml(reader.ReadOuterXml());
