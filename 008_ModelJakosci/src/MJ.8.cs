@@ -258,8 +258,7 @@ namespace ModelJakosci
 
         /// <summary>
         /// Checks lista[0] under rule A or B depending on whether it has KoniecObiekt, and then
-        /// checks the entries between the first and the last. The last entry itself is not examined
-        /// here.
+        /// checks every later entry, the last included.
         /// </summary>
         public List<Blad> MJEGiB_oo10(bool addErrors = true)
         {
@@ -279,15 +278,15 @@ namespace ModelJakosci
                     }
                     //B)
                     else if (obiektOst.KoniecObiekt != null && (obiektOst.StartObiekt != obiektOst.StartWersjaObiekt ||
-                        obiektOst.StartWersjaObiekt >= obiektOst.KoniecWersjaObiekt || obiektOst.KoniecWersjaObiekt != obiektOst.KoniecObiekt))
+                        obiektOst.StartWersjaObiekt >= obiektOst.KoniecWersjaObiekt || obiektOst.KoniecWersjaObiekt > obiektOst.KoniecObiekt))
                     {
                         DopiszBlad(bledy, obiektOst, addErrors, new Blad(KatalogBledow.BladKatalogowy(490), obiektOst, "KoniecWersjaObiekt", obiektOst.KoniecWersjaObiekt.ToString()));
                     }
                     //SPRAWDŹ POZOSTAŁE OBIEKTY
-                    for (int i = 1; i < lista.Count - 1; i++)
+                    for (int i = 1; i < lista.Count; i++)
                     {
                         EGB_OgolnyObiekt obiekt = (EGB_OgolnyObiekt)lista[i];
-                        // Middle versions must start strictly after the object start, which is the
+                        // Later versions must start strictly after the object start, which is the
                         // opposite of the equality required for lista[0].
                         if (obiekt.StartObiekt >= obiekt.StartWersjaObiekt || obiekt.StartWersjaObiekt >= obiekt.KoniecWersjaObiekt)
                         {
@@ -302,7 +301,7 @@ namespace ModelJakosci
 
 
         /// <summary>
-        /// At most one version per history may have an end date.
+        /// At most one version per history may be open, that is without an end date.
         /// </summary>
         public List<Blad> MJEGiB_oo11(bool addErrors = true)
         {
@@ -317,12 +316,11 @@ namespace ModelJakosci
                     for (int i = 0; i < lista.Count; i++)
                     {
                         EGB_OgolnyObiekt obiekt = (EGB_OgolnyObiekt)lista[i];
-                        if (obiekt.KoniecWersjaObiekt != null)
+                        if (obiekt.KoniecWersjaObiekt == null)
                         {
                             // The counter includes lista[0] and never resets. Once it passes 1,
-                            // every later entry is flagged even if its own end is null. For
-                            // example, with ends [d1, d2, null], entries 1 and 2 are both
-                            // reported.
+                            // every later entry is flagged even if it has an end. For example,
+                            // with ends [d1, null, null], entry 2 is reported.
                             licznik++;
                         }
                         if (licznik > 1)

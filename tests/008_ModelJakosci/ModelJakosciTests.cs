@@ -136,6 +136,21 @@ namespace ModelJakosciTests
         }
 
         [Fact]
+        public void SheetVersionCheckPassesAClosedHistoryAndFindsTwoOpenVersions()
+        {
+            Func<string, int, int?, DateTime?, EGB_ArkuszEwidencyjny> wersja = (arkusz, od, @do, koniec) => new EGB_ArkuszEwidencyjny(arkusz + od, null,
+                new BT_Identyfikator(arkusz, "PL.PZGiK.1.EGIB", start.AddDays(od)), start, start.AddDays(od), new MultiSurface("MULTIPOLYGON (((0 0, 10 0, 10 10, 0 0)))"), null, arkusz, null, null, null,
+                koniecObiekt: koniec, koniecWersjaObiekt: @do.HasValue ? start.AddDays(@do.Value) : (DateTime?)null);
+            var otwarte = new[] { wersja("S2", 0, 1, start.AddDays(9)), wersja("S2", 1, null, start.AddDays(9)), wersja("S2", 2, null, start.AddDays(9)) };
+            List<Blad> bledy = new MJ(Manager(wersja("S1", 0, 1, null), wersja("S1", 1, 2, null), wersja("S1", 2, null, null),
+                otwarte[0], otwarte[1], otwarte[2])).MJEGiB_oo11(false);
+
+            Assert.NotEmpty(bledy);
+            Assert.All(bledy, x => Assert.Equal(491, x.NrBledu));
+            Assert.All(bledy, x => Assert.Contains(x.BlednyObiekt, otwarte.Cast<object>()));
+        }
+
+        [Fact]
         public void GESUTCheckFindsAForeignNamespace()
         {
             var zly = new ObiektGESUT("G1", "PL.PZGiK.1.EGIB");
