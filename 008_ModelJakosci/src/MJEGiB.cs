@@ -334,10 +334,9 @@ namespace ModelJakosci
                             if (obrebTmp != null && ntsObreb != null && obrebTmp.Equals(ntsObreb))
                             {
                                 i++;
-                                // An entry is added only after a second equal district is found,
-                                // and then the scan stops. A single equal partner does not add an
-                                // entry.
-                                if (i > 1)
+                                // An entry is added as soon as one equal district is found,
+                                // and then the scan stops.
+                                if (i > 0)
                                 {
                                     DopiszBlad(bledy, obrebEwidencyjny, addErrors,
                                         new Blad(KatalogBledow.BladKatalogowy(30), obrebEwidencyjny, "Geometria", obrebTmp.AsText()));
