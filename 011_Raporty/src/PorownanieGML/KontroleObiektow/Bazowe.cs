@@ -421,9 +421,9 @@ namespace PorownanieGML.KontroleObiektow
         }
 
         /// <summary>
-        /// Compares lists as sets of selector keys. Counts per key are gathered but not compared,
-        /// so {x,x,y} equals {x,y,y} when the lengths match. An empty list and a null list are not
-        /// equal.
+        /// Compares lists as sets of selector keys, a null key included. Counts per key are not
+        /// compared, so {x,x,y} equals {x,y,y} when the lengths match. An empty list and a null
+        /// list are not equal.
         /// </summary>
         public static bool? CompareLists<T, K>(List<T> a, List<T> b, Func<T, K> selector, int? aNil = null, int? bNil = null)
         {
@@ -457,9 +457,9 @@ namespace PorownanieGML.KontroleObiektow
                         bTemp = b.Where(x => x != null).ToList();
                     }
                 }
-                Dictionary<K, int> aDict = aTemp.Select(selector).GroupBy(x => x).ToDictionary(x => x.Key, x => x.Count());
-                Dictionary<K, int> bDict = bTemp.Select(selector).GroupBy(x => x).ToDictionary(x => x.Key, x => x.Count());
-                returnedValue = aDict.Keys.All(x => bDict.Keys.Contains(x)) && bDict.Keys.All(x => aDict.Keys.Contains(x));
+                HashSet<K> aKeys = new HashSet<K>(aTemp.Select(selector));
+                HashSet<K> bKeys = new HashSet<K>(bTemp.Select(selector));
+                returnedValue = aKeys.SetEquals(bKeys);
             }
             else
             {
