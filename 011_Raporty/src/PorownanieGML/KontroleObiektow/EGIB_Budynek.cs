@@ -75,8 +75,8 @@ namespace PorownanieGML.KontroleObiektow
                 // The designations are joined with ";" for display only. The match result still
                 // comes from the list check above, not from this joined text.
                 return new DeepCompareItem(KontrolaInformacjiDotyczacejCzesciBudynku(first, second),
-                    new string[] { Bazowe.ConcentrateStringList(first.InformacjaDotyczacaCzesciBudynku.Select(x => x.OznaczenieCzesciBudynku).ToList(), ";"), "nilreason: " + SytaVio.Dictionaries.GetName(first.InformacjaDotyczacaCzesciBudynku_nilReason) },
-                    new string[] { Bazowe.ConcentrateStringList(second.InformacjaDotyczacaCzesciBudynku.Select(x => x.OznaczenieCzesciBudynku).ToList(), ";"), "nilreason: " + SytaVio.Dictionaries.GetName(second.InformacjaDotyczacaCzesciBudynku_nilReason) });
+                    new string[] { Bazowe.ConcentrateStringList(first.InformacjaDotyczacaCzesciBudynku?.Select(x => x.OznaczenieCzesciBudynku) ?? Enumerable.Empty<string>(), ";"), "nilreason: " + SytaVio.Dictionaries.GetName(first.InformacjaDotyczacaCzesciBudynku_nilReason) },
+                    new string[] { Bazowe.ConcentrateStringList(second.InformacjaDotyczacaCzesciBudynku?.Select(x => x.OznaczenieCzesciBudynku) ?? Enumerable.Empty<string>(), ";"), "nilreason: " + SytaVio.Dictionaries.GetName(second.InformacjaDotyczacaCzesciBudynku_nilReason) });
             }
 
             /// <summary>
