@@ -458,9 +458,9 @@ namespace PeldaNex
         }
 
         /// <summary>
-        /// Only an IOException, such as a file locked by a PDF viewer, yields null and makes the
-        /// caller try another name. Other exceptions, such as UnauthorizedAccessException,
-        /// propagate to the caller.
+        /// Only an IOException on an existing file, such as one locked by a PDF viewer, yields null
+        /// and makes the caller try another name. Other exceptions, such as UnauthorizedAccessException
+        /// or a missing folder, propagate to the caller.
         /// </summary>
         private FileStream TryFileAccess(string fileName, FileMode fileMode, FileAccess fileAccess)
         {
@@ -468,7 +468,7 @@ namespace PeldaNex
             {
                 return File.Open(fileName, fileMode, fileAccess);
             }
-            catch(IOException)
+            catch(IOException) when (File.Exists(fileName))
             {
                 return null;
             }
@@ -502,8 +502,8 @@ namespace PeldaNex
                 FileStream fileStreamO = null;
                     // Retries with an underscore appended until a file can be created. For
                     // example, if "data ZSIN2 EGB_Adres.pdf" is open elsewhere, the next try is
-                    // "data ZSIN2 EGB_Adres_.pdf". The loop does not end while every name fails
-                    // with an IOException.
+                    // "data ZSIN2 EGB_Adres_.pdf". A name that cannot be created, as in a missing
+                    // folder, ends the loop with its exception.
                     while(fileStreamO == null)
                     {
                         fileStreamO = TryFileAccess(fileName + ".pdf", FileMode.Create, FileAccess.Write);
