@@ -77,7 +77,7 @@ namespace SytaVio.GESUT
             // the gml id, then Identifier, then IdIIP.
             XmlElement xmlElem1 = xmlDocument.CreateElement(StringTable.CachedString43(), StringTable.ReferencyjnyObiektElementName(), StringTable.CachedString13());
             XmlElement xmlElem2 = xmlElem1.AppendXmlElement(StringTable.FeatureElementName(), null, StringTable.CachedString297(), this.GmlId);
-            xmlElem2.AppendChild(Identifier.ToXml(xmlDocument));
+            if (Identifier != null) xmlElem2.AppendChild(Identifier.ToXml(xmlDocument));
             xmlElem2.AppendXmlElement(StringTable.IdIIPElementName(), IdIIP);
 
             return xmlElem1;
