@@ -94,7 +94,7 @@ namespace SytaVio.AD_MUiA
             // The identifier goes first and idIIP second, which fixes their order ahead of the
             // members added by subclasses.
             var element2 = ado.AppendXmlElement(Names.GO_lokalnyId, null, Names.gml_ID, GmlId);
-            element2.AppendChild(this.Identifier.ToXml(xmlDocument));
+            if (this.Identifier != null) element2.AppendChild(this.Identifier.ToXml(xmlDocument));
             element2.AppendXmlElement(Names.AD_ReferencyjnyObiektPrzestrzenny_idIIP, IdIIP);
             return ado;
         }
