@@ -86,7 +86,7 @@ namespace SytaVio.BDOT500
         {
             XmlElement vs = xmlDocument.CreateElement(ConstValues.BDOTPrefix, ConstValues.gml, ConstValues.gmlUrl);
             XmlElement vs262 = vs.AppendXmlElement(ConstValues.identifiedObject_properties, attribute1Name: ConstValues.Id, attribute1Value: GmlId);
-            vs262.AppendChild(Identifier.ToXml(xmlDocument, false));
+            if (Identifier != null) vs262.AppendChild(Identifier.ToXml(xmlDocument, false));
             vs262.AppendXmlElement(ConstValues.BT_IIP, IdIIP);
             return vs;
         }
