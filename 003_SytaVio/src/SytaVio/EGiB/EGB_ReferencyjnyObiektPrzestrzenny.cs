@@ -88,7 +88,7 @@ namespace SytaVio.EGiB
             // The child carries gml:id as an attribute, and the identifier and metadata follow in
             // this order.
             XmlElement child = xmlElement.AppendXmlElement(GeneratedConstants.EGiBId, null, GeneratedConstants.GML_id, this.GmlId);
-            child.AppendChild(this.Identifier.ToXml(xmlDocument));
+            if (this.Identifier != null) child.AppendChild(this.Identifier.ToXml(xmlDocument));
             child.AppendXmlElement(GeneratedConstants.GML_metaDataProperty, IdIIP);
 
 
