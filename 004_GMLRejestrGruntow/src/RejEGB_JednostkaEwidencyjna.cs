@@ -39,7 +39,7 @@ namespace GMLRejestrGruntow
 					if (eGB_JednostkaEwidencyjna.PunktGranicyJednostkiEwidencyjnej[i] != null)
 						l.Add(eGB_JednostkaEwidencyjna.PunktGranicyJednostkiEwidencyjnej[i].IdPunktu);
 					else
-						l.Add(eGB_JednostkaEwidencyjna.PunktGranicyJednostkiEwidencyjnej_nilReason[i].ToString());
+						l.Add(i < eGB_JednostkaEwidencyjna.PunktGranicyJednostkiEwidencyjnej_nilReason.Count ? eGB_JednostkaEwidencyjna.PunktGranicyJednostkiEwidencyjnej_nilReason[i].ToString() : null);
 				}
 				return string.Join("; ", l);
 			}
