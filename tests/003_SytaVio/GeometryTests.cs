@@ -22,7 +22,7 @@ namespace SytaVioTests
         [Fact]
         public void ATelecomCableKeepsTheNilReasonOfItsWireCount()
         {
-            // The hidden table's cache holds neutral tokens (shared/PLAN.md §3), test only.
+            // The hidden table's cache holds neutral tokens, test only.
             Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
             var przewod = new GES_PrzewodTelekomunikacyjny(Element(
                 $"<x><{EGESUT.Wiazka}>true</{EGESUT.Wiazka}><{EGESUT.LiczbaPrzewodow} {Schema.StringTable.CachedString33()}=\"unknown\"/></x>"));

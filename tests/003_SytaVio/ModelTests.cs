@@ -21,7 +21,7 @@ namespace SytaVioTests
         [Fact]
         public void CurrentOnlyQueriesLeaveArchivedFeaturesOutAndEnd()
         {
-            // Schema.StringTable hides its texts (shared/PLAN.md §3); the cache is filled with
+            // Schema.StringTable hides its texts; the cache is filled with
             // neutral tokens "s0", "s1", ... as in ManagerTests.
             StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
             var manager = new Manager();
@@ -45,7 +45,7 @@ namespace SytaVioTests
         [Fact]
         public void MembersThatFollowEachOtherDirectlyAreAllCounted()
         {
-            // Tokens for the hidden table (shared/PLAN.md §3): the member element is the token of slot 283.
+            // Tokens for the hidden table: the member element is the token of slot 283.
             StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
             string gml = System.IO.Path.GetTempFileName();
             System.IO.File.WriteAllText(gml, "<c><s283><a/></s283><s283><a/></s283><s283><b/></s283></c>");

@@ -55,7 +55,7 @@ namespace SytaVioTests
 
         public ManagerTests()
         {
-            // A Manager reads Schema.StringTable, whose texts are hidden (shared/PLAN.md §3); the
+            // A Manager reads Schema.StringTable, whose texts are hidden; the
             // test fills its cache with neutral tokens "s0", "s1", ... through InternalsVisibleTo.
             Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
             manager = new Manager();
@@ -139,7 +139,7 @@ namespace SytaVioTests
         public TemplateAndConstraintTests()
         {
             // The template filler and the checks read Schema.StringTable, whose texts are hidden
-            // (shared/PLAN.md §3); the test fills its cache with neutral tokens "s0", "s1", ...
+            //; the test fills its cache with neutral tokens "s0", "s1", ...
             // through InternalsVisibleTo.
             Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
         }

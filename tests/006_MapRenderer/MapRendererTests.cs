@@ -19,7 +19,7 @@ namespace MapRendererTests
 
         public MapRendererTests()
         {
-            // Features read Schema.StringTable, whose texts are hidden (shared/PLAN.md §3); the
+            // Features read Schema.StringTable, whose texts are hidden; the
             // test fills its cache with neutral tokens "s0", "s1", ... through InternalsVisibleTo.
             Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
         }

@@ -34,7 +34,7 @@ namespace MigracjaDanychTests
 
         public MigratorTests()
         {
-            // Test-only (shared/PLAN.md §3): neutral tokens in the hidden table's cache, so that the
+            // Test-only: neutral tokens in the hidden table's cache, so that the
             // code behind it runs; the program never fills it.
             Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
 

@@ -43,7 +43,7 @@ namespace ModelJakosciTests
         /// </summary>
         static Manager Manager(params FeatureMember[] features)
         {
-            // Test-only (shared/PLAN.md §3): neutral tokens in the hidden table's cache, so that the
+            // Test-only: neutral tokens in the hidden table's cache, so that the
             // code behind it runs; the program never fills it.
             Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
             Manager manager = new Manager();

@@ -22,7 +22,7 @@ namespace Tests.Raporty
 
         public RaportyTests()
         {
-            // Behind the hidden table (shared/PLAN.md §3): the test fills SytaVio's StringCache with
+            // Behind the hidden table: the test fills SytaVio's StringCache with
             // neutral tokens "s0", "s1", ... so that a Manager can be created. The program never does this.
             Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
             Directory.CreateDirectory(dir);

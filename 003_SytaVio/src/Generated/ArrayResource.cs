@@ -1,6 +1,6 @@
 namespace SytaVio.BDOT500.Komunikacja
 {
-    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    // The texts behind these names are not in the source: each value is its own member name.
     public static class ArrayResource
     {
         public static class StringResource

@@ -1,6 +1,6 @@
 namespace SytaVio.EGiB.DanePrzedmiotowe
 {
-    // Code lists with the members their callers name; each [Enum] name and value is the member's own identifier (shared/PLAN.md §3).
+    // Code lists with the members their callers name; each [Enum] name and value is the member's own identifier.
     public enum EGB_FunkcjaBudynku
     {
     }

@@ -1,6 +1,6 @@
 namespace SytaVio.EGiB.PodstawaPrawna
 {
-    // Code lists with the members their callers name; each [Enum] name and value is the member's own identifier (shared/PLAN.md §3).
+    // Code lists with the members their callers name; each [Enum] name and value is the member's own identifier.
     public enum EGB_WyroznienieGospodarstwRolnychLesnych
     {
         [Enum("GospodarstwoLesne", "GospodarstwoLesne")]

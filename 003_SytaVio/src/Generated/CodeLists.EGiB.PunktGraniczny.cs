@@ -1,6 +1,6 @@
 namespace SytaVio.EGiB.PunktGraniczny
 {
-    // Code lists with the members their callers name; each [Enum] name and value is the member's own identifier (shared/PLAN.md §3).
+    // Code lists with the members their callers name; each [Enum] name and value is the member's own identifier.
     public enum EGB_BladPolozeniaWzgledemOsnowy
     {
         [Enum("_1", "_1")]

@@ -1,6 +1,6 @@
 namespace SytaVio.GESUT
 {
-    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    // The texts behind these names are not in the source: each value is its own member name.
     public static class EGESUT
     {
         public const string IdIIP = "IdIIP";

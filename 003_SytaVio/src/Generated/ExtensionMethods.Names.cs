@@ -1,6 +1,6 @@
 namespace SytaVio
 {
-    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    // The texts behind these names are not in the source: each value is its own member name.
     public static partial class ExtensionMethods
     {
         public const string N_NS_EGB_KonturUzytkuGruntowego = "N_NS_EGB_KonturUzytkuGruntowego";

@@ -1,6 +1,6 @@
 namespace SytaVio.EGiB.PodstawaPrawna
 {
-    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    // The texts behind these names are not in the source: each value is its own member name.
     public static class GUGiK_GML_8_4
     {
         public const string GmlIdentifier = "GmlIdentifier";

@@ -1,6 +1,6 @@
 namespace SytaVio.OS.Osnowy
 {
-    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    // The texts behind these names are not in the source: each value is its own member name.
     public static class KeyWordsOS
     {
         public const string KodIdIIP = "KodIdIIP";

@@ -1,6 +1,6 @@
 namespace SytaVio.EGiB.PrawaDoNieruchomosci
 {
-    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    // The texts behind these names are not in the source: each value is its own member name.
     public static class Konfiguracja
     {
         public const string JPT_NameSpace2 = "JPT_NameSpace2";

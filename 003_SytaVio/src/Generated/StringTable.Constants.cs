@@ -1,7 +1,7 @@
 namespace Schema
 {
     // OS_OgolnyPunktOsnowy reads these as constants (case labels), which no accessor can be.
-    // Their texts are not in the source: each value is its own member name (shared/PLAN.md §3).
+    // Their texts are not in the source: each value is its own member name.
     internal partial class StringTable
     {
         internal const string dz_przekazywaneDane = "dz_przekazywaneDane";
@@ -31,7 +31,7 @@ namespace Schema
     }
 
     // OS_OgolnyPunktOsnowy reads these as values without a call; like the accessors, each reads
-    // its own slot only (shared/PLAN.md §3).
+    // its own slot only.
     internal partial class StringTable
     {
         internal static string ge_celh => StringTable.StringCache[2443];

@@ -1,6 +1,6 @@
 namespace SytaVio.ModelPodstawowy
 {
-    // The texts behind these names are not in the source: each value is its own member name (shared/PLAN.md §3).
+    // The texts behind these names are not in the source: each value is its own member name.
     public static class XmlConstants
     {
         public const string gml = "gml";

@@ -1,4 +1,4 @@
 using System.Runtime.CompilerServices;
 
-// The tests fill Schema.StringTable.StringCache with neutral tokens (shared/PLAN.md §3).
+// The tests fill Schema.StringTable.StringCache with neutral tokens.
 [assembly: InternalsVisibleTo("Tests")]
