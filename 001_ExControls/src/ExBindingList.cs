@@ -216,8 +216,7 @@ namespace ExControls
                 // Add all items to the sortable collection
                 foreach (T item in this.Items)
                 {
-                    object o = item;
-                    this.unsortedItems.Add((T)o);
+                    this.unsortedItems.Add(item);
                 }
             }
 

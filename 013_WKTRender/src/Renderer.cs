@@ -263,7 +263,6 @@ namespace WKTRender
 				List<Point> points = new List<Point>();
 
 				string[] coords = match.Split(',');
-				string latitudeString;
 				double latitude;
 				double longitude;
 
@@ -273,10 +272,8 @@ namespace WKTRender
 				{
 					string[] c = coords[i].Trim().Split(' ');
 
-					latitudeString = c[0].Trim();
-
 					latitude = double.Parse(c[1].Trim(), CultureInfo.InvariantCulture);
-					longitude = double.Parse(latitudeString, CultureInfo.InvariantCulture);
+					longitude = double.Parse(c[0].Trim(), CultureInfo.InvariantCulture);
 					points.Add(new Point((int)(latitude * 100), -(int)(longitude * 100)));
 				}
 				lines.Add(points);
