@@ -663,20 +663,17 @@ return pola;
         private DirectPositionList FindSmallDistancesSMID(DirectPositionList coordinates)
         {
             DirectPositionList result = new DirectPositionList();
-            var vectors = coordinates.Select(x => (directPosition: x, vector: new System.Numerics.Vector2((float)x.X, (float)x.Y))).ToArray();
-            for (int i = 0; i < vectors.Length - 1; i++)
+            var positions = coordinates.ToArray();
+            for (int i = 0; i < positions.Length - 1; i++)
             {
-                var first = vectors[i].vector;
-                for (int j = i + 1; j < vectors.Length; j++)
+                for (int j = i + 1; j < positions.Length; j++)
                 {
-                    var second = vectors[j].vector;
-
-                    double dX = vectors[i].directPosition.X - vectors[j].directPosition.X;
-                    double dY = vectors[i].directPosition.Y - vectors[j].directPosition.Y;
+                    double dX = positions[i].X - positions[j].X;
+                    double dY = positions[i].Y - positions[j].Y;
                     if (Math.Sqrt(dX * dX + dY * dY) <= mjParams.MinimalnaOdleglosc)
                     {
-                        result.Add(vectors[i].directPosition);
-                        result.Add(vectors[j].directPosition);
+                        result.Add(positions[i]);
+                        result.Add(positions[j]);
                     }
                 }
             }
