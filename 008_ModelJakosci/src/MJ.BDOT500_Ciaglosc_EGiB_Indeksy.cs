@@ -274,10 +274,10 @@ namespace ModelJakosci
                                           }
                                           else
                                           {
-                                            EGB_PodmiotGrupowy pg3 = obiektEGiB as EGB_PodmiotGrupowy;
-                                            if (pg3 != null)
+                                            EGB_PodmiotGrupowy podmiotGrupowy = obiektEGiB as EGB_PodmiotGrupowy;
+                                            if (podmiotGrupowy != null)
                                             {
-                                              podmiotyGrupowe.Add(pg3, false);
+                                              podmiotyGrupowe.Add(podmiotGrupowy, false);
                                             }
                                             else
                                             {

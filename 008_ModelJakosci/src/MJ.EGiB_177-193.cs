@@ -475,18 +475,18 @@ namespace ModelJakosci
             {
                 if (b.Geometria != null)
                 {
-                    bool if2 = false;
+                    bool nieprawidlowaPrecyzjaWspolrzednych = false;
                     foreach (DirectPosition dp in b.Geometria.Coordinates)
                     {
                         // One coordinate whose Prec exceeds 2 is enough. The break ends the scan,
                         // so the building gets one error carrying its full WKT.
                         if (Prec(dp) > 2)
                         {
-                            if2 = true;
+                            nieprawidlowaPrecyzjaWspolrzednych = true;
                             break;
                         }
                     }
-                    if (if2)
+                    if (nieprawidlowaPrecyzjaWspolrzednych)
                         DopiszBlad(bledy, b, addErrors, new Blad(KatalogBledow.BladKatalogowy(191), b, "Geometria", b.Geometria.ToWKT()));
                 }
 

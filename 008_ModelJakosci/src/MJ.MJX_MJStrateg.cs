@@ -129,7 +129,7 @@ namespace ModelJakosci
           Dictionary<string, Geometry> spat = GetSpatialCache<T>();
           foreach (T ob in coll.Values)
           {
-              Geometry ob1 = spat[ob.Id];
+              Geometry geometria = spat[ob.Id];
           }
           return bledy;
       }

@@ -611,11 +611,11 @@ namespace ModelJakosci
                             // i+1. For neighbours at (0,0) and (3,4), di is 5 and adds 25 to suma.
                             for (i = 1; i < listaPunktow.Count - 1; i++)
                             {
-                                double Py0 = listaPunktow[i - 1].Pos.X;
-                                double Py1 = listaPunktow[i - 1].Pos.Y;
-                                double Py2 = listaPunktow[i + 1].Pos.X;
-                                double Py3 = listaPunktow[i + 1].Pos.Y;
-                                double di = Math.Sqrt((Py2 - Py0)*(Py2 - Py0) + (Py3 - Py1)*(Py3 - Py1));
+                                double xPoprzedni = listaPunktow[i - 1].Pos.X;
+                                double yPoprzedni = listaPunktow[i - 1].Pos.Y;
+                                double xNastepny = listaPunktow[i + 1].Pos.X;
+                                double yNastepny = listaPunktow[i + 1].Pos.Y;
+                                double di = Math.Sqrt((xNastepny - xPoprzedni)*(xNastepny - xPoprzedni) + (yNastepny - yPoprzedni)*(yNastepny - yPoprzedni));
                                 suma = suma + (di*di);
                             }
                             // The ring tolerance is mp·sqrt(Σdi²/8). For example, suma 800 with mp
