@@ -40,11 +40,11 @@ public partial class ImporterPostgis : Importer
     {
       // The range bounds are ints formatted straight into the SQL text, so this filter is used
       // both to count the rows for progress and to select them.
-      string str = "nrbledu between " + (object) pulaBledowOd + " and " + (object) pulaBledowDo;
+      string str = "nrbledu between " + pulaBledowOd + " and " + pulaBledowDo;
       int num = GetRecordCount(npgsqlConnection, "bledy", schema, str);
       // Total is the row count for the same filter, so Counter can reach it only when every
       // selected row passes the checks below.
-      ProgressEventArgs e = new ProgressEventArgs((object) null, num, 0, (string) null);
+      ProgressEventArgs e = new ProgressEventArgs(null, num, 0, null);
       List<Blad> bledyLista = new List<Blad>();
       using (NpgsqlCommand npgsqlCommand2 = new NpgsqlCommand())
       {
@@ -89,26 +89,20 @@ public partial class ImporterPostgis : Importer
                         {
                             Uwagi = uwagi
                         };
-                        WagaBledu? nullable1 = nullable;
-                        WagaBledu wagaBledu = WagaBledu.ostrzezenie;
                         // Only a row whose wagabledu maps to WagaBledu.ostrzezenie sets the
                         // error's weight here; a missing, unmapped or other weight leaves
                         // Blad.WagaBledu as the Blad constructor set it.
-                        if ((nullable1.GetValueOrDefault() == wagaBledu ? (nullable1.HasValue ? 1 : 0) : 0) != 0)
+                        if (nullable == WagaBledu.ostrzezenie)
                             blad.WagaBledu = new WagaBledu?(WagaBledu.ostrzezenie);
                         if (nrbledu.HasValue)
                         {
-                            int? nullable2 = nrbledu;
-                            int num2 = pulaBledowOd;
                             // The SQL filter is inclusive at both ends, but this check excludes
                             // nrbledu equal to pulaBledowDo, so with the default 0..9999 an error
                             // numbered 9999 is counted in the progress total yet never added or
                             // reported.
-                            if ((nullable2.GetValueOrDefault() >= num2 ? (nullable2.HasValue ? 1 : 0) : 0) != 0)
+                            if (nrbledu >= pulaBledowOd)
                             {
-                                nullable2 = nrbledu;
-                                num2 = pulaBledowDo;
-                                if ((nullable2.GetValueOrDefault() < num2 ? (nullable2.HasValue ? 1 : 0) : 0) != 0)
+                                if (nrbledu < pulaBledowDo)
                                 {
                                     bledyLista.Add(blad);
                                     if (featureMember != null)
@@ -118,15 +112,9 @@ public partial class ImporterPostgis : Importer
                                     featureCollection.bledy.Add(blad);
                                     // Counter is raised before FeatureImported fires, so the first
                                     // event reports 1 and the message carries the error number.
-                                    ProgressEventArgs progressEventArgs1 = e;
-                                    int counter1 = progressEventArgs1.Counter;
-                                    int num3 = counter1 + 1;
-                                    progressEventArgs1.Counter = num3;
-                                    ProgressEventArgs progressEventArgs2 = e;
-                                    nullable2 = blad.NrBledu;
-                                    string str2 = nullable2.ToString();
-                                    progressEventArgs2.Message = str2;
-                                    this.FeatureImported.Fire<ProgressEventArgs>((object)this, e);
+                                    e.Counter++;
+                                    e.Message = blad.NrBledu.ToString();
+                                    this.FeatureImported.Fire<ProgressEventArgs>(this, e);
                                 }
                             }
                         }
@@ -145,11 +133,11 @@ public partial class ImporterPostgis : Importer
     public FeatureCollection WczytajObreby(NpgsqlConnection npgsqlConnection, string schema = null)
     {
       FeatureCollection featureCollection = new FeatureCollection();
-      string str1 = (string) null;
-      string str2 = (string) null;
-      string str3 = (string) null;
-      string str4 = (string) null;
-      Relation relation = (Relation) null;
+      string str1 = null;
+      string str2 = null;
+      string str3 = null;
+      string str4 = null;
+      Relation relation = null;
       using (NpgsqlCommand npgsqlCommand = new NpgsqlCommand())
       {
         npgsqlCommand.Connection = npgsqlConnection;
@@ -163,15 +151,13 @@ public partial class ImporterPostgis : Importer
                         ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("id")).ToString());
                         string localId = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("lokalnyid")).ToString());
                         str1 = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("przestrzennazw")).ToString());
-                        string str6 = str1;
-                        DateTime? versionId = new DateTime?();
-                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str6, versionId);
+                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str1, null);
                         str4 = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("idjednostkiewid")).ToString());
                         str3 = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("nazwawlasna")).ToString());
                         // Units are added first because the district links below look them up in
                         // the same collection by key.
-                        EGB_JednostkaEwidencyjna jednostkaEwidencyjna = new EGB_JednostkaEwidencyjna((string)null, (Identifier)null, idObiektu, new DateTime?(), new DateTime?(), (MultiSurface)null, str4, str3, new List<EGB_PunktGraniczny>(), (List<NilReason?>)null, new DateTime?(), new DateTime?(), (EGB_Zmiana)null, new NilReason?(), (EGB_Zmiana)null, (List<BT_Dokument>)null);
-                        featureCollection.Add((FeatureMember)jednostkaEwidencyjna, false);
+                        EGB_JednostkaEwidencyjna jednostkaEwidencyjna = new EGB_JednostkaEwidencyjna(null, null, idObiektu, new DateTime?(), new DateTime?(), null, str4, str3, new List<EGB_PunktGraniczny>(), null, new DateTime?(), new DateTime?(), null, new NilReason?(), null, null);
+                        featureCollection.Add(jednostkaEwidencyjna, false);
                     }
                 }
       }
@@ -179,7 +165,7 @@ public partial class ImporterPostgis : Importer
       {
         npgsqlCommand.Connection = npgsqlConnection;
         npgsqlCommand.CommandType = CommandType.Text;
-        npgsqlCommand.CommandText = string.Format("select * from \"{0}\".\"egb_obrebewid\"", (object)EscapeIdentifier(schema));
+        npgsqlCommand.CommandText = string.Format("select * from \"{0}\".\"egb_obrebewid\"", EscapeIdentifier(schema));
                 using (NpgsqlDataReader npgsqlDataReader = npgsqlCommand.ExecuteReader())
                 {
                     while (npgsqlDataReader.Read())
@@ -187,17 +173,15 @@ public partial class ImporterPostgis : Importer
                         ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("id")).ToString());
                         string localId = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("lokalnyid")).ToString());
                         str1 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("przestrzennazw")).ToString());
-                        string str6 = str1;
-                        DateTime? versionId1 = new DateTime?();
-                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str6, versionId1);
+                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str1, null);
                         str2 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobrebu")).ToString());
                         str3 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nazwawlasna")).ToString());
-                        EGB_ObrebEwidencyjny obrebEwidencyjny = new EGB_ObrebEwidencyjny((string)null, (Identifier)null, idObiektu, new DateTime?(), new DateTime?(), (MultiSurface)null, str2, (EGB_JednostkaEwidencyjna)null, str3, new List<EGB_PunktGraniczny>(), (List<NilReason?>)null, (EGB_Zmiana)null, new NilReason?(), (EGB_Zmiana)null, new DateTime?(), new DateTime?(), (List<BT_Dokument>)null);
-                        featureCollection.Add((FeatureMember)obrebEwidencyjny, false);
+                        EGB_ObrebEwidencyjny obrebEwidencyjny = new EGB_ObrebEwidencyjny(null, null, idObiektu, new DateTime?(), new DateTime?(), null, str2, null, str3, new List<EGB_PunktGraniczny>(), null, null, new NilReason?(), null, new DateTime?(), new DateTime?(), null);
+                        featureCollection.Add(obrebEwidencyjny, false);
                     }
                 }
-        string str7 = (string) null;
-        string str8 = (string) null;
+        string str7 = null;
+        string str8 = null;
         using (NpgsqlCommand npgsqlCommand2 = new NpgsqlCommand())
         {
           npgsqlCommand2.Connection = npgsqlConnection;
@@ -218,8 +202,8 @@ public partial class ImporterPostgis : Importer
                             str8 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_obrebewid")).ToString());
                             ((EGB_ObrebEwidencyjny)featureCollection[str8]).LokalizacjaObrebu_relation = relation;
                             ((EGB_ObrebEwidencyjny)featureCollection[str8]).LokalizacjaObrebu = (EGB_JednostkaEwidencyjna)featureCollection[str7];
-                            ((FeatureMember)(EGB_ObrebEwidencyjny)featureCollection[str8]).OutgoingRelations.Add((FeatureMember)(EGB_JednostkaEwidencyjna)featureCollection[str7]);
-                            ((FeatureMember)(EGB_JednostkaEwidencyjna)featureCollection[str7]).IncomingRelations.Add((FeatureMember)(EGB_ObrebEwidencyjny)featureCollection[str8]);
+                            ((EGB_ObrebEwidencyjny)featureCollection[str8]).OutgoingRelations.Add((EGB_JednostkaEwidencyjna)featureCollection[str7]);
+                            ((EGB_JednostkaEwidencyjna)featureCollection[str7]).IncomingRelations.Add((EGB_ObrebEwidencyjny)featureCollection[str8]);
                         }
                     }
         }
