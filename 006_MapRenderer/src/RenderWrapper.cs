@@ -28,9 +28,9 @@ namespace MapRenderer
         {
             foreach (var obj in objects)
             {
-                if (obj != null && obj is IGeom && ((IGeom)obj).Geom != null)
+                if (obj != null && obj is IGeom && obj.Geom != null)
                 {
-                    foreach (var geom in ((IGeom)obj).Geom)
+                    foreach (var geom in obj.Geom)
                     {
                         if (geom != null)
                         {
@@ -205,9 +205,9 @@ namespace MapRenderer
         {
             foreach (var obj in objects)
             {
-                if (obj != null && obj is IGeom && ((IGeom)obj).Geom != null)
+                if (obj != null && obj is IGeom && obj.Geom != null)
                 {
-                    foreach (var geom in ((IGeom)obj).Geom)
+                    foreach (var geom in obj.Geom)
                     {
                         if (geom != null)
                         {
@@ -221,7 +221,7 @@ namespace MapRenderer
                                         {
                                             pen.DashPattern = new float[] { 8, 8 };
                                             pen.Width = 0f;
-                                            renderer.Render(geom.ToWKT(), pen, ((IGeom)obj).Label, font, fBrush);
+                                            renderer.Render(geom.ToWKT(), pen, obj.Label, font, fBrush);
                                         }
                                     }
                                 }
@@ -237,7 +237,7 @@ namespace MapRenderer
                                         {
                                             pen.DashPattern = new float[] { 5, 5 };
                                             pen.Width = 0f;
-                                            renderer.Render(geom.ToWKT(), pen, ((IGeom)obj).Label,font, fBrush);
+                                            renderer.Render(geom.ToWKT(), pen, obj.Label,font, fBrush);
                                         }
                                     }
                                 }
@@ -253,7 +253,7 @@ namespace MapRenderer
                                         using (Pen pen = new Pen(Color.Green))
                                         {
                                             pen.Width = 0f;
-                                            renderer.Render(geom.ToWKT(), pen, GenShortLabel(((IGeom)obj).Label), font, fBrush);
+                                            renderer.Render(geom.ToWKT(), pen, GenShortLabel(obj.Label), font, fBrush);
                                         }
                                     }
                                 }
@@ -273,7 +273,7 @@ namespace MapRenderer
                                             // then the short form of the main building function
                                             // looked up in Dictionaries. Both parts go through
                                             // GenShortLabel, so a null part becomes an empty line.
-                                            renderer.Render(geom.ToWKT(), pen, GenShortLabel(((IGeom)obj).Label)+"\n"+GenShortLabel(Dictionaries.GetValue(buld.GlownaFunkcjaBudynku)), font, fBrush);
+                                            renderer.Render(geom.ToWKT(), pen, GenShortLabel(obj.Label)+"\n"+GenShortLabel(Dictionaries.GetValue(buld.GlownaFunkcjaBudynku)), font, fBrush);
                                         }
                                     }
                                 }                             
@@ -290,7 +290,7 @@ namespace MapRenderer
                                         {                                            
                                             pen.DashPattern = new float[] { 8, 8 };
                                             pen.Width = 0f;
-                                            renderer.Render(geom.ToWKT(), pen, ((IGeom)obj).Label,font, fBrush);
+                                            renderer.Render(geom.ToWKT(), pen, obj.Label,font, fBrush);
                                         }
                                     }
                                 }                                
@@ -307,7 +307,7 @@ namespace MapRenderer
                                         {                                           
                                             pen.DashPattern = new float[] { 12, 12 };
                                             pen.Width = 0f;
-                                            renderer.Render(geom.ToWKT(), pen, ((IGeom)obj).Label,font, fBrush);
+                                            renderer.Render(geom.ToWKT(), pen, obj.Label,font, fBrush);
                                         }
                                     }
                                 }                                    
@@ -325,7 +325,7 @@ namespace MapRenderer
                                         {                                            
                                             pen.DashPattern = new float[] { 16, 16 };
                                             pen.Width = 0f;
-                                            renderer.Render(geom.ToWKT(), pen, ((IGeom)obj).Label,font, fBrush);
+                                            renderer.Render(geom.ToWKT(), pen, obj.Label,font, fBrush);
                                         }
                                     }
                                 }                                
@@ -341,7 +341,7 @@ namespace MapRenderer
                                         using (Pen pen = new Pen(Color.Gray))
                                         {
                                             pen.Width = 0f;
-                                            renderer.Render(geom.ToWKT(), pen, ((IGeom)obj).Label, font, fBrush);                                            
+                                            renderer.Render(geom.ToWKT(), pen, obj.Label, font, fBrush);                                            
                                         }
                                     }
                                 }                                  
@@ -357,7 +357,7 @@ namespace MapRenderer
                                         using (Pen pen = new Pen(Color.DarkGreen))
                                         {
                                             pen.Width = 0f;
-                                            renderer.Render(geom.ToWKT(), pen, GenShortLabel(((IGeom)obj).Label), font, fBrush);
+                                            renderer.Render(geom.ToWKT(), pen, GenShortLabel(obj.Label), font, fBrush);
                                         }
                                     }
                                 }                               
