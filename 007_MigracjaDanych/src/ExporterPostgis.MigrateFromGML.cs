@@ -27,48 +27,48 @@ namespace MigracjaDanych
 
             StreamReader sr = new StreamReader(fileNameGML);
 
-            var reader2 = XmlReader.Create(sr, settings);
+            var reader = XmlReader.Create(sr, settings);
             XmlDocument doc = new XmlDocument();
-            reader2.ReadToFollowing("gml:FeatureCollection");
-            mng.FeatureCollection.GmlId = reader2.GetAttribute("gml:id");
-            mng.FeatureCollection.SchemaLocation = reader2.GetAttribute("xsi:schemaLocation");
-            while (reader2.Read())
+            reader.ReadToFollowing("gml:FeatureCollection");
+            mng.FeatureCollection.GmlId = reader.GetAttribute("gml:id");
+            mng.FeatureCollection.SchemaLocation = reader.GetAttribute("xsi:schemaLocation");
+            while (reader.Read())
             {
                 doc = new XmlDocument();
                 Nullable<NilReason> SumNilReason = null;
-                if (reader2.NodeType == XmlNodeType.Element && reader2.Name == "gml:boundedBy")
+                if (reader.NodeType == XmlNodeType.Element && reader.Name == "gml:boundedBy")
                 {
-                    reader2.ReadToFollowing("gml:Envelope");
+                    reader.ReadToFollowing("gml:Envelope");
                     // The envelope alone is loaded into a separate document so the Envelope
                     // constructor sees it as the root element.
-                    doc.LoadXml(reader2.ReadOuterXml());
+                    doc.LoadXml(reader.ReadOuterXml());
                     mng.FeatureCollection.BoundedBy=new SytaVio.GML.Geometry.Envelope(doc.DocumentElement, ref SumNilReason, ref mng.FeatureCollection.bledy, false, true, true);
                     break;
                 }
-                else if (reader2.NodeType == XmlNodeType.Element && reader2.Name == "gml:featureMember")
+                else if (reader.NodeType == XmlNodeType.Element && reader.Name == "gml:featureMember")
                 {
                     break;
                 }
             }
 
             XmlElement root;
-            reader2.Close();
+            reader.Close();
             sr.Close();
             // The file is reopened because the header pass may have consumed up to the first
             // featureMember, which this loop must read from the start.
             sr = new StreamReader(fileNameGML);
-            reader2 = XmlReader.Create(sr, settings);
+            reader = XmlReader.Create(sr, settings);
 
-            Log todoError = new Log();
-            todoError.WriteLine("BŁĘDY: ");
+            Log log = new Log();
+            log.WriteLine("BŁĘDY: ");
             int count = 0;
-            while ((reader2.NodeType == XmlNodeType.Element && reader2.Name == "gml:featureMember")
-                || reader2.ReadToFollowing("gml:featureMember"))
+            while ((reader.NodeType == XmlNodeType.Element && reader.Name == "gml:featureMember")
+                || reader.ReadToFollowing("gml:featureMember"))
             {
                 // The document left over from the header pass is reused for every feature, with
                 // whitespace kept so text values reach Create unchanged.
                 doc.PreserveWhitespace = true;
-                doc.LoadXml(reader2.ReadOuterXml());
+                doc.LoadXml(reader.ReadOuterXml());
                 root = doc.DocumentElement;
                 string featureName = "";
                 // When a member holds several elements, the last one's name decides the filter.
@@ -90,10 +90,10 @@ namespace MigracjaDanych
                             nrBledu: 11004,
                             blednyObiekt: this,
                             blednyAtrybut: "featureMember",
-                            blednaWartosc: reader2.Name,
+                            blednaWartosc: reader.Name,
                             kategoriaBledu: KategoriaBledu.NieudaneWczytywanieFeatureMember,
                             wagaBledu: WagaBledu.Istotny,
-                            szczegolyBledu: $"Nieprawidłowa nazwa klasy obiektów: {reader2.Name}"
+                            szczegolyBledu: $"Nieprawidłowa nazwa klasy obiektów: {reader.Name}"
                             ));
                     }
                 }
@@ -104,7 +104,7 @@ namespace MigracjaDanych
                 if (count%100 == 0)
                 {
                     mng.CheckForErrors(true);
-                    todoError.Append(ToPostgis(mng.FeatureCollection, npgsqlConnection, schema, featureNames, true));
+                    log.Append(ToPostgis(mng.FeatureCollection, npgsqlConnection, schema, featureNames, true));
                     // Starting a new collection after each flush keeps memory bounded to one batch
                     // of roughly a hundred features.
                     mng.New();
@@ -113,14 +113,14 @@ namespace MigracjaDanych
             // The final flush writes the remainder of the last partial batch, and runs even when
             // the previous step already flushed at an exact multiple.
             mng.CheckForErrors(true);
-            todoError.Append(ToPostgis(mng.FeatureCollection, npgsqlConnection, schema, featureNames, true));
+            log.Append(ToPostgis(mng.FeatureCollection, npgsqlConnection, schema, featureNames, true));
 
-            todoError.WriteLine($"Migrowano obiektów: {count}");
+            log.WriteLine($"Migrowano obiektów: {count}");
 
-            reader2.Close();
+            reader.Close();
             sr.Close();
             count1 = count;
-            return todoError;
+            return log;
         }
     }
 }

@@ -66,7 +66,7 @@ namespace MigracjaDanych
             reader = XmlReader.Create(fs, xmlReaderSettings);
             #endregion
 
-            XmlElement doc1;
+            XmlElement root;
             Log log = new Log();
             log.WriteLine("BŁĘDY: ");
             int i = 0;
@@ -75,17 +75,17 @@ namespace MigracjaDanych
             {
                 doc.PreserveWhitespace = true;
                 doc.LoadXml(reader.ReadOuterXml());
-                doc1 = doc.DocumentElement;
-                string firstNodeName = "";
+                root = doc.DocumentElement;
+                string featureName = "";
                 // Takes the last child element's name; a featureMember normally holds a single
                 // feature element.
-                foreach (XmlElement childElement in doc1.ChildNodes.OfType<XmlElement>())
+                foreach (XmlElement childElement in root.ChildNodes.OfType<XmlElement>())
                 {
-                    firstNodeName = childElement.Name;
+                    featureName = childElement.Name;
                 }
-                if (featureNames == null || (featureNames != null && featureNames.Contains(firstNodeName)))
+                if (featureNames == null || (featureNames != null && featureNames.Contains(featureName)))
                 {
-                    FeatureMember featureMember = manager.Create(doc1);
+                    FeatureMember featureMember = manager.Create(root);
                     if (featureMember != null)
                     {
                         manager.FeatureCollection.Add(featureMember, false);

@@ -40,21 +40,21 @@ public partial class ImporterPostgis : Importer
     {
       // The range bounds are ints formatted straight into the SQL text, so this filter is used
       // both to count the rows for progress and to select them.
-      string str = "nrbledu between " + pulaBledowOd + " and " + pulaBledowDo;
-      int num = GetRecordCount(npgsqlConnection, "bledy", schema, str);
+      string sqlFilter = "nrbledu between " + pulaBledowOd + " and " + pulaBledowDo;
+      int totalRecordCount = GetRecordCount(npgsqlConnection, "bledy", schema, sqlFilter);
       // Total is the row count for the same filter, so Counter can reach it only when every
       // selected row passes the checks below.
-      ProgressEventArgs e = new ProgressEventArgs(null, num, 0, null);
+      ProgressEventArgs progressEventArgs = new ProgressEventArgs(null, totalRecordCount, 0, null);
       List<Blad> bledyLista = new List<Blad>();
-      using (NpgsqlCommand npgsqlCommand2 = new NpgsqlCommand())
+      using (NpgsqlCommand npgsqlCommand = new NpgsqlCommand())
       {
-        npgsqlCommand2.Connection = npgsqlConnection;
-        npgsqlCommand2.CommandType = CommandType.Text;
-        npgsqlCommand2.Parameters.Clear();
+        npgsqlCommand.Connection = npgsqlConnection;
+        npgsqlCommand.CommandType = CommandType.Text;
+        npgsqlCommand.Parameters.Clear();
         // The schema is wrapped in double quotes with embedded quotes doubled; a null schema
         // yields an empty quoted identifier.
-        npgsqlCommand2.CommandText = "select * from \"" + EscapeIdentifier(schema) + "\".bledy where " + str;
-                using (NpgsqlDataReader npgsqlDataReader = npgsqlCommand2.ExecuteReader())
+        npgsqlCommand.CommandText = "select * from \"" + EscapeIdentifier(schema) + "\".bledy where " + sqlFilter;
+                using (NpgsqlDataReader npgsqlDataReader = npgsqlCommand.ExecuteReader())
                 {
                     while (npgsqlDataReader.Read())
                     {
@@ -63,10 +63,10 @@ public partial class ImporterPostgis : Importer
                         string idobiektu = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobiektu")).ToString());
                         ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobiektupow")).ToString());
                         ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("klasaobiektu")).ToString());
-                        WagaBledu? nullable = new WagaBledu?();
+                        WagaBledu? wagaBledu = new WagaBledu?();
                         if (Dictionaries.GetNameByAttributeValue(typeof(WagaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("wagabledu")).ToString()) != null)
                         {
-                            nullable = (WagaBledu?)Enum.Parse(typeof(WagaBledu), Dictionaries.GetNameByAttributeValue(typeof(WagaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("wagabledu")).ToString()));
+                            wagaBledu = (WagaBledu?)Enum.Parse(typeof(WagaBledu), Dictionaries.GetNameByAttributeValue(typeof(WagaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("wagabledu")).ToString()));
                         }
                         if (Dictionaries.GetNameByAttributeValue(typeof(KategoriaBledu), npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("kategoriabledu")).ToString()) != null)
                         {
@@ -92,7 +92,7 @@ public partial class ImporterPostgis : Importer
                         // Only a row whose wagabledu maps to WagaBledu.ostrzezenie sets the
                         // error's weight here; a missing, unmapped or other weight leaves
                         // Blad.WagaBledu as the Blad constructor set it.
-                        if (nullable == WagaBledu.ostrzezenie)
+                        if (wagaBledu == WagaBledu.ostrzezenie)
                             blad.WagaBledu = new WagaBledu?(WagaBledu.ostrzezenie);
                         if (nrbledu.HasValue)
                         {
@@ -112,9 +112,9 @@ public partial class ImporterPostgis : Importer
                                     featureCollection.bledy.Add(blad);
                                     // Counter is raised before FeatureImported fires, so the first
                                     // event reports 1 and the message carries the error number.
-                                    e.Counter++;
-                                    e.Message = blad.NrBledu.ToString();
-                                    this.FeatureImported.Fire<ProgressEventArgs>(this, e);
+                                    progressEventArgs.Counter++;
+                                    progressEventArgs.Message = blad.NrBledu.ToString();
+                                    this.FeatureImported.Fire<ProgressEventArgs>(this, progressEventArgs);
                                 }
                             }
                         }
@@ -133,10 +133,10 @@ public partial class ImporterPostgis : Importer
     public FeatureCollection WczytajObreby(NpgsqlConnection npgsqlConnection, string schema = null)
     {
       FeatureCollection featureCollection = new FeatureCollection();
-      string str1 = null;
-      string str2 = null;
-      string str3 = null;
-      string str4 = null;
+      string przestrzenNazw = null;
+      string idObrebu = null;
+      string nazwaWlasna = null;
+      string idJednostkiEwid = null;
       Relation relation = null;
       using (NpgsqlCommand npgsqlCommand = new NpgsqlCommand())
       {
@@ -144,19 +144,19 @@ public partial class ImporterPostgis : Importer
         npgsqlCommand.CommandType = CommandType.Text;
         npgsqlCommand.Parameters.Clear();
         npgsqlCommand.CommandText = "select * from \"" + EscapeIdentifier(schema) + "\".\"egb_jednostkaewid\"";
-                using (NpgsqlDataReader npgsqlDataReader1 = npgsqlCommand.ExecuteReader())
+                using (NpgsqlDataReader npgsqlDataReader = npgsqlCommand.ExecuteReader())
                 {
-                    while (npgsqlDataReader1.Read())
+                    while (npgsqlDataReader.Read())
                     {
-                        ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("id")).ToString());
-                        string localId = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("lokalnyid")).ToString());
-                        str1 = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("przestrzennazw")).ToString());
-                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str1, null);
-                        str4 = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("idjednostkiewid")).ToString());
-                        str3 = ParseString(npgsqlDataReader1.GetValue(npgsqlDataReader1.GetOrdinal("nazwawlasna")).ToString());
+                        ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("id")).ToString());
+                        string localId = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("lokalnyid")).ToString());
+                        przestrzenNazw = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("przestrzennazw")).ToString());
+                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, przestrzenNazw, null);
+                        idJednostkiEwid = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idjednostkiewid")).ToString());
+                        nazwaWlasna = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nazwawlasna")).ToString());
                         // Units are added first because the district links below look them up in
                         // the same collection by key.
-                        EGB_JednostkaEwidencyjna jednostkaEwidencyjna = new EGB_JednostkaEwidencyjna(null, null, idObiektu, new DateTime?(), new DateTime?(), null, str4, str3, new List<EGB_PunktGraniczny>(), null, new DateTime?(), new DateTime?(), null, new NilReason?(), null, null);
+                        EGB_JednostkaEwidencyjna jednostkaEwidencyjna = new EGB_JednostkaEwidencyjna(null, null, idObiektu, new DateTime?(), new DateTime?(), null, idJednostkiEwid, nazwaWlasna, new List<EGB_PunktGraniczny>(), null, new DateTime?(), new DateTime?(), null, new NilReason?(), null, null);
                         featureCollection.Add(jednostkaEwidencyjna, false);
                     }
                 }
@@ -172,16 +172,16 @@ public partial class ImporterPostgis : Importer
                     {
                         ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("id")).ToString());
                         string localId = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("lokalnyid")).ToString());
-                        str1 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("przestrzennazw")).ToString());
-                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, str1, null);
-                        str2 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobrebu")).ToString());
-                        str3 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nazwawlasna")).ToString());
-                        EGB_ObrebEwidencyjny obrebEwidencyjny = new EGB_ObrebEwidencyjny(null, null, idObiektu, new DateTime?(), new DateTime?(), null, str2, null, str3, new List<EGB_PunktGraniczny>(), null, null, new NilReason?(), null, new DateTime?(), new DateTime?(), null);
+                        przestrzenNazw = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("przestrzennazw")).ToString());
+                        BT_Identyfikator idObiektu = new BT_Identyfikator(localId, przestrzenNazw, null);
+                        idObrebu = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("idobrebu")).ToString());
+                        nazwaWlasna = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("nazwawlasna")).ToString());
+                        EGB_ObrebEwidencyjny obrebEwidencyjny = new EGB_ObrebEwidencyjny(null, null, idObiektu, new DateTime?(), new DateTime?(), null, idObrebu, null, nazwaWlasna, new List<EGB_PunktGraniczny>(), null, null, new NilReason?(), null, new DateTime?(), new DateTime?(), null);
                         featureCollection.Add(obrebEwidencyjny, false);
                     }
                 }
-        string str7 = null;
-        string str8 = null;
+        string kluczJednostki = null;
+        string kluczObrebu = null;
         using (NpgsqlCommand npgsqlCommand2 = new NpgsqlCommand())
         {
           npgsqlCommand2.Connection = npgsqlConnection;
@@ -192,18 +192,18 @@ public partial class ImporterPostgis : Importer
                     {
                         while (npgsqlDataReader.Read())
                         {
-                            string str5 = "urn:pzgik:id:" + ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
+                            string href = "urn:pzgik:id:" + ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
                             // An empty unit reference leaves the URN at its bare prefix, and then
                             // relation keeps the value from an earlier row, or null on the first
                             // row.
-                            if (str5 != "urn:pzgik:id:")
-                                relation = new Relation(str5);
-                            str7 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
-                            str8 = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_obrebewid")).ToString());
-                            ((EGB_ObrebEwidencyjny)featureCollection[str8]).LokalizacjaObrebu_relation = relation;
-                            ((EGB_ObrebEwidencyjny)featureCollection[str8]).LokalizacjaObrebu = (EGB_JednostkaEwidencyjna)featureCollection[str7];
-                            ((EGB_ObrebEwidencyjny)featureCollection[str8]).OutgoingRelations.Add((EGB_JednostkaEwidencyjna)featureCollection[str7]);
-                            ((EGB_JednostkaEwidencyjna)featureCollection[str7]).IncomingRelations.Add((EGB_ObrebEwidencyjny)featureCollection[str8]);
+                            if (href != "urn:pzgik:id:")
+                                relation = new Relation(href);
+                            kluczJednostki = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_jednostkaewid")).ToString());
+                            kluczObrebu = ParseString(npgsqlDataReader.GetValue(npgsqlDataReader.GetOrdinal("egb_obrebewid")).ToString());
+                            ((EGB_ObrebEwidencyjny)featureCollection[kluczObrebu]).LokalizacjaObrebu_relation = relation;
+                            ((EGB_ObrebEwidencyjny)featureCollection[kluczObrebu]).LokalizacjaObrebu = (EGB_JednostkaEwidencyjna)featureCollection[kluczJednostki];
+                            ((EGB_ObrebEwidencyjny)featureCollection[kluczObrebu]).OutgoingRelations.Add((EGB_JednostkaEwidencyjna)featureCollection[kluczJednostki]);
+                            ((EGB_JednostkaEwidencyjna)featureCollection[kluczJednostki]).IncomingRelations.Add((EGB_ObrebEwidencyjny)featureCollection[kluczObrebu]);
                         }
                     }
         }

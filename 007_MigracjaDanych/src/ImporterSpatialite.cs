@@ -298,22 +298,22 @@ namespace MigracjaDanych
         /// </summary>
         private void FromSpatialite_OgolnyObiektMigrateRealtions(SQLiteConnection sqLiteConnection, EGB_OgolnyObiekt eGB_OgolnyObiekt)
         {
-            using (SQLiteCommand sqlCommand2 = new SQLiteCommand())
+            using (SQLiteCommand sqlCommand = new SQLiteCommand())
             {
-                sqlCommand2.Connection = sqLiteConnection;
-                sqlCommand2.CommandType = CommandType.Text;
-                sqlCommand2.Parameters.Clear();
+                sqlCommand.Connection = sqLiteConnection;
+                sqlCommand.CommandType = CommandType.Text;
+                sqlCommand.Parameters.Clear();
                 // The id is passed as a parameter, but LIKE still treats % and _ in it as
                 // wildcards, so an id holding them can match other objects' rows.
-                sqlCommand2.CommandText = "select * from \"podstawaprawnautworzenia\" where \"egb_ogolnyobiekt\" like @id";
-                sqlCommand2.Parameters.AddWithValue("@id", eGB_OgolnyObiekt.Id);
-                using (SQLiteDataReader dataReader4 = sqlCommand2.ExecuteReader()) // execute the command and store the result set to a DataReader
+                sqlCommand.CommandText = "select * from \"podstawaprawnautworzenia\" where \"egb_ogolnyobiekt\" like @id";
+                sqlCommand.Parameters.AddWithValue("@id", eGB_OgolnyObiekt.Id);
+                using (SQLiteDataReader dataReader = sqlCommand.ExecuteReader()) // execute the command and store the result set to a DataReader
                 {
                     // Each matching row overwrites the relation, so when several rows match, the
                     // last row read wins.
-                    while (dataReader4.Read()) // get each record in the result set
+                    while (dataReader.Read()) // get each record in the result set
                     {
-                        var podstawaPrawnaUtworzeniaRef = "urn:pzgik:id:" + ParseString(dataReader4.GetValue(dataReader4.GetOrdinal("egb_zmiana")).ToString());
+                        var podstawaPrawnaUtworzeniaRef = "urn:pzgik:id:" + ParseString(dataReader.GetValue(dataReader.GetOrdinal("egb_zmiana")).ToString());
                         // ParseString of the empty egb_zmiana column leaves only the prefix, so
                         // that case means no referenced change; the relation is then built with a
                         // null reference and only the nil reason is carried.
@@ -321,27 +321,27 @@ namespace MigracjaDanych
                         {
                             podstawaPrawnaUtworzeniaRef = null;
                         }
-                        var nilReason = ParseNilReason(dataReader4.GetValue(dataReader4.GetOrdinal("nilreason")).ToString()); 
+                        var nilReason = ParseNilReason(dataReader.GetValue(dataReader.GetOrdinal("nilreason")).ToString()); 
                         eGB_OgolnyObiekt.PodstawaPrawnaUtworzeniaWersjiObiektu_relation = new Relation(podstawaPrawnaUtworzeniaRef, nilReason);
                     }
-                    dataReader4.Close();
+                    dataReader.Close();
                 }
             }
 
-            using (SQLiteCommand sqlCommand3 = new SQLiteCommand())
+            using (SQLiteCommand sqlCommand = new SQLiteCommand())
             {
-                sqlCommand3.Connection = sqLiteConnection;
-                sqlCommand3.CommandType = CommandType.Text;
-                sqlCommand3.Parameters.Clear();
-                sqlCommand3.CommandText = "select* from \"podstawaprawnausunieciao\" where \"egb_ogolnyobiekt\" like @id";
-                sqlCommand3.Parameters.AddWithValue("@id", eGB_OgolnyObiekt.Id);
-                using (SQLiteDataReader dataReader5 = sqlCommand3.ExecuteReader()) // execute the command and store the result set to a DataReader
+                sqlCommand.Connection = sqLiteConnection;
+                sqlCommand.CommandType = CommandType.Text;
+                sqlCommand.Parameters.Clear();
+                sqlCommand.CommandText = "select* from \"podstawaprawnausunieciao\" where \"egb_ogolnyobiekt\" like @id";
+                sqlCommand.Parameters.AddWithValue("@id", eGB_OgolnyObiekt.Id);
+                using (SQLiteDataReader dataReader = sqlCommand.ExecuteReader()) // execute the command and store the result set to a DataReader
                 {
                     // Like the creation basis, the removal relation holds one value; later
                     // non-empty rows replace earlier ones.
-                    while (dataReader5.Read()) // get each record in the result set
+                    while (dataReader.Read()) // get each record in the result set
                     {
-                        var podstawaPrawnaUsunieciaRef = "urn:pzgik:id:" + ParseString(dataReader5.GetValue(dataReader5.GetOrdinal("egb_zmiana")).ToString());
+                        var podstawaPrawnaUsunieciaRef = "urn:pzgik:id:" + ParseString(dataReader.GetValue(dataReader.GetOrdinal("egb_zmiana")).ToString());
                         // A row with an empty egb_zmiana value is skipped rather than clearing the
                         // relation, so an earlier non-empty row is kept.
                         if (podstawaPrawnaUsunieciaRef != "urn:pzgik:id:")
@@ -349,22 +349,22 @@ namespace MigracjaDanych
                             eGB_OgolnyObiekt.PodstawaPrawnaUsunieciaObiektu_relation = new Relation(podstawaPrawnaUsunieciaRef);
                         }
                     }
-                    dataReader5.Close();
+                    dataReader.Close();
                 }
             }
 
-            using (SQLiteCommand sqlCommand4 = new SQLiteCommand())
+            using (SQLiteCommand sqlCommand = new SQLiteCommand())
             {
-                sqlCommand4.Connection = sqLiteConnection;
-                sqlCommand4.CommandType = CommandType.Text;
-                sqlCommand4.Parameters.Clear();
-                sqlCommand4.CommandText = "select * from \"dokument2\" where \"egb_ogolnyobiekt\" like @id";
-                sqlCommand4.Parameters.AddWithValue("@id", eGB_OgolnyObiekt.Id);
-                using (SQLiteDataReader dataReader2 = sqlCommand4.ExecuteReader()) // execute the command and store the result set to a DataReader
+                sqlCommand.Connection = sqLiteConnection;
+                sqlCommand.CommandType = CommandType.Text;
+                sqlCommand.Parameters.Clear();
+                sqlCommand.CommandText = "select * from \"dokument2\" where \"egb_ogolnyobiekt\" like @id";
+                sqlCommand.Parameters.AddWithValue("@id", eGB_OgolnyObiekt.Id);
+                using (SQLiteDataReader dataReader = sqlCommand.ExecuteReader()) // execute the command and store the result set to a DataReader
                 {
-                    while (dataReader2.Read()) // get each record in the result set
+                    while (dataReader.Read()) // get each record in the result set
                     {
-                        var modelPodstawowy_BT_DokumentRef = "urn:pzgik:id:" + ParseString(dataReader2.GetValue(dataReader2.GetOrdinal("bt_dokument")).ToString());
+                        var modelPodstawowy_BT_DokumentRef = "urn:pzgik:id:" + ParseString(dataReader.GetValue(dataReader.GetOrdinal("bt_dokument")).ToString());
                         // Empty document references are dropped; every non-empty one is appended,
                         // so duplicate rows give duplicate relations.
                         if (modelPodstawowy_BT_DokumentRef != "urn:pzgik:id:")
@@ -372,7 +372,7 @@ namespace MigracjaDanych
                             eGB_OgolnyObiekt.Dokument2_relation.Add(new Relation(modelPodstawowy_BT_DokumentRef));
                         }
                     }
-                    dataReader2.Close();
+                    dataReader.Close();
                     return;
                 }
             }
