@@ -462,14 +462,14 @@ namespace MapRenderer
         public static List<string> GenerateWktList(FeatureCollection dzialki)
         {
             List<string> wktList = new List<string>();
-            foreach (EGB_DzialkaEwidencyjna geom in dzialki.Values)
+            foreach (EGB_DzialkaEwidencyjna dzialka in dzialki.Values)
             {
-                if (geom != null && geom.Geom != null)
+                if (dzialka != null && dzialka.Geom != null)
                 {
-                    foreach (var geomsObj in geom.Geom)
+                    foreach (var geom in dzialka.Geom)
                     {
-                        if (geomsObj != null)
-                            wktList.Add(geomsObj.ToWKT());
+                        if (geom != null)
+                            wktList.Add(geom.ToWKT());
                     }
                 }
             }
