@@ -92,9 +92,9 @@ namespace MigracjaDanych
             TVITEM tvi = new TVITEM();
             tvi.hItem = node.Handle;
             tvi.mask = TVIF_STATE;
-            tvi.stateMask = (int)TVIS_STATEIMAGEMASK;
+            tvi.stateMask = TVIS_STATEIMAGEMASK;
             tvi.state = 0;
-            SendMessage(node.TreeView.Handle, (int)TVM_SETITEM, IntPtr.Zero, ref tvi);
+            SendMessage(node.TreeView.Handle, TVM_SETITEM, IntPtr.Zero, ref tvi);
         }
     }
 }
