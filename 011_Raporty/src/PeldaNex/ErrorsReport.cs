@@ -810,10 +810,8 @@ namespace PeldaNex
 						row.VerticalAlignment = VerticalAlignment.Center;
 						row.Cells[0].AddParagraph(blokbudError[i].IdRaport);
 						row.Cells[1].AddParagraph(blokbudError[i].BlednyObiekt.RodzajBloku.ToString() ?? "");
-						row.Cells[2].AddParagraph(((Blad)(blokbudError[i])).SzczegolyBledu);
-						// The faulty object is cast to EGB_ObiektWersjonowany to reach
-						// StartWersjaObiekt. The cast throws if the object is not of that type.
-						row.Cells[3].AddParagraph(((EGB_ObiektWersjonowany)(blokbudError[i].BlednyObiekt)).StartWersjaObiekt.ToString() ?? "");
+						row.Cells[2].AddParagraph(blokbudError[i].SzczegolyBledu);
+						row.Cells[3].AddParagraph(blokbudError[i].BlednyObiekt.StartWersjaObiekt.ToString() ?? "");
 					}
 					blokBudSection.Add(blokBudTable);
 				}
@@ -838,7 +836,7 @@ namespace PeldaNex
 						// row. The image is rendered per error, not per object.
 						if(filter.DoGenerateMap("EGB_Budynek"))
 							blokBudTable = this.AddRowWithMap(blokBudTable, budError[i].BlednyObiekt, budError[i].GetDzialki(this.gmlManager));
-						blokBudTable = this.FillDetailedRow(blokBudTable, this.budError[i].IdRaport, ((Blad)this.budError[i]).SzczegolyBledu, ((EGB_ObiektWersjonowany)this.budError[i].BlednyObiekt).StartWersjaObiekt.ToString() ?? "");
+						blokBudTable = this.FillDetailedRow(blokBudTable, this.budError[i].IdRaport, this.budError[i].SzczegolyBledu, this.budError[i].BlednyObiekt.StartWersjaObiekt.ToString() ?? "");
 					}
 					blokBudSection.Add(blokBudTable);
 					// After a table with map images, a page break is added so that the next
@@ -881,7 +879,7 @@ namespace PeldaNex
 						{
 							this.AddRowWithMap(blokBudTable, this.dzialkaError[i].BlednyObiekt, this.dzialkaError[i].GetDzialki(this.gmlManager));
 						}
-						this.FillDetailedRow(blokBudTable, this.dzialkaError[i].IdRaport, ((Blad)this.dzialkaError[i]).SzczegolyBledu, ((EGB_ObiektWersjonowany)this.dzialkaError[i].BlednyObiekt).StartWersjaObiekt.ToString() ?? "");
+						this.FillDetailedRow(blokBudTable, this.dzialkaError[i].IdRaport, this.dzialkaError[i].SzczegolyBledu, this.dzialkaError[i].BlednyObiekt.StartWersjaObiekt.ToString() ?? "");
 					}
 					blokBudSection.Add(blokBudTable);
 					if (this.filter.DoGenerateMap("EGB_DzialkaEwidencyjna"))
@@ -969,7 +967,7 @@ namespace PeldaNex
 							blokBudTable = this.AddRowWithMap(blokBudTable, this.kontKlasError[i].BlednyObiekt,
 								this.kontKlasError[i].GetDzialki(this.gmlManager));
 						}
-						blokBudTable = this.FillDetailedRow(blokBudTable, this.kontKlasError[i].IdRaport, ((Blad)this.kontKlasError[i]).SzczegolyBledu, ((EGB_ObiektWersjonowany)this.kontKlasError[i].BlednyObiekt).StartWersjaObiekt.ToString() ?? "");
+						blokBudTable = this.FillDetailedRow(blokBudTable, this.kontKlasError[i].IdRaport, this.kontKlasError[i].SzczegolyBledu, this.kontKlasError[i].BlednyObiekt.StartWersjaObiekt.ToString() ?? "");
 					}
 					blokBudSection.Add(blokBudTable);
 					if (this.filter.DoGenerateMap("EGB_KonturKlasyfikacyjny"))
@@ -1000,7 +998,7 @@ namespace PeldaNex
 							blokBudTable = this.AddRowWithMap(blokBudTable, this.kontUzyError[i].BlednyObiekt,
 								this.kontUzyError[i].GetDzialki(this.gmlManager));
 						}
-						this.FillDetailedRow(blokBudTable, this.kontUzyError[i].IdRaport, ((Blad)this.kontUzyError[i]).SzczegolyBledu, ((EGB_ObiektWersjonowany)this.kontUzyError[i].BlednyObiekt).StartWersjaObiekt.ToString() ?? "");
+						this.FillDetailedRow(blokBudTable, this.kontUzyError[i].IdRaport, this.kontUzyError[i].SzczegolyBledu, this.kontUzyError[i].BlednyObiekt.StartWersjaObiekt.ToString() ?? "");
 					}
 					blokBudSection.Add(blokBudTable);
 					if (this.filter.DoGenerateMap("EGB_KonturUzytkuGruntowego"))
@@ -1061,9 +1059,9 @@ namespace PeldaNex
 						// This overload writes four cells, so the table it receives must have at
 						// least four columns.
 						this.FillDetailedRow(blokBudTable, this.obiektTrwalyError[i].IdRaport,
-							((EGB_ObiektTrwaleZwiazanyZBudynkiem)this.obiektTrwalyError[i].BlednyObiekt).RodzajObiektuZwiazanegoZBudynkiem.ToString() ?? "",
-							((Blad)this.obiektTrwalyError[i]).SzczegolyBledu,
-							((EGB_ObiektWersjonowany)this.obiektTrwalyError[i].BlednyObiekt).StartWersjaObiekt.ToString() ?? "");
+							this.obiektTrwalyError[i].BlednyObiekt.RodzajObiektuZwiazanegoZBudynkiem.ToString() ?? "",
+							this.obiektTrwalyError[i].SzczegolyBledu,
+							this.obiektTrwalyError[i].BlednyObiekt.StartWersjaObiekt.ToString() ?? "");
 					}
 					blokBudSection.Add(blokBudTable);
 				}
@@ -1102,7 +1100,7 @@ namespace PeldaNex
 					for (int i = 0; i < this.obrebError.Count; i++)
 					{
 						// A null NazwaWlasna is shown as an empty cell.
-						this.FillDetailedRow(blokBudTable, this.obrebError[i].IdRaport, ((EGB_ObrebEwidencyjny)this.obrebError[i].BlednyObiekt).NazwaWlasna ?? "", ((Blad)this.obrebError[i]).SzczegolyBledu, ((EGB_ObiektWersjonowany)this.obrebError[i].BlednyObiekt).StartWersjaObiekt.ToString() ?? "");
+						this.FillDetailedRow(blokBudTable, this.obrebError[i].IdRaport, this.obrebError[i].BlednyObiekt.NazwaWlasna ?? "", this.obrebError[i].SzczegolyBledu, this.obrebError[i].BlednyObiekt.StartWersjaObiekt.ToString() ?? "");
 					}
 					blokBudSection.Add(blokBudTable);
 				}
@@ -1178,8 +1176,8 @@ namespace PeldaNex
 								this.granicznikError[i].GetDzialki(this.gmlManager));
 						}
 						// A null OznWMaterialeZrodlowym is shown as an empty cell.
-						this.FillDetailedRow(blokBudTable, this.granicznikError[i].IdRaport, ((EGB_PunktGraniczny)this.granicznikError[i].BlednyObiekt).OznWMaterialeZrodlowym??"", ((Blad)this.granicznikError[i]).SzczegolyBledu, 
-							((EGB_ObiektWersjonowany)this.granicznikError[i].BlednyObiekt).StartWersjaObiekt.ToString() ?? "");
+						this.FillDetailedRow(blokBudTable, this.granicznikError[i].IdRaport, this.granicznikError[i].BlednyObiekt.OznWMaterialeZrodlowym??"", this.granicznikError[i].SzczegolyBledu, 
+							this.granicznikError[i].BlednyObiekt.StartWersjaObiekt.ToString() ?? "");
 					}
 					blokBudSection.Add(blokBudTable);
 					if (filter.DoGenerateMap("EGB_PunktGraniczny"))

@@ -21,7 +21,7 @@ namespace PorownanieGML.KontroleObiektow
                 => Bazowe.CompareObjects(
                         first.Jrg2,
                         second.Jrg2,
-                        x => ((BT_ReferencyjnyObiektPrzestrzenny)x).IdIIP != null ? ((BT_ReferencyjnyObiektPrzestrzenny)x).IdIIP.PrzestrzenNazw + ((BT_ReferencyjnyObiektPrzestrzenny)x).IdIIP.LokalnyId : null);
+                        x => x.IdIIP != null ? x.IdIIP.PrzestrzenNazw + x.IdIIP.LokalnyId : null);
 
             /// <summary>
             /// The report shows IdIIPObiektu, not the namespace+local-id key that KontrolaJRG
@@ -31,8 +31,8 @@ namespace PorownanieGML.KontroleObiektow
             public static DeepCompareItem KontrolaJRGItem(EGB_DzialkaEwidencyjna first, EGB_DzialkaEwidencyjna second)
                 => new DeepCompareItem(
                         KontrolaJRG(first, second),
-                        ((BT_ReferencyjnyObiektPrzestrzenny)first.Jrg2)?.IdIIP ?.IdIIPObiektu,
-                        ((BT_ReferencyjnyObiektPrzestrzenny)second.Jrg2)?.IdIIP?.IdIIPObiektu
+                        first.Jrg2?.IdIIP ?.IdIIPObiektu,
+                        second.Jrg2?.IdIIP?.IdIIPObiektu
                  );
 
             /// <summary>
@@ -44,10 +44,10 @@ namespace PorownanieGML.KontroleObiektow
                 => Bazowe.CompareObjects(
                         first.LokalizacjaDzialki1,
                         second.LokalizacjaDzialki1,
-                        x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu) == true ? Bazowe.CompareObjects(
+                        x => x?.IdIIP?.IdIIPObiektu) == true ? Bazowe.CompareObjects(
                         first.LokalizacjaDzialki2,
                         second.LokalizacjaDzialki2,
-                        x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu) == true : false;
+                        x => x?.IdIIP?.IdIIPObiektu) == true : false;
 
             /// <summary>
             /// Each part is followed by ";". A missing reference concatenates as an empty string,
@@ -56,8 +56,8 @@ namespace PorownanieGML.KontroleObiektow
             public static DeepCompareItem KontrolaLokalizacjiItem(EGB_DzialkaEwidencyjna first, EGB_DzialkaEwidencyjna second)
                 => new DeepCompareItem(
                         KontrolaLokalizacji(first, second),
-                        ((BT_ReferencyjnyObiektPrzestrzenny)first.LokalizacjaDzialki1)?.IdIIP?.IdIIPObiektu + ";" + ((BT_ReferencyjnyObiektPrzestrzenny)first.LokalizacjaDzialki2)?.IdIIP?.IdIIPObiektu + ";",
-                        ((BT_ReferencyjnyObiektPrzestrzenny)second.LokalizacjaDzialki1)?.IdIIP?.IdIIPObiektu + ";" + ((BT_ReferencyjnyObiektPrzestrzenny)second.LokalizacjaDzialki2)?.IdIIP?.IdIIPObiektu + ";"
+                        first.LokalizacjaDzialki1?.IdIIP?.IdIIPObiektu + ";" + first.LokalizacjaDzialki2?.IdIIP?.IdIIPObiektu + ";",
+                        second.LokalizacjaDzialki1?.IdIIP?.IdIIPObiektu + ";" + second.LokalizacjaDzialki2?.IdIIP?.IdIIPObiektu + ";"
                  );
 
             /// <summary>
@@ -67,7 +67,7 @@ namespace PorownanieGML.KontroleObiektow
                 => Bazowe.CompareLists(
                         first.KlasouzytekWGranicachDzialki,
                         second.KlasouzytekWGranicachDzialki,
-                        x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu);
+                        x => x?.IdIIP?.IdIIPObiektu);
 
             /// <summary>
             /// Select is called directly on both lists, so they must be non-null here. Each
@@ -76,8 +76,8 @@ namespace PorownanieGML.KontroleObiektow
             public static DeepCompareItem KontrolaKlasouzytkowItem(EGB_DzialkaEwidencyjna first, EGB_DzialkaEwidencyjna second)
                 => new DeepCompareItem(
                         KontrolaKlasouzytkow(first, second),
-                        first.KlasouzytekWGranicachDzialki.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"),
-                        second.KlasouzytekWGranicachDzialki.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";")
+                        first.KlasouzytekWGranicachDzialki.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"),
+                        second.KlasouzytekWGranicachDzialki.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";")
                  );
 
             /// <summary>
@@ -93,7 +93,7 @@ namespace PorownanieGML.KontroleObiektow
                     ) == true ? Bazowe.CompareLists(
                                         first.PunktGranicyDzialki,
                                         second.PunktGranicyDzialki,
-                                        x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu
+                                        x => x?.IdIIP?.IdIIPObiektu
                                         ) : false;
 
             /// <summary>
@@ -103,8 +103,8 @@ namespace PorownanieGML.KontroleObiektow
             public static DeepCompareItem KontrolaPktGranicyItem(EGB_DzialkaEwidencyjna first, EGB_DzialkaEwidencyjna second)
                 => new DeepCompareItem(
                         KontrolaPktGranicy(first, second),
-                        new string[] { first.PunktGranicyDzialki.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"), "nilreason: " + first.PunktGranicyDzialki_nilReason.Select(x => Dictionaries.GetName(x)).ToList().ConcentrateStringList(";") },
-                        new string[] { second.PunktGranicyDzialki.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"), "nilreason: " + second.PunktGranicyDzialki_nilReason.Select(x => Dictionaries.GetName(x)).ToList().ConcentrateStringList(";") }
+                        new string[] { first.PunktGranicyDzialki.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"), "nilreason: " + first.PunktGranicyDzialki_nilReason.Select(x => Dictionaries.GetName(x)).ToList().ConcentrateStringList(";") },
+                        new string[] { second.PunktGranicyDzialki.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"), "nilreason: " + second.PunktGranicyDzialki_nilReason.Select(x => Dictionaries.GetName(x)).ToList().ConcentrateStringList(";") }
                  );
 
             /// <summary>
@@ -114,7 +114,7 @@ namespace PorownanieGML.KontroleObiektow
                 => Bazowe.CompareLists(
                         first.AdresDzialki,
                         second.AdresDzialki,
-                        x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu);
+                        x => x?.IdIIP?.IdIIPObiektu);
 
             /// <summary>
             /// Both address lists must be non-null, because Select is called on them directly.
@@ -122,8 +122,8 @@ namespace PorownanieGML.KontroleObiektow
             public static DeepCompareItem KontrolaAdresuItem(EGB_DzialkaEwidencyjna first, EGB_DzialkaEwidencyjna second)
                 => new DeepCompareItem(
                         KontrolaAdresu(first, second),
-                        first.AdresDzialki.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"),
-                        second.AdresDzialki.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";")
+                        first.AdresDzialki.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"),
+                        second.AdresDzialki.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";")
                  );
 
             /// <summary>

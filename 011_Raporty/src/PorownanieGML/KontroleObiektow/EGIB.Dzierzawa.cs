@@ -98,7 +98,7 @@ namespace PorownanieGML.KontroleObiektow
                 => Bazowe.CompareLists(
                         first.BudynekObjetyDzierzawa,
                         second.BudynekObjetyDzierzawa,
-                        x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu);
+                        x => x?.IdIIP?.IdIIPObiektu);
 
             /// <summary>
             /// Both building lists must be non-null, because Select is called on them directly.
@@ -106,8 +106,8 @@ namespace PorownanieGML.KontroleObiektow
             public static DeepCompareItem KontrolaBudynkowItem(EGB_Dzierzawa first, EGB_Dzierzawa second)
                 => new DeepCompareItem(
                         KontrolaBudynkow(first, second),
-                        first.BudynekObjetyDzierzawa.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"),
-                        second.BudynekObjetyDzierzawa.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";")
+                        first.BudynekObjetyDzierzawa.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"),
+                        second.BudynekObjetyDzierzawa.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";")
                  );
 
             /// <summary>
@@ -117,7 +117,7 @@ namespace PorownanieGML.KontroleObiektow
                 => Bazowe.CompareLists(
                         first.LokalObjetyDzierzawa,
                         second.LokalObjetyDzierzawa,
-                        x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu);
+                        x => x?.IdIIP?.IdIIPObiektu);
 
             /// <summary>
             /// Both unit lists must be non-null. Ids are joined with ";" for display.
@@ -125,8 +125,8 @@ namespace PorownanieGML.KontroleObiektow
             public static DeepCompareItem KontrolaLokaliItem(EGB_Dzierzawa first, EGB_Dzierzawa second)
                 => new DeepCompareItem(
                         KontrolaLokali(first, second),
-                        first.LokalObjetyDzierzawa.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"),
-                        second.LokalObjetyDzierzawa.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";")
+                        first.LokalObjetyDzierzawa.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";"),
+                        second.LokalObjetyDzierzawa.Select(x => x?.IdIIP?.IdIIPObiektu).ToList().ConcentrateStringList(";")
                  );
         }
     }

@@ -66,18 +66,16 @@ namespace PorownanieGML.KontroleObiektow
             {
                 var f = first.PrzedmiotUdzialuDzierzawy;
                 var s = second.PrzedmiotUdzialuDzierzawy;
-                // The subject is cast to BT_ReferencyjnyObiektPrzestrzenny before its identifier
-                // is read, so the comparison key is IdIIP.IdIIPObiektu from that type. The
-                // null-conditional only covers a null subject; a subject of any other type makes
-                // the direct cast throw InvalidCastException instead of yielding null.
-                return Bazowe.CompareObjects(f, s, x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu);
+                // The comparison key is IdIIP.IdIIPObiektu. The null-conditional covers a null
+                // subject.
+                return Bazowe.CompareObjects(f, s, x => x?.IdIIP?.IdIIPObiektu);
             }
             /// <summary>
-            /// The same cast as in KontrolaPrzedmiotu is repeated for the displayed values, so the
+            /// The same key as in KontrolaPrzedmiotu is repeated for the displayed values, so the
             /// report shows exactly the key that was compared. Both places must change together if
             /// the subject type changes.
             /// </summary>
-            public static DeepCompareItem KontrolaPrzedmiotuItem(EGB_UdzialDzierzawy first, EGB_UdzialDzierzawy second) => new DeepCompareItem(KontrolaPrzedmiotu(first, second), ((BT_ReferencyjnyObiektPrzestrzenny)first.PrzedmiotUdzialuDzierzawy)?.IdIIP?.IdIIPObiektu, ((BT_ReferencyjnyObiektPrzestrzenny)second.PrzedmiotUdzialuDzierzawy)?.IdIIP?.IdIIPObiektu);
+            public static DeepCompareItem KontrolaPrzedmiotuItem(EGB_UdzialDzierzawy first, EGB_UdzialDzierzawy second) => new DeepCompareItem(KontrolaPrzedmiotu(first, second), first.PrzedmiotUdzialuDzierzawy?.IdIIP?.IdIIPObiektu, second.PrzedmiotUdzialuDzierzawy?.IdIIP?.IdIIPObiektu);
         }
         /// <summary>
         /// Management shares store their value as a separate numerator and denominator, and each

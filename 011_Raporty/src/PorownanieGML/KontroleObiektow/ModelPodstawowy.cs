@@ -266,7 +266,7 @@ namespace PorownanieGML.KontroleObiektow
             {
                 // Attachments are matched by the IdIIPObiektu of the referenced object, and the
                 // version part of the id is ignored. An attachment without IdIIP gives a null key.
-                return Bazowe.CompareLists(first.ZalacznikDokumentu, second.ZalacznikDokumentu, x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu);
+                return Bazowe.CompareLists(first.ZalacznikDokumentu, second.ZalacznikDokumentu, x => x?.IdIIP?.IdIIPObiektu);
             }
             /// <summary>
             /// Reprezentacja porównania jeden do jednego listy zalacznikow dokumenty 
@@ -279,8 +279,8 @@ namespace PorownanieGML.KontroleObiektow
                 // are joined with ";" in the same form as the comparison key.
                 return new DeepCompareItem(
                     KontrolaZalacznikow(first, second),
-                    Bazowe.ConcentrateStringList(first.ZalacznikDokumentu.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList(), ";"),
-                    Bazowe.ConcentrateStringList(second.ZalacznikDokumentu.Select(x => ((BT_ReferencyjnyObiektPrzestrzenny)x)?.IdIIP?.IdIIPObiektu).ToList(), ";"));
+                    Bazowe.ConcentrateStringList(first.ZalacznikDokumentu.Select(x => x?.IdIIP?.IdIIPObiektu).ToList(), ";"),
+                    Bazowe.ConcentrateStringList(second.ZalacznikDokumentu.Select(x => x?.IdIIP?.IdIIPObiektu).ToList(), ";"));
             }
             #endregion Atrybuty
         }

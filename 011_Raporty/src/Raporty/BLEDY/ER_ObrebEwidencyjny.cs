@@ -29,10 +29,8 @@ namespace Raporty.BLEDY
         {
             get
             {
-                // The cast throws if the wrapped object is not a
-                // BT_ReferencyjnyObiektPrzestrzenny. The result is the local id and the version id
-                // joined by one space.
-                return ((BT_ReferencyjnyObiektPrzestrzenny)BlednyObiekt).IdIIP.LokalnyId + " " + ((BT_ReferencyjnyObiektPrzestrzenny)BlednyObiekt).IdIIP.WersjaId.ToString();
+                // The result is the local id and the version id joined by one space.
+                return BlednyObiekt.IdIIP.LokalnyId + " " + BlednyObiekt.IdIIP.WersjaId.ToString();
             }
         }
         public Type Typ

@@ -30,10 +30,8 @@ namespace Raporty.BLEDY
         {
             get
             {
-                // The cast throws if the object does not derive from
-                // BT_ReferencyjnyObiektPrzestrzenny. The local id and the version id are separated
-                // by a space.
-                return ((BT_ReferencyjnyObiektPrzestrzenny)BlednyObiekt).IdIIP.LokalnyId + " " + ((BT_ReferencyjnyObiektPrzestrzenny)BlednyObiekt).IdIIP.WersjaId.ToString();
+                // The local id and the version id are separated by a space.
+                return BlednyObiekt.IdIIP.LokalnyId + " " + BlednyObiekt.IdIIP.WersjaId.ToString();
             }
         }
         

@@ -27,10 +27,8 @@ namespace Raporty.BLEDY
         {
             get
             {
-                // The cast throws when the object does not derive from
-                // BT_ReferencyjnyObiektPrzestrzenny. The result is the local id, a space, and the
-                // version id.
-                return ((BT_ReferencyjnyObiektPrzestrzenny)BlednyObiekt).IdIIP.LokalnyId + " " + ((BT_ReferencyjnyObiektPrzestrzenny)BlednyObiekt).IdIIP.WersjaId.ToString();
+                // The result is the local id, a space, and the version id.
+                return BlednyObiekt.IdIIP.LokalnyId + " " + BlednyObiekt.IdIIP.WersjaId.ToString();
             }
         }
         public Type Typ

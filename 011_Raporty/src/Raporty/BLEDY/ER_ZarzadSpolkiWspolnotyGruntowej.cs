@@ -29,14 +29,13 @@ namespace Raporty.BLEDY
             }
         }
         /// <summary>
-        /// Casts the object to BT_ReferencyjnyObiektPrzestrzenny. An object of another type throws
-        /// InvalidCastException. A null IdIIP or WersjaId throws NullReferenceException.
+        /// A null IdIIP or WersjaId throws NullReferenceException.
         /// </summary>
         public string IdIIP
         {
             get
             {
-                return ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)base.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)base.BlednyObiekt).IdIIP.WersjaId.ToString();
+                return base.BlednyObiekt.IdIIP.LokalnyId + " " + base.BlednyObiekt.IdIIP.WersjaId.ToString();
             }
         }
         /// <summary>

@@ -27,14 +27,13 @@ namespace Raporty.BLEDY
             }
         }
         /// <summary>
-        /// Requires the object to be a BT_ReferencyjnyObiektPrzestrzenny. Otherwise the cast
-        /// throws, and a null IdIIP or WersjaId throws as well.
+        /// A null IdIIP or WersjaId throws.
         /// </summary>
         public string IdIIP
         {
             get
             {
-                return ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)base.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)base.BlednyObiekt).IdIIP.WersjaId.ToString();
+                return base.BlednyObiekt.IdIIP.LokalnyId + " " + base.BlednyObiekt.IdIIP.WersjaId.ToString();
             }
         }
         /// <summary>

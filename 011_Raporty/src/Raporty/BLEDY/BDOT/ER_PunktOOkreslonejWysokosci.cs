@@ -23,10 +23,7 @@ namespace Raporty.BLEDY.BDOT
 
         public Type Typ => blednyObiekt.GetType();
 
-        /// <summary>
-        /// The cast to BDZ_ObiektWersjonowany throws if the object is not of that type.
-        /// </summary>
-        public string Data => ((SytaVio.BDOT500.BDZ_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        public string Data => blednyObiekt.StartObiekt.ToString();
         /// <summary>
         /// A missing error number becomes int.MaxValue, so unnumbered entries sort after all
         /// numbered ones.

@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace Raporty.BLEDY.GESUT
 {
     /// <summary>
-    /// Report wrapper for one validation error on a GES_PrzewodBenzynowy; the casts below assume
-    /// the faulty object also derives from the shared GESUT and spatial-object base types.
+    /// Report wrapper for one validation error on a GES_PrzewodBenzynowy.
     /// </summary>
     class ER_PrzewodBenzynowy : SytaVio.BladGeneric<GES_PrzewodBenzynowy>, IRaportMapInterface, IRaportDataInterface
     {
@@ -18,15 +17,15 @@ namespace Raporty.BLEDY.GESUT
         /// Falls back to the IIP identifier in brackets, with a leading space, when no branch
         /// identifier is set.
         /// </summary>
-        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
-        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
-        public System.Type Typ => ((object)blednyObiekt).GetType();
-        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        public string IdRaport => blednyObiekt.IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => this.BlednyObiekt.IdIIP.LokalnyId + " " + this.BlednyObiekt.IdIIP.WersjaId.ToString();
+        public System.Type Typ => blednyObiekt.GetType();
+        public string Data => blednyObiekt.StartObiekt.ToString();
         /// <summary>
         /// An error with no number gets int.MaxValue, so it sorts after every numbered error.
         /// </summary>
         public int Comp => nrBledu ?? int.MaxValue;
-        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => blednyObiekt.Geom;
 
        
 

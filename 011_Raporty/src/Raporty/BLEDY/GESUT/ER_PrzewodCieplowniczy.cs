@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace Raporty.BLEDY.GESUT
 {
     /// <summary>
-    /// Report wrapper for one validation error on a GES_PrzewodCieplowniczy; every cast below fails
-    /// if the faulty object lacks the expected base type.
+    /// Report wrapper for one validation error on a GES_PrzewodCieplowniczy.
     /// </summary>
     class ER_PrzewodCieplowniczy : SytaVio.BladGeneric<GES_PrzewodCieplowniczy>, IRaportMapInterface, IRaportDataInterface
     {
@@ -18,15 +17,15 @@ namespace Raporty.BLEDY.GESUT
         /// Without a branch identifier, this yields " (LokalnyId WersjaId)", with the leading space
         /// kept.
         /// </summary>
-        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
-        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
-        public System.Type Typ => ((object)blednyObiekt).GetType();
-        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        public string IdRaport => blednyObiekt.IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => this.BlednyObiekt.IdIIP.LokalnyId + " " + this.BlednyObiekt.IdIIP.WersjaId.ToString();
+        public System.Type Typ => blednyObiekt.GetType();
+        public string Data => blednyObiekt.StartObiekt.ToString();
         /// <summary>
         /// A null error number maps to int.MaxValue, so unnumbered errors sort last.
         /// </summary>
         public int Comp => nrBledu ?? int.MaxValue;
-        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => blednyObiekt.Geom;
         /// <summary>
         /// These explicit members hand back the base values unchanged.
         /// </summary>

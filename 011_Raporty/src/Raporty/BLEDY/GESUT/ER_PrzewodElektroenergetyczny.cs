@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace Raporty.BLEDY.GESUT
 {
     /// <summary>
-    /// Report wrapper for one validation error on a GES_PrzewodElektroenergetyczny; the accessors
-    /// cast the faulty object to the shared GESUT base types.
+    /// Report wrapper for one validation error on a GES_PrzewodElektroenergetyczny.
     /// </summary>
     class ER_PrzewodElektroenergetyczny : SytaVio.BladGeneric<GES_PrzewodElektroenergetyczny>, IRaportMapInterface, IRaportDataInterface
     {
@@ -18,16 +17,16 @@ namespace Raporty.BLEDY.GESUT
         /// A null branch identifier falls back to the IIP local id and version in brackets,
         /// prefixed by a space.
         /// </summary>
-        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
-        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
-        public System.Type Typ => ((object)blednyObiekt).GetType();
-        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        public string IdRaport => blednyObiekt.IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => this.BlednyObiekt.IdIIP.LokalnyId + " " + this.BlednyObiekt.IdIIP.WersjaId.ToString();
+        public System.Type Typ => blednyObiekt.GetType();
+        public string Data => blednyObiekt.StartObiekt.ToString();
         /// <summary>
         /// int.MaxValue stands in for a missing error number, putting such errors after numbered
         /// ones when sorted.
         /// </summary>
         public int Comp => nrBledu ?? int.MaxValue;
-        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => blednyObiekt.Geom;
 
        
         /// <summary>

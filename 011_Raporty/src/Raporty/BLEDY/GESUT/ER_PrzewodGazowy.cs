@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace Raporty.BLEDY.GESUT
 {
     /// <summary>
-    /// Report wrapper for one validation error on a GES_PrzewodGazowy; each accessor casts the
-    /// faulty object and throws if it lacks that base type.
+    /// Report wrapper for one validation error on a GES_PrzewodGazowy.
     /// </summary>
     class ER_PrzewodGazowy : SytaVio.BladGeneric<GES_PrzewodGazowy>, IRaportMapInterface, IRaportDataInterface
     {
@@ -17,15 +16,15 @@ namespace Raporty.BLEDY.GESUT
         /// <summary>
         /// Falls back to " (LokalnyId WersjaId)" when IdBranzowy is null, so a label always exists.
         /// </summary>
-        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
-        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
-        public System.Type Typ => ((object)blednyObiekt).GetType();
-        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        public string IdRaport => blednyObiekt.IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => this.BlednyObiekt.IdIIP.LokalnyId + " " + this.BlednyObiekt.IdIIP.WersjaId.ToString();
+        public System.Type Typ => blednyObiekt.GetType();
+        public string Data => blednyObiekt.StartObiekt.ToString();
         /// <summary>
         /// A missing error number becomes int.MaxValue, so these errors sort at the end.
         /// </summary>
         public int Comp => nrBledu ?? int.MaxValue;
-        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => blednyObiekt.Geom;
         /// <summary>
         /// The explicit interface members pass the base data through unchanged.
         /// </summary>

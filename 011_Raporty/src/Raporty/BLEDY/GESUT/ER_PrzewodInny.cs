@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace Raporty.BLEDY.GESUT
 {
     /// <summary>
-    /// Report wrapper for one validation error on a GES_PrzewodInny; the casts rely on the faulty
-    /// object deriving from the GESUT and spatial-object bases.
+    /// Report wrapper for one validation error on a GES_PrzewodInny.
     /// </summary>
     class ER_PrzewodInny : SytaVio.BladGeneric<GES_PrzewodInny>, IRaportMapInterface, IRaportDataInterface
     {
@@ -18,15 +17,15 @@ namespace Raporty.BLEDY.GESUT
         /// When the branch identifier is null, the bracketed IIP id with a leading space is shown
         /// instead.
         /// </summary>
-        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
-        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
-        public System.Type Typ => ((object)blednyObiekt).GetType();
-        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        public string IdRaport => blednyObiekt.IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => this.BlednyObiekt.IdIIP.LokalnyId + " " + this.BlednyObiekt.IdIIP.WersjaId.ToString();
+        public System.Type Typ => blednyObiekt.GetType();
+        public string Data => blednyObiekt.StartObiekt.ToString();
         /// <summary>
         /// Errors without a number sort last, because they get int.MaxValue.
         /// </summary>
         public int Comp => nrBledu ?? int.MaxValue;
-        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => blednyObiekt.Geom;
         /// <summary>
         /// These members forward to the base error for the data report.
         /// </summary>

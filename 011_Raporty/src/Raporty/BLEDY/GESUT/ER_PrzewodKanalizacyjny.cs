@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace Raporty.BLEDY.GESUT
 {
     /// <summary>
-    /// Report wrapper for one validation error on a GES_PrzewodKanalizacyjny; the accessors cast
-    /// the faulty object to shared base types and throw if that fails.
+    /// Report wrapper for one validation error on a GES_PrzewodKanalizacyjny.
     /// </summary>
     class ER_PrzewodKanalizacyjny : SytaVio.BladGeneric<GES_PrzewodKanalizacyjny>, IRaportMapInterface, IRaportDataInterface
     {
@@ -17,16 +16,16 @@ namespace Raporty.BLEDY.GESUT
         /// <summary>
         /// A null IdBranzowy falls back to " (LokalnyId WersjaId)", keeping the leading space.
         /// </summary>
-        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
-        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
-        public System.Type Typ => ((object)blednyObiekt).GetType();
-        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        public string IdRaport => blednyObiekt.IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => this.BlednyObiekt.IdIIP.LokalnyId + " " + this.BlednyObiekt.IdIIP.WersjaId.ToString();
+        public System.Type Typ => blednyObiekt.GetType();
+        public string Data => blednyObiekt.StartObiekt.ToString();
         /// <summary>
         /// int.MaxValue replaces a null error number, placing unnumbered errors after all numbered
         /// ones.
         /// </summary>
         public int Comp => nrBledu ?? int.MaxValue;
-        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => blednyObiekt.Geom;
         /// <summary>
         /// The explicit interface members only return the base values.
         /// </summary>

@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace Raporty.BLEDY.GESUT
 {
     /// <summary>
-    /// Report wrapper for one validation error on a GES_PrzewodNiezidentyfikowany; the casts below
-    /// throw if the faulty object lacks the shared GESUT base types.
+    /// Report wrapper for one validation error on a GES_PrzewodNiezidentyfikowany.
     /// </summary>
     class ER_PrzewodNiezidentyfikowany : SytaVio.BladGeneric<GES_PrzewodNiezidentyfikowany>, IRaportMapInterface, IRaportDataInterface
     {
@@ -18,15 +17,15 @@ namespace Raporty.BLEDY.GESUT
         /// Falls back to the bracketed IIP identifier, with a leading space, when IdBranzowy is
         /// null.
         /// </summary>
-        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
-        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
-        public System.Type Typ => ((object)blednyObiekt).GetType();
-        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        public string IdRaport => blednyObiekt.IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => this.BlednyObiekt.IdIIP.LokalnyId + " " + this.BlednyObiekt.IdIIP.WersjaId.ToString();
+        public System.Type Typ => blednyObiekt.GetType();
+        public string Data => blednyObiekt.StartObiekt.ToString();
         /// <summary>
         /// Unnumbered errors get int.MaxValue, so they come after numbered ones in a sort.
         /// </summary>
         public int Comp => nrBledu ?? int.MaxValue;
-        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => blednyObiekt.Geom;
         /// <summary>
         /// The explicit interface members forward to the base class unchanged.
         /// </summary>

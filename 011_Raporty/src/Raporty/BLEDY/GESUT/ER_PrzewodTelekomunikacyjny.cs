@@ -5,8 +5,7 @@ using System.Collections.Generic;
 namespace Raporty.BLEDY.GESUT
 {
     /// <summary>
-    /// Report wrapper for one validation error on a GES_PrzewodTelekomunikacyjny; the accessors
-    /// cast the faulty object to the GESUT and spatial-object bases.
+    /// Report wrapper for one validation error on a GES_PrzewodTelekomunikacyjny.
     /// </summary>
     class ER_PrzewodTelekomunikacyjny : SytaVio.BladGeneric<GES_PrzewodTelekomunikacyjny>, IRaportMapInterface, IRaportDataInterface
     {
@@ -17,16 +16,16 @@ namespace Raporty.BLEDY.GESUT
         /// <summary>
         /// A null branch identifier falls back to " (LokalnyId WersjaId)", leading space included.
         /// </summary>
-        public string IdRaport => ((GES_ObiektGESUT)blednyObiekt).IdBranzowy ?? $" ({IdIIP})";
-        public string IdIIP => ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.LokalnyId + " " + ((SytaVio.ModelPodstawowy.BT_ReferencyjnyObiektPrzestrzenny)this.BlednyObiekt).IdIIP.WersjaId.ToString();
-        public System.Type Typ => ((object)blednyObiekt).GetType();
-        public string Data => ((GES_ObiektWersjonowany)blednyObiekt).StartObiekt.ToString();
+        public string IdRaport => blednyObiekt.IdBranzowy ?? $" ({IdIIP})";
+        public string IdIIP => this.BlednyObiekt.IdIIP.LokalnyId + " " + this.BlednyObiekt.IdIIP.WersjaId.ToString();
+        public System.Type Typ => blednyObiekt.GetType();
+        public string Data => blednyObiekt.StartObiekt.ToString();
         /// <summary>
         /// int.MaxValue stands for a missing error number, so such errors sort after all numbered
         /// ones.
         /// </summary>
         public int Comp => nrBledu ?? int.MaxValue;
-        public SytaVio.GML.Geometry.GeometryCollection Geom => ((GES_Przewod)blednyObiekt).Geom;
+        public SytaVio.GML.Geometry.GeometryCollection Geom => blednyObiekt.Geom;
         /// <summary>
         /// These members only expose the base values through the interface.
         /// </summary>
