@@ -39,11 +39,11 @@ namespace PorownanieGML.KontroleObiektow
                     List<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna> x = first.OsobaFizyczna4;
                     List<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna> y = second.OsobaFizyczna4;
                     // Any missing link in the IdIIP chain yields a null key instead of throwing.
-                    Func<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna, string> v1 = item => item?.IdIIP?.IdIIPObiektu;
+                    Func<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
 
                     // The nullable result is passed through unchanged, so a null from CompareLists
                     // reaches the report as is.
-                    bool? result = Bazowe.CompareLists(x, y, v1);
+                    bool? result = Bazowe.CompareLists(x, y, getObjectId);
                     return result;
 
                 }
@@ -66,9 +66,9 @@ namespace PorownanieGML.KontroleObiektow
                 {
                     List<SytaVio.EGiB.DanePodmiotowe.EGB_Malzenstwo> x = first.Malzenstwo3;
                     List<SytaVio.EGiB.DanePodmiotowe.EGB_Malzenstwo> y = second.Malzenstwo3;
-                    Func<SytaVio.EGiB.DanePodmiotowe.EGB_Malzenstwo, string> v1 = item => item?.IdIIP?.IdIIPObiektu;
+                    Func<SytaVio.EGiB.DanePodmiotowe.EGB_Malzenstwo, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
 
-                    bool? result = Bazowe.CompareLists(x, y, v1);
+                    bool? result = Bazowe.CompareLists(x, y, getObjectId);
                     return result;
 
                 }
@@ -90,10 +90,10 @@ namespace PorownanieGML.KontroleObiektow
                 {
                     SytaVio.EGiB.Adres.EGB_Adres x = first.AdresPodmiotuGrupowego;
                     SytaVio.EGiB.Adres.EGB_Adres y = second.AdresPodmiotuGrupowego;
-                    Func<SytaVio.EGiB.Adres.EGB_Adres, string> v1 = item => item?.IdIIP?.IdIIPObiektu;
+                    Func<SytaVio.EGiB.Adres.EGB_Adres, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
 
                     // CompareObjects compares a single object where CompareLists compares a list.
-                    bool? result = Bazowe.CompareObjects(x, y, v1);
+                    bool? result = Bazowe.CompareObjects(x, y, getObjectId);
                     return result;
 
                 }
@@ -116,8 +116,8 @@ namespace PorownanieGML.KontroleObiektow
                 {
                     SytaVio.EGiB.Adres.EGB_Adres x = first.AdresDoKoresGrupy;
                     SytaVio.EGiB.Adres.EGB_Adres y = second.AdresDoKoresGrupy;
-                    Func<SytaVio.EGiB.Adres.EGB_Adres, string> v1 = item => item?.IdIIP?.IdIIPObiektu;
-                    bool? result = Bazowe.CompareObjects(x, y, v1);
+                    Func<SytaVio.EGiB.Adres.EGB_Adres, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
+                    bool? result = Bazowe.CompareObjects(x, y, getObjectId);
                     return result;
 
                 }
@@ -166,8 +166,8 @@ namespace PorownanieGML.KontroleObiektow
                 {
                     SytaVio.EGiB.Adres.EGB_Adres x = first.AdresZarzWspolGr;
                     SytaVio.EGiB.Adres.EGB_Adres y = second.AdresZarzWspolGr;
-                    Func<SytaVio.EGiB.Adres.EGB_Adres, string> v1 = item => item?.IdIIP?.IdIIPObiektu;
-                    bool? result = Bazowe.CompareObjects(x, y, v1);
+                    Func<SytaVio.EGiB.Adres.EGB_Adres, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
+                    bool? result = Bazowe.CompareObjects(x, y, getObjectId);
                     return result;
 
                 }
@@ -186,8 +186,8 @@ namespace PorownanieGML.KontroleObiektow
                 {
                     SytaVio.EGiB.Adres.EGB_Adres x = first.AdresDoKoresZarzWspolGr;
                     SytaVio.EGiB.Adres.EGB_Adres y = second.AdresDoKoresZarzWspolGr;
-                    Func<SytaVio.EGiB.Adres.EGB_Adres, string> v1 = item => item?.IdIIP?.IdIIPObiektu;
-                    bool? result = Porownanie.CompareObjects(x, y, v1);
+                    Func<SytaVio.EGiB.Adres.EGB_Adres, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
+                    bool? result = Porownanie.CompareObjects(x, y, getObjectId);
                     return result;
 
                 }
@@ -206,8 +206,8 @@ namespace PorownanieGML.KontroleObiektow
                 {
                     SytaVio.EGiB.DanePodmiotowe.EGB_Instytucja x = first.WspolnotaGruntowa;
                     SytaVio.EGiB.DanePodmiotowe.EGB_Instytucja y = second.WspolnotaGruntowa;
-                    Func<SytaVio.EGiB.DanePodmiotowe.EGB_Instytucja, string> v1 = item => item?.IdIIP?.IdIIPObiektu;
-                    bool? result = Porownanie.CompareObjects(x, y, v1);
+                    Func<SytaVio.EGiB.DanePodmiotowe.EGB_Instytucja, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
+                    bool? result = Porownanie.CompareObjects(x, y, getObjectId);
                     return result;
 
                 }
@@ -227,9 +227,9 @@ namespace PorownanieGML.KontroleObiektow
                 {
                     List<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna> x = first.OsobaFizyczna1;
                     List<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna> y = second.OsobaFizyczna1;
-                    Func<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna, string> v1 = item => item?.IdIIP?.IdIIPObiektu;
+                    Func<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
 
-                    bool? result = Bazowe.CompareLists(x, y, v1);
+                    bool? result = Bazowe.CompareLists(x, y, getObjectId);
                     return result;
 
                 }
