@@ -285,8 +285,7 @@ namespace Raporty
         /// </summary>
         public static List<MigraDocCore.DocumentObjectModel.Section> GenerateSections(RaportModelDefinition rmd, Manager gmlManager = null)
         {
-            ModelParamsRaport czesc1 = new ModelParamsRaport(rmd, gmlManager);
-            return czesc1.Generate();
+            return new ModelParamsRaport(rmd, gmlManager).Generate();
         }
     }
 

@@ -43,8 +43,7 @@ namespace PorownanieGML.KontroleObiektow
 
                     // The nullable result is passed through unchanged, so a null from CompareLists
                     // reaches the report as is.
-                    bool? result = Bazowe.CompareLists(x, y, getObjectId);
-                    return result;
+                    return Bazowe.CompareLists(x, y, getObjectId);
 
                 }
                 /// <summary>
@@ -68,8 +67,7 @@ namespace PorownanieGML.KontroleObiektow
                     List<SytaVio.EGiB.DanePodmiotowe.EGB_Malzenstwo> y = second.Malzenstwo3;
                     Func<SytaVio.EGiB.DanePodmiotowe.EGB_Malzenstwo, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
 
-                    bool? result = Bazowe.CompareLists(x, y, getObjectId);
-                    return result;
+                    return Bazowe.CompareLists(x, y, getObjectId);
 
                 }
                 /// <summary>
@@ -93,8 +91,7 @@ namespace PorownanieGML.KontroleObiektow
                     Func<SytaVio.EGiB.Adres.EGB_Adres, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
 
                     // CompareObjects compares a single object where CompareLists compares a list.
-                    bool? result = Bazowe.CompareObjects(x, y, getObjectId);
-                    return result;
+                    return Bazowe.CompareObjects(x, y, getObjectId);
 
                 }
                 /// <summary>
@@ -117,8 +114,7 @@ namespace PorownanieGML.KontroleObiektow
                     SytaVio.EGiB.Adres.EGB_Adres x = first.AdresDoKoresGrupy;
                     SytaVio.EGiB.Adres.EGB_Adres y = second.AdresDoKoresGrupy;
                     Func<SytaVio.EGiB.Adres.EGB_Adres, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
-                    bool? result = Bazowe.CompareObjects(x, y, getObjectId);
-                    return result;
+                    return Bazowe.CompareObjects(x, y, getObjectId);
 
                 }
                 static public DeepCompareItem KontrolaAdresuDoKorespondencjiItem(SytaVio.EGiB.DanePodmiotowe.EGB_PodmiotGrupowy first, SytaVio.EGiB.DanePodmiotowe.EGB_PodmiotGrupowy second)
@@ -146,8 +142,7 @@ namespace PorownanieGML.KontroleObiektow
                 /// </summary>
                 static public bool? KontrolaNazwySpolki(SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej first, SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej second)
                 {
-                    bool? result = Porownanie.CompareStrings(first.NazwaSpolkiPowolanejDoZarzadzaniaWspolnotaGruntowa, second.NazwaSpolkiPowolanejDoZarzadzaniaWspolnotaGruntowa);
-                    return result;
+                    return Porownanie.CompareStrings(first.NazwaSpolkiPowolanejDoZarzadzaniaWspolnotaGruntowa, second.NazwaSpolkiPowolanejDoZarzadzaniaWspolnotaGruntowa);
 
                 }
                 static public DeepCompareItem KontrolaNazwySpolkiItem(SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej first, SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej second)
@@ -167,8 +162,7 @@ namespace PorownanieGML.KontroleObiektow
                     SytaVio.EGiB.Adres.EGB_Adres x = first.AdresZarzWspolGr;
                     SytaVio.EGiB.Adres.EGB_Adres y = second.AdresZarzWspolGr;
                     Func<SytaVio.EGiB.Adres.EGB_Adres, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
-                    bool? result = Bazowe.CompareObjects(x, y, getObjectId);
-                    return result;
+                    return Bazowe.CompareObjects(x, y, getObjectId);
 
                 }
                 static public DeepCompareItem KontrolaAdresuItem(SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej first, SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej second)
@@ -187,8 +181,7 @@ namespace PorownanieGML.KontroleObiektow
                     SytaVio.EGiB.Adres.EGB_Adres x = first.AdresDoKoresZarzWspolGr;
                     SytaVio.EGiB.Adres.EGB_Adres y = second.AdresDoKoresZarzWspolGr;
                     Func<SytaVio.EGiB.Adres.EGB_Adres, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
-                    bool? result = Porownanie.CompareObjects(x, y, getObjectId);
-                    return result;
+                    return Porownanie.CompareObjects(x, y, getObjectId);
 
                 }
                 static public DeepCompareItem KontrolaAdresuDoKorespondencjiItem(SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej first, SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej second)
@@ -207,8 +200,7 @@ namespace PorownanieGML.KontroleObiektow
                     SytaVio.EGiB.DanePodmiotowe.EGB_Instytucja x = first.WspolnotaGruntowa;
                     SytaVio.EGiB.DanePodmiotowe.EGB_Instytucja y = second.WspolnotaGruntowa;
                     Func<SytaVio.EGiB.DanePodmiotowe.EGB_Instytucja, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
-                    bool? result = Porownanie.CompareObjects(x, y, getObjectId);
-                    return result;
+                    return Porownanie.CompareObjects(x, y, getObjectId);
 
                 }
                 static public DeepCompareItem KontrolaWspolnotyGruntowejItem(SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej first, SytaVio.EGiB.DanePodmiotowe.EGB_ZarzadSpolkiWspolnotyGruntowej second)
@@ -229,8 +221,7 @@ namespace PorownanieGML.KontroleObiektow
                     List<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna> y = second.OsobaFizyczna1;
                     Func<SytaVio.EGiB.DanePodmiotowe.EGB_OsobaFizyczna, string> getObjectId = item => item?.IdIIP?.IdIIPObiektu;
 
-                    bool? result = Bazowe.CompareLists(x, y, getObjectId);
-                    return result;
+                    return Bazowe.CompareLists(x, y, getObjectId);
 
                 }
                 /// <summary>
