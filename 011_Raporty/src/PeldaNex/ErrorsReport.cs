@@ -2104,9 +2104,9 @@ namespace PeldaNex
 							map.Layers.Add(gnoLayers.labelLayer);
 							// GetMap returns a new image. It is disposed right after saving; only
 							// the file on disk is used by the table later.
-							using (var pudzian = map.GetMap())
+							using (var image = map.GetMap())
 							{
-								pudzian.Save(mapPath);
+								image.Save(mapPath);
 							}
 							errorDict[idIIP].mapPath = mapPath;
 							// Removing both highlight layers here puts the shared map back to its

@@ -17,36 +17,36 @@ namespace PeldaNex
         /// </summary>
         private Dictionary<string, RaportFilterItem> filterDict = new Dictionary<string, RaportFilterItem>()
         {
-            { "BT_Dokument", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_Adres", new RaportFilterItem(mapable: false, o: true, m : true) },
-            { "EGB_ArkuszEwidencyjny", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_BlokBudynku", new RaportFilterItem(mapable: false, o: true, m : true) },
-            { "EGB_Budynek", new RaportFilterItem(mapable: true,o : true, m: true) },
-            { "EGB_DzialkaEwidencyjna", new RaportFilterItem(mapable: true,o : true, m: true) },
-            { "EGB_Dzierzawa", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_Instytucja", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_JednostkaEwidencyjna", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_JednostkaRejestrowaBudynkow", new RaportFilterItem(mapable: false, o: true, m : true) },
-            { "EGB_JednostkaRejestrowaGruntow", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_JednostkaRejestrowaLokali", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_Klasouzytek", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_KonturKlasyfikacyjny", new RaportFilterItem(mapable: true, o: true, m : true) },
-            { "EGB_KonturUzytkuGruntowego", new RaportFilterItem(mapable: true,o : true, m: true) },
-            { "EGB_LokalSamodzielny", new RaportFilterItem(mapable: false, o: true, m : true) },
-            { "EGB_Malzenstwo", new RaportFilterItem(mapable: false, o: true, m : true) },
-            { "EGB_ObiektTrwaleZwiazanyZBudynkiem", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_ObrebEwidencyjny", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_OperatTechniczny", new RaportFilterItem(mapable: false, o: true, m : true) },
-            { "EGB_OsobaFizyczna", new RaportFilterItem(mapable: false, o: true, m : true) },
-            { "EGB_PodmiotGrupowy", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_PomieszczeniePrzynalezneDoLokalu", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_PunktGraniczny", new RaportFilterItem(mapable: true, o: true, m : true) },
-            { "EGB_UdzialDzierzawy", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_UdzialGospodarowaniaNieruchomosciaSPLubJST", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_UdzialWeWladaniuNieruchomosciaSPLubJST", new RaportFilterItem(mapable: false, o: true, m : true) },
-            { "EGB_UdzialWlasnosci", new RaportFilterItem(mapable: false,o : true, m: true) },
-            { "EGB_ZarzadSpolkiWspolnotyGruntowej", new RaportFilterItem(mapable: false, o: true, m : true) },
-            { "EGB_Zmiana", new RaportFilterItem(mapable: false,o : true, m: true) }
+            { "BT_Dokument", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_Adres", new RaportFilterItem(mapable: false, generateObject: true, generateMap : true) },
+            { "EGB_ArkuszEwidencyjny", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_BlokBudynku", new RaportFilterItem(mapable: false, generateObject: true, generateMap : true) },
+            { "EGB_Budynek", new RaportFilterItem(mapable: true,generateObject : true, generateMap: true) },
+            { "EGB_DzialkaEwidencyjna", new RaportFilterItem(mapable: true,generateObject : true, generateMap: true) },
+            { "EGB_Dzierzawa", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_Instytucja", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_JednostkaEwidencyjna", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_JednostkaRejestrowaBudynkow", new RaportFilterItem(mapable: false, generateObject: true, generateMap : true) },
+            { "EGB_JednostkaRejestrowaGruntow", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_JednostkaRejestrowaLokali", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_Klasouzytek", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_KonturKlasyfikacyjny", new RaportFilterItem(mapable: true, generateObject: true, generateMap : true) },
+            { "EGB_KonturUzytkuGruntowego", new RaportFilterItem(mapable: true,generateObject : true, generateMap: true) },
+            { "EGB_LokalSamodzielny", new RaportFilterItem(mapable: false, generateObject: true, generateMap : true) },
+            { "EGB_Malzenstwo", new RaportFilterItem(mapable: false, generateObject: true, generateMap : true) },
+            { "EGB_ObiektTrwaleZwiazanyZBudynkiem", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_ObrebEwidencyjny", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_OperatTechniczny", new RaportFilterItem(mapable: false, generateObject: true, generateMap : true) },
+            { "EGB_OsobaFizyczna", new RaportFilterItem(mapable: false, generateObject: true, generateMap : true) },
+            { "EGB_PodmiotGrupowy", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_PomieszczeniePrzynalezneDoLokalu", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_PunktGraniczny", new RaportFilterItem(mapable: true, generateObject: true, generateMap : true) },
+            { "EGB_UdzialDzierzawy", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_UdzialGospodarowaniaNieruchomosciaSPLubJST", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_UdzialWeWladaniuNieruchomosciaSPLubJST", new RaportFilterItem(mapable: false, generateObject: true, generateMap : true) },
+            { "EGB_UdzialWlasnosci", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) },
+            { "EGB_ZarzadSpolkiWspolnotyGruntowej", new RaportFilterItem(mapable: false, generateObject: true, generateMap : true) },
+            { "EGB_Zmiana", new RaportFilterItem(mapable: false,generateObject : true, generateMap: true) }
         };
 
         private Dictionary<string, bool> otherErrorsDic = new Dictionary<string, bool>()
@@ -62,11 +62,11 @@ namespace PeldaNex
             private bool generateMap;
             private bool mapable;
 
-            public RaportFilterItem(bool mapable, bool o = true, bool m = true)
+            public RaportFilterItem(bool mapable, bool generateObject = true, bool generateMap = true)
             {
-                this.generateObject = o;
+                this.generateObject = generateObject;
                 this.mapable = mapable;
-                this.generateMap = m;
+                this.generateMap = generateMap;
             }
 
             /// <summary>

@@ -450,9 +450,9 @@ namespace Raporty
                     counterPdf++;
                     // Only kolekcja is passed, so the non-empty batch decides which parcels are
                     // listed. Aplikacja and wersja fall back to "DEFAULT".
-                    var tmp2 = GenerujZestawienieKlasouzytkow(filepath.Replace(".pdf", " "+counterPdf+".pdf"), czyMapa,czyTylkoBledy,czyWyrozniacBledy, kolekcja: zpo2);
-                    Wait(tmp2, false);
-                    tasks.Add(tmp2);
+                    var task = GenerujZestawienieKlasouzytkow(filepath.Replace(".pdf", " "+counterPdf+".pdf"), czyMapa,czyTylkoBledy,czyWyrozniacBledy, kolekcja: zpo2);
+                    Wait(task, false);
+                    tasks.Add(task);
                     zpo.Clear();
                 }
             }
