@@ -31,15 +31,15 @@ namespace PrzetwarzanieWsadowe
             int counter = 0;
             // Done flags are reset first so only files finished in this run end up marked OK.
             listaPlikow.ClearOK();
-            // Iteruj wszystkie spoÅ›ród plików
+            // Iteruj wszystkie spośród plików
             foreach (Plik plik in listaPlikow)
             {
                 if (background)
                 {
-                    // Uruchom w wÄ…tku
+                    // Uruchom w wątku
                     Thread thread = new Thread(() =>
                     {
-                        // ProcesowaÄ‡ pojedynczy plik
+                        // Procesować pojedynczy plik
                         batchMethod(plik);
                     });
                     thread.Start();
@@ -48,17 +48,17 @@ namespace PrzetwarzanieWsadowe
                     // the middle of DoBatch.
                     while (thread.IsAlive)
                     {
-                        // ProbowaÄ‡ odpowiadaÄ‡ na komunikacje od uÅ¼ytkownika?
+                        // Probować odpowiadać na komunikacje od użytkownika?
                         System.Windows.Forms.Application.DoEvents();
                     }
                 }
-                // Uruchom w bieÅ¼Ä…cym wÄ…tku
+                // Uruchom w bieżącym wątku
                 else
                     batchMethod(plik);
                 // A file is marked done only after batchMethod returns; if it throws on this
                 // thread, later files are not processed.
                 plik.OK = true;
-                // WyemitowaÄ‡ zdarzenie (FileProcessed)
+                // Wyemitować zdarzenie (FileProcessed)
                 FileProcessed?.Invoke(this, new BatchWorkerEventArgs(plik, ++counter, listaPlikow.Count));
             }
         }
