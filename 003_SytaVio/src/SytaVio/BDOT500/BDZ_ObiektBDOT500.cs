@@ -119,44 +119,44 @@ namespace SytaVio.BDOT500
         {
             // Scratch nil reason shared by all cases; its value is discarded after the read.
             NilReason? nilReason = new NilReason?();
-            foreach (XmlElement item2 in xmlElement.ChildNodes.OfType<XmlElement>())
+            foreach (XmlElement child in xmlElement.ChildNodes.OfType<XmlElement>())
             {
-                switch (item2.Name)
+                switch (child.Name)
                 {
                     case (ConstValues.gml_dokument):
                         {
-                            dokument.Add(item2.GetStringFromXml(ref nilReason, ref bledy));
+                            dokument.Add(child.GetStringFromXml(ref nilReason, ref bledy));
                             break;
                         }
                     case (ConstValues.gml_idMaterialu):
                         {
-                            idMaterialu.Add(new BT_IdMaterialu(item2, ref bledy));
+                            idMaterialu.Add(new BT_IdMaterialu(child, ref bledy));
                             break;
                         }
                     case (ConstValues.gml_informacja):
                         {
-                            informacja.Add(item2.GetStringFromXml(ref nilReason, ref bledy));
+                            informacja.Add(child.GetStringFromXml(ref nilReason, ref bledy));
                             break;
                         }
                     case (ConstValues.gml_dataPomiaru):
                         {
                             // The nil reason goes straight into dataPomiaru_nilReason so ToXml can
                             // write it back.
-                            dataPomiaru = item2.GetDateTimeFromXml(ref dataPomiaru_nilReason, ref bledy);
+                            dataPomiaru = child.GetDateTimeFromXml(ref dataPomiaru_nilReason, ref bledy);
                             break;
                         }
                     case (ConstValues.gml_zrodlo):
                         {
                             // A name that does not match BDZ_Zrodlo is reported under catalogue
                             // code 400001.
-                            zrodlo = item2.GetEnumByNameFromXml<BDZ_Zrodlo>(ref nilReason, ref bledy, 400001, this, ConstValues.zrodlo);
+                            zrodlo = child.GetEnumByNameFromXml<BDZ_Zrodlo>(ref nilReason, ref bledy, 400001, this, ConstValues.zrodlo);
                             break;
                         }
                     case (ConstValues.gml_rodzajPunkt):
                         {
                             // Only the reference is stored. The RodzajPunkt list is not filled by
                             // this read.
-                            rodzajPunkt_relation.Add(new Relation(item2, ref bledy));
+                            rodzajPunkt_relation.Add(new Relation(child, ref bledy));
                             break;
                         }
 
@@ -166,18 +166,18 @@ namespace SytaVio.BDOT500
 
         /// <summary>
         /// Base errors come first, then relation and idMaterialu errors, then this level's checks.
-        /// The CheckError methods append to vs through their parameter, and their return values are
+        /// The CheckError methods append to wynik through their parameter, and their return values are
         /// ignored.
         /// </summary>
         public override List<Blad> CheckConstraints(bool xml = false)
         {
-            List<Blad> vs = new List<Blad>();
-            vs.AddRange(base.CheckConstraints(xml));
+            List<Blad> wynik = new List<Blad>();
+            wynik.AddRange(base.CheckConstraints(xml));
             if (rodzajPunkt_relation != null)
             {
                 foreach (Relation rodzajPunkt_relation_i in rodzajPunkt_relation)
                 {
-                    vs.AddRange(rodzajPunkt_relation_i.CheckConstraints(xml));
+                    wynik.AddRange(rodzajPunkt_relation_i.CheckConstraints(xml));
                 }
             }
             if (idMaterialu != null)
@@ -186,15 +186,15 @@ namespace SytaVio.BDOT500
                 {
                     if (idMaterialu_i != null)
                     {
-                        vs.AddRange(idMaterialu_i.CheckConstraints(xml));
+                        wynik.AddRange(idMaterialu_i.CheckConstraints(xml));
                     }
                 }
             }
-            CheckErrorPusteZrodlo(vs);
-            CheckErrorPusteDokumenty(vs);
-            CheckErrorPusteInformacje(vs);
-            CheckErrorDataPomiaru(vs);
-            return vs;
+            CheckErrorPusteZrodlo(wynik);
+            CheckErrorPusteDokumenty(wynik);
+            CheckErrorPusteInformacje(wynik);
+            CheckErrorDataPomiaru(wynik);
+            return wynik;
         }
 
         /// <summary>
@@ -203,17 +203,17 @@ namespace SytaVio.BDOT500
         /// </summary>
         protected List<Blad> CheckErrorPusteInformacje(List<Blad> bledy = null)
         {
-            List<Blad> vs = new List<Blad>();
+            List<Blad> wynik = new List<Blad>();
             foreach (string informacji in informacja)
             {
                 if (string.IsNullOrEmpty(informacji))
                 {
-                    Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(400004), this, ConstValues.informacja, ConstValues.GmlId);
-                    bledy?.Add(vs250);
-                    vs.Add(vs250);
+                    Blad blad = new Blad(KatalogBledow.BladKatalogowy(400004), this, ConstValues.informacja, ConstValues.GmlId);
+                    bledy?.Add(blad);
+                    wynik.Add(blad);
                 }
             }
-            return vs;
+            return wynik;
         }
 
         /// <summary>
@@ -221,17 +221,17 @@ namespace SytaVio.BDOT500
         /// </summary>
         protected List<Blad> CheckErrorPusteDokumenty(List<Blad> bledy = null)
         {
-            List<Blad> vs = new List<Blad>();
+            List<Blad> wynik = new List<Blad>();
             foreach (string dokumenty in dokument)
             {
                 if (string.IsNullOrEmpty(dokumenty))
                 {
-                    Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(400003), this, ConstValues.dokument, ConstValues.GmlId);
-                    bledy?.Add(vs250);
-                    vs.Add(vs250);
+                    Blad blad = new Blad(KatalogBledow.BladKatalogowy(400003), this, ConstValues.dokument, ConstValues.GmlId);
+                    bledy?.Add(blad);
+                    wynik.Add(blad);
                 }
             }
-            return vs;
+            return wynik;
         }
 
         /// <summary>
@@ -242,9 +242,9 @@ namespace SytaVio.BDOT500
         {
             if (zrodlo != null && zrodlo == BDZ_Zrodlo.pomiarNaOsnowe && dataPomiaru == null)
             {
-                Blad vs264 = new Blad(KatalogBledow.BladKatalogowy(400005), this, ConstValues.dataPomiaru, ConstValues.GmlId);
-                bledy?.Add(vs264);
-                return vs264;
+                Blad blad = new Blad(KatalogBledow.BladKatalogowy(400005), this, ConstValues.dataPomiaru, ConstValues.GmlId);
+                bledy?.Add(blad);
+                return blad;
             }
             return null;
         }
@@ -256,9 +256,9 @@ namespace SytaVio.BDOT500
         {
             if (zrodlo == null)
             {
-                Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(400002), this, ConstValues.zrodlo, ConstValues.GmlId);
-                bledy?.Add(vs250);
-                return vs250;
+                Blad blad = new Blad(KatalogBledow.BladKatalogowy(400002), this, ConstValues.zrodlo, ConstValues.GmlId);
+                bledy?.Add(blad);
+                return blad;
             }
             return null;
         }
@@ -271,37 +271,37 @@ namespace SytaVio.BDOT500
         /// </summary>
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
-            XmlElement vs270 = base.ToXml(xmlDocument, migrateMode);
-            XmlElement vs262 = (XmlElement)vs270.GetElementsByTagName(ConstValues.CT)[0];
-            vs262 = (XmlElement)vs262.RenameNode(ConstValues.blokPodstawowy, ConstValues.member);
+            XmlElement element = base.ToXml(xmlDocument, migrateMode);
+            XmlElement propertiesElement = (XmlElement)element.GetElementsByTagName(ConstValues.CT)[0];
+            propertiesElement = (XmlElement)propertiesElement.RenameNode(ConstValues.blokPodstawowy, ConstValues.member);
             if (zrodlo != null)
             {
-                vs262.AppendXmlElement(ConstValues.gml_zrodlo, zrodlo.GetName());
+                propertiesElement.AppendXmlElement(ConstValues.gml_zrodlo, zrodlo.GetName());
             }
             if (idMaterialu != null)
             {
                 foreach (BT_IdMaterialu idMaterialu_i in idMaterialu)
                 {
-                    vs262.AppendXmlElement(ConstValues.gml_idMaterialu, idMaterialu_i);
+                    propertiesElement.AppendXmlElement(ConstValues.gml_idMaterialu, idMaterialu_i);
                 }
             }
             // Written when only a nil reason is present as well, so a nil-marked date round-trips.
             if (dataPomiaru != null || dataPomiaru_nilReason != null)
             {
-                vs262.AppendXmlElement(ConstValues.gml_dataPomiaru, dataPomiaru.Krotka(), null, null, null, null, dataPomiaru_nilReason);
+                propertiesElement.AppendXmlElement(ConstValues.gml_dataPomiaru, dataPomiaru.Krotka(), null, null, null, null, dataPomiaru_nilReason);
             }
             if (dokument != null)
             {
                 foreach (string dokument_i in dokument)
                 {
-                    vs262.AppendXmlElement(ConstValues.gml_dokument, dokument_i);
+                    propertiesElement.AppendXmlElement(ConstValues.gml_dokument, dokument_i);
                 }
             }
             if (informacja != null)
             {
                 foreach (string informacja_i in informacja)
                 {
-                    vs262.AppendXmlElement(ConstValues.gml_informacja, informacja_i);
+                    propertiesElement.AppendXmlElement(ConstValues.gml_informacja, informacja_i);
                 }
             }
             // Outside migrate mode, links use the Id of resolved point objects. In migrate mode,
@@ -313,7 +313,7 @@ namespace SytaVio.BDOT500
                 {
                     foreach (var rodzajPunkt_i in rodzajPunkt)
                     {
-                        vs262.AppendXmlElement(ConstValues.gml_rodzajPunkt, attribute1Name: ConstValues.xlinkHref, attribute1Value: ConstValues.hashInLink + rodzajPunkt_i.Id);
+                        propertiesElement.AppendXmlElement(ConstValues.gml_rodzajPunkt, attribute1Name: ConstValues.xlinkHref, attribute1Value: ConstValues.hashInLink + rodzajPunkt_i.Id);
                     }
                 }
             }
@@ -323,11 +323,11 @@ namespace SytaVio.BDOT500
                 {
                     foreach (var rodzajPunkt_i in rodzajPunkt_relation)
                     {
-                        vs262.AppendXmlElement(ConstValues.gml_rodzajPunkt, attribute1Name: ConstValues.xlinkHref, attribute1Value: ConstValues.hashInLink + rodzajPunkt_i.Id);
+                        propertiesElement.AppendXmlElement(ConstValues.gml_rodzajPunkt, attribute1Name: ConstValues.xlinkHref, attribute1Value: ConstValues.hashInLink + rodzajPunkt_i.Id);
                     }
                 }
             }
-            return vs270;
+            return element;
         }
     }
 }

@@ -64,15 +64,15 @@ namespace SytaVio.BDOT500
         public BDZ_ObiektWersjonowany(XmlElement xmlElement) : base(xmlElement)
         {
             NilReason? nilReason = new NilReason?();
-            foreach (XmlElement item2 in xmlElement.ChildNodes.OfType<XmlElement>())
+            foreach (XmlElement child in xmlElement.ChildNodes.OfType<XmlElement>())
             {
-                switch (item2.Name)
+                switch (child.Name)
                 {
                     case (ConstValues.gml_startObiekt):
                         {
                             // A missing or unparsable start date is reported as 400001 during
                             // reading. CheckConstraints later adds 400002 for the same null value.
-                            StartObiekt = item2.GetDateTimeFromXml(ref nilReason, ref bledy);
+                            StartObiekt = child.GetDateTimeFromXml(ref nilReason, ref bledy);
                             if (StartObiekt == null)
                             {
                                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(400001), this, ConstValues.startObiekt, ConstValues.GmlId));
@@ -81,12 +81,12 @@ namespace SytaVio.BDOT500
                         }
                     case (ConstValues.gml_cyklZyciaObiektu):
                         {
-                            cyklZyciaObiektu = new BT_CyklZyciaInfo(item2, ref bledy);
+                            cyklZyciaObiektu = new BT_CyklZyciaInfo(child, ref bledy);
                             break;
                         }
                     case (ConstValues.gml_koniecObiekt):
                         {
-                            koniecObiekt = item2.GetDateTimeFromXml(ref nilReason, ref bledy);
+                            koniecObiekt = child.GetDateTimeFromXml(ref nilReason, ref bledy);
                             break;
                         }
                 }
@@ -95,28 +95,28 @@ namespace SytaVio.BDOT500
 
         /// <summary>
         /// Lifecycle errors come before the start-date and lifecycle presence checks, which append
-        /// to vs.
+        /// to wynik.
         /// </summary>
         public override List<Blad> CheckConstraints(bool xml = false)
         {
-            List<Blad> vs = new List<Blad>();
-            vs.AddRange(base.CheckConstraints(xml));
+            List<Blad> wynik = new List<Blad>();
+            wynik.AddRange(base.CheckConstraints(xml));
             if (cyklZyciaObiektu != null)
             {
-                vs.AddRange(cyklZyciaObiektu.CheckConstraints(xml));
+                wynik.AddRange(cyklZyciaObiektu.CheckConstraints(xml));
             }
-            CheckErrorPustyStartObiekt(vs);
-            CheckErrorPustyCyklZyciaObiektu(vs);
-            return vs;
+            CheckErrorPustyStartObiekt(wynik);
+            CheckErrorPustyCyklZyciaObiektu(wynik);
+            return wynik;
         }
 
         protected Blad CheckErrorPustyCyklZyciaObiektu(List<Blad> bledy = null)
         {
             if (cyklZyciaObiektu == null)
             {
-                Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(400003), this, ConstValues.cyklZyciaObiektu, ConstValues.GmlId);
-                bledy?.Add(vs250);
-                return vs250;
+                Blad blad = new Blad(KatalogBledow.BladKatalogowy(400003), this, ConstValues.cyklZyciaObiektu, ConstValues.GmlId);
+                bledy?.Add(blad);
+                return blad;
             }
             return null;
         }
@@ -124,9 +124,9 @@ namespace SytaVio.BDOT500
         {
             if (startObiekt == null)
             {
-                Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(400002), this, ConstValues.startObiekt, ConstValues.GmlId);
-                bledy?.Add(vs250);
-                return vs250;
+                Blad blad = new Blad(KatalogBledow.BladKatalogowy(400002), this, ConstValues.startObiekt, ConstValues.GmlId);
+                bledy?.Add(blad);
+                return blad;
             }
             return null;
         }
@@ -138,22 +138,22 @@ namespace SytaVio.BDOT500
         /// </summary>
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
-            XmlElement vs270 = base.ToXml(xmlDocument, migrateMode);
-            XmlElement vs262 = (XmlElement)vs270.GetElementsByTagName(ConstValues.identifiedObject_properties)[0];
-            vs262 = (XmlElement)vs262.RenameNode(ConstValues.CT, ConstValues.member);
+            XmlElement element = base.ToXml(xmlDocument, migrateMode);
+            XmlElement propertiesElement = (XmlElement)element.GetElementsByTagName(ConstValues.identifiedObject_properties)[0];
+            propertiesElement = (XmlElement)propertiesElement.RenameNode(ConstValues.CT, ConstValues.member);
             if (startObiekt != null)
             {
-                vs262.AppendXmlElement(ConstValues.gml_startObiekt, startObiekt.Krotka());
+                propertiesElement.AppendXmlElement(ConstValues.gml_startObiekt, startObiekt.Krotka());
             }
             if (cyklZyciaObiektu != null)
             {
-                vs262.AppendXmlElement(ConstValues.gml_cyklZyciaObiektu, cyklZyciaObiektu);
+                propertiesElement.AppendXmlElement(ConstValues.gml_cyklZyciaObiektu, cyklZyciaObiektu);
             }
             if (koniecObiekt != null)
             {
-                vs262.AppendXmlElement(ConstValues.gml_koniecObiekt, koniecObiekt.Krotka());
+                propertiesElement.AppendXmlElement(ConstValues.gml_koniecObiekt, koniecObiekt.Krotka());
             }
-            return vs270;
+            return element;
         }
     }
 }

@@ -55,15 +55,15 @@ namespace SytaVio.BDOT500
         public BDZ_ReferencyjnyObiektPrzestrzenny(XmlElement xmlElement) : base(xmlElement)
         {
             gmlId = xmlElement.GetAttributeFromXml(ConstValues.Id, ref bledy);
-            foreach (XmlElement item2 in xmlElement.ChildNodes.OfType<XmlElement>())
+            foreach (XmlElement child in xmlElement.ChildNodes.OfType<XmlElement>())
             {
-                if (item2.Name == ConstValues.BT_IIP)
+                if (child.Name == ConstValues.BT_IIP)
                 {
-                    foreach (XmlElement childXmlNode3 in item2.ChildNodes.OfType<XmlElement>())
+                    foreach (XmlElement grandchild in child.ChildNodes.OfType<XmlElement>())
                     {
-                        if (childXmlNode3.Name == ConstValues.PT_IP)
+                        if (grandchild.Name == ConstValues.PT_IP)
                         {
-                            IdIIP = new ModelPodstawowy.BT_Identyfikator(childXmlNode3, ref bledy);
+                            IdIIP = new ModelPodstawowy.BT_Identyfikator(grandchild, ref bledy);
                         }
                     }
                 }
@@ -72,9 +72,9 @@ namespace SytaVio.BDOT500
 
         public override List<Blad> CheckConstraints(bool xml = false)
         {
-            List<Blad> vs = new List<Blad>();
-            vs.AddRange(base.CheckConstraints(xml));
-            return vs;
+            List<Blad> wynik = new List<Blad>();
+            wynik.AddRange(base.CheckConstraints(xml));
+            return wynik;
         }
 
         /// <summary>
@@ -84,11 +84,11 @@ namespace SytaVio.BDOT500
         /// </summary>
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
-            XmlElement vs = xmlDocument.CreateElement(ConstValues.BDOTPrefix, ConstValues.gml, ConstValues.gmlUrl);
-            XmlElement vs262 = vs.AppendXmlElement(ConstValues.identifiedObject_properties, attribute1Name: ConstValues.Id, attribute1Value: GmlId);
-            if (Identifier != null) vs262.AppendChild(Identifier.ToXml(xmlDocument, false));
-            vs262.AppendXmlElement(ConstValues.BT_IIP, IdIIP);
-            return vs;
+            XmlElement element = xmlDocument.CreateElement(ConstValues.BDOTPrefix, ConstValues.gml, ConstValues.gmlUrl);
+            XmlElement propertiesElement = element.AppendXmlElement(ConstValues.identifiedObject_properties, attribute1Name: ConstValues.Id, attribute1Value: GmlId);
+            if (Identifier != null) propertiesElement.AppendChild(Identifier.ToXml(xmlDocument, false));
+            propertiesElement.AppendXmlElement(ConstValues.BT_IIP, IdIIP);
+            return element;
         }
     }
 }

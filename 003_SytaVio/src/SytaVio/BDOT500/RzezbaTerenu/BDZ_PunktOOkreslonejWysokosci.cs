@@ -89,9 +89,9 @@ namespace SytaVio.BDOT500.RzezbaTerenu
         public BDZ_PunktOOkreslonejWysokosci(XmlElement xmlElement) : base(xmlElement)
         {
             NilReason? nilReason = new NilReason?();
-            foreach (XmlElement item2 in xmlElement.ChildNodes.OfType<XmlElement>())
+            foreach (XmlElement child in xmlElement.ChildNodes.OfType<XmlElement>())
             {
-                switch (item2.Name)
+                switch (child.Name)
                 {
                     case (ConstValues.gml_identifier):
                     case (ConstValues.BT_IIP):
@@ -113,15 +113,15 @@ namespace SytaVio.BDOT500.RzezbaTerenu
                         {
                             // Any child of geometria other than gml_Point is reported as 427001.
                             // When several Points are present, the last one is kept.
-                            foreach (XmlElement item3 in item2.ChildNodes.OfType<XmlElement>())
+                            foreach (XmlElement geometryElement in child.ChildNodes.OfType<XmlElement>())
                             {
-                                if (item3.Name == ConstValues.gml_Point)
+                                if (geometryElement.Name == ConstValues.gml_Point)
                                 {
-                                    geometria = new Point(item3, ref nilReason, ref bledy, true, true, true);
+                                    geometria = new Point(geometryElement, ref nilReason, ref bledy, true, true, true);
                                 }
                                 else
                                 {
-                                    bledy.Add(new Blad(KatalogBledow.BladKatalogowy(427001), this, ConstValues.geometria, item3.Name));
+                                    bledy.Add(new Blad(KatalogBledow.BladKatalogowy(427001), this, ConstValues.geometria, geometryElement.Name));
                                 }
                             }
                             break;
@@ -129,24 +129,24 @@ namespace SytaVio.BDOT500.RzezbaTerenu
                     case (ConstValues.gml_rodzajPunktu):
                         {
                             // A name that does not match BDZ_RodzajPunktu is reported as 427002.
-                            rodzajPunktu = item2.GetEnumByNameFromXml<BDZ_RodzajPunktu>(ref nilReason, ref bledy, 427002, this, ConstValues.rodzajPunktu);
+                            rodzajPunktu = child.GetEnumByNameFromXml<BDZ_RodzajPunktu>(ref nilReason, ref bledy, 427002, this, ConstValues.rodzajPunktu);
                             break;
                         }
                     case (ConstValues.gml_rzednaDolu):
                         {
                             // Nil reasons for the elevations go into the shared scratch variable
                             // and are not kept.
-                            rzednaDolu = item2.GetDoubleFromXml(ref nilReason, ref bledy);
+                            rzednaDolu = child.GetDoubleFromXml(ref nilReason, ref bledy);
                             break;
                         }
                     case (ConstValues.gml_rzednaGory):
                         {
-                            rzednaGory = item2.GetDoubleFromXml(ref nilReason, ref bledy);
+                            rzednaGory = child.GetDoubleFromXml(ref nilReason, ref bledy);
                             break;
                         }
                     default:
                         {
-                            bledy.Add(new Blad(KatalogBledow.BladKatalogowy(427000), this, ConstValues.unexpectedGMLElement, item2.Name));
+                            bledy.Add(new Blad(KatalogBledow.BladKatalogowy(427000), this, ConstValues.unexpectedGMLElement, child.Name));
                             break;
                         }
                 }
@@ -155,22 +155,22 @@ namespace SytaVio.BDOT500.RzezbaTerenu
         }
 
         /// <summary>
-        /// Geometry errors come before this level's checks, which append to vs in the order shown.
+        /// Geometry errors come before this level's checks, which append to wynik in the order shown.
         /// </summary>
         public override List<Blad> CheckConstraints(bool xml = false)
         {
-            List<Blad> vs = new List<Blad>();
-            vs.AddRange(base.CheckConstraints(xml));
+            List<Blad> wynik = new List<Blad>();
+            wynik.AddRange(base.CheckConstraints(xml));
             if (geometria != null)
             {
-                vs.AddRange(geometria.CheckConstraints(xml));
+                wynik.AddRange(geometria.CheckConstraints(xml));
             }
-            CheckErrorPustaGeometria(vs);
-            CheckErrorPustyRodzajPunktu(vs);
-            CheckErrorPustaRzednaDolu_Gory(vs);
-            CheckErrorPustyIdentyfikatorIZrodlo(vs);
-            CheckErrorNiePoprawneRzedne(vs);
-            return vs;
+            CheckErrorPustaGeometria(wynik);
+            CheckErrorPustyRodzajPunktu(wynik);
+            CheckErrorPustaRzednaDolu_Gory(wynik);
+            CheckErrorPustyIdentyfikatorIZrodlo(wynik);
+            CheckErrorNiePoprawneRzedne(wynik);
+            return wynik;
         }
 
         /// <summary>
@@ -183,9 +183,9 @@ namespace SytaVio.BDOT500.RzezbaTerenu
             {
                 if (rzednaDolu > rzednaGory)
                 {
-                    Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(427007), this, new List<string>() { ConstValues.rzednaDolu, ConstValues.rzednaGory }, new List<string>());
-                    bledy?.Add(vs250);
-                    return vs250;
+                    Blad blad = new Blad(KatalogBledow.BladKatalogowy(427007), this, new List<string>() { ConstValues.rzednaDolu, ConstValues.rzednaGory }, new List<string>());
+                    bledy?.Add(blad);
+                    return blad;
                 }
             }
             return null;
@@ -198,9 +198,9 @@ namespace SytaVio.BDOT500.RzezbaTerenu
         {
             if ((idIIP == null) || (zrodlo == null))
             {
-                Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(427006), this, new List<string>() { ConstValues.lokalnyId, ConstValues.zrodlo }, new List<string>());
-                bledy?.Add(vs250);
-                return vs250;
+                Blad blad = new Blad(KatalogBledow.BladKatalogowy(427006), this, new List<string>() { ConstValues.lokalnyId, ConstValues.zrodlo }, new List<string>());
+                bledy?.Add(blad);
+                return blad;
             }
             return null;
         }
@@ -211,9 +211,9 @@ namespace SytaVio.BDOT500.RzezbaTerenu
         {
             if ((rzednaDolu == null) && (rzednaGory == null))
             {
-                Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(427005), this, new List<string>() { ConstValues.rzednaDolu, ConstValues.rzednaGory }, new List<string>());
-                bledy?.Add(vs250);
-                return vs250;
+                Blad blad = new Blad(KatalogBledow.BladKatalogowy(427005), this, new List<string>() { ConstValues.rzednaDolu, ConstValues.rzednaGory }, new List<string>());
+                bledy?.Add(blad);
+                return blad;
             }
             return null;
         }
@@ -222,9 +222,9 @@ namespace SytaVio.BDOT500.RzezbaTerenu
         {
             if (geometria == null)
             {
-                Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(427003), this, ConstValues.geometria, ConstValues.GmlId);
-                bledy?.Add(vs250);
-                return vs250;
+                Blad blad = new Blad(KatalogBledow.BladKatalogowy(427003), this, ConstValues.geometria, ConstValues.GmlId);
+                bledy?.Add(blad);
+                return blad;
             }
             return null;
         }
@@ -232,9 +232,9 @@ namespace SytaVio.BDOT500.RzezbaTerenu
         {
             if (rodzajPunktu == null)
             {
-                Blad vs250 = new Blad(KatalogBledow.BladKatalogowy(427004), this, ConstValues.rodzajPunktu, ConstValues.GmlId);
-                bledy?.Add(vs250);
-                return vs250;
+                Blad blad = new Blad(KatalogBledow.BladKatalogowy(427004), this, ConstValues.rodzajPunktu, ConstValues.GmlId);
+                bledy?.Add(blad);
+                return blad;
             }
             return null;
         }
@@ -246,20 +246,20 @@ namespace SytaVio.BDOT500.RzezbaTerenu
         /// </summary>
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
-            XmlElement vs270 = base.ToXml(xmlDocument, migrateMode);
-            XmlElement vs262 = (XmlElement)vs270.GetElementsByTagName(ConstValues.blokPodstawowy)[0];
-            vs262 = (XmlElement)vs262.RenameNode(ConstValues.BDZ_PunktOOkreslonejWysokosci, ConstValues.member);
-            vs262.AppendXmlElement(ConstValues.gml_geometria, geometria);
-            vs262.AppendXmlElement(ConstValues.gml_rodzajPunktu, rodzajPunktu.GetName());
+            XmlElement element = base.ToXml(xmlDocument, migrateMode);
+            XmlElement propertiesElement = (XmlElement)element.GetElementsByTagName(ConstValues.blokPodstawowy)[0];
+            propertiesElement = (XmlElement)propertiesElement.RenameNode(ConstValues.BDZ_PunktOOkreslonejWysokosci, ConstValues.member);
+            propertiesElement.AppendXmlElement(ConstValues.gml_geometria, geometria);
+            propertiesElement.AppendXmlElement(ConstValues.gml_rodzajPunktu, rodzajPunktu.GetName());
             if (rzednaGory != null)
             {
-                vs262.AppendXmlElement(ConstValues.gml_rzednaGory, rzednaGory);
+                propertiesElement.AppendXmlElement(ConstValues.gml_rzednaGory, rzednaGory);
             }
             if (rzednaDolu != null)
             {
-                vs262.AppendXmlElement(ConstValues.gml_rzednaDolu, rzednaDolu);
+                propertiesElement.AppendXmlElement(ConstValues.gml_rzednaDolu, rzednaDolu);
             }
-            return vs270;
+            return element;
         }
     }
 }
