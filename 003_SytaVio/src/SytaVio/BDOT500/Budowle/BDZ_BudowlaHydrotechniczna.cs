@@ -17,16 +17,16 @@ using SytaVio;
 public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
     
     
-    private SytaVio.GML.Geometry.GM_Primitive A;
+    private SytaVio.GML.Geometry.GM_Primitive geometria;
     
-    private BDZ_RodzajBudHydro? bgg;
+    private BDZ_RodzajBudHydro? rodzajBudHydro;
     
     /// <summary>
     /// GML Geometry / Rzutowanie obiektu
     /// </summary>
     public SytaVio.GML.Geometry.GeometryCollection Geom
-        => (this.A != null) ? new SytaVio.GML.Geometry.GeometryCollection {
-                this.A,
+        => (this.geometria != null) ? new SytaVio.GML.Geometry.GeometryCollection {
+                this.geometria,
             } : new SytaVio.GML.Geometry.GeometryCollection();
     
     /// <summary>
@@ -40,10 +40,10 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
     /// </summary>
     public SytaVio.GML.Geometry.GM_Primitive Geometria {
         get {
-            return this.A;
+            return this.geometria;
         }
         set {
-            this.A = value;
+            this.geometria = value;
         }
     }
     
@@ -52,10 +52,10 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
     /// </summary>
     public BDZ_RodzajBudHydro? RodzajBudHydro {
         get {
-            return this.bgg;
+            return this.rodzajBudHydro;
         }
         set {
-            this.bgg = value;
+            this.rodzajBudHydro = value;
         }
     }
     
@@ -66,9 +66,9 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
 
         : base(gmlId, identifier, idIIP, startObiekt, cyklZyciaObiektu, zrodlo, dataPomiaru, dataPomiaru_nilReason, koniecObiekt, dokument, idMaterialu, informacja, rodzajPunkt) {
 
-        this.A = geometria;
+        this.geometria = geometria;
 
-        this.bgg = rodzajBudHydro;
+        this.rodzajBudHydro = rodzajBudHydro;
     }
     
     /// <summary>
@@ -99,12 +99,12 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
                 foreach (XmlElement wezeł_o in xmlNode.ChildNodes.OfType<XmlElement>()) {
                     // Each element child replaces the previous result, so only the last one is
                     // kept.
-                    this.A = SytaVio.GML.Geometry.GM_Primitive.Create(wezeł_o, ref _o, ref bledy, true, true, false);
+                    this.geometria = SytaVio.GML.Geometry.GM_Primitive.Create(wezeł_o, ref _o, ref bledy, true, true, false);
                 }
             }
             else if (nazwa == global::Schema.StringTable.qH()) {
                 // Code 401001 is handed to the reader for its own reports on the kind value.
-                this.bgg = xmlNode.GetEnumByNameFromXml<BDZ_RodzajBudHydro>(ref _o, ref bledy, 401001, this, global::Schema.StringTable.qh());
+                this.rodzajBudHydro = xmlNode.GetEnumByNameFromXml<BDZ_RodzajBudHydro>(ref _o, ref bledy, 401001, this, global::Schema.StringTable.qh());
             }
             else {
                 // An unexpected child is recorded as 401000 together with its name, and reading
@@ -122,8 +122,8 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
         // exists, then the rules of this class.
         List<Blad> _o = new();
         _o.AddRange(base.CheckConstraints(xml));
-        if (this.A != null) {
-            _o.AddRange(this.A.CheckConstraints(xml));
+        if (this.geometria != null) {
+            _o.AddRange(this.geometria.CheckConstraints(xml));
         }
         this.CheckErrorPustaGeometria(_o);
         this.CheckErrorPustyRodzajBudHydro(_o);
@@ -143,14 +143,14 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
         Blad _o = null;
         // This check runs only when both the kind and the geometry are set. Their absence is
         // reported by 401003 and 401002, so nothing is reported twice.
-        if ((this.bgg.HasValue 
-                    && (this.A != null))) {
+        if ((this.rodzajBudHydro.HasValue 
+                    && (this.geometria != null))) {
             // The weir kinds and inna accept a surface or a curve, so a point gives 401004.
-            if (((this.bgg == BDZ_RodzajBudHydro.jazRuchomyLubZastawkaPietrzaca) 
-                        || ((this.bgg == BDZ_RodzajBudHydro.jazStaly) 
-                        || (this.bgg == BDZ_RodzajBudHydro.inna)))) {
-                if (!((this.A is SytaVio.GML.Geometry.GM_Surface) 
-                            || (this.A is SytaVio.GML.Geometry.GM_Curve))) {
+            if (((this.rodzajBudHydro == BDZ_RodzajBudHydro.jazRuchomyLubZastawkaPietrzaca) 
+                        || ((this.rodzajBudHydro == BDZ_RodzajBudHydro.jazStaly) 
+                        || (this.rodzajBudHydro == BDZ_RodzajBudHydro.inna)))) {
+                if (!((this.geometria is SytaVio.GML.Geometry.GM_Surface) 
+                            || (this.geometria is SytaVio.GML.Geometry.GM_Curve))) {
                     // This error is reported against the same field as the missing-kind error. It
                     // passes the same fixed text as the missing-value checks rather than the
                     // geometry's type name.
@@ -163,9 +163,9 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
             // sluza and zapora accept only a surface, so a curve also gives 401004. The two kind
             // groups do not overlap, so at most one of these errors is created per call. Kinds in
             // neither group have no geometry rule.
-            if (((this.bgg == BDZ_RodzajBudHydro.sluza) 
-                        || (this.bgg == BDZ_RodzajBudHydro.zapora))) {
-                if (!(this.A is SytaVio.GML.Geometry.GM_Surface)) {
+            if (((this.rodzajBudHydro == BDZ_RodzajBudHydro.sluza) 
+                        || (this.rodzajBudHydro == BDZ_RodzajBudHydro.zapora))) {
+                if (!(this.geometria is SytaVio.GML.Geometry.GM_Surface)) {
                     _o = new Blad(KatalogBledow.BladKatalogowy(401004), this, global::Schema.StringTable.qh(), global::Schema.StringTable.CachedString50());
                     if (bledy != null) {
                         bledy.Add(_o);
@@ -185,7 +185,7 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
     protected Blad CheckErrorPustyRodzajBudHydro(IList<Blad> bledy = null) {
         Blad _o = null;
         // A null kind gives 401003. The geometry rule skips this case.
-        if(this.bgg == null) {
+        if(this.rodzajBudHydro == null) {
             _o = new Blad(KatalogBledow.BladKatalogowy(401003), this, global::Schema.StringTable.qh(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
                         bledy.Add(_o);
@@ -204,7 +204,7 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
         Blad _o = null;
         // A null geometry gives 401002. The geometry's own rules and the type rule are both
         // skipped in this case.
-        if(this.A == null) {
+        if(this.geometria == null) {
             _o = new Blad(KatalogBledow.BladKatalogowy(401002), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
                         bledy.Add(_o);
@@ -224,8 +224,8 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
         _o0 = ((XmlElement)(_o0.RenameNode(global::Schema.StringTable.CachedString110(), global::Schema.StringTable.CachedString7())));
         // Geometry and kind are appended in this order, even when null. The kind is written by its
         // dictionary name, which matches the reader's lookup by name.
-        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.A);
-        _o0.AppendXmlElement(global::Schema.StringTable.qH(), Dictionaries.GetName(this.bgg));
+        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
+        _o0.AppendXmlElement(global::Schema.StringTable.qH(), Dictionaries.GetName(this.rodzajBudHydro));
         return _o;
     }
 }

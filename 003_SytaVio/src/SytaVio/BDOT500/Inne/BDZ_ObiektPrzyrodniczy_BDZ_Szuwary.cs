@@ -17,18 +17,18 @@ using SytaVio;
 public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
     
     
-    private SytaVio.GML.Geometry.GM_Primitive A;
+    private SytaVio.GML.Geometry.GM_Primitive geometria;
     
-    private bool? bge;
+    private bool? pomnikPrzyr;
     
-    private BDZ_RodzajObPrzyrodn? bgf;
+    private BDZ_RodzajObPrzyrodn? rodzajObPrzyrodn;
     
     /// <summary>
     /// GML Geometry / Rzutowanie obiektu
     /// </summary>
     public SytaVio.GML.Geometry.GeometryCollection Geom
-        => (this.A != null) ? new SytaVio.GML.Geometry.GeometryCollection {
-                this.A,
+        => (this.geometria != null) ? new SytaVio.GML.Geometry.GeometryCollection {
+                this.geometria,
             } : new SytaVio.GML.Geometry.GeometryCollection();
     
     /// <summary>
@@ -42,12 +42,12 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     /// </summary>
     public SytaVio.GML.Geometry.GM_Primitive Geometria {
         get {
-            return this.A;
+            return this.geometria;
         }
         set {
             // Any primitive or null is accepted here. A wrong type for the kind shows up only in
             // CheckConstraints.
-            this.A = value;
+            this.geometria = value;
         }
     }
     
@@ -56,10 +56,10 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     /// </summary>
     public bool? PomnikPrzyr {
         get {
-            return this.bge;
+            return this.pomnikPrzyr;
         }
         set {
-            this.bge = value;
+            this.pomnikPrzyr = value;
         }
     }
     
@@ -68,10 +68,10 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     /// </summary>
     public BDZ_RodzajObPrzyrodn? RodzajObPrzyrodn {
         get {
-            return this.bgf;
+            return this.rodzajObPrzyrodn;
         }
         set {
-            this.bgf = value;
+            this.rodzajObPrzyrodn = value;
         }
     }
     
@@ -84,11 +84,11 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
 
         // Arguments are stored as given, including null. A missing geometry or kind is reported
         // later as 412002 or 412003.
-        this.A = geometria;
+        this.geometria = geometria;
 
-        this.bge = pomnikPrzyr;
+        this.pomnikPrzyr = pomnikPrzyr;
 
-        this.bgf = rodzajObPrzyrodn;
+        this.rodzajObPrzyrodn = rodzajObPrzyrodn;
     }
     
     /// <summary>
@@ -126,16 +126,16 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
                 // the last child is kept. With no element child the geometry keeps whatever it
                 // held before.
                 foreach (XmlElement wezeł_o in xmlNode.ChildNodes.OfType<XmlElement>()) {
-                    this.A = SytaVio.GML.Geometry.GM_Primitive.Create(wezeł_o, ref _o, ref bledy, true, true, false);
+                    this.geometria = SytaVio.GML.Geometry.GM_Primitive.Create(wezeł_o, ref _o, ref bledy, true, true, false);
                 }
             }
             else if (nazwa == global::Schema.StringTable.qe()) {
-                this.bge = xmlNode.GetBoolFromXml(ref _o, ref bledy);
+                this.pomnikPrzyr = xmlNode.GetBoolFromXml(ref _o, ref bledy);
             }
             else if (nazwa == global::Schema.StringTable.qF()) {
                 // Code 412001 is handed to the reader for its own reports. Reading problems go
                 // into the shared error list instead of being thrown.
-                this.bgf = xmlNode.GetEnumByNameFromXml<BDZ_RodzajObPrzyrodn>(ref _o, ref bledy, 412001, this, global::Schema.StringTable.qf());
+                this.rodzajObPrzyrodn = xmlNode.GetEnumByNameFromXml<BDZ_RodzajObPrzyrodn>(ref _o, ref bledy, 412001, this, global::Schema.StringTable.qf());
             }
             else {
                 // An unexpected child does not stop reading. It is recorded as catalogue error
@@ -155,8 +155,8 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
         _o.AddRange(base.CheckConstraints(xml));
         // The geometry's own rules run only when a geometry exists. A missing geometry is reported
         // once, by CheckErrorPustaGeometria.
-        if (this.A != null) {
-            _o.AddRange(this.A.CheckConstraints(xml));
+        if (this.geometria != null) {
+            _o.AddRange(this.geometria.CheckConstraints(xml));
         }
         // The return values are not used here because each check adds its own error to the list.
         this.CheckErrorPustaGeometria(_o);
@@ -182,12 +182,12 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
         // This check is skipped when the geometry or the kind is missing, because those cases have
         // their own errors and would otherwise be reported twice. For kind inny a curve, surface
         // or point is accepted. Any other primitive gives 412006, which names the actual type.
-        if (this.A != null) {
-            if (this.bgf.HasValue) {
-                if (this.bgf == BDZ_RodzajObPrzyrodn.inny) {
-                    if (!(this.A is SytaVio.GML.Geometry.GM_Curve)) {
-                        if (!((this.A is SytaVio.GML.Geometry.GM_Surface) || (this.A is SytaVio.GML.Geometry.Point))) {
-                            _o = new Blad(KatalogBledow.BladKatalogowy(412006), this, global::Schema.StringTable.jU(), this.A.GetType().Name);
+        if (this.geometria != null) {
+            if (this.rodzajObPrzyrodn.HasValue) {
+                if (this.rodzajObPrzyrodn == BDZ_RodzajObPrzyrodn.inny) {
+                    if (!(this.geometria is SytaVio.GML.Geometry.GM_Curve)) {
+                        if (!((this.geometria is SytaVio.GML.Geometry.GM_Surface) || (this.geometria is SytaVio.GML.Geometry.Point))) {
+                            _o = new Blad(KatalogBledow.BladKatalogowy(412006), this, global::Schema.StringTable.jU(), this.geometria.GetType().Name);
                             if (bledy != null) {
                                 bledy.Add(_o);
                             }
@@ -209,11 +209,11 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
         Blad _o = null;
         // For wodospad only a curve is accepted. A point or a surface gives 412005, which names
         // the actual type. A missing geometry or kind is left to its own check.
-        if (this.A != null) {
-            if (this.bgf.HasValue) {
-                if (this.bgf == BDZ_RodzajObPrzyrodn.wodospad) {
-                    if (!(this.A is SytaVio.GML.Geometry.GM_Curve)) {
-                        _o = new Blad(KatalogBledow.BladKatalogowy(412005), this, global::Schema.StringTable.jU(), this.A.GetType().Name);
+        if (this.geometria != null) {
+            if (this.rodzajObPrzyrodn.HasValue) {
+                if (this.rodzajObPrzyrodn == BDZ_RodzajObPrzyrodn.wodospad) {
+                    if (!(this.geometria is SytaVio.GML.Geometry.GM_Curve)) {
+                        _o = new Blad(KatalogBledow.BladKatalogowy(412005), this, global::Schema.StringTable.jU(), this.geometria.GetType().Name);
                         if (bledy != null) {
                             bledy.Add(_o);
                         }
@@ -234,13 +234,13 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
         Blad _o = null;
         // Both tree kinds and zrodlo must be points, so a curve or a surface gives 412004 with the
         // type name.
-        if (this.A != null) {
-            if (this.bgf.HasValue) {
-                if (((this.bgf == BDZ_RodzajObPrzyrodn.drzewoIglaste) 
-                            || ((this.bgf == BDZ_RodzajObPrzyrodn.drzewoLisciaste) 
-                            || (this.bgf == BDZ_RodzajObPrzyrodn.zrodlo)))) {
-                    if (!(this.A is SytaVio.GML.Geometry.Point)) {
-                        _o = new Blad(KatalogBledow.BladKatalogowy(412004), this, global::Schema.StringTable.jU(), this.A.GetType().Name);
+        if (this.geometria != null) {
+            if (this.rodzajObPrzyrodn.HasValue) {
+                if (((this.rodzajObPrzyrodn == BDZ_RodzajObPrzyrodn.drzewoIglaste) 
+                            || ((this.rodzajObPrzyrodn == BDZ_RodzajObPrzyrodn.drzewoLisciaste) 
+                            || (this.rodzajObPrzyrodn == BDZ_RodzajObPrzyrodn.zrodlo)))) {
+                    if (!(this.geometria is SytaVio.GML.Geometry.Point)) {
+                        _o = new Blad(KatalogBledow.BladKatalogowy(412004), this, global::Schema.StringTable.jU(), this.geometria.GetType().Name);
                         if (bledy != null) {
                             bledy.Add(_o);
                         }
@@ -262,7 +262,7 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
         Blad _o = null;
         // Only a null kind is checked here. A kind name that cannot be read is handled by the XML
         // reader.
-        if(this.bgf == null) {
+        if(this.rodzajObPrzyrodn == null) {
             _o = new Blad(KatalogBledow.BladKatalogowy(412003), this, global::Schema.StringTable.qf(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
                         bledy.Add(_o);
@@ -280,7 +280,7 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     protected Blad CheckErrorPustaGeometria(IList<Blad> bledy = null) {
         Blad _o = null;
         // A null geometry is reported here alone. The kind-specific type checks skip that case.
-        if(this.A == null) {
+        if(this.geometria == null) {
             _o = new Blad(KatalogBledow.BladKatalogowy(412002), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
                         bledy.Add(_o);
@@ -302,11 +302,11 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
         _o0 = ((XmlElement)(_o0.RenameNode(global::Schema.StringTable.CachedString121(), global::Schema.StringTable.CachedString7())));
         // Children are appended in a fixed order: geometry, kind, then the flag. Geometry and kind
         // are written even when null, while PomnikPrzyr is written only when set.
-        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.A);
+        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
         // The kind is written by its dictionary name, which matches the reader's lookup by name.
-        _o0.AppendXmlElement(global::Schema.StringTable.qF(), Dictionaries.GetName(this.bgf));
-        if(this.bge != null) {
-            _o0.AppendXmlElement(global::Schema.StringTable.qe(), this.bge);
+        _o0.AppendXmlElement(global::Schema.StringTable.qF(), Dictionaries.GetName(this.rodzajObPrzyrodn));
+        if(this.pomnikPrzyr != null) {
+            _o0.AppendXmlElement(global::Schema.StringTable.qe(), this.pomnikPrzyr);
         }
         return _o;
     }
@@ -322,14 +322,14 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
 public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
     
     
-    private SytaVio.GML.Geometry.GM_Surface A;
+    private SytaVio.GML.Geometry.GM_Surface geometria;
     
     /// <summary>
     /// GML Geometry / Rzutowanie obiektu
     /// </summary>
     public SytaVio.GML.Geometry.GeometryCollection Geom
-        => (this.A != null) ? new SytaVio.GML.Geometry.GeometryCollection {
-                this.A,
+        => (this.geometria != null) ? new SytaVio.GML.Geometry.GeometryCollection {
+                this.geometria,
             } : new SytaVio.GML.Geometry.GeometryCollection();
     
     /// <summary>
@@ -343,10 +343,10 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
     /// </summary>
     public SytaVio.GML.Geometry.GM_Surface Geometria {
         get {
-            return this.A;
+            return this.geometria;
         }
         set {
-            this.A = value;
+            this.geometria = value;
         }
     }
     
@@ -357,7 +357,7 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
 
         : base(gmlId, identifier, idIIP, startObiekt, cyklZyciaObiektu, zrodlo, dataPomiaru, dataPomiaru_nilReason, koniecObiekt, dokument, idMaterialu, informacja, rodzajPunkt) {
 
-        this.A = geometria;
+        this.geometria = geometria;
     }
     
     /// <summary>
@@ -388,7 +388,7 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
                 foreach (XmlElement wezeł_o in xmlNode.ChildNodes.OfType<XmlElement>()) {
                     // The geometry is parsed directly as a surface. When there are several element
                     // children, the last one is kept.
-                    this.A = SytaVio.GML.Geometry.GM_Surface.Create(wezeł_o, ref _o, ref bledy, true, true, false);
+                    this.geometria = SytaVio.GML.Geometry.GM_Surface.Create(wezeł_o, ref _o, ref bledy, true, true, false);
                 }
             }
             else {
@@ -405,8 +405,8 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
     public override List<Blad> CheckConstraints(bool xml = false) {
         List<Blad> _o = new();
         _o.AddRange(base.CheckConstraints(xml));
-        if (this.A != null) {
-            _o.AddRange(this.A.CheckConstraints(xml));
+        if (this.geometria != null) {
+            _o.AddRange(this.geometria.CheckConstraints(xml));
         }
         // This is the only rule of this class. It runs after the base rules and the surface's own
         // rules.
@@ -425,7 +425,7 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
     ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
     protected Blad CheckErrorPustaGeometria(IList<Blad> bledy = null) {
         Blad _o = null;
-        if(this.A == null) {
+        if(this.geometria == null) {
             _o = new Blad(KatalogBledow.BladKatalogowy(413001), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
                         bledy.Add(_o);
@@ -444,7 +444,7 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
         // rename returns.
         _o0 = ((XmlElement)(_o0.RenameNode(global::Schema.StringTable.CachedString122(), global::Schema.StringTable.CachedString7())));
         // The geometry is written even when null.
-        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.A);
+        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
         return _o;
     }
 }

@@ -31,13 +31,13 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             get
             {
                 var geoms = new GeometryCollection();
-                if (avd != null)
+                if (geometria != null)
                 {
-                    geoms.Add(avd);
+                    geoms.Add(geometria);
                 }
-                else if (aue != null)
+                else if (georeferencja != null)
                 {
-                    geoms.Add(aue);
+                    geoms.Add(georeferencja);
                 }
 
                 return geoms;
@@ -53,10 +53,10 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         {
             get
             {
-                var label = auf;
-                if (auf != null && auf.Split('.').Count() > 0)
+                var label = idBudynku;
+                if (idBudynku != null && idBudynku.Split('.').Count() > 0)
                 {
-                    label = auf.Split('.')[auf.Split('.').Count() - 1].ToUpper().Replace("\n", "");
+                    label = idBudynku.Split('.')[idBudynku.Split('.').Count() - 1].ToUpper().Replace("\n", "");
                 }
 
                 return label;
@@ -64,585 +64,585 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         }
 
         //1.23. budynekGotowyNaSzybkiInternet
-        private bool? auc = null;
+        private bool? budynekGotowyNaSzybkiInternet = null;
         /// <summary>
         /// Wprost z EGiB: if true Wskazuje, że istnieje pokrycie obszaru budynku przez lokalną sieć dostępową zdolną do świadczenia usług szybkiego internetu.
         /// </summary>
         public bool? BudynekGotowyNaSzybkiInternet {
-            get { return auc; }
-            set { auc = value; }
+            get { return budynekGotowyNaSzybkiInternet; }
+            set { budynekGotowyNaSzybkiInternet = value; }
         }
 
         //1.6. czyWiata
-        private bool? auv = null;
+        private bool? czyWiata = null;
         /// <summary>
         /// Wprost z EGiB: Stwierdza, że wydzielona część budynku jest wiatą.
         /// </summary>
         public bool? CzyWiata
         {
-            get { return auv; }
-            set { auv = value; }
+            get { return czyWiata; }
+            set { czyWiata = value; }
         }
-        private NilReason? auw = null;
+        private NilReason? czyWiata_nilReason = null;
         public NilReason? CzyWiata_nilReason
         {
-            get { return auw; }
-            set { auw = value; }
+            get { return czyWiata_nilReason; }
+            set { czyWiata_nilReason = value; }
         }
 
         //1.15. dataOddaniaDoUzytkowaniaBudynku
-        private DateTime? aux = null;
+        private DateTime? dataOddaniaDoUzytkowaniaBudynku = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje datę oddania budynku do użyteczności, czyli wtedy gdy uzyskał co najmniej pozwolenie na użytkowanie.
         /// </summary>
         public DateTime? DataOddaniaDoUzytkowaniaBudynku
         {
-            get { return aux; }
-            set { aux = value; }
+            get { return dataOddaniaDoUzytkowaniaBudynku; }
+            set { dataOddaniaDoUzytkowaniaBudynku = value; }
         }
-        private NilReason? auy = null;
+        private NilReason? dataOddaniaDoUzytkowaniaBudynku_nilReason = null;
         public NilReason? DataOddaniaDoUzytkowaniaBudynku_nilReason
         {
-            get { return auy; }
-            set { auy = value; }
+            get { return dataOddaniaDoUzytkowaniaBudynku_nilReason; }
+            set { dataOddaniaDoUzytkowaniaBudynku_nilReason = value; }
         }
 
         //1.31. dataRozbiorkiBudynku
-        private DateTime? auz = null;
+        private DateTime? dataRozbiorkiBudynku = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje datę dokonania zakończenia rozbiórki.
         /// </summary>
         public DateTime? DataRozbiorkiBudynku
         {
-            get { return auz; }
-            set { auz = value; }
+            get { return dataRozbiorkiBudynku; }
+            set { dataRozbiorkiBudynku = value; }
         }
-        private NilReason? ava = null;
+        private NilReason? dataRozbiorkiBudynku_nilReason = null;
         public NilReason? DataRozbiorkiBudynku_nilReason
         {
-            get { return ava; }
-            set { ava = value; }
+            get { return dataRozbiorkiBudynku_nilReason; }
+            set { dataRozbiorkiBudynku_nilReason = value; }
         }
 
         //1.27. dataWyceny
-        private DateTime? avb = null;
+        private DateTime? dataWyceny = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje datę wykonania wyceny budynku.
         /// </summary>
         public DateTime? DataWyceny
         {
-            get { return avb; }
-            set { avb = value; }
+            get { return dataWyceny; }
+            set { dataWyceny = value; }
         }
-        private NilReason? avc = null;
+        private NilReason? dataWyceny_nilReason = null;
         public NilReason? DataWyceny_nilReason
         {
-            get { return avc; }
-            set { avc = value; }
+            get { return dataWyceny_nilReason; }
+            set { dataWyceny_nilReason = value; }
         }
 
 
         //1.26. dodatkoweInformacje
-        private string aud = null;
+        private string dodatkoweInformacje = null;
         /// <summary>
         /// Wprost z EGiB: Zawiera informacje o budynkach rozebranych, nieistniejących, powstałych na skutek podziału lub połączenia, albo innych części budynków istotnych w procesie aktualizacji ewidencji gruntów i budynków.
         /// </summary>
         public string DodatkoweInformacje
         {
-            get { return aud; }
-            set { aud = value; }
+            get { return dodatkoweInformacje; }
+            set { dodatkoweInformacje = value; }
         }
 
         //1.19. geometria
-        private MultiSurface avd = null;
+        private MultiSurface geometria = null;
         /// <summary>
         /// Wprost z EGiB: Zapis geometrii wektorowej budynku.
         /// </summary>
         public MultiSurface Geometria
         {
-            get { return avd; }
-            set { avd = value; }
+            get { return geometria; }
+            set { geometria = value; }
         }
-        private NilReason? ave = null;
+        private NilReason? geometria_nilReason = null;
         public NilReason? Geometria_nilReason
         {
-            get { return ave; }
-            set { ave = value; }
+            get { return geometria_nilReason; }
+            set { geometria_nilReason = value; }
         }
 
         //1.29. georeferencja
-        private Point aue = null;
+        private Point georeferencja = null;
         /// <summary>
         /// Wprost z EGiB: Geometria budynków w starych operatach ewidencyjnych, niepoddana jeszcze aktualizacji.
         /// </summary>
         public Point Georeferencja
         {
-            get { return aue; }
-            set { aue = value; }
+            get { return georeferencja; }
+            set { georeferencja = value; }
         }
 
         //1.11. glownaFunkcjaBudynku
-        private EGB_FunkcjaBudynku? avf = null;
+        private EGB_FunkcjaBudynku? glownaFunkcjaBudynku = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje funkcję gospodarczą lub użytkową budynku zgodnie ze sklasyfikowaniem budynku, jako siedziby.
         /// </summary>
         public EGB_FunkcjaBudynku? GlownaFunkcjaBudynku
         {
-            get { return avf; }
-            set { avf = value; }
+            get { return glownaFunkcjaBudynku; }
+            set { glownaFunkcjaBudynku = value; }
         }
-        private NilReason? avg = null;
+        private NilReason? glownaFunkcjaBudynku_nilReason = null;
         public NilReason? GlownaFunkcjaBudynku_nilReason
         {
-            get { return avg; }
-            set { avg = value; }
+            get { return glownaFunkcjaBudynku_nilReason; }
+            set { glownaFunkcjaBudynku_nilReason = value; }
         }
 
 
         //1.7. idBudynku
-        private string auf = null;
+        private string idBudynku = null;
         /// <summary>
         /// Wprost z EGiB: Identyfikator budynku składający się z oznaczenia rodzaju (B) i (3) rzeczywistego numeru porządkowego, nadanego budynkowi spoza kolejności liczbowej (B.3). Jeżeli został już nadany identyfikator (B) budynek, to pamiętać należy, że nie może być więcej (B cyfra) budynków.
         /// </summary>
         public string IdBudynku
         {
-            get { return auf; }
+            get { return idBudynku; }
             // Keeps NrBudynku in step with the id. The text after the last dot is parsed, so
             // "A.B.12" gives 12. With no dot, LastIndexOf returns -1 and the whole string is
             // parsed. Text that is not a number sets NrBudynku to 0, because TryParse writes 0 on
             // failure. A null id leaves the previous number unchanged.
-            set { auf = value; if (auf != null) { int pos = auf.LastIndexOf('.'); int.TryParse(auf.Substring(pos + 1, auf.Length - pos - 1).Replace("\n", ""), out awr); } }
+            set { idBudynku = value; if (idBudynku != null) { int pos = idBudynku.LastIndexOf('.'); int.TryParse(idBudynku.Substring(pos + 1, idBudynku.Length - pos - 1).Replace("\n", ""), out nrBudynku); } }
         }
         //    3.6.4 numerBudynku
-        private int awr;
+        private int nrBudynku;
         /// <summary>
         /// Wprost z EGiB: Numer porządkowy budynku wyodrębniony z danego identyfikatora.
         /// </summary>
         public int NrBudynku
         {
-            get { return awr; }
+            get { return nrBudynku; }
         }
 
 
         //1.24. informacjaDotyczacaCzesciBudynku
-        private List<EGB_InfOCzesciBudynku> avh = new List<EGB_InfOCzesciBudynku>();
+        private List<EGB_InfOCzesciBudynku> informacjaDotyczacaCzesciBudynku = new List<EGB_InfOCzesciBudynku>();
         public List<EGB_InfOCzesciBudynku> InformacjaDotyczacaCzesciBudynku
         {
-            get { return avh; }
-            set { if (value == null) { value = new List<EGB_InfOCzesciBudynku>(); } avh = value; }
+            get { return informacjaDotyczacaCzesciBudynku; }
+            set { if (value == null) { value = new List<EGB_InfOCzesciBudynku>(); } informacjaDotyczacaCzesciBudynku = value; }
         }
-        private NilReason? avi = null;
+        private NilReason? informacjaDotyczacaCzesciBudynku_nilReason = null;
         public NilReason? InformacjaDotyczacaCzesciBudynku_nilReason
         {
-            get { return avi; }
-            set { avi = value; }
+            get { return informacjaDotyczacaCzesciBudynku_nilReason; }
+            set { informacjaDotyczacaCzesciBudynku_nilReason = value; }
         }
 
 
         //1.12. innaFunkcjaBudynku
-        private List<EGB_FunkcjaBudynku?> aug = new List<EGB_FunkcjaBudynku?>();
+        private List<EGB_FunkcjaBudynku?> innaFunkcjaBudynku = new List<EGB_FunkcjaBudynku?>();
         /// <summary>
         /// Wprost z EGiB: Wskazuje funkcję gospodarczą lub użytkową budynku, czyli ustala, jak budynek jest wykorzystywany na podstawie stanu faktycznego.
         /// </summary>
         public List<EGB_FunkcjaBudynku?> InnaFunkcjaBudynku
         {
-            get { return aug; }
-            set { if (value == null) { value = new List<EGB_FunkcjaBudynku?>(); } aug = value; }
+            get { return innaFunkcjaBudynku; }
+            set { if (value == null) { value = new List<EGB_FunkcjaBudynku?>(); } innaFunkcjaBudynku = value; }
         }
 
         //1.4. klasaWgPKOB
-        private EGB_KlasaWgPKOB? avj = null;
+        private EGB_KlasaWgPKOB? klasaWgPKOB = null;
         /// <summary>
         /// Wprost z EGiB: Klasa oraz oznaczenie symbolem obiektu budowlanego zgodnie z Polską Klasyfikacją Obiektów Budowlanych (PKOB), zgodnie z Rozporządzeniem Prezesa Rady Ministrów z dnia 19 sierpnia 2004 r. w sprawie Polskiej Klasyfikacji Obiektów Budowlanych wprowadzonego postanowieniem Komitetu Rady Ministrów do spraw Cyfryzacji nr 1 z dnia 15 sierpnia 2017 r.
         /// </summary>
         public EGB_KlasaWgPKOB? KlasaWgPKOB
         {
-            get { return avj; }
-            set { avj = value; }
+            get { return klasaWgPKOB; }
+            set { klasaWgPKOB = value; }
         }
-        private NilReason? avk = null;
+        private NilReason? klasaWgPKOB_nilReason = null;
         public NilReason? KlasaWgPKOB_nilReason
         {
-            get { return avk; }
-            set { avk = value; }
+            get { return klasaWgPKOB_nilReason; }
+            set { klasaWgPKOB_nilReason = value; }
         }
 
 
         //1.17. lacznaLiczbaIzbWBudynku
-        private int? avl = null;
+        private int? lacznaLiczbaIzbWBudynku = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje łączną liczbę izb w lokalu mieszkalnym, a także  liczby izb poszczególnych lokali wyodrębnionych w obrębie budynku.
         /// </summary>
         public int? LacznaLiczbaIzbWBudynku
         {
-            get { return avl; }
-            set { avl = value; }
+            get { return lacznaLiczbaIzbWBudynku; }
+            set { lacznaLiczbaIzbWBudynku = value; }
         }
-        private NilReason? avm = null;
+        private NilReason? lacznaLiczbaIzbWBudynku_nilReason = null;
         public NilReason? LacznaLiczbaIzbWBudynku_nilReason
         {
-            get { return avm; }
-            set { avm = value; }
+            get { return lacznaLiczbaIzbWBudynku_nilReason; }
+            set { lacznaLiczbaIzbWBudynku_nilReason = value; }
         }
 
         //1.20. lacznaPowUzytkLokaliNiewyodrebnionych
-        private Area auh = null;
+        private Area lacznaPowUzytkLokaliNiewyodrebnionych = null;
         /// <summary>
         /// Wprost z EGiB: Łączna powierzchnia użytkowa (m2) lokali w obrębie budynków nie wyodrębnionych jako samodzielne lokale.
         /// </summary>
         public Area LacznaPowUzytkLokaliNiewyodrebnionych
         {
-            get { return auh; }
-            set { auh = value; }
+            get { return lacznaPowUzytkLokaliNiewyodrebnionych; }
+            set { lacznaPowUzytkLokaliNiewyodrebnionych = value; }
         }
 
         //1.21. lacznaPowUzytkowaLokaliWyodrebnionych
-        private Area aui = null;
+        private Area lacznaPowUzytkowaLokaliWyodrebnionych = null;
         /// <summary>
         /// Wprost z EGiB: Łączna powierzchnia użytkowa(m2) samodzielnych lokali w obrębie budynku.
         /// </summary>
         public Area LacznaPowUzytkowaLokaliWyodrebnionych
         {
-            get { return aui; }
-            set { aui = value; }
+            get { return lacznaPowUzytkowaLokaliWyodrebnionych; }
+            set { lacznaPowUzytkowaLokaliWyodrebnionych = value; }
         }
 
         //1.13.liczbaKondygnacjiNadziemnych
-        private int? avn = null;
+        private int? liczbaKondygnacjiNadziemnych = null;
         /// <summary>
         /// Wprost z EGiB: Liczba kondygnacji nad poziomem terenu położonych powyżej poziomu terenu w wydzielonej części lub w budynku, wraz z poddaszem użytkowym, do 1 miejsca po przecinku.
         /// </summary>
         public int? LiczbaKondygnacjiNadziemnych
         {
-            get { return avn; }
-            set { avn = value; }
+            get { return liczbaKondygnacjiNadziemnych; }
+            set { liczbaKondygnacjiNadziemnych = value; }
         }
-        private NilReason? avo = null;
+        private NilReason? liczbaKondygnacjiNadziemnych_nilReason = null;
         public NilReason? LiczbaKondygnacjiNadziemnych_nilReason
         {
-            get { return avo; }
-            set { avo = value; }
+            get { return liczbaKondygnacjiNadziemnych_nilReason; }
+            set { liczbaKondygnacjiNadziemnych_nilReason = value; }
         }
 
         //1.16. liczbaKondygnacjiPodziemnych
-        private int? avp = null;
+        private int? liczbaKondygnacjiPodziemnych = null;
         /// <summary>
         /// Wprost z EGiB: Liczba kondygnacji zlokalizowanych poniżej poziomy terenu, które są nie bardziej wystające ponad teren przylegający w obrębie obrysu zewnętrznego budynku lub części budynku.
         /// </summary>
         public int? LiczbaKondygnacjiPodziemnych
         {
-            get { return avp; }
-            set { avp = value; }
+            get { return liczbaKondygnacjiPodziemnych; }
+            set { liczbaKondygnacjiPodziemnych = value; }
         }
-        private NilReason? avq = null;
+        private NilReason? liczbaKondygnacjiPodziemnych_nilReason = null;
         public NilReason? LiczbaKondygnacjiPodziemnych_nilReason
         {
-            get { return avq; }
-            set { avq = value; }
+            get { return liczbaKondygnacjiPodziemnych_nilReason; }
+            set { liczbaKondygnacjiPodziemnych_nilReason = value; }
         }
 
         //1.18. liczbaLokaliOOkreslonejLiczbieIzb
-        private EGB_LiczbaLokali avr = null;
+        private EGB_LiczbaLokali liczbaLokaliOOkreslonejLiczbieIzb = null;
         /// <summary>
         /// Wprost z EGiB: Informacja o liczbie lokali samodzielnych ogółem w tym mieszkalnych o określonej liczbie izb.
         /// </summary>
         public EGB_LiczbaLokali LiczbaLokaliOOkreslonejLiczbieIzb
         {
-            get { return avr; }
-            set { avr = value; }
+            get { return liczbaLokaliOOkreslonejLiczbieIzb; }
+            set { liczbaLokaliOOkreslonejLiczbieIzb = value; }
         }
-        private NilReason? avs = null;
+        private NilReason? liczbaLokaliOOkreslonejLiczbieIzb_nilReason = null;
         public NilReason? LiczbaLokaliOOkreslonejLiczbieIzb_nilReason
         {
-            get { return avs; }
-            set { avs = value; }
+            get { return liczbaLokaliOOkreslonejLiczbieIzb_nilReason; }
+            set { liczbaLokaliOOkreslonejLiczbieIzb_nilReason = value; }
         }
 
         //1.8. liczbaUjawnionychSamodzielnychLokali
-        private int? avt = null;
+        private int? liczbaUjawnionychSamodzielnychLokali = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje liczbę samodzielnych lokali wyodrębnionych z budynku.
         /// </summary>
         public int? LiczbaUjawnionychSamodzielnychLokali
         {
-            get { return avt; }
-            set { avt = value; }
+            get { return liczbaUjawnionychSamodzielnychLokali; }
+            set { liczbaUjawnionychSamodzielnychLokali = value; }
         }
-        private NilReason? avu = null;
+        private NilReason? liczbaUjawnionychSamodzielnychLokali_nilReason = null;
         public NilReason? LiczbaUjawnionychSamodzielnychLokali_nilReason
         {
-            get { return avu; }
-            set { avu = value; }
+            get { return liczbaUjawnionychSamodzielnychLokali_nilReason; }
+            set { liczbaUjawnionychSamodzielnychLokali_nilReason = value; }
         }
 
         //1.35. materialScianZewn
-        private EGB_MaterialScianZewnBudynku? avv = null;
+        private EGB_MaterialScianZewnBudynku? materialScianZewn = null;
         /// <summary>
         /// Wprost z EGiB: Odziedziczony atrybut: Definicja: Wskazuje materiał użyty do budowy głównych elementów nośnych tj. ścian zewnętrznych. Dla budynków wielomateriałowych wskazany zostanie materiał dominujący, przeważający w ścianach zewnętrznych.
         /// </summary>
         public EGB_MaterialScianZewnBudynku? MaterialScianZewn
         {
-            get { return avv; }
-            set { avv = value; }
+            get { return materialScianZewn; }
+            set { materialScianZewn = value; }
         }
-        private NilReason? avw = null;
+        private NilReason? materialScianZewn_nilReason = null;
         public NilReason? MaterialScianZewn_nilReason
         {
-            get { return avw; }
-            set { avw = value; }
+            get { return materialScianZewn_nilReason; }
+            set { materialScianZewn_nilReason = value; }
         }
 
         //1.9. numerElektronicznejKW
-        private List<string> auj = new List<string>();
+        private List<string> numerElektronicznejKW = new List<string>();
         /// <summary>
         /// Wprost z EGiB: Wskazuje numer KW prowadzonej w postaci elektronicznej, o numerze księgi wieczystej określonej zgodnie z art. 25 ust. 1 ustawy  o księgach wieczystych i hipotece.
         /// </summary>
         public List<string> NumerElektronicznejKW
         {
-            get { return auj; }
-            set { if (value == null) { value = new List<string>(); } auj = value; }
+            get { return numerElektronicznejKW; }
+            set { if (value == null) { value = new List<string>(); } numerElektronicznejKW = value; }
         }
 
         //1.10. numerKW
-        private List<string> auk = new List<string>();
+        private List<string> numerKW = new List<string>();
         /// <summary>
         /// Wprost z EGiB: Wskazuje numer KW prowadzonej w postaci księgi wieczystej założonej na podstawie wcześniej obowiązujących przepisów, o numerze księgi wieczystej określonym zgodnie z art. 25 ust. 2 ustawy o księgach wieczystych i hipotece.
         /// </summary>
         public List<string> NumerKW
         {
-            get { return auk; }
-            set { if (value == null) { value = new List<string>(); } auk = value; }
+            get { return numerKW; }
+            set { if (value == null) { value = new List<string>(); } numerKW = value; }
         }
 
         //1.22. numerRejestruZabytkow
-        private string avx;
+        private string numerRejestruZabytkow;
         /// <summary>
         /// Wprost z EGiB: Numer zabytku z powiatowej, wojewódzkiej lub centralnej ewidencji zabytków.
         /// </summary>
         public string NumerRejestruZabytkow
         {
-            get { return avx; }
-            set { avx = value; }
+            get { return numerRejestruZabytkow; }
+            set { numerRejestruZabytkow = value; }
         }
-        private NilReason? avy = null;
+        private NilReason? numerRejestruZabytkow_nilReason = null;
         public NilReason? NumerRejestruZabytkow_nilReason
         {
-            get { return avy; }
-            set { avy = value; }
+            get { return numerRejestruZabytkow_nilReason; }
+            set { numerRejestruZabytkow_nilReason = value; }
         }
 
         //1.34. powierzchniaUzytkowaBudynkuWgProjektuBudowlanego
-        private Area aul = null;
+        private Area powierzchniaUzytkowaBudynkuWgProjektuBudowlanego = null;
         /// <summary>
         /// Wprost z EGiB: Powierzchnia użytkowa (m2) budków wynikająca z projektu budowlanego.
         /// </summary>
         public Area PowierzchniaUzytkowaBudynkuWgProjektuBudowlanego
         {
-            get { return aul; }
-            set { aul = value; }
+            get { return powierzchniaUzytkowaBudynkuWgProjektuBudowlanego; }
+            set { powierzchniaUzytkowaBudynkuWgProjektuBudowlanego = value; }
         }
 
         //1.31. powierzchniaUzytkowaBudynkuZObmiarow
-        private Area aum = null;
+        private Area powierzchniaUzytkowaBudynkuZObmiarow = null;
         /// <summary>
         /// Wprost z EGiB: Powierzchnia użytkowa (m2) budynków wynikająca z zawiadomienia o zakończeniu budowy lub przebudowy budynku.
         /// </summary>
         public Area PowierzchniaUzytkowaBudynkuZObmiarow
         {
-            get { return aum; }
-            set { aum = value; }
+            get { return powierzchniaUzytkowaBudynkuZObmiarow; }
+            set { powierzchniaUzytkowaBudynkuZObmiarow = value; }
         }
 
         //1.14. powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali
-        private Area aun = null;
+        private Area powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali = null;
         /// <summary>
         /// Wprost z EGiB: Powierzchnia użytkowa (m2) pomieszczeń przynależnych do lokalu budynku
         /// </summary>
         public Area PowierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali
         {
-            get { return aun; }
-            set { aun = value; }
+            get { return powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali; }
+            set { powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali = value; }
         }
 
         //1.32. powZabudowy
-        private Area avz = null;
+        private Area powZabudowy = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje obszar kwadratowy (m2) w terenie,  zajęty przez rzut (projekcja poziomą) budynku lub części budynku usytuowaną nad i pod poziomem terenu w jego obrysie zewnętrznym określonym w pkt 2Sw rozporządzenia Ministra Rozwoju z dnia 26 lipca 2021 r. zmieniającego rozporządzenie w sprawie ewidencji gruntów i budynków z uwzględnieniem metodyki ustalania powierzchni zabudowy.
         /// </summary>
         public Area PowZabudowy
         {
-            get { return avz; }
-            set { avz = value; }
+            get { return powZabudowy; }
+            set { powZabudowy = value; }
         }
-        private NilReason? awa = null;
+        private NilReason? powZabudowy_nilReason = null;
         public NilReason? PowZabudowy_nilReason
         {
-            get { return awa; }
-            set { awa = value; }
+            get { return powZabudowy_nilReason; }
+            set { powZabudowy_nilReason = value; }
         }
 
         //1.33. przyczynaRozbiorkiBudynku
-        private EGB_PrzyczynaRozbiorki? awb = null;
+        private EGB_PrzyczynaRozbiorki? przyczynaRozbiorkiBudynku = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje przyczynę rozbiórki budynku, z którego wydzielono budynek.
         /// </summary>
         public EGB_PrzyczynaRozbiorki? PrzyczynaRozbiorkiBudynku
         {
-            get { return awb; }
-            set { awb = value; }
+            get { return przyczynaRozbiorkiBudynku; }
+            set { przyczynaRozbiorkiBudynku = value; }
         }
-        private NilReason? awc = null;
+        private NilReason? przyczynaRozbiorkiBudynku_nilReason = null;
         public NilReason? PrzyczynaRozbiorkiBudynku_nilReason
         {
-            get { return awc; }
-            set { awc = value; }
+            get { return przyczynaRozbiorkiBudynku_nilReason; }
+            set { przyczynaRozbiorkiBudynku_nilReason = value; }
         }
 
 
         //1.3. rodzajWgKST
-        private EGB_RodzajWgKST? auo = null;
+        private EGB_RodzajWgKST? rodzajWgKST = null;
         /// <summary>
         /// Wprost z EGiB: Oznaczenie rodzaju budynku wynikające z klasyfikacji środków trwałych.
         /// </summary>
         public EGB_RodzajWgKST? RodzajWgKST
         {
-            get { return auo; }
-            set { auo = value; }
+            get { return rodzajWgKST; }
+            set { rodzajWgKST = value; }
         }
 
         //1.30. rokZakonczeniaBudowy
-        private int? awd = null;
+        private int? rokZakonczeniaBudowy = null;
         /// <summary>
         /// Wprost z EGiB: Odziedziczony atrybut: Minimalna długość: 4, maksymalna długość: 4, pattern: [1-9][0-9]{3}
         /// </summary>
         public int? RokZakonczeniaBudowy
         {
-            get { return awd; }
-            set { awd = value; }
+            get { return rokZakonczeniaBudowy; }
+            set { rokZakonczeniaBudowy = value; }
         }
-        private NilReason? awe = null;
+        private NilReason? rokZakonczeniaBudowy_nilReason = null;
         public NilReason? RokZakonczeniaBudowy_nilReason
         {
-            get { return awe; }
-            set { awe = value; }
+            get { return rokZakonczeniaBudowy_nilReason; }
+            set { rokZakonczeniaBudowy_nilReason = value; }
         }
 
 
         //1.13. rokZakonczeniaPrzebudowy
-        private int? aup = null;
+        private int? rokZakonczeniaPrzebudowy = null;
         /// <summary>
         /// Wprost z EGiB: Odziedziczony atrybut: Minimalna długość: 4, maksymalna długość: 4, pattern: [1-9][0-9]{3}
         /// </summary>
         public int? RokZakonczeniaPrzebudowy
         {
-            get { return aup; }
-            set { aup = value; }
+            get { return rokZakonczeniaPrzebudowy; }
+            set { rokZakonczeniaPrzebudowy = value; }
         }
 
         //1.63. stanUzytkowaniaBudynku
-        private EGB_StanUzytkowaniaBudynku? awf = null;
+        private EGB_StanUzytkowaniaBudynku? stanUzytkowaniaBudynku = null;
         /// <summary>
         /// Wprost z EGiB: Stan techniczny wydzielonej części budynku jako stan faktyczny związany z jego brakiem użyteczności dla celów mieszkalnych lub innych zastosowań w skali wszystkich stwierdzonych wad obniżających wartość użytkową lokalu i stanem technicznym, ustalonym według Prawa budowlanego z dnia 7 lipca 1994 r.
         /// </summary>
         public EGB_StanUzytkowaniaBudynku? StanUzytkowaniaBudynku
         {
-            get { return awf; }
-            set { awf = value; }
+            get { return stanUzytkowaniaBudynku; }
+            set { stanUzytkowaniaBudynku = value; }
         }
-        private NilReason? awg = null;
+        private NilReason? stanUzytkowaniaBudynku_nilReason = null;
         public NilReason? StanUzytkowaniaBudynku_nilReason
         {
-            get { return awg; }
-            set { awg = value; }
+            get { return stanUzytkowaniaBudynku_nilReason; }
+            set { stanUzytkowaniaBudynku_nilReason = value; }
         }
 
         //1.2. statusBudynku
-        private EGB_StatusBudynku? auq = null;
+        private EGB_StatusBudynku? statusBudynku = null;
         /// <summary>
         /// Wprost z EGiB: Stan fizyczny budynku.
         /// </summary>
         public EGB_StatusBudynku? StatusBudynku
         {
-            get { return auq; }
-            set { auq = value; }
+            get { return statusBudynku; }
+            set { statusBudynku = value; }
         }
 
         //1.36. stopienPewnosciUstaleniaDatyBudowy
-        private EGB_ZrodloDatyBudowy? awh = null;
+        private EGB_ZrodloDatyBudowy? stopienPewnosciUstaleniaDatyBudowy = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje stopień pewności ustalenia: roku zakończenia budowy lub wieku zakończenia budowy (1-10) budynku.
         /// </summary>
         public EGB_ZrodloDatyBudowy? StopienPewnosciUstaleniaDatyBudowy
         {
-            get { return awh; }
-            set { awh = value; }
+            get { return stopienPewnosciUstaleniaDatyBudowy; }
+            set { stopienPewnosciUstaleniaDatyBudowy = value; }
         }
-        private NilReason? awi = null;
+        private NilReason? stopienPewnosciUstaleniaDatyBudowy_nilReason = null;
         public NilReason? StopienPewnosciUstaleniaDatyBudowy_nilReason
         {
-            get { return awi; }
-            set { awi = value; }
+            get { return stopienPewnosciUstaleniaDatyBudowy_nilReason; }
+            set { stopienPewnosciUstaleniaDatyBudowy_nilReason = value; }
         }
 
         //1.39. stopienPewnosciUstaleniaDatyPrzebudowy
-        private EGB_ZrodloDatyBudowy? aur = null;
+        private EGB_ZrodloDatyBudowy? stopienPewnosciUstaleniaDatyPrzebudowy = null;
         /// <summary>
         /// Wprost z EGiB: Odziedziczony atrybut: Definicja: Wskazuje stopień pewności ustalenia: roku zakończenia przebudowy lub wieku zakończenia przebudowy (1-10) budynku
         /// </summary>
         public EGB_ZrodloDatyBudowy? StopienPewnosciUstaleniaDatyPrzebudowy
         {
-            get { return aur; }
-            set { aur = value; }
+            get { return stopienPewnosciUstaleniaDatyPrzebudowy; }
+            set { stopienPewnosciUstaleniaDatyPrzebudowy = value; }
         }
 
         //1.28. wartoscBudynku
-        private decimal? awj = null;
+        private decimal? wartoscBudynku = null;
         /// <summary>
         /// Wprost z EGiB: Wartość budynku w tys. zł.
         /// </summary>
         public decimal? WartoscBudynku
         {
-            get { return awj; }
-            set { awj = value; }
+            get { return wartoscBudynku; }
+            set { wartoscBudynku = value; }
         }
-        private NilReason? awk = null;
+        private NilReason? wartoscBudynku_nilReason = null;
         public NilReason? WartoscBudynku_nilReason
         {
-            get { return awk; }
-            set { awk = value; }
+            get { return wartoscBudynku_nilReason; }
+            set { wartoscBudynku_nilReason = value; }
         }
 
         //1.37. wiekZakonczeniaBudowy
-        private int? aus = null;
+        private int? wiekZakonczeniaBudowy = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje właściwy dla wydzielonej części lub budynku, wiek zakończenia budowy w zakresie od 1 do 10.
         /// </summary>
         public int? WiekZakonczeniaBudowy
         {
-            get { return aus; }
-            set { aus = value; }
+            get { return wiekZakonczeniaBudowy; }
+            set { wiekZakonczeniaBudowy = value; }
         }
 
         //1.38. wiekZakonczeniaPrzebudowy
-        private int? aut = null;
+        private int? wiekZakonczeniaPrzebudowy = null;
         /// <summary>
         /// Wprost z EGiB: Wskazuje właściwy dla wydzielonej części lub budynku, wiek zakończenia przebudowy w zakresie od 1 do 10.
         /// </summary>
         public int? WiekZakonczeniaPrzebudowy
         {
-            get { return aut; }
-            set { aut = value; }
+            get { return wiekZakonczeniaPrzebudowy; }
+            set { wiekZakonczeniaPrzebudowy = value; }
         }
 
         //1.40. wlasciwoscrzeczowa
-        private EGB_ZakresPrzebudowyBudynku? auu = null;
+        private EGB_ZakresPrzebudowyBudynku? zakresPrzebudowy = null;
         /// <summary>
         /// Wprost z EGiB: Raportuje zakres prac przebudowlanych wykonanych w budynku. Budynki wybudowane przed 1966 w rejestrze uchodzą za nie przebudowane.
         /// </summary>
         public EGB_ZakresPrzebudowyBudynku? ZakresPrzebudowy
         {
-            get { return auu; }
-            set { auu = value; }
+            get { return zakresPrzebudowy; }
+            set { zakresPrzebudowy = value; }
         }
 
         //Asocjacje
@@ -650,36 +650,36 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// <summary>
         /// Wprost z EGiB: Adres lub adresy lokalizujące budynek.
         /// </summary>
-        private List<EGB_Adres> awl = new List<EGB_Adres>();
+        private List<EGB_Adres> adresBudynku = new List<EGB_Adres>();
         public List<EGB_Adres> AdresBudynku
         {
-            get { return awl; }
-            set { if (value == null) { value = new List<EGB_Adres>(); } awl = value; }
+            get { return adresBudynku; }
+            set { if (value == null) { value = new List<EGB_Adres>(); } adresBudynku = value; }
         }
 
 
-        private List<Relation> awm = new List<Relation>();
+        private List<Relation> adresBudynku_relation = new List<Relation>();
         public List<Relation> AdresBudynku_relation
         {
-            get { return awm; }
-            set { awm = value; }
+            get { return adresBudynku_relation; }
+            set { adresBudynku_relation = value; }
         }
 
-        private List<EGB_DzialkaEwidencyjna> awn = new List<EGB_DzialkaEwidencyjna>();
+        private List<EGB_DzialkaEwidencyjna> dzialkaZabudowanaBudynkiem = new List<EGB_DzialkaEwidencyjna>();
         /// <summary>
         /// Wprost z EGiB: Wskazuje działkę gruntu, na której jest zlokalizowana jego część zabudowana.
         /// </summary>
         public List<EGB_DzialkaEwidencyjna> DzialkaZabudowanaBudynkiem
         {
-            get { return awn; }
-            set { if (value == null) { value = new List<EGB_DzialkaEwidencyjna>(); } awn = value; }
+            get { return dzialkaZabudowanaBudynkiem; }
+            set { if (value == null) { value = new List<EGB_DzialkaEwidencyjna>(); } dzialkaZabudowanaBudynkiem = value; }
         }
 
-        private List<Relation> awo = new List<Relation>();
+        private List<Relation> dzialkaZabudowanaBudynkiem_relation = new List<Relation>();
         public List<Relation> DzialkaZabudowanaBudynkiem_relation
         {
-            get { return awo; }
-            set { awo = value; }
+            get { return dzialkaZabudowanaBudynkiem_relation; }
+            set { dzialkaZabudowanaBudynkiem_relation = value; }
         }
 
 
@@ -688,21 +688,21 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// <summary>
         /// Wprost z EGiB: Wskazuje identyfikator budynku, do którego przyporządkowano istniejące prawa do nieruchomości.
         /// </summary>
-        private EGB_JednostkaRejestrowaBudynkow awp = null;
+        private EGB_JednostkaRejestrowaBudynkow jrDlaBudynku = null;
         public EGB_JednostkaRejestrowaBudynkow JRdlaBudynku
         {
-            get { return awp; }
-            set { awp = value; }
+            get { return jrDlaBudynku; }
+            set { jrDlaBudynku = value; }
         }
 
-        private Relation awq = null;
+        private Relation jrDlaBudynku_relation = null;
         /// <summary>
         /// Relacja powiązań JR (ilość relacji 0..1)
         /// </summary>
         public Relation JRdlaBudynku_relation
         {
-            get { return awq; }
-            set { awq = value; }
+            get { return jrDlaBudynku_relation; }
+            set { jrDlaBudynku_relation = value; }
         }
 
         #region Konstruktory
@@ -731,108 +731,108 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             : base(gmlId, identifier, idIIP, startObiekt, startWersjaObiekt,
                   koniecObiekt, koniecWersjaObiekt, podstawaPrawnaUtworzeniaWersjiObiektu, podstawaPrawnaUtworzeniaWersjiObiektu_nilReason, podstawaPrawnaUsunieciaObiektu, dokument2)
         {
-            auc = budynekGotowyNaSzybkiInternet;
-            aud = dodatkoweInformacje;
-            aue = georeferencja;
+            this.budynekGotowyNaSzybkiInternet = budynekGotowyNaSzybkiInternet;
+            this.dodatkoweInformacje = dodatkoweInformacje;
+            this.georeferencja = georeferencja;
 
             // Assigned through the property rather than the field, so that NrBudynku is derived at
             // construction too.
             IdBudynku = idBudynku;
             if (innaFunkcjaBudynku != null)
             {
-                aug = innaFunkcjaBudynku;
+                this.innaFunkcjaBudynku = innaFunkcjaBudynku;
             }
             else
             {
-                aug = new List<EGB_FunkcjaBudynku?>();
+                this.innaFunkcjaBudynku = new List<EGB_FunkcjaBudynku?>();
             }
-            auh = lacznaPowUzytkLokaliNiewyodrebnionych;
-            aui = lacznaPowUzytkowaLokaliWyodrebnionych;
+            this.lacznaPowUzytkLokaliNiewyodrebnionych = lacznaPowUzytkLokaliNiewyodrebnionych;
+            this.lacznaPowUzytkowaLokaliWyodrebnionych = lacznaPowUzytkowaLokaliWyodrebnionych;
             if (numerElektronicznejKW != null)
             {
-                auj = numerElektronicznejKW;
+                this.numerElektronicznejKW = numerElektronicznejKW;
             }
             else
             {
-                auj = new List<string>();
+                this.numerElektronicznejKW = new List<string>();
             }
             if (numerKW != null)
             {
-                auk = numerKW;
+                this.numerKW = numerKW;
             }
             else
             {
-                auk = new List<string>();
+                this.numerKW = new List<string>();
             }
-            aul = powierzchniaUzytkowaBudynkuWgProjektuBudowlanego;
-            aum = powierzchniaUzytkowaBudynkuZObmiarow;
-            aun = powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali;
-            auo = rodzajWgKST;
-            aup = rokZakonczeniaPrzebudowy;
-            auq = statusBudynku;
-            aur = stopienPewnosciUstaleniaDatyPrzebudowy;
-            aus = wiekZakonczeniaBudowy;
-            aut = wiekZakonczeniaPrzebudowy;
-            auu = zakresPrzebudowy;
-            auw = czyWiata_nilReason;
-            auv = czyWiata;
-            auy = dataOddaniaDoUzytkowaniaBudynku_nilReason;
-            aux = dataOddaniaDoUzytkowaniaBudynku;
-            ava = dataRozbiorkiBudynku_nilReason;
-            auz = dataRozbiorkiBudynku;
-            avc = dataWyceny_nilReason;
-            avb = dataWyceny;
-            ave = geometria_nilReason;
-            avd = geometria;
-            avg = glownaFunkcjaBudynku_nilReason;
-            avf = glownaFunkcjaBudynku;
-            avi = informacjaDotyczacaCzesciBudynku_nilReason;
+            this.powierzchniaUzytkowaBudynkuWgProjektuBudowlanego = powierzchniaUzytkowaBudynkuWgProjektuBudowlanego;
+            this.powierzchniaUzytkowaBudynkuZObmiarow = powierzchniaUzytkowaBudynkuZObmiarow;
+            this.powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali = powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali;
+            this.rodzajWgKST = rodzajWgKST;
+            this.rokZakonczeniaPrzebudowy = rokZakonczeniaPrzebudowy;
+            this.statusBudynku = statusBudynku;
+            this.stopienPewnosciUstaleniaDatyPrzebudowy = stopienPewnosciUstaleniaDatyPrzebudowy;
+            this.wiekZakonczeniaBudowy = wiekZakonczeniaBudowy;
+            this.wiekZakonczeniaPrzebudowy = wiekZakonczeniaPrzebudowy;
+            this.zakresPrzebudowy = zakresPrzebudowy;
+            this.czyWiata_nilReason = czyWiata_nilReason;
+            this.czyWiata = czyWiata;
+            this.dataOddaniaDoUzytkowaniaBudynku_nilReason = dataOddaniaDoUzytkowaniaBudynku_nilReason;
+            this.dataOddaniaDoUzytkowaniaBudynku = dataOddaniaDoUzytkowaniaBudynku;
+            this.dataRozbiorkiBudynku_nilReason = dataRozbiorkiBudynku_nilReason;
+            this.dataRozbiorkiBudynku = dataRozbiorkiBudynku;
+            this.dataWyceny_nilReason = dataWyceny_nilReason;
+            this.dataWyceny = dataWyceny;
+            this.geometria_nilReason = geometria_nilReason;
+            this.geometria = geometria;
+            this.glownaFunkcjaBudynku_nilReason = glownaFunkcjaBudynku_nilReason;
+            this.glownaFunkcjaBudynku = glownaFunkcjaBudynku;
+            this.informacjaDotyczacaCzesciBudynku_nilReason = informacjaDotyczacaCzesciBudynku_nilReason;
             // Unlike the other lists, this one is stored exactly as passed and is not replaced by
             // an empty list. The checks and ToXml test it for null.
-            avh = informacjaDotyczacaCzesciBudynku;
-            avk = klasaWgPKOB_nilReason;
-            avj = klasaWgPKOB;
-            avm = lacznaLiczbaIzbWBudynku_nilReason;
-            avl = lacznaLiczbaIzbWBudynku;
-            avo = liczbaKondygnacjiNadziemnych_nilReason;
-            avn = liczbaKondygnacjiNadziemnych;
-            avq = liczbaKondygnacjiPodziemnych_nilReason;
-            avp = liczbaKondygnacjiPodziemnych;
-            avs = liczbaLokaliOOkreslonejLiczbieIzb_nilReason;
-            avr = liczbaLokaliOOkreslonejLiczbieIzb;
-            avu = liczbaUjawnionychSamodzielnychLokali_nilReason;
-            avt = liczbaUjawnionychSamodzielnychLokali;
-            avw = materialScianZewn_nilReason;
-            avv = materialScianZewn;
-            avy = numerRejestruZabytkow_nilReason;
-            avx = numerRejestruZabytkow;
-            awa = powZabudowy_nilReason;
-            avz = powZabudowy;
-            awc = przyczynaRozbiorkiBudynku_nilReason;
-            awb = przyczynaRozbiorkiBudynku;
-            awe = rokZakonczeniaBudowy_nilReason;
-            awd = rokZakonczeniaBudowy;
-            awg = stanUzytkowaniaBudynku_nilReason;
-            awf = stanUzytkowaniaBudynku;
-            awi = stopienPewnosciUstaleniaDatyBudowy_nilReason;
-            awh = stopienPewnosciUstaleniaDatyBudowy;
-            awk = wartoscBudynku_nilReason;
-            awj = wartoscBudynku;
+            this.informacjaDotyczacaCzesciBudynku = informacjaDotyczacaCzesciBudynku;
+            this.klasaWgPKOB_nilReason = klasaWgPKOB_nilReason;
+            this.klasaWgPKOB = klasaWgPKOB;
+            this.lacznaLiczbaIzbWBudynku_nilReason = lacznaLiczbaIzbWBudynku_nilReason;
+            this.lacznaLiczbaIzbWBudynku = lacznaLiczbaIzbWBudynku;
+            this.liczbaKondygnacjiNadziemnych_nilReason = liczbaKondygnacjiNadziemnych_nilReason;
+            this.liczbaKondygnacjiNadziemnych = liczbaKondygnacjiNadziemnych;
+            this.liczbaKondygnacjiPodziemnych_nilReason = liczbaKondygnacjiPodziemnych_nilReason;
+            this.liczbaKondygnacjiPodziemnych = liczbaKondygnacjiPodziemnych;
+            this.liczbaLokaliOOkreslonejLiczbieIzb_nilReason = liczbaLokaliOOkreslonejLiczbieIzb_nilReason;
+            this.liczbaLokaliOOkreslonejLiczbieIzb = liczbaLokaliOOkreslonejLiczbieIzb;
+            this.liczbaUjawnionychSamodzielnychLokali_nilReason = liczbaUjawnionychSamodzielnychLokali_nilReason;
+            this.liczbaUjawnionychSamodzielnychLokali = liczbaUjawnionychSamodzielnychLokali;
+            this.materialScianZewn_nilReason = materialScianZewn_nilReason;
+            this.materialScianZewn = materialScianZewn;
+            this.numerRejestruZabytkow_nilReason = numerRejestruZabytkow_nilReason;
+            this.numerRejestruZabytkow = numerRejestruZabytkow;
+            this.powZabudowy_nilReason = powZabudowy_nilReason;
+            this.powZabudowy = powZabudowy;
+            this.przyczynaRozbiorkiBudynku_nilReason = przyczynaRozbiorkiBudynku_nilReason;
+            this.przyczynaRozbiorkiBudynku = przyczynaRozbiorkiBudynku;
+            this.rokZakonczeniaBudowy_nilReason = rokZakonczeniaBudowy_nilReason;
+            this.rokZakonczeniaBudowy = rokZakonczeniaBudowy;
+            this.stanUzytkowaniaBudynku_nilReason = stanUzytkowaniaBudynku_nilReason;
+            this.stanUzytkowaniaBudynku = stanUzytkowaniaBudynku;
+            this.stopienPewnosciUstaleniaDatyBudowy_nilReason = stopienPewnosciUstaleniaDatyBudowy_nilReason;
+            this.stopienPewnosciUstaleniaDatyBudowy = stopienPewnosciUstaleniaDatyBudowy;
+            this.wartoscBudynku_nilReason = wartoscBudynku_nilReason;
+            this.wartoscBudynku = wartoscBudynku;
             if (dzialkaZabudowanaBudynkiem != null)
             {
-                awn = dzialkaZabudowanaBudynkiem;
+                this.dzialkaZabudowanaBudynkiem = dzialkaZabudowanaBudynkiem;
             }
             else
             {
-                awn = new List<EGB_DzialkaEwidencyjna>();
+                this.dzialkaZabudowanaBudynkiem = new List<EGB_DzialkaEwidencyjna>();
             }
             if (adresBudynku != null)
             {
-                awl = adresBudynku;
+                this.adresBudynku = adresBudynku;
             }
             else
             {
-                awl = new List<EGB_Adres>();
+                this.adresBudynku = new List<EGB_Adres>();
             }
         }
 
@@ -860,13 +860,13 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                 switch (element.Name)
                 {
                     case "wlasciwoscrzeczowa":
-                        auu = (EGB_ZakresPrzebudowyBudynku?)element.GetEnumFromXml(ref nilReason, ref bledy);
+                        zakresPrzebudowy = (EGB_ZakresPrzebudowyBudynku?)element.GetEnumFromXml(ref nilReason, ref bledy);
                         break;
                     case "budynekGotowyNaSzybkiInternet":
-                        auc = element.GetBoolFromXml(ref nilReason, ref bledy);
+                        budynekGotowyNaSzybkiInternet = element.GetBoolFromXml(ref nilReason, ref bledy);
                         break;
                     case "dodatkoweInformacje":
-                        aud = element.GetStringFromXml(ref nilReason, ref bledy);
+                        dodatkoweInformacje = element.GetStringFromXml(ref nilReason, ref bledy);
                         break;
                     case "georeferencja":
                         foreach (XmlElement _element in element.ChildNodes.OfType<XmlElement>())
@@ -874,7 +874,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                             switch (_element.Name)
                             {
                                 case "KST_Punkt":
-                                    aue = new Point(_element, ref nilReason, ref bledy);
+                                    georeferencja = new Point(_element, ref nilReason, ref bledy);
                                     break;
                                 default:
                                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(49000), this, "EGB_Budynek", _element.Name));
@@ -886,7 +886,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                         IdBudynku = element.GetStringFromXml(ref nilReason, ref bledy);
                         break;
                     case "glownaFunkcjaBudynku":
-                        avf = element.GetEnumByValueFromXml<EGB_FunkcjaBudynku>(ref avg, ref bledy, 49004, this, "glownaFunkcjaBudynku");
+                        glownaFunkcjaBudynku = element.GetEnumByValueFromXml<EGB_FunkcjaBudynku>(ref glownaFunkcjaBudynku_nilReason, ref bledy, 49004, this, "glownaFunkcjaBudynku");
                         break;
                     case "innaFunkcjaBudynku":
                         // An empty innaFunkcjaBudynku element is ignored rather than reported.
@@ -894,69 +894,69 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                         // list.
                         if (!String.IsNullOrEmpty(element.GetStringFromXml(ref nilReason, ref bledy)))
                         {
-                            aug.Add(element.GetEnumByValueFromXml<EGB_FunkcjaBudynku>(ref nilReason, ref bledy, 49002, this, "innaFunkcjaBudynku"));
+                            innaFunkcjaBudynku.Add(element.GetEnumByValueFromXml<EGB_FunkcjaBudynku>(ref nilReason, ref bledy, 49002, this, "innaFunkcjaBudynku"));
                         }
                         break;
                     case "lacznaPowUzytkLokaliNiewyodrebnionych":
-                        auh = new Area(element, ref nilReason, ref bledy);
+                        lacznaPowUzytkLokaliNiewyodrebnionych = new Area(element, ref nilReason, ref bledy);
                         break;
                     case "lacznaPowUzytkowaLokaliWyodrebnionych":
-                        aui = new Area(element, ref nilReason, ref bledy);
+                        lacznaPowUzytkowaLokaliWyodrebnionych = new Area(element, ref nilReason, ref bledy);
                         break;
                     case "numerElektronicznejKW":
                         // Each repeated numerElektronicznejKW or numerKW element appends one
                         // entry. Order follows the document.
-                        auj.Add(element.GetStringFromXml(ref nilReason, ref bledy));
+                        numerElektronicznejKW.Add(element.GetStringFromXml(ref nilReason, ref bledy));
                         break;
                     case "numerKW":
-                        auk.Add(element.GetStringFromXml(ref nilReason, ref bledy));
+                        numerKW.Add(element.GetStringFromXml(ref nilReason, ref bledy));
                         break;
                     case "powierzchniaUzytkowaBudynkuWgProjektuBudowlanego":
-                        aul = new Area(element, ref nilReason, ref bledy);
+                        powierzchniaUzytkowaBudynkuWgProjektuBudowlanego = new Area(element, ref nilReason, ref bledy);
                         break;
                     case "powierzchniaUzytkowaBudynkuZObmiarow":
-                        aum = new Area(element, ref nilReason, ref bledy);
+                        powierzchniaUzytkowaBudynkuZObmiarow = new Area(element, ref nilReason, ref bledy);
                         break;
                     case "powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali":
-                        aun = new Area(element, ref nilReason, ref bledy);
+                        powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali = new Area(element, ref nilReason, ref bledy);
                         break;
                     case "rodzajWgKST":
-                        auo = (EGB_RodzajWgKST?)element.GetEnumFromXml(ref nilReason, ref bledy);
+                        rodzajWgKST = (EGB_RodzajWgKST?)element.GetEnumFromXml(ref nilReason, ref bledy);
                         break;
                     case "rokZakonczeniaPrzebudowy":
-                        aup = element.GetIntFromXml(ref nilReason, ref bledy);
+                        rokZakonczeniaPrzebudowy = element.GetIntFromXml(ref nilReason, ref bledy);
                         break;
                     case "statusBudynku":
-                        auq = (EGB_StatusBudynku?)element.GetEnumFromXml(ref nilReason, ref bledy);
+                        statusBudynku = (EGB_StatusBudynku?)element.GetEnumFromXml(ref nilReason, ref bledy);
                         break;
                     case "stopienPewnosciUstaleniaDatyPrzebudowy":
-                        aur = (EGB_ZrodloDatyBudowy?)element.GetEnumFromXml(ref nilReason, ref bledy);
+                        stopienPewnosciUstaleniaDatyPrzebudowy = (EGB_ZrodloDatyBudowy?)element.GetEnumFromXml(ref nilReason, ref bledy);
                         break;
                     case "wiekZakonczeniaBudowy":
-                        aus = element.GetIntFromXml(ref nilReason, ref bledy);
+                        wiekZakonczeniaBudowy = element.GetIntFromXml(ref nilReason, ref bledy);
                         break;
                     case "wiekZakonczeniaPrzebudowy":
-                        aut = element.GetIntFromXml(ref nilReason, ref bledy);
+                        wiekZakonczeniaPrzebudowy = element.GetIntFromXml(ref nilReason, ref bledy);
                         break;
                     case "czyWiata":
-                        auv = element.GetBoolFromXml(ref auw, ref bledy);
+                        czyWiata = element.GetBoolFromXml(ref czyWiata_nilReason, ref bledy);
                         break;
                     case "dataOddaniaDoUzytkowaniaBudynku":
-                        aux = element.GetDateTimeFromXml(ref auy, ref bledy);
+                        dataOddaniaDoUzytkowaniaBudynku = element.GetDateTimeFromXml(ref dataOddaniaDoUzytkowaniaBudynku_nilReason, ref bledy);
                         break;
                     case "dataRozbiorkiBudynku":
-                        auz = element.GetDateTimeFromXml(ref ava, ref bledy);
+                        dataRozbiorkiBudynku = element.GetDateTimeFromXml(ref dataRozbiorkiBudynku_nilReason, ref bledy);
                         break;
                     case "dataWyceny":
-                        avb = element.GetDateTimeFromXml(ref avc, ref bledy);
+                        dataWyceny = element.GetDateTimeFromXml(ref dataWyceny_nilReason, ref bledy);
                         break;
                     case "geometria":
                         // The nil reason is read into a separate list, so any error from reading
                         // the attribute is not added to bledy. When a nil reason is present, the
                         // child geometry is not read at all.
                         List<Blad> badl = new List<Blad>();
-                        ave = element.GetNilReasonAttributeFromXml(ref badl);
-                        if (ave != null)
+                        geometria_nilReason = element.GetNilReasonAttributeFromXml(ref badl);
+                        if (geometria_nilReason != null)
                         {
                             break;
                         }
@@ -965,7 +965,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                             switch (_element.Name)
                             {
                                 case "KST_PowierzchniaMultiPowierzchnia":
-                                    avd = new MultiSurface(_element, ref nilReason, ref bledy);
+                                    geometria = new MultiSurface(_element, ref nilReason, ref bledy);
                                     break;
                                 default:
                                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(49001), this, "EGB_Budynek", _element.Name));
@@ -980,9 +980,9 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                             {
                                 case "EGB_InfOCzesciBudynku":
                                     // Every EGB_InfOCzesciBudynku child is appended. Each one
-                                    // receives avi by reference, so a nil reason met while reading
+                                    // receives informacjaDotyczacaCzesciBudynku_nilReason by reference, so a nil reason met while reading
                                     // any part is shared by the whole list.
-                                    avh.Add(new EGB_InfOCzesciBudynku(_element, ref avi, ref bledy));
+                                    informacjaDotyczacaCzesciBudynku.Add(new EGB_InfOCzesciBudynku(_element, ref informacjaDotyczacaCzesciBudynku_nilReason, ref bledy));
                                     break;
                                 default:
                                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(49004), this, "EGB_Budynek", _element.Name));
@@ -992,9 +992,9 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
                         // When no part has been read, the nil reason is taken from the element
                         // itself.
-                        if (avh == null || avh.Count == 0)
+                        if (informacjaDotyczacaCzesciBudynku == null || informacjaDotyczacaCzesciBudynku.Count == 0)
                         {
-                            avi = element.GetNilReasonAttributeFromXml(ref bledy);
+                            informacjaDotyczacaCzesciBudynku_nilReason = element.GetNilReasonAttributeFromXml(ref bledy);
                         }
 
                         break;
@@ -1006,7 +1006,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                                 case "EGB_LiczbaLokali":
                                     // When there are several EGB_LiczbaLokali children, the last
                                     // one read is the one kept.
-                                    avr = new EGB_LiczbaLokali(_element, ref avs, ref bledy);
+                                    liczbaLokaliOOkreslonejLiczbieIzb = new EGB_LiczbaLokali(_element, ref liczbaLokaliOOkreslonejLiczbieIzb_nilReason, ref bledy);
                                     break;
                                 default:
                                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(49005), this, "EGB_Budynek", _element.Name));
@@ -1014,66 +1014,66 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                             }
                         }
 
-                        if (avr == null)
+                        if (liczbaLokaliOOkreslonejLiczbieIzb == null)
                         {
-                            avs = element.GetNilReasonAttributeFromXml(ref bledy);
+                            liczbaLokaliOOkreslonejLiczbieIzb_nilReason = element.GetNilReasonAttributeFromXml(ref bledy);
                         }
 
                         break;
                     case "klasaWgPKOB":
-                        avj = (EGB_KlasaWgPKOB?)element.GetEnumFromXml(ref avk, ref bledy);
+                        klasaWgPKOB = (EGB_KlasaWgPKOB?)element.GetEnumFromXml(ref klasaWgPKOB_nilReason, ref bledy);
                         break;
                     case "lacznaLiczbaIzbWBudynku":
-                        avl = element.GetIntFromXml(ref avm, ref bledy);
+                        lacznaLiczbaIzbWBudynku = element.GetIntFromXml(ref lacznaLiczbaIzbWBudynku_nilReason, ref bledy);
                         break;
                     case "liczbaKondygnacjiNadziemnych":
-                        avn = element.GetIntFromXml(ref avo, ref bledy);
+                        liczbaKondygnacjiNadziemnych = element.GetIntFromXml(ref liczbaKondygnacjiNadziemnych_nilReason, ref bledy);
                         break;
                     case "liczbaKondygnacjiPodziemnych":
-                        avp = element.GetIntFromXml(ref avq, ref bledy);
+                        liczbaKondygnacjiPodziemnych = element.GetIntFromXml(ref liczbaKondygnacjiPodziemnych_nilReason, ref bledy);
                         break;
                     case "liczbaUjawnionychSamodzielnychLokali":
-                        avt = element.GetIntFromXml(ref avu, ref bledy);
+                        liczbaUjawnionychSamodzielnychLokali = element.GetIntFromXml(ref liczbaUjawnionychSamodzielnychLokali_nilReason, ref bledy);
                         break;
                     case "materialScianZewn":
-                        avv = (EGB_MaterialScianZewnBudynku?)element.GetEnumFromXml(ref avw, ref bledy);
+                        materialScianZewn = (EGB_MaterialScianZewnBudynku?)element.GetEnumFromXml(ref materialScianZewn_nilReason, ref bledy);
                         break;
                     case "numerRejestruZabytkow":
-                        avx = element.GetStringFromXml(ref avy, ref bledy);
+                        numerRejestruZabytkow = element.GetStringFromXml(ref numerRejestruZabytkow_nilReason, ref bledy);
                         break;
                     case "powZabudowy":
-                        avz = new Area(element, ref awa, ref bledy);
+                        powZabudowy = new Area(element, ref powZabudowy_nilReason, ref bledy);
                         break;
                     case "przyczynaRozbiorkiBudynku":
-                        awb = (EGB_PrzyczynaRozbiorki?)element.GetEnumFromXml(ref awc, ref bledy);
+                        przyczynaRozbiorkiBudynku = (EGB_PrzyczynaRozbiorki?)element.GetEnumFromXml(ref przyczynaRozbiorkiBudynku_nilReason, ref bledy);
                         break;
                     case "rokZakonczeniaBudowy":
-                        awd = element.GetIntFromXml(ref awe, ref bledy);
+                        rokZakonczeniaBudowy = element.GetIntFromXml(ref rokZakonczeniaBudowy_nilReason, ref bledy);
                         break;
                     case "stanUzytkowaniaBudynku":
-                        awf = (EGB_StanUzytkowaniaBudynku?)element.GetEnumFromXml(ref awg, ref bledy);
+                        stanUzytkowaniaBudynku = (EGB_StanUzytkowaniaBudynku?)element.GetEnumFromXml(ref stanUzytkowaniaBudynku_nilReason, ref bledy);
                         break;
                     case "stopienPewnosciUstaleniaDatyBudowy":
-                        awh = (EGB_ZrodloDatyBudowy?)element.GetEnumFromXml(ref awi, ref bledy);
+                        stopienPewnosciUstaleniaDatyBudowy = (EGB_ZrodloDatyBudowy?)element.GetEnumFromXml(ref stopienPewnosciUstaleniaDatyBudowy_nilReason, ref bledy);
                         break;
                     case "wartoscBudynku":
                         // The value is parsed as a double and then converted to decimal. The exact
                         // decimal text is therefore limited to what a double can hold.
-                        awj = (decimal?)element.GetDoubleFromXml(ref awk, ref bledy);
+                        wartoscBudynku = (decimal?)element.GetDoubleFromXml(ref wartoscBudynku_nilReason, ref bledy);
                         break;
                     //Asocjacje
                     case "adresBudynku":
                         // Associations read from XML are kept only as href relations.
                         // AdresBudynku, DzialkaZabudowanaBudynkiem and JRdlaBudynku stay empty or
                         // null, and Check70 and ToXml choose between the two forms accordingly.
-                        awm.Add(new Relation(element, ref bledy));
+                        adresBudynku_relation.Add(new Relation(element, ref bledy));
                         break;
                     case "dzialkaZabudowanaBudynkiem":
-                        awo.Add(new Relation(element, ref bledy));
+                        dzialkaZabudowanaBudynkiem_relation.Add(new Relation(element, ref bledy));
                         break;
                     //Relacje
                     case "JRdlaBudynku":
-                        awq = new Relation(element, ref bledy);
+                        jrDlaBudynku_relation = new Relation(element, ref bledy);
                         break;
                     default:
                         bledy.Add(new Blad(KatalogBledow.BladKatalogowy(49073), this, "EGB_Budynek", element.Name));
@@ -1160,23 +1160,23 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void CheckPowInBluesM2(bool xml, List<Blad> kolekcjaBledow)
         {
-            if (aun != null)
+            if (powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali != null)
             {
-                if (aun.Value != null)
+                if (powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali.Value != null)
                 {
-                    if (aun.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
+                    if (powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49033), this, "powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali", aun.Value.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49033), this, "powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali", powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali.Value.ToString()));
                     }
                 }
             }
-            if (aun != null)
+            if (powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali != null)
             {
-                if (aun.Uom != null)
+                if (powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali.Uom != null)
                 {
-                    if (aun.Uom != UOM.m2)
+                    if (powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali.Uom != UOM.m2)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49074), this, "AtrybutAreaM2", aun.Uom.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49074), this, "AtrybutAreaM2", powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali.Uom.ToString()));
                     }
                 }
             }
@@ -1189,19 +1189,19 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check1(List<Blad> kolekcjaBledow)
         {
-            if (avt != null)
+            if (liczbaUjawnionychSamodzielnychLokali != null)
             {
-                if (avt > 0 && aui == null)
+                if (liczbaUjawnionychSamodzielnychLokali > 0 && lacznaPowUzytkowaLokaliWyodrebnionych == null)
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49055), this, "liczbaUjawnionychSamodzielnychLokali", "null"));
                 }
             }
 
-            if (avt == 0 || avt == null)
+            if (liczbaUjawnionychSamodzielnychLokali == 0 || liczbaUjawnionychSamodzielnychLokali == null)
             {
-                if (aui != null)
+                if (lacznaPowUzytkowaLokaliWyodrebnionych != null)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49056), this, "lacznaPowUzytkowaLokaliWyodrebnionych", aui.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49056), this, "lacznaPowUzytkowaLokaliWyodrebnionych", lacznaPowUzytkowaLokaliWyodrebnionych.ToString()));
 
                 }
             }
@@ -1213,9 +1213,9 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check2(List<Blad> kolekcjaBledow)
         {
-            if (aut != null && aup != null)
+            if (wiekZakonczeniaPrzebudowy != null && rokZakonczeniaPrzebudowy != null)
             {
-                kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49061), this, "wiekZakonczeniaPrzebudowy", aut.ToString()));
+                kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49061), this, "wiekZakonczeniaPrzebudowy", wiekZakonczeniaPrzebudowy.ToString()));
             }
         }
 
@@ -1226,20 +1226,20 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check3(List<Blad> kolekcjaBledow)
         {
-            if (aus == null && awd == null && (auq == EGB_StatusBudynku.wBudowie || auq == EGB_StatusBudynku.projektowany))
+            if (wiekZakonczeniaBudowy == null && rokZakonczeniaBudowy == null && (statusBudynku == EGB_StatusBudynku.wBudowie || statusBudynku == EGB_StatusBudynku.projektowany))
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49079), this, "wiekZakonczeniaBudowy", "null"));
             }
 
 
-            if (aus == null && awd == null && auq != null && auq != EGB_StatusBudynku.wBudowie && auq != EGB_StatusBudynku.projektowany)
+            if (wiekZakonczeniaBudowy == null && rokZakonczeniaBudowy == null && statusBudynku != null && statusBudynku != EGB_StatusBudynku.wBudowie && statusBudynku != EGB_StatusBudynku.projektowany)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49080), this, "wiekZakonczeniaBudowy", "null"));
             }
         }
         void Check4(List<Blad> kolekcjaBledow)
         {
-            foreach (string elem in auj)
+            foreach (string elem in numerElektronicznejKW)
             {
                 // The pattern is not anchored, so it only needs to occur somewhere in the text: a
                 // run of non-space characters, "/", digits, "/", and one digit. For example,
@@ -1258,11 +1258,11 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check5(List<Blad> kolekcjaBledow)
         {
-            if (avd != null && aue != null)
+            if (geometria != null && georeferencja != null)
             {
-                kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49062), this, new List<string>() { "geometria", "georeferencja" }, new List<string>() { "geometria: " + avd.ToString(), "georeferencja: " + aue.ToString() }));
+                kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49062), this, new List<string>() { "geometria", "georeferencja" }, new List<string>() { "geometria: " + geometria.ToString(), "georeferencja: " + georeferencja.ToString() }));
             }
-            else if (avd == null && aue == null)
+            else if (geometria == null && georeferencja == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49063), this, new List<string>() { "geometria", "georeferencja" }, new List<string>() { }));
             }
@@ -1270,11 +1270,11 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check6(List<Blad> kolekcjaBledow)
         {
-            if (aux != null)
+            if (dataOddaniaDoUzytkowaniaBudynku != null)
             {
                 // The comparison is strict, so a handover date of exactly 1966-01-01 does not
                 // require the room count. Without a handover date the rule is skipped.
-                if (aux > DateTime.Parse("1966-01-01") && avl == null)
+                if (dataOddaniaDoUzytkowaniaBudynku > DateTime.Parse("1966-01-01") && lacznaLiczbaIzbWBudynku == null)
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49059), this, "lacznaLiczbaIzbWBudynku", "null"));
                 }
@@ -1283,10 +1283,10 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check7(List<Blad> kolekcjaBledow)
         {
-            if (aux != null)
+            if (dataOddaniaDoUzytkowaniaBudynku != null)
             {
                 // The same 1966 threshold, here requiring the usage state.
-                if (aux > DateTime.Parse("1966-01-01") && awf == null)
+                if (dataOddaniaDoUzytkowaniaBudynku > DateTime.Parse("1966-01-01") && stanUzytkowaniaBudynku == null)
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49058), this, "stanUzytkowaniaBudynku", "null"));
                 }
@@ -1298,7 +1298,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
             // At least one of the two usable-area sources, from measurement or from the design,
             // must be given.
-            if (aum == null && aul == null)
+            if (powierzchniaUzytkowaBudynkuZObmiarow == null && powierzchniaUzytkowaBudynkuWgProjektuBudowlanego == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49057), this, "-", "null"));
             }
@@ -1310,24 +1310,24 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check9(List<Blad> kolekcjaBledow)
         {
-            if (aui != null)
+            if (lacznaPowUzytkowaLokaliWyodrebnionych != null)
             {
-                if (aui.Uom != null)
+                if (lacznaPowUzytkowaLokaliWyodrebnionych.Uom != null)
                 {
-                    if (aui.Uom != UOM.m2)
+                    if (lacznaPowUzytkowaLokaliWyodrebnionych.Uom != UOM.m2)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49053), this, "lacznaPowUzytkowaLokaliWyodrebnionych", aui.Uom.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49053), this, "lacznaPowUzytkowaLokaliWyodrebnionych", lacznaPowUzytkowaLokaliWyodrebnionych.Uom.ToString()));
                     }
                 }
             }
 
-            if (aui != null)
+            if (lacznaPowUzytkowaLokaliWyodrebnionych != null)
             {
-                if (aui.Value != null)
+                if (lacznaPowUzytkowaLokaliWyodrebnionych.Value != null)
                 {
-                    if (aui.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
+                    if (lacznaPowUzytkowaLokaliWyodrebnionych.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49054), this, "lacznaPowUzytkowaLokaliWyodrebnionych", aui.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49054), this, "lacznaPowUzytkowaLokaliWyodrebnionych", lacznaPowUzytkowaLokaliWyodrebnionych.ToString()));
                     }
                 }
             }
@@ -1339,24 +1339,24 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check10(List<Blad> kolekcjaBledow)
         {
-            if (auh != null)
+            if (lacznaPowUzytkLokaliNiewyodrebnionych != null)
             {
-                if (auh.Uom != null)
+                if (lacznaPowUzytkLokaliNiewyodrebnionych.Uom != null)
                 {
-                    if (auh.Uom != UOM.m2)
+                    if (lacznaPowUzytkLokaliNiewyodrebnionych.Uom != UOM.m2)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49048), this, "lacznaPowUzytkLokaliNiewyodrebnionych", auh.Uom.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49048), this, "lacznaPowUzytkLokaliNiewyodrebnionych", lacznaPowUzytkLokaliNiewyodrebnionych.Uom.ToString()));
                     }
                 }
             }
 
-            if (auh != null)
+            if (lacznaPowUzytkLokaliNiewyodrebnionych != null)
             {
-                if (auh.Value != null)
+                if (lacznaPowUzytkLokaliNiewyodrebnionych.Value != null)
                 {
-                    if (auh.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
+                    if (lacznaPowUzytkLokaliNiewyodrebnionych.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49049), this, "lacznaPowUzytkLokaliNiewyodrebnionych", auh.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49049), this, "lacznaPowUzytkLokaliNiewyodrebnionych", lacznaPowUzytkLokaliNiewyodrebnionych.ToString()));
                     }
                 }
             }
@@ -1364,35 +1364,35 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check11(List<Blad> kolekcjaBledow)
         {
-            if (aui != null && auh != null && aum != null)
+            if (lacznaPowUzytkowaLokaliWyodrebnionych != null && lacznaPowUzytkLokaliNiewyodrebnionych != null && powierzchniaUzytkowaBudynkuZObmiarow != null)
             {
-                if (aui.Value != null && auh.Value != null && aum.Value != null)
+                if (lacznaPowUzytkowaLokaliWyodrebnionych.Value != null && lacznaPowUzytkLokaliNiewyodrebnionych.Value != null && powierzchniaUzytkowaBudynkuZObmiarow.Value != null)
                 {
                     // The non-separate area must equal the measured usable area minus the
                     // separate-unit area, rounded to 2 places. For example, 120.50 − 80.25 =
                     // 40.25. The rule runs only when all three values are present.
-                    if (auh.Value != Math.Round(((double)aum.Value - (double)aui.Value), 2))
+                    if (lacznaPowUzytkLokaliNiewyodrebnionych.Value != Math.Round(((double)powierzchniaUzytkowaBudynkuZObmiarow.Value - (double)lacznaPowUzytkowaLokaliWyodrebnionych.Value), 2))
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49050), this, new List<string>() { "lacznaPowUzytkLokaliNiewyodrebnionych", "powierzchniaUzytkowaBudynkuZObmiarow" }, new List<string>() { "lacznaPowUzytkLokaliNiewyodrebnionych: " + auh.ToString(), "powierzchniaUzytkowaBudynkuZObmiarow: " + aum.ToString() }));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49050), this, new List<string>() { "lacznaPowUzytkLokaliNiewyodrebnionych", "powierzchniaUzytkowaBudynkuZObmiarow" }, new List<string>() { "lacznaPowUzytkLokaliNiewyodrebnionych: " + lacznaPowUzytkLokaliNiewyodrebnionych.ToString(), "powierzchniaUzytkowaBudynkuZObmiarow: " + powierzchniaUzytkowaBudynkuZObmiarow.ToString() }));
 
                     }
                 }
             }
             // The same count rule as Check1, applied to the area of units that are not separate
             // (49051 and 49052).
-            if (avt != null)
+            if (liczbaUjawnionychSamodzielnychLokali != null)
             {
-                if (avt > 0 && auh == null)
+                if (liczbaUjawnionychSamodzielnychLokali > 0 && lacznaPowUzytkLokaliNiewyodrebnionych == null)
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49051), this, "lacznaPowUzytkLokaliNiewyodrebnionych", "null"));
                 }
             }
 
-            if (avt == 0 || avt == null)
+            if (liczbaUjawnionychSamodzielnychLokali == 0 || liczbaUjawnionychSamodzielnychLokali == null)
             {
-                if (auh != null)
+                if (lacznaPowUzytkLokaliNiewyodrebnionych != null)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49052), this, "lacznaPowUzytkLokaliNiewyodrebnionych", auh.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49052), this, "lacznaPowUzytkLokaliNiewyodrebnionych", lacznaPowUzytkLokaliNiewyodrebnionych.ToString()));
                 }
             }
         }
@@ -1402,24 +1402,24 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check12(List<Blad> kolekcjaBledow)
         {
-            if (aum != null)
+            if (powierzchniaUzytkowaBudynkuZObmiarow != null)
             {
-                if (aum.Uom != null)
+                if (powierzchniaUzytkowaBudynkuZObmiarow.Uom != null)
                 {
-                    if (aum.Uom != UOM.m2)
+                    if (powierzchniaUzytkowaBudynkuZObmiarow.Uom != UOM.m2)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49046), this, "powierzchniaUzytkowaBudynkuZObmiarow", aum.Uom.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49046), this, "powierzchniaUzytkowaBudynkuZObmiarow", powierzchniaUzytkowaBudynkuZObmiarow.Uom.ToString()));
                     }
                 }
             }
 
-            if (aum != null)
+            if (powierzchniaUzytkowaBudynkuZObmiarow != null)
             {
-                if (aum.Value != null)
+                if (powierzchniaUzytkowaBudynkuZObmiarow.Value != null)
                 {
-                    if (aum.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
+                    if (powierzchniaUzytkowaBudynkuZObmiarow.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49047), this, "powierzchniaUzytkowaBudynkuZObmiarow", aum.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49047), this, "powierzchniaUzytkowaBudynkuZObmiarow", powierzchniaUzytkowaBudynkuZObmiarow.ToString()));
                     }
                 }
             }
@@ -1430,24 +1430,24 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check13(List<Blad> kolekcjaBledow)
         {
-            if (aul != null)
+            if (powierzchniaUzytkowaBudynkuWgProjektuBudowlanego != null)
             {
-                if (aul.Uom != null)
+                if (powierzchniaUzytkowaBudynkuWgProjektuBudowlanego.Uom != null)
                 {
-                    if (aul.Uom != UOM.m2)
+                    if (powierzchniaUzytkowaBudynkuWgProjektuBudowlanego.Uom != UOM.m2)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49044), this, "powierzchniaUzytkowaBudynkuWgProjektuBudowlanego", aul.Uom.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49044), this, "powierzchniaUzytkowaBudynkuWgProjektuBudowlanego", powierzchniaUzytkowaBudynkuWgProjektuBudowlanego.Uom.ToString()));
                     }
                 }
             }
 
-            if (aul != null)
+            if (powierzchniaUzytkowaBudynkuWgProjektuBudowlanego != null)
             {
-                if (aul.Value != null)
+                if (powierzchniaUzytkowaBudynkuWgProjektuBudowlanego.Value != null)
                 {
-                    if (aul.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
+                    if (powierzchniaUzytkowaBudynkuWgProjektuBudowlanego.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49045), this, "powierzchniaUzytkowaBudynkuWgProjektuBudowlanego", aul.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49045), this, "powierzchniaUzytkowaBudynkuWgProjektuBudowlanego", powierzchniaUzytkowaBudynkuWgProjektuBudowlanego.ToString()));
                     }
                 }
             }
@@ -1458,99 +1458,99 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check14(List<Blad> kolekcjaBledow)
         {
-            if (avz != null)
+            if (powZabudowy != null)
             {
-                if (avz.Uom != null)
+                if (powZabudowy.Uom != null)
                 {
-                    if (avz.Uom != UOM.m2)
+                    if (powZabudowy.Uom != UOM.m2)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49042), this, "powZabudowy", avz.Uom.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49042), this, "powZabudowy", powZabudowy.Uom.ToString()));
                     }
                 }
             }
 
-            if (avz != null)
+            if (powZabudowy != null)
             {
-                if (avz.Value != null)
+                if (powZabudowy.Value != null)
                 {
-                    if (avz.Precyzja != Precyzja.calkowita)
+                    if (powZabudowy.Precyzja != Precyzja.calkowita)
                     {
-                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49043), this, "powZabudowy", avz.ToString()));
+                        kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49043), this, "powZabudowy", powZabudowy.ToString()));
                     }
                 }
             }
         }
 
         /// <summary>
-        /// Because avb is already non-null inside this block, the rule reduces to this: a valuation
+        /// Because dataWyceny is already non-null inside this block, the rule reduces to this: a valuation
         /// date requires a building value.
         /// </summary>
         void Check15(List<Blad> kolekcjaBledow)
         {
-            if (avb != null)
+            if (dataWyceny != null)
             {
-                if (awj == null || (awj != null && avb == null))
+                if (wartoscBudynku == null || (wartoscBudynku != null && dataWyceny == null))
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49041), this, new List<string>() { "dataWyceny", "wartoscBudynku" }, new List<string>() { "dataWyceny: " + avb.ToString(), "wartoscBudynku: " + awj.ToString() }));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49041), this, new List<string>() { "dataWyceny", "wartoscBudynku" }, new List<string>() { "dataWyceny: " + dataWyceny.ToString(), "wartoscBudynku: " + wartoscBudynku.ToString() }));
                 }
             }
         }
 
         void Check17(List<Blad> kolekcjaBledow)
         {
-            if (awd != null)
+            if (rokZakonczeniaBudowy != null)
             {
                 // The number must be positive and have four digits, so 1000–9999 pass.
-                if (awd <= 0 || awd.ToString().Length != 4)
+                if (rokZakonczeniaBudowy <= 0 || rokZakonczeniaBudowy.ToString().Length != 4)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49036), this, "rokZakonczeniaBudowy", awd.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49036), this, "rokZakonczeniaBudowy", rokZakonczeniaBudowy.ToString()));
                 }
             }
         }
 
         void Check19(List<Blad> kolekcjaBledow)
         {
-            if (aup != null)
+            if (rokZakonczeniaPrzebudowy != null)
             {
-                if (aup <= 0 || aup.ToString().Length != 4)
+                if (rokZakonczeniaPrzebudowy <= 0 || rokZakonczeniaPrzebudowy.ToString().Length != 4)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49037), this, "rokZakonczeniaPrzebudowy", aup.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49037), this, "rokZakonczeniaPrzebudowy", rokZakonczeniaPrzebudowy.ToString()));
                 }
             }
         }
 
         void Check20(List<Blad> kolekcjaBledow)
         {
-            if (aus != null)
+            if (wiekZakonczeniaBudowy != null)
             {
                 // The century must lie in the range 1–10.
-                if (aus < 1 || aus > 10)
+                if (wiekZakonczeniaBudowy < 1 || wiekZakonczeniaBudowy > 10)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49038), this, "wiekZakonczeniaBudowy", aus.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49038), this, "wiekZakonczeniaBudowy", wiekZakonczeniaBudowy.ToString()));
                 }
             }
         }
 
         void Check22(List<Blad> kolekcjaBledow)
         {
-            if (aut != null)
+            if (wiekZakonczeniaPrzebudowy != null)
             {
                 // The same 1–10 range rule for the century of reconstruction.
-                if (aut < 1 || aut > 10)
+                if (wiekZakonczeniaPrzebudowy < 1 || wiekZakonczeniaPrzebudowy > 10)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49039), this, "wiekZakonczeniaPrzebudowy", aut.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49039), this, "wiekZakonczeniaPrzebudowy", wiekZakonczeniaPrzebudowy.ToString()));
                 }
             }
         }
 
         void Check23(List<Blad> kolekcjaBledow)
         {
-            if (awj != null)
+            if (wartoscBudynku != null)
             {
                 // A given value must be strictly positive, so 0 is reported.
-                if (awj <= 0)
+                if (wartoscBudynku <= 0)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49040), this, "wartoscBudynku", awj.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49040), this, "wartoscBudynku", wartoscBudynku.ToString()));
                 }
             }
         }
@@ -1561,19 +1561,19 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check32(List<Blad> kolekcjaBledow)
         {
-            if (avt != null)
+            if (liczbaUjawnionychSamodzielnychLokali != null)
             {
-                if (avt > 0 && aun == null)
+                if (liczbaUjawnionychSamodzielnychLokali > 0 && powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali == null)
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49034), this, "powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali", "null"));
                 }
             }
 
-            if (avt == 0 || avt == null)
+            if (liczbaUjawnionychSamodzielnychLokali == 0 || liczbaUjawnionychSamodzielnychLokali == null)
             {
-                if (aun != null)
+                if (powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali != null)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49035), this, "powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali", aun.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49035), this, "powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali", powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali.ToString()));
                 }
             }
         }
@@ -1581,46 +1581,46 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check33(List<Blad> kolekcjaBledow)
         {
-            if (avt != null)
+            if (liczbaUjawnionychSamodzielnychLokali != null)
             {
-                if (avt < 0)
+                if (liczbaUjawnionychSamodzielnychLokali < 0)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49077), this, "liczbaUjawnionychSamodzielnychLokali", avt.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49077), this, "liczbaUjawnionychSamodzielnychLokali", liczbaUjawnionychSamodzielnychLokali.ToString()));
                 }
             }
         }
 
         void Check34(List<Blad> kolekcjaBledow)
         {
-            if (avp != null)
+            if (liczbaKondygnacjiPodziemnych != null)
             {
                 // Underground and above-ground storeys share error 49076 and are told apart by the
                 // attribute name.
-                if (avp < 0)
+                if (liczbaKondygnacjiPodziemnych < 0)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49076), this, "liczbaKondygnacjiPodziemnych", avp.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49076), this, "liczbaKondygnacjiPodziemnych", liczbaKondygnacjiPodziemnych.ToString()));
                 }
             }
         }
 
         void Check35(List<Blad> kolekcjaBledow)
         {
-            if (avn != null)
+            if (liczbaKondygnacjiNadziemnych != null)
             {
-                if (avn < 0)
+                if (liczbaKondygnacjiNadziemnych < 0)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49076), this, "liczbaKondygnacjiNadziemnych", avn.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49076), this, "liczbaKondygnacjiNadziemnych", liczbaKondygnacjiNadziemnych.ToString()));
                 }
             }
         }
 
         void Check36(List<Blad> kolekcjaBledow)
         {
-            if (avl != null)
+            if (lacznaLiczbaIzbWBudynku != null)
             {
-                if (avl < 0)
+                if (lacznaLiczbaIzbWBudynku < 0)
                 {
-                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49075), this, "lacznaLiczbaIzbWBudynku", avl.ToString()));
+                    kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49075), this, "lacznaLiczbaIzbWBudynku", lacznaLiczbaIzbWBudynku.ToString()));
                 }
             }
         }
@@ -1629,9 +1629,9 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         {
             // This rule reports only an empty string. A null value is handled by the presence rule
             // in Check51.
-            if (avx != null)
+            if (numerRejestruZabytkow != null)
             {
-                if (avx == "")
+                if (numerRejestruZabytkow == "")
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49032), this, "numerRejestruZabytkow", "0"));
                 }
@@ -1641,7 +1641,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         void Check38(List<Blad> kolekcjaBledow)
         {
             // An empty entry in the list is reported once for each occurrence.
-            foreach (string elem in auk)
+            foreach (string elem in numerKW)
             {
                 if (elem == "")
                 {
@@ -1651,7 +1651,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         }
         void Check39(List<Blad> kolekcjaBledow)
         {
-            foreach (string elem in auj)
+            foreach (string elem in numerElektronicznejKW)
             {
                 if (elem == "")
                 {
@@ -1662,9 +1662,9 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check40(List<Blad> kolekcjaBledow)
         {
-            if (aud != null)
+            if (dodatkoweInformacje != null)
             {
-                if (aud == "")
+                if (dodatkoweInformacje == "")
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49029), this, "dodatkoweInformacje", "0"));
                 }
@@ -1673,9 +1673,9 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check42(List<Blad> kolekcjaBledow)
         {
-            if (auf != null)
+            if (idBudynku != null)
             {
-                if (auf == "")
+                if (idBudynku == "")
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49028), this, "idBudynku", "0"));
                 }
@@ -1688,7 +1688,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check43(List<Blad> kolekcjaBledow)
         {
-            if (awj == null && awk == null)
+            if (wartoscBudynku == null && wartoscBudynku_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49027), this, "wartoscBudynku", "null"));
             }
@@ -1696,7 +1696,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check46(List<Blad> kolekcjaBledow)
         {
-            if (awh == null && awi == null)
+            if (stopienPewnosciUstaleniaDatyBudowy == null && stopienPewnosciUstaleniaDatyBudowy_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49026), this, "stopienPewnosciUstaleniaDatyBudowy", "null"));
             }
@@ -1704,7 +1704,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check47(List<Blad> kolekcjaBledow)
         {
-            if (awf == null && awg == null)
+            if (stanUzytkowaniaBudynku == null && stanUzytkowaniaBudynku_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49025), this, "stanUzytkowaniaBudynku", "null"));
             }
@@ -1712,7 +1712,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check48(List<Blad> kolekcjaBledow)
         {
-            if (awd == null && awe == null)
+            if (rokZakonczeniaBudowy == null && rokZakonczeniaBudowy_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49024), this, "rokZakonczeniaBudowy", "null"));
             }
@@ -1720,7 +1720,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check49(List<Blad> kolekcjaBledow)
         {
-            if (awb == null && awc == null)
+            if (przyczynaRozbiorkiBudynku == null && przyczynaRozbiorkiBudynku_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49023), this, "przyczynaRozbiorkiBudynku", "null"));
             }
@@ -1728,7 +1728,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check50(List<Blad> kolekcjaBledow)
         {
-            if (avz == null && awa == null)
+            if (powZabudowy == null && powZabudowy_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49022), this, "powZabudowy", "null"));
             }
@@ -1736,7 +1736,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check51(List<Blad> kolekcjaBledow)
         {
-            if (avx == null && avy == null)
+            if (numerRejestruZabytkow == null && numerRejestruZabytkow_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49021), this, "numerRejestruZabytkow", "null"));
             }
@@ -1744,7 +1744,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check52(List<Blad> kolekcjaBledow)
         {
-            if (avv == null && avw == null)
+            if (materialScianZewn == null && materialScianZewn_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49020), this, "materialScianZewn", "null"));
             }
@@ -1752,7 +1752,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check53(List<Blad> kolekcjaBledow)
         {
-            if (avt == null && avu == null)
+            if (liczbaUjawnionychSamodzielnychLokali == null && liczbaUjawnionychSamodzielnychLokali_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49019), this, "liczbaUjawnionychSamodzielnychLokali", "null"));
             }
@@ -1760,7 +1760,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check54(List<Blad> kolekcjaBledow)
         {
-            if (avp == null && avq == null)
+            if (liczbaKondygnacjiPodziemnych == null && liczbaKondygnacjiPodziemnych_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49018), this, "liczbaKondygnacjiPodziemnych", "null"));
             }
@@ -1768,7 +1768,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check55(List<Blad> kolekcjaBledow)
         {
-            if (avn == null && avo == null)
+            if (liczbaKondygnacjiNadziemnych == null && liczbaKondygnacjiNadziemnych_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49017), this, "liczbaKondygnacjiNadziemnych", "null"));
             }
@@ -1776,7 +1776,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check56(List<Blad> kolekcjaBledow)
         {
-            if (avj == null && avk == null)
+            if (klasaWgPKOB == null && klasaWgPKOB_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49016), this, "klasaWgPKOB", "null"));
             }
@@ -1784,7 +1784,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check57(List<Blad> kolekcjaBledow)
         {
-            if (avf == null && avg == null)
+            if (glownaFunkcjaBudynku == null && glownaFunkcjaBudynku_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49015), this, "glownaFunkcjaBudynku", "null"));
             }
@@ -1792,7 +1792,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check58(List<Blad> kolekcjaBledow)
         {
-            if (avd == null && ave == null)
+            if (geometria == null && geometria_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49014), this, "geometria", "null"));
             }
@@ -1800,7 +1800,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check59(List<Blad> kolekcjaBledow)
         {
-            if (avb == null && avc == null)
+            if (dataWyceny == null && dataWyceny_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49013), this, "dataWyceny", "null"));
             }
@@ -1808,7 +1808,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check60(List<Blad> kolekcjaBledow)
         {
-            if (auz == null && ava == null)
+            if (dataRozbiorkiBudynku == null && dataRozbiorkiBudynku_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49012), this, "dataRozbiorkiBudynku", "null"));
             }
@@ -1819,7 +1819,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check62(List<Blad> kolekcjaBledow)
         {
-            if (auq == null)
+            if (statusBudynku == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49008), this, "statusBudynku", "brak_danych"));
             }
@@ -1827,7 +1827,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check63(List<Blad> kolekcjaBledow)
         {
-            if (auo == null)
+            if (rodzajWgKST == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49007), this, "rodzajWgKST", "brak_danych"));
             }
@@ -1835,7 +1835,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check64(List<Blad> kolekcjaBledow)
         {
-            if (auf == null)
+            if (idBudynku == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49006), this, "idBudynku", "brak_danych"));
             }
@@ -1855,7 +1855,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check68(List<Blad> kolekcjaBledow)
         {
-            if (auv == null && auw == null)
+            if (czyWiata == null && czyWiata_nilReason == null)
             {
                 kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49010), this, "czyWiata", "null"));
             }
@@ -1867,49 +1867,49 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         void Check69(bool xml, List<Blad> kolekcjaBledow)
         {
-            if (avd != null)
+            if (geometria != null)
             {
-                kolekcjaBledow.AddRange(avd.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(geometria.CheckConstraints(xml));
             }
-            if (aue != null)
+            if (georeferencja != null)
             {
-                kolekcjaBledow.AddRange(aue.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(georeferencja.CheckConstraints(xml));
             }
-            if (auh != null)
+            if (lacznaPowUzytkLokaliNiewyodrebnionych != null)
             {
-                kolekcjaBledow.AddRange(auh.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(lacznaPowUzytkLokaliNiewyodrebnionych.CheckConstraints(xml));
             }
-            if (aui != null)
+            if (lacznaPowUzytkowaLokaliWyodrebnionych != null)
             {
-                kolekcjaBledow.AddRange(aui.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(lacznaPowUzytkowaLokaliWyodrebnionych.CheckConstraints(xml));
             }
-            if (aul != null)
+            if (powierzchniaUzytkowaBudynkuWgProjektuBudowlanego != null)
             {
-                kolekcjaBledow.AddRange(aul.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(powierzchniaUzytkowaBudynkuWgProjektuBudowlanego.CheckConstraints(xml));
             }
-            if (aum != null)
+            if (powierzchniaUzytkowaBudynkuZObmiarow != null)
             {
-                kolekcjaBledow.AddRange(aum.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(powierzchniaUzytkowaBudynkuZObmiarow.CheckConstraints(xml));
             }
-            if (aun != null)
+            if (powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali != null)
             {
-                kolekcjaBledow.AddRange(aun.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali.CheckConstraints(xml));
             }
-            if (avr != null)
+            if (liczbaLokaliOOkreslonejLiczbieIzb != null)
             {
-                kolekcjaBledow.AddRange(avr.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(liczbaLokaliOOkreslonejLiczbieIzb.CheckConstraints(xml));
             }
-            if (avz != null)
+            if (powZabudowy != null)
             {
-                kolekcjaBledow.AddRange(avz.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(powZabudowy.CheckConstraints(xml));
             }
-            if (awq != null)
+            if (jrDlaBudynku_relation != null)
             {
-                kolekcjaBledow.AddRange(awq.CheckConstraints(xml));
+                kolekcjaBledow.AddRange(jrDlaBudynku_relation.CheckConstraints(xml));
             }
-            if (avh != null)
+            if (informacjaDotyczacaCzesciBudynku != null)
             {
-                foreach (EGB_InfOCzesciBudynku budynek in avh)
+                foreach (EGB_InfOCzesciBudynku budynek in informacjaDotyczacaCzesciBudynku)
                 {
                     kolekcjaBledow.AddRange(budynek.CheckConstraints(xml));
                 }
@@ -1918,17 +1918,17 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         void Check70(bool xml, List<Blad> kolekcjaBledow)
         {
-            if (awm != null)
+            if (adresBudynku_relation != null)
             {
-                foreach (Relation adres in awm)
+                foreach (Relation adres in adresBudynku_relation)
                 {
                     kolekcjaBledow.AddRange(adres.CheckConstraints(xml));
                 }
             }
 
-            if (awo != null)
+            if (dzialkaZabudowanaBudynkiem_relation != null)
             {
-                foreach (Relation dzialka in awo)
+                foreach (Relation dzialka in dzialkaZabudowanaBudynkiem_relation)
                 {
                     kolekcjaBledow.AddRange(dzialka.CheckConstraints(xml));
                 }
@@ -1937,14 +1937,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             // The plot requirement (49009) is therefore checked against whichever form applies.
             if (xml)
             {
-                if (awo.Count == 0)
+                if (dzialkaZabudowanaBudynkiem_relation.Count == 0)
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49009), this, "dzialkaZabudowanaBudynkiem_relation", "null"));
                 }
             }
             else
             {
-                if (awn.Count == 0)
+                if (dzialkaZabudowanaBudynkiem.Count == 0)
                 {
                     kolekcjaBledow.Add(new Blad(KatalogBledow.BladKatalogowy(49009), this, "dzialkaZabudowanaBudynkiem", "null"));
                 }
@@ -1969,160 +1969,160 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             // returned element.
             budynekElement = (XmlElement)budynekElement.RenameNode(null, "EGB_Budynek");
 
-            budynekElement.AppendXmlElement("idBudynku", auf);
-            budynekElement.AppendXmlElement("statusBudynku", auq);
+            budynekElement.AppendXmlElement("idBudynku", idBudynku);
+            budynekElement.AppendXmlElement("statusBudynku", statusBudynku);
 
-            if (auk != null)
+            if (numerKW != null)
             {
-                foreach (string elem in auk)
+                foreach (string elem in numerKW)
                 {
                     budynekElement.AppendXmlElement("numerKW", elem);
                 }
             }
 
-            if (auj != null)
+            if (numerElektronicznejKW != null)
             {
-                foreach (string elem in auj)
+                foreach (string elem in numerElektronicznejKW)
                 {
                     budynekElement.AppendXmlElement("numerElektronicznejKW", elem);
                 }
             }
 
-            budynekElement.AppendXmlElement("rodzajWgKST", auo);
+            budynekElement.AppendXmlElement("rodzajWgKST", rodzajWgKST);
 
-            if (auh != null)
+            if (lacznaPowUzytkLokaliNiewyodrebnionych != null)
             {
-                budynekElement.AppendXmlElement("lacznaPowUzytkLokaliNiewyodrebnionych", auh, "uom", auh.Uom.ToString());
-            }
-
-            if (aui != null)
-            {
-                budynekElement.AppendXmlElement("lacznaPowUzytkowaLokaliWyodrebnionych", aui, "uom", aui.Uom.ToString());
+                budynekElement.AppendXmlElement("lacznaPowUzytkLokaliNiewyodrebnionych", lacznaPowUzytkLokaliNiewyodrebnionych, "uom", lacznaPowUzytkLokaliNiewyodrebnionych.Uom.ToString());
             }
 
-            if (aum != null)
+            if (lacznaPowUzytkowaLokaliWyodrebnionych != null)
             {
-                budynekElement.AppendXmlElement("powierzchniaUzytkowaBudynkuZObmiarow", aum, "uom", aum.Uom.ToString());
+                budynekElement.AppendXmlElement("lacznaPowUzytkowaLokaliWyodrebnionych", lacznaPowUzytkowaLokaliWyodrebnionych, "uom", lacznaPowUzytkowaLokaliWyodrebnionych.Uom.ToString());
             }
 
-            if (aul != null)
+            if (powierzchniaUzytkowaBudynkuZObmiarow != null)
             {
-                budynekElement.AppendXmlElement("powierzchniaUzytkowaBudynkuWgProjektuBudowlanego", aul, "uom", aul.Uom.ToString());
+                budynekElement.AppendXmlElement("powierzchniaUzytkowaBudynkuZObmiarow", powierzchniaUzytkowaBudynkuZObmiarow, "uom", powierzchniaUzytkowaBudynkuZObmiarow.Uom.ToString());
             }
 
-            if (aun != null)
+            if (powierzchniaUzytkowaBudynkuWgProjektuBudowlanego != null)
             {
-                budynekElement.AppendXmlElement("powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali", aun, "uom", aun.Uom.ToString());
+                budynekElement.AppendXmlElement("powierzchniaUzytkowaBudynkuWgProjektuBudowlanego", powierzchniaUzytkowaBudynkuWgProjektuBudowlanego, "uom", powierzchniaUzytkowaBudynkuWgProjektuBudowlanego.Uom.ToString());
             }
 
-            if (aud != null)
+            if (powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali != null)
             {
-                budynekElement.AppendXmlElement("dodatkoweInformacje", aud);
+                budynekElement.AppendXmlElement("powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali", powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali, "uom", powierzchniaUzytkowaPomieszczenPrzynaleznychDoLokali.Uom.ToString());
             }
 
-            if (aup != null)
+            if (dodatkoweInformacje != null)
             {
-                budynekElement.AppendXmlElement("rokZakonczeniaPrzebudowy", aup);
-            }
-            if (aus != null)
-            {
-                budynekElement.AppendXmlElement("wiekZakonczeniaBudowy", aus);
-            }
-            if (aut != null)
-            {
-                budynekElement.AppendXmlElement("wiekZakonczeniaPrzebudowy", aut);
-            }
-            if (auu != null)
-            {
-                budynekElement.AppendXmlElement("wlasciwoscrzeczowa", auu);
-            }
-            if (aur != null)
-            {
-                budynekElement.AppendXmlElement("stopienPewnosciUstaleniaDatyPrzebudowy", aur);
-            }
-            if (aue != null)
-            {
-                budynekElement.AppendXmlElement("georeferencja", aue);
+                budynekElement.AppendXmlElement("dodatkoweInformacje", dodatkoweInformacje);
             }
 
-            if (aug != null)
+            if (rokZakonczeniaPrzebudowy != null)
             {
-                foreach (EGB_FunkcjaBudynku funkcjaBudynku in aug.Where(f => f != null))
+                budynekElement.AppendXmlElement("rokZakonczeniaPrzebudowy", rokZakonczeniaPrzebudowy);
+            }
+            if (wiekZakonczeniaBudowy != null)
+            {
+                budynekElement.AppendXmlElement("wiekZakonczeniaBudowy", wiekZakonczeniaBudowy);
+            }
+            if (wiekZakonczeniaPrzebudowy != null)
+            {
+                budynekElement.AppendXmlElement("wiekZakonczeniaPrzebudowy", wiekZakonczeniaPrzebudowy);
+            }
+            if (zakresPrzebudowy != null)
+            {
+                budynekElement.AppendXmlElement("wlasciwoscrzeczowa", zakresPrzebudowy);
+            }
+            if (stopienPewnosciUstaleniaDatyPrzebudowy != null)
+            {
+                budynekElement.AppendXmlElement("stopienPewnosciUstaleniaDatyPrzebudowy", stopienPewnosciUstaleniaDatyPrzebudowy);
+            }
+            if (georeferencja != null)
+            {
+                budynekElement.AppendXmlElement("georeferencja", georeferencja);
+            }
+
+            if (innaFunkcjaBudynku != null)
+            {
+                foreach (EGB_FunkcjaBudynku funkcjaBudynku in innaFunkcjaBudynku.Where(f => f != null))
                 {
                     budynekElement.AppendXmlElement("innaFunkcjaBudynku", funkcjaBudynku.GetValue());
                 }
             }
 
-            if (auc != null)
+            if (budynekGotowyNaSzybkiInternet != null)
             {
-                budynekElement.AppendXmlElement("budynekGotowyNaSzybkiInternet", auc);
+                budynekElement.AppendXmlElement("budynekGotowyNaSzybkiInternet", budynekGotowyNaSzybkiInternet);
             }
             // From here on the attributes are always written, either as the value or as an element
             // carrying the nil reason. The earlier ones are written only when they have a value.
-            budynekElement.AppendXmlElement("geometria", avd, nilReason: ave);
-            budynekElement.AppendXmlElement("klasaWgPKOB", avj, nilReason: avk);
-            budynekElement.AppendXmlElement("glownaFunkcjaBudynku", avf.GetValue(), nilReason: avg);
-            budynekElement.AppendXmlElement("dataWyceny", avb.Krotka(), nilReason: avc);
-            budynekElement.AppendXmlElement("liczbaKondygnacjiNadziemnych", avn, nilReason: avo);
-            budynekElement.AppendXmlElement("liczbaKondygnacjiPodziemnych", avp, nilReason: avq);
-            budynekElement.AppendXmlElement("liczbaUjawnionychSamodzielnychLokali", avt, nilReason: avu);
-            budynekElement.AppendXmlElement("materialScianZewn", avv, nilReason: avw);
-            budynekElement.AppendXmlElement("numerRejestruZabytkow", avx, nilReason: avy);
+            budynekElement.AppendXmlElement("geometria", geometria, nilReason: geometria_nilReason);
+            budynekElement.AppendXmlElement("klasaWgPKOB", klasaWgPKOB, nilReason: klasaWgPKOB_nilReason);
+            budynekElement.AppendXmlElement("glownaFunkcjaBudynku", glownaFunkcjaBudynku.GetValue(), nilReason: glownaFunkcjaBudynku_nilReason);
+            budynekElement.AppendXmlElement("dataWyceny", dataWyceny.Krotka(), nilReason: dataWyceny_nilReason);
+            budynekElement.AppendXmlElement("liczbaKondygnacjiNadziemnych", liczbaKondygnacjiNadziemnych, nilReason: liczbaKondygnacjiNadziemnych_nilReason);
+            budynekElement.AppendXmlElement("liczbaKondygnacjiPodziemnych", liczbaKondygnacjiPodziemnych, nilReason: liczbaKondygnacjiPodziemnych_nilReason);
+            budynekElement.AppendXmlElement("liczbaUjawnionychSamodzielnychLokali", liczbaUjawnionychSamodzielnychLokali, nilReason: liczbaUjawnionychSamodzielnychLokali_nilReason);
+            budynekElement.AppendXmlElement("materialScianZewn", materialScianZewn, nilReason: materialScianZewn_nilReason);
+            budynekElement.AppendXmlElement("numerRejestruZabytkow", numerRejestruZabytkow, nilReason: numerRejestruZabytkow_nilReason);
 
             UOM? powZabudowyUom = null;
-            if (avz != null)
+            if (powZabudowy != null)
             {
-                powZabudowyUom = avz.Uom;
+                powZabudowyUom = powZabudowy.Uom;
             }
 
             // With no built-up area, powZabudowyUom is null. ToString on an empty nullable returns
             // "", so the uom attribute is written as an empty string.
-            budynekElement.AppendXmlElement("powZabudowy", avz, "uom", powZabudowyUom.ToString(), nilReason: awa);
-            budynekElement.AppendXmlElement("rokZakonczeniaBudowy", awd, nilReason: awe);
-            budynekElement.AppendXmlElement("wartoscBudynku", awj, nilReason: awk);
-            budynekElement.AppendXmlElement("stopienPewnosciUstaleniaDatyBudowy", awh, nilReason: awi);
-            budynekElement.AppendXmlElement("stanUzytkowaniaBudynku", awf, nilReason: awg);
-            budynekElement.AppendXmlElement("dataOddaniaDoUzytkowaniaBudynku", aux.Krotka(), nilReason: auy);
-            budynekElement.AppendXmlElement("dataRozbiorkiBudynku", auz.Krotka(), nilReason: ava);
-            budynekElement.AppendXmlElement("przyczynaRozbiorkiBudynku", awb, nilReason: awc);
-            // Each part gets its own element carrying avi. When the list is empty, a single
+            budynekElement.AppendXmlElement("powZabudowy", powZabudowy, "uom", powZabudowyUom.ToString(), nilReason: powZabudowy_nilReason);
+            budynekElement.AppendXmlElement("rokZakonczeniaBudowy", rokZakonczeniaBudowy, nilReason: rokZakonczeniaBudowy_nilReason);
+            budynekElement.AppendXmlElement("wartoscBudynku", wartoscBudynku, nilReason: wartoscBudynku_nilReason);
+            budynekElement.AppendXmlElement("stopienPewnosciUstaleniaDatyBudowy", stopienPewnosciUstaleniaDatyBudowy, nilReason: stopienPewnosciUstaleniaDatyBudowy_nilReason);
+            budynekElement.AppendXmlElement("stanUzytkowaniaBudynku", stanUzytkowaniaBudynku, nilReason: stanUzytkowaniaBudynku_nilReason);
+            budynekElement.AppendXmlElement("dataOddaniaDoUzytkowaniaBudynku", dataOddaniaDoUzytkowaniaBudynku.Krotka(), nilReason: dataOddaniaDoUzytkowaniaBudynku_nilReason);
+            budynekElement.AppendXmlElement("dataRozbiorkiBudynku", dataRozbiorkiBudynku.Krotka(), nilReason: dataRozbiorkiBudynku_nilReason);
+            budynekElement.AppendXmlElement("przyczynaRozbiorkiBudynku", przyczynaRozbiorkiBudynku, nilReason: przyczynaRozbiorkiBudynku_nilReason);
+            // Each part gets its own element carrying informacjaDotyczacaCzesciBudynku_nilReason. When the list is empty, a single
             // element with only the nil reason is written, if there is one.
-            if (avh != null && InformacjaDotyczacaCzesciBudynku.Count > 0)
+            if (informacjaDotyczacaCzesciBudynku != null && InformacjaDotyczacaCzesciBudynku.Count > 0)
             {
-                foreach (EGB_InfOCzesciBudynku infOCzesciBudynku in avh)
+                foreach (EGB_InfOCzesciBudynku infOCzesciBudynku in informacjaDotyczacaCzesciBudynku)
                 {
-                    budynekElement.AppendXmlElement("informacjaDotyczacaCzesciBudynku", infOCzesciBudynku, nilReason: avi);
+                    budynekElement.AppendXmlElement("informacjaDotyczacaCzesciBudynku", infOCzesciBudynku, nilReason: informacjaDotyczacaCzesciBudynku_nilReason);
                 }
             }
-            else if (avi != null)
+            else if (informacjaDotyczacaCzesciBudynku_nilReason != null)
             {
-                budynekElement.AppendXmlElement("informacjaDotyczacaCzesciBudynku", nilReason: avi);
+                budynekElement.AppendXmlElement("informacjaDotyczacaCzesciBudynku", nilReason: informacjaDotyczacaCzesciBudynku_nilReason);
             }
-            if (avr != null || avs != null)
+            if (liczbaLokaliOOkreslonejLiczbieIzb != null || liczbaLokaliOOkreslonejLiczbieIzb_nilReason != null)
             {
-                budynekElement.AppendXmlElement("liczbaLokaliOOkreslonejLiczbieIzb", avr, nilReason: avs);
-            }
-
-            if (avl != null || avm != null)
-            {
-                budynekElement.AppendXmlElement("lacznaLiczbaIzbWBudynku", avl, nilReason: avm);
+                budynekElement.AppendXmlElement("liczbaLokaliOOkreslonejLiczbieIzb", liczbaLokaliOOkreslonejLiczbieIzb, nilReason: liczbaLokaliOOkreslonejLiczbieIzb_nilReason);
             }
 
-            budynekElement.AppendXmlElement("czyWiata", auv, nilReason: auw);
+            if (lacznaLiczbaIzbWBudynku != null || lacznaLiczbaIzbWBudynku_nilReason != null)
+            {
+                budynekElement.AppendXmlElement("lacznaLiczbaIzbWBudynku", lacznaLiczbaIzbWBudynku, nilReason: lacznaLiczbaIzbWBudynku_nilReason);
+            }
+
+            budynekElement.AppendXmlElement("czyWiata", czyWiata, nilReason: czyWiata_nilReason);
 
             if (!migrateMode)
             {
-                if (awl != null)
+                if (adresBudynku != null)
                 {
-                    foreach (EGB_Adres adres in awl)
+                    foreach (EGB_Adres adres in adresBudynku)
                     {
                         budynekElement.AppendXmlElement("adresBudynku", null, "href", "#" + adres.Id);
                     }
                 }
 
-                if (awn != null && awn.Count > 0)
+                if (dzialkaZabudowanaBudynkiem != null && dzialkaZabudowanaBudynkiem.Count > 0)
                 {
-                    foreach (EGB_DzialkaEwidencyjna dzialka in awn)
+                    foreach (EGB_DzialkaEwidencyjna dzialka in dzialkaZabudowanaBudynkiem)
                     {
                         budynekElement.AppendXmlElement("dzialkaZabudowanaBudynkiem", null, "href", "#" + dzialka.Id);
                     }
@@ -2141,17 +2141,17 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             }
             else
             {
-                if (awm != null)
+                if (adresBudynku_relation != null)
                 {
-                    foreach (Relation adres in awm)
+                    foreach (Relation adres in adresBudynku_relation)
                     {
                         budynekElement.AppendXmlElement("adresBudynku", null, "href", adres.Href);
                     }
                 }
 
-                if (awo != null && awo.Count > 0)
+                if (dzialkaZabudowanaBudynkiem_relation != null && dzialkaZabudowanaBudynkiem_relation.Count > 0)
                 {
-                    foreach (Relation dzialka in awo)
+                    foreach (Relation dzialka in dzialkaZabudowanaBudynkiem_relation)
                     {
                         budynekElement.AppendXmlElement("dzialkaZabudowanaBudynkiem", null, "href", dzialka.Href);
                     }

@@ -19,51 +19,51 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// <summary> Element obligatoryjny </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.idLokaluDaneEw » [1] ~[E] · kaut </remarks>
         /// <remarks> max: 1</remarks>
-        string azb;
+        string idLokalu;
         /// <summary>
         /// Element obligatoryjny
         /// <para/> Elemen składa określa identyfikator "wewnętrzny" lokalu, zdefiniowany przez producenta danych w ramach zbioru danych, wykorzystywany wyłącznie na etapie opracowywania danych.
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.idLokaluDaneEw » [1] ~[E] · kaut </remarks>
         /// <remarks> max: 1</remarks>
-        public string IdLokalu { get { return azb; } set { azb = value; if (azb != null) { int nrl = azb.LastIndexOf('.'); Int32.TryParse(azb.Substring(nrl + 1, azb.Length - nrl - 1).Replace("!NULL", String.Empty), out bab); } } }
-        int bab;
+        public string IdLokalu { get { return idLokalu; } set { idLokalu = value; if (idLokalu != null) { int nrl = idLokalu.LastIndexOf('.'); Int32.TryParse(idLokalu.Substring(nrl + 1, idLokalu.Length - nrl - 1).Replace("!NULL", String.Empty), out nrLokalu); } } }
+        int nrLokalu;
         /// <summary>
         /// Element określa numer lokalu.
         /// </summary>
-        public int NrLokalu { get { return bab; } }
+        public int NrLokalu { get { return nrLokalu; } }
         /// <summary>
         /// Element opcjonalny
         /// <para/> Element powtarzalny
         /// <para/> Elemen określa numer(y) elektronicznej Księgi Wieczystej(ych) właściciela lokalu.
         /// </summary>
         /// <remarks>Asocjacja: [P] egb_lokalSamodz.numerElektronicznejKW · [0-N] ~[E] · kaut</remarks>
-        private List<string> azd = new List<string>();
+        private List<string> numerElektronicznejKW = new List<string>();
         /// <summary>
         /// A null assignment is replaced with an empty list, so the empty-value and pattern checks
         /// can loop over this list without a null test.
         /// </summary>
-        public List<string> NumerElektronicznejKW { get { return azd; } set { if (value == null) value = new List<string>(); azd = value; } }
+        public List<string> NumerElektronicznejKW { get { return numerElektronicznejKW; } set { if (value == null) value = new List<string>(); numerElektronicznejKW = value; } }
         /// <summary>
         /// Element opcjonalny
         /// <para/> Element powtarzalny
         /// <para/> Elemen określa tradycyjny numer(y) Księgi Wieczystej(ych) właściciela lokalu.
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.numerKW · [0-N] ~[E] · kaut </remarks>
-        private List<string> aze = new List<string>();
+        private List<string> numerKW = new List<string>();
         /// <summary>
         /// A null assignment is replaced with an empty list, so checkNumerKW_empty can loop over
         /// this list without a null test.
         /// </summary>
-        public List<string> NumerKW { get { return aze; } set { if (value == null) value = new List<string>(); aze = value; } }
+        public List<string> NumerKW { get { return numerKW; } set { if (value == null) value = new List<string>(); numerKW = value; } }
         /// <summary>
         /// Element obligatoryjny
         /// <para/> Element określa powierzchnię użytkową lokalu.
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.powUzytkowaLokalu » [1] ~[E] · kaut </remarks>
         /// <remarks> max: 1</remarks>
-        Area azf;
-        public Area PowUzytkowaLokalu { get { return azf; } set { azf = value; } }
+        Area powUzytkowaLokalu;
+        public Area PowUzytkowaLokalu { get { return powUzytkowaLokalu; } set { powUzytkowaLokalu = value; } }
 
         /// <summary>
         /// Element opcjonalny
@@ -71,8 +71,8 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.dodatkoweInformacje · [0..1] ~[E] · kaut </remarks>
         /// <remarks> max: 1</remarks>
-        string azc;
-        public string DodatkoweInformacje { get { return azc; } set { azc = value; } }
+        string dodatkoweInformacje;
+        public string DodatkoweInformacje { get { return dodatkoweInformacje; } set { dodatkoweInformacje = value; } }
 
         /// <summary>
         /// Element obligatoryjny
@@ -80,8 +80,8 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.rodzajLokalu » [1] ~[E] · kaut </remarks>
         /// <remarks> max: 1</remarks>
-        EGB_RodzajLokalu? azs;
-        public EGB_RodzajLokalu? RodzajLokalu { get { return azs; } set { azs = value; } }
+        EGB_RodzajLokalu? rodzajLokalu;
+        public EGB_RodzajLokalu? RodzajLokalu { get { return rodzajLokalu; } set { rodzajLokalu = value; } }
 
         /// <summary>
         /// Element warunkowy
@@ -89,14 +89,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.dataWyceny · [0..1] ~ kaut </remarks>
         /// <remarks> max: 0..1 </remarks>	
-        DateTime? azg;
+        DateTime? dataWyceny;
         /// <summary>
         /// This is a conditional pair: either a value or DataWyceny_nilReason must be present, as
         /// checkDataWyceny enforces.
         /// </summary>
-        public DateTime? DataWyceny { get { return azg; } set { azg = value; } }
-        NilReason? azh;
-        public NilReason? DataWyceny_nilReason { get { return azh; } set { azh = value; } }
+        public DateTime? DataWyceny { get { return dataWyceny; } set { dataWyceny = value; } }
+        NilReason? dataWyceny_nilReason;
+        public NilReason? DataWyceny_nilReason { get { return dataWyceny_nilReason; } set { dataWyceny_nilReason = value; } }
 
         /// <summary>
         /// Element warunkowy
@@ -104,14 +104,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.wartoscLokalu · [0..1] ~ kaut </remarks>
         /// <remarks> max: 0..1 </remarks>  
-        decimal? azq;
+        decimal? wartoscLokalu;
         /// <summary>
         /// This is a conditional pair with WartoscLokalu_nilReason. Negative values are reported by
         /// checkWartoscLokalu_ujemna.
         /// </summary>
-        public decimal? WartoscLokalu { get { return azq; } set { azq = value; } }
-        NilReason? azr;
-        public NilReason? WartoscLokalu_nilReason { get { return azr; } set { azr = value; } }
+        public decimal? WartoscLokalu { get { return wartoscLokalu; } set { wartoscLokalu = value; } }
+        NilReason? wartoscLokalu_nilReason;
+        public NilReason? WartoscLokalu_nilReason { get { return wartoscLokalu_nilReason; } set { wartoscLokalu_nilReason = value; } }
 
         /// <summary>
         /// Element warunkowy
@@ -119,14 +119,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.liczbaIzb · [0..1] ~ kaut </remarks>
         /// <remarks> max: 0..1</remarks>
-        int? azi;
+        int? liczbaIzb;
         /// <summary>
         /// Must be at least 1 when present, or checkLiczbaIzb_low reports an error. When absent, a
         /// nil reason is required instead.
         /// </summary>
-        public int? LiczbaIzb { get { return azi; } set { azi = value; } }
-        NilReason? azj;
-        public NilReason? LiczbaIzb_nilReason { get { return azj; } set { azj = value; } }
+        public int? LiczbaIzb { get { return liczbaIzb; } set { liczbaIzb = value; } }
+        NilReason? liczbaIzb_nilReason;
+        public NilReason? LiczbaIzb_nilReason { get { return liczbaIzb_nilReason; } set { liczbaIzb_nilReason = value; } }
 
         /// <summary>
         /// Element warunkowy
@@ -134,14 +134,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.liczbaPomieszczenPrzynaleznych · [0..1] ~ kaut </remarks>
         /// <remarks> max: 0..1</remarks>
-        int? azk;
+        int? liczbaPomieszczenPrzynaleznych;
         /// <summary>
         /// Must be non-negative and equal to the number of entries in PomieszczeniePrzynalezne2
         /// when present.
         /// </summary>
-        public int? LiczbaPomieszczenPrzynaleznych { get { return azk; } set { azk = value; } }
-        NilReason? azl;
-        public NilReason? LiczbaPomieszczenPrzynaleznych_nilReason { get { return azl; } set { azl = value; } }
+        public int? LiczbaPomieszczenPrzynaleznych { get { return liczbaPomieszczenPrzynaleznych; } set { liczbaPomieszczenPrzynaleznych = value; } }
+        NilReason? liczbaPomieszczenPrzynaleznych_nilReason;
+        public NilReason? LiczbaPomieszczenPrzynaleznych_nilReason { get { return liczbaPomieszczenPrzynaleznych_nilReason; } set { liczbaPomieszczenPrzynaleznych_nilReason = value; } }
 
 
         /// <summary>
@@ -150,14 +150,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.nrKondygnacji · [0..1] ~ kaut </remarks>
         /// <remarks> max: 0..1</remarks> 
-        int? azm;
+        int? nrKondygnacji;
         /// <summary>
         /// Zero is reported as an error by checkNrKondygnacji_0. Negative floor numbers are not
         /// rejected here.
         /// </summary>
-        public int? NrKondygnacji { get { return azm; } set { azm = value; } }
-        NilReason? azn;
-        public NilReason? NrKondygnacji_nilReason { get { return azn; } set { azn = value; } }
+        public int? NrKondygnacji { get { return nrKondygnacji; } set { nrKondygnacji = value; } }
+        NilReason? nrKondygnacji_nilReason;
+        public NilReason? NrKondygnacji_nilReason { get { return nrKondygnacji_nilReason; } set { nrKondygnacji_nilReason = value; } }
 
         /// <summary>
         /// Element warunkowy
@@ -165,11 +165,11 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.powPomieszczenPrzynaleznychDoLokalu · [0..1] ~ kaut </remarks>
         /// <remarks> max: 0..1</remarks>
-        Area azo;
-        public Area PowPomieszczenPrzynaleznychDoLokalu { get { return azo; } set { azo = value; } }
+        Area powPomieszczenPrzynaleznychDoLokalu;
+        public Area PowPomieszczenPrzynaleznychDoLokalu { get { return powPomieszczenPrzynaleznychDoLokalu; } set { powPomieszczenPrzynaleznychDoLokalu = value; } }
 
-        NilReason? azp;
-        public NilReason? PowPomieszczenPrzynaleznychDoLokalu_nilReason { get { return azp; } set { azp = value; } }
+        NilReason? powPomieszczenPrzynaleznychDoLokalu_nilReason;
+        public NilReason? PowPomieszczenPrzynaleznychDoLokalu_nilReason { get { return powPomieszczenPrzynaleznychDoLokalu_nilReason; } set { powPomieszczenPrzynaleznychDoLokalu_nilReason = value; } }
 
         /// <summary>
         /// Element obligatoryjny
@@ -177,14 +177,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.adresLokalu » [1] ~[E] · kaut </remarks>
         /// <remarks> max: 1</remarks>
-        SytaVio.EGiB.Adres.EGB_Adres azx;
+        SytaVio.EGiB.Adres.EGB_Adres adresLokalu;
         /// <summary>
         /// The linked object is written as a "#Id" reference in normal mode. AdresLokalu_relation
         /// holds the reference read from XML and is written in migrate mode.
         /// </summary>
-        public SytaVio.EGiB.Adres.EGB_Adres AdresLokalu { get { return azx; } set { azx = value; } }
-        Relation azy;
-        public Relation AdresLokalu_relation { get { return azy; } set { azy = value; } }
+        public SytaVio.EGiB.Adres.EGB_Adres AdresLokalu { get { return adresLokalu; } set { adresLokalu = value; } }
+        Relation adresLokalu_relation;
+        public Relation AdresLokalu_relation { get { return adresLokalu_relation; } set { adresLokalu_relation = value; } }
 
         /// <summary>
         /// <para/> Agregant: INSPIRE_BB.BasicPropertyUnit
@@ -193,10 +193,10 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.JRdlaLokalu »[0-1] ~[E] · kaut </remarks>
         /// <remarks> INSPIRE_BB.BasicPropertyUnit </remarks>
         /// <remarks> max: 1</remarks>
-        EGB_JednostkaRejestrowaLokali azt;
-        public EGB_JednostkaRejestrowaLokali JRdlaLokalu { get { return azt; } set { azt = value; } }
-        Relation azu;
-        public Relation JRdlaLokalu_relation { get { return azu; } set { azu = value; } }
+        EGB_JednostkaRejestrowaLokali jrDlaLokalu;
+        public EGB_JednostkaRejestrowaLokali JRdlaLokalu { get { return jrDlaLokalu; } set { jrDlaLokalu = value; } }
+        Relation jrDlaLokalu_relation;
+        public Relation JRdlaLokalu_relation { get { return jrDlaLokalu_relation; } set { jrDlaLokalu_relation = value; } }
 
         /// <summary>
         /// <para/> Agregant: egb_budynek
@@ -205,10 +205,10 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.budynekZWyodrebnionymLokalem » [0..1] ~[E] · kaut </remarks>
         /// <remarks> egb_budynek </remarks>
         /// <remarks> max: 1</remarks>
-        EGB_Budynek azv;
-        public EGB_Budynek BudynekZWyodrebnionymLokalem { get { return azv; } set { azv = value; } }
-        Relation azw;
-        public Relation BudynekZWyodrebnionymLokalem_relation { get { return azw; } set { azw = value; } }
+        EGB_Budynek budynekZWyodrebnionymLokalem;
+        public EGB_Budynek BudynekZWyodrebnionymLokalem { get { return budynekZWyodrebnionymLokalem; } set { budynekZWyodrebnionymLokalem = value; } }
+        Relation budynekZWyodrebnionymLokalem_relation;
+        public Relation BudynekZWyodrebnionymLokalem_relation { get { return budynekZWyodrebnionymLokalem_relation; } set { budynekZWyodrebnionymLokalem_relation = value; } }
 
         /// <summary>
         /// <para/> Agregant: egb_pomieszczeniePrzynaleznedoLokalu
@@ -217,14 +217,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         /// </summary>
         /// <remarks> Asocjacja: [P] egb_lokalSamodz.pomieszczenia2 » [0-N] ~[E] · kaut </remarks>
         /// <remarks> egb_pomieszczeniePrzynaleznedoLokalu </remarks>
-        private List<EGB_PomieszczeniePrzynalezneDoLokalu> azz = new List<EGB_PomieszczeniePrzynalezneDoLokalu>();
+        private List<EGB_PomieszczeniePrzynalezneDoLokalu> pomieszczeniePrzynalezne2 = new List<EGB_PomieszczeniePrzynalezneDoLokalu>();
         /// <summary>
         /// A null assignment is replaced with an empty list. Its Count is compared against
         /// LiczbaPomieszczenPrzynaleznych.
         /// </summary>
-        public List<EGB_PomieszczeniePrzynalezneDoLokalu> PomieszczeniePrzynalezne2 { get { return azz; } set { if (value == null) value = new List<EGB_PomieszczeniePrzynalezneDoLokalu>(); azz = value; } }
-        private List<Relation> baa = new List<Relation>();
-        public List<Relation> PomieszczeniePrzynalezne2_relation { get { return baa; } set { baa = value; } }
+        public List<EGB_PomieszczeniePrzynalezneDoLokalu> PomieszczeniePrzynalezne2 { get { return pomieszczeniePrzynalezne2; } set { if (value == null) value = new List<EGB_PomieszczeniePrzynalezneDoLokalu>(); pomieszczeniePrzynalezne2 = value; } }
+        private List<Relation> pomieszczeniePrzynalezne2_relation = new List<Relation>();
+        public List<Relation> PomieszczeniePrzynalezne2_relation { get { return pomieszczeniePrzynalezne2_relation; } set { pomieszczeniePrzynalezne2_relation = value; } }
 
         /// <summary>
         /// The given lists are stored as references, not copied, so later changes a caller makes to
@@ -264,46 +264,46 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             IdLokalu = idLokalu;
             if (numerKW != null)
             {
-                this.aze = numerKW;
+                this.numerKW = numerKW;
             }
             else
             {
-                this.aze = new List<String>();
+                this.numerKW = new List<String>();
             }
             if (numerElektronicznejKW != null)
             {
-                this.azd = numerElektronicznejKW;
+                this.numerElektronicznejKW = numerElektronicznejKW;
             }
             else
             {
-                this.azd = new List<String>();
+                this.numerElektronicznejKW = new List<String>();
             }
 
-            azs = rodzajLokalu;
-            azf = powUzytkowaLokalu;
-            azc = dodatkoweInformacje;
-            azj = liczbaIzb_nilReason;
-            azi = liczbaIzb;
-            azl = liczbaPomieszczenPrzynaleznych_nilReason;
-            azk = liczbaPomieszczenPrzynaleznych;
-            azp = powPomieszczenPrzynaleznychDoLokalu_nilReason;
-            azo = powPomieszczenPrzynaleznychDoLokalu;
-            azn = nrKondygnacji_nilReason;
-            azm = nrKondygnacji;
-            azr = wartoscLokalu_nilReason;
-            azq = wartoscLokalu;
-            azh = dataWyceny_nilReason;
-            azg = dataWyceny;
-            azx = adresLokalu;
-            azt = jrDlaLokalu;
-            azv = budynekZWyodrebnionymLokalem;
+            this.rodzajLokalu = rodzajLokalu;
+            this.powUzytkowaLokalu = powUzytkowaLokalu;
+            this.dodatkoweInformacje = dodatkoweInformacje;
+            this.liczbaIzb_nilReason = liczbaIzb_nilReason;
+            this.liczbaIzb = liczbaIzb;
+            this.liczbaPomieszczenPrzynaleznych_nilReason = liczbaPomieszczenPrzynaleznych_nilReason;
+            this.liczbaPomieszczenPrzynaleznych = liczbaPomieszczenPrzynaleznych;
+            this.powPomieszczenPrzynaleznychDoLokalu_nilReason = powPomieszczenPrzynaleznychDoLokalu_nilReason;
+            this.powPomieszczenPrzynaleznychDoLokalu = powPomieszczenPrzynaleznychDoLokalu;
+            this.nrKondygnacji_nilReason = nrKondygnacji_nilReason;
+            this.nrKondygnacji = nrKondygnacji;
+            this.wartoscLokalu_nilReason = wartoscLokalu_nilReason;
+            this.wartoscLokalu = wartoscLokalu;
+            this.dataWyceny_nilReason = dataWyceny_nilReason;
+            this.dataWyceny = dataWyceny;
+            this.adresLokalu = adresLokalu;
+            this.jrDlaLokalu = jrDlaLokalu;
+            this.budynekZWyodrebnionymLokalem = budynekZWyodrebnionymLokalem;
             if (pomieszczeniePrzynalezne2 != null)
             {
-                this.azz = pomieszczeniePrzynalezne2;
+                this.pomieszczeniePrzynalezne2 = pomieszczeniePrzynalezne2;
             }
             else
             {
-                this.azz = new List<EGB_PomieszczeniePrzynalezneDoLokalu>();
+                this.pomieszczeniePrzynalezne2 = new List<EGB_PomieszczeniePrzynalezneDoLokalu>();
             }
         }
         /// <summary>
@@ -332,54 +332,54 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                         break;
                     case "egb_lokalSamodz.numerElektronicznejKW":
                         // Repeated elements are appended in document order.
-                        azd.Add(xn.GetStringFromXml(ref nullReen, ref bledy));
+                        numerElektronicznejKW.Add(xn.GetStringFromXml(ref nullReen, ref bledy));
                         break;
                     case "egb_lokalSamodz.numerKW":
-                        aze.Add(xn.GetStringFromXml(ref nullReen, ref bledy));
+                        numerKW.Add(xn.GetStringFromXml(ref nullReen, ref bledy));
                         break;
                     case "egb_lokalSamodz.rodzajLokalu":
-                        azs = (EGB_RodzajLokalu?)xn.GetEnumFromXml(ref nullReen, ref bledy);
+                        rodzajLokalu = (EGB_RodzajLokalu?)xn.GetEnumFromXml(ref nullReen, ref bledy);
                         break;
                     case "egb_lokalSamodz.powUzytkowaLokalu":
-                        azf = new Area(xn, ref nullReen, ref bledy);
+                        powUzytkowaLokalu = new Area(xn, ref nullReen, ref bledy);
                         break;
                     case "egb_lokalSamodz.dodatkoweInformacje":
-                        azc = xn.GetStringFromXml(ref nullReen, ref bledy);
+                        dodatkoweInformacje = xn.GetStringFromXml(ref nullReen, ref bledy);
                         break;
                     case "egb_lokalSamodz.liczbaIzb":
                         // The nil reason goes straight into the field, so an element with a nil
                         // reason and no value still passes the conditional check.
-                        azi = xn.GetIntFromXml(ref azj, ref bledy);
+                        liczbaIzb = xn.GetIntFromXml(ref liczbaIzb_nilReason, ref bledy);
                         break;
                     case "egb_lokalSamodz.liczbaPomieszczenPrzynaleznych":
-                        azk = xn.GetIntFromXml(ref azl, ref bledy);
+                        liczbaPomieszczenPrzynaleznych = xn.GetIntFromXml(ref liczbaPomieszczenPrzynaleznych_nilReason, ref bledy);
                         break;
                     case "egb_lokalSamodz.powPomieszczenPrzynaleznychDoLokalu":
-                        azo = new Area(xn, ref azp, ref bledy);
+                        powPomieszczenPrzynaleznychDoLokalu = new Area(xn, ref powPomieszczenPrzynaleznychDoLokalu_nilReason, ref bledy);
                         break;
                     case "egb_lokalSamodz.nrKondygnacji":
-                        azm = xn.GetIntFromXml(ref azn, ref bledy);
+                        nrKondygnacji = xn.GetIntFromXml(ref nrKondygnacji_nilReason, ref bledy);
                         break;
                     case "egb_lokalSamodz.wartoscLokalu":
                         // The number is read as a double and then converted to decimal, so a
                         // textual value with more significant digits than a double holds loses
                         // that precision.
-                        azq = (decimal?)xn.GetDoubleFromXml(ref azr, ref bledy);
+                        wartoscLokalu = (decimal?)xn.GetDoubleFromXml(ref wartoscLokalu_nilReason, ref bledy);
                         break;
                     case "egb_lokalSamodz.dataWyceny":
-                        azg = xn.GetDateTimeFromXml(ref azh, ref bledy);
+                        dataWyceny = xn.GetDateTimeFromXml(ref dataWyceny_nilReason, ref bledy);
                         break;
                     case "egb_lokalSamodz.adresLokalu":
-                        azy = new Relation(xn, ref bledy);
+                        adresLokalu_relation = new Relation(xn, ref bledy);
                         break;
                     case "egb_lokalSamodz.JRdlaLokalu":
                         JRdlaLokalu_relation = new Relation(xn, ref bledy);
                         break;
                     case "egb_lokalSamodz.budynekZWyodrebnionymLokalem":
-                        azw = new Relation(xn, ref bledy);
+                        budynekZWyodrebnionymLokalem_relation = new Relation(xn, ref bledy);
                         break;
                     case "egb_lokalSamodz.pomieszczeniePrzynalezne2":
-                        baa.Add(new Relation(xn, ref bledy));
+                        pomieszczeniePrzynalezne2_relation.Add(new Relation(xn, ref bledy));
                         break;
                     default:
                         // Unknown elements are recorded with error 51025 and parsing continues
@@ -444,17 +444,17 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         }
         private void checkIdLokalu(List<Blad> bledy)
         {
-            if (azb == null)
+            if (idLokalu == null)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51000), this, "IdLokalu", "NULL"));
         }
         private void checkPowUzytkowaLokalu(List<Blad> bledy)
         {
-            if (azf == null)
+            if (powUzytkowaLokalu == null)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51001), this, "PowUzytkowaLokalu", "NULL"));
         }
         private void checkRodzajLokalu(List<Blad> bledy)
         {
-            if (azs == null)
+            if (rodzajLokalu == null)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51002), this, "RodzajLokalu", "NULL"));
         }
         /// <summary>
@@ -465,12 +465,12 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         {
             if (xml)
             {
-                if (azw == null)
+                if (budynekZWyodrebnionymLokalem_relation == null)
                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51003), this, "AdresLokalu_relation", "NULL"));
             }
             else
             {
-                if (azv == null)
+                if (budynekZWyodrebnionymLokalem == null)
                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51003), this, "AdresLokalu", "NULL"));
             }
         }
@@ -478,51 +478,51 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         {
             // Having both a value and a nil reason is not flagged here. Only having neither is an
             // error.
-            if (azg == null && azh == null)
+            if (dataWyceny == null && dataWyceny_nilReason == null)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51004), this, "DataWyceny", "DataWyceny_nilReason"));
         }
 
         private void checkLiczbaIzb(List<Blad> bledy)
         {
-            if (azi == null && azj == null)
+            if (liczbaIzb == null && liczbaIzb_nilReason == null)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51005), this, "LiczbaIzb", "LiczbaIzb_nilReason"));
         }
         private void checkLiczbaPomieszczenPrzynaleznych(List<Blad> bledy)
         {
-            if (azk == null && azl == null)
+            if (liczbaPomieszczenPrzynaleznych == null && liczbaPomieszczenPrzynaleznych_nilReason == null)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51006), this, "LiczbaPomieszczenPrzynaleznych", "LiczbaPomieszczenPrzynaleznych_nilReason"));
         }
         private void checkNrKondygnacji(List<Blad> bledy)
         {
-            if (azm == null && azn == null)
+            if (nrKondygnacji == null && nrKondygnacji_nilReason == null)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51007), this, "NrKondygnacji", "NrKondygnacji_nilReason"));
         }
         private void checkPowierzchniaPomieszczeniPrzynaleznych(List<Blad> bledy)
         {
-            if (azo == null && azp == null)
+            if (powPomieszczenPrzynaleznychDoLokalu == null && powPomieszczenPrzynaleznychDoLokalu_nilReason == null)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51008), this, "PowPomieszczenPrzynaleznychDoLokalu", "PowPomieszczenPrzynaleznychDoLokalu_nilReason"));
         }
         private void checkWartoscLokalu(List<Blad> bledy)
         {
-            if (azq == null && azr == null)
+            if (wartoscLokalu == null && wartoscLokalu_nilReason == null)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51009), this, "WartoscLokalu", "WartoscLokalu_nilReason"));
         }
         private void checkDodatkoweInformacje(List<Blad> bledy)
         {
             // Null means the element is absent, which is allowed. Only a present but empty string
             // is reported.
-            if (azc != null && azc == String.Empty)
+            if (dodatkoweInformacje != null && dodatkoweInformacje == String.Empty)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51010), this, "DodatkoweInformacje", "NULL"));
         }
         private void checkIdLokalu_empty(List<Blad> bledy)
         {
-            if (azb != null && azb == String.Empty)
+            if (idLokalu != null && idLokalu == String.Empty)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51011), this, "IdLokalu", "EMPTY"));
         }
         private void checkNumerElektronicznejKW_empty(List<Blad> bledy)
         {
             // Each empty entry is reported separately, so two empty numbers give two errors.
-            foreach (var s in azd)
+            foreach (var s in numerElektronicznejKW)
             {
                 if (s == String.Empty)
                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51012), this, "NumerElektronicznejKW", "EMPTY"));
@@ -530,7 +530,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         }
         private void checkNumerKW_empty(List<Blad> bledy)
         {
-            foreach (var s in aze)
+            foreach (var s in numerKW)
             {
                 if (s == String.Empty)
                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51013), this, "NumerKW", "EMPTY"));
@@ -539,62 +539,62 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
         private void checkLiczbaIzb_low(List<Blad> bledy)
         {
-            if (azi != null && azi < 1)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51014), this, "LiczbaIzb", azi.ToString()));
+            if (liczbaIzb != null && liczbaIzb < 1)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51014), this, "LiczbaIzb", liczbaIzb.ToString()));
         }
         private void checkLiczbaPomieszczenPrzynaleznych_low(List<Blad> bledy)
         {
-            if (azk != null && azk < 0)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51015), this, "LiczbaPomieszczenPrzynaleznych", azk.ToString()));
+            if (liczbaPomieszczenPrzynaleznych != null && liczbaPomieszczenPrzynaleznych < 0)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51015), this, "LiczbaPomieszczenPrzynaleznych", liczbaPomieszczenPrzynaleznych.ToString()));
         }
         private void checkLiczbaPomieszczenPrzynaleznych_PomieszczeniePrzynalezne2(List<Blad> bledy)
         {
             // For example, LiczbaPomieszczenPrzynaleznych=2 with three entries in the list gives
             // error 51016. When the count is null, nothing is compared.
-            if (azk != null && azz != null && azk != azz.Count)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51016), this, new List<string>() { "LiczbaPomieszczenPrzynaleznych", "PomieszczeniePrzynalezne" }, new List<string>() { "LiczbaPomieszczenPrzynaleznych=" + azk.ToString(), "PomieszczeniePrzynalezne=" + azz.Count.ToString() }));
+            if (liczbaPomieszczenPrzynaleznych != null && pomieszczeniePrzynalezne2 != null && liczbaPomieszczenPrzynaleznych != pomieszczeniePrzynalezne2.Count)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51016), this, new List<string>() { "LiczbaPomieszczenPrzynaleznych", "PomieszczeniePrzynalezne" }, new List<string>() { "LiczbaPomieszczenPrzynaleznych=" + liczbaPomieszczenPrzynaleznych.ToString(), "PomieszczeniePrzynalezne=" + pomieszczeniePrzynalezne2.Count.ToString() }));
         }
         private void checkNrKondygnacji_0(List<Blad> bledy)
         {
-            if (azm != null && azm.Value == 0)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51017), this, "NrKondygnacji", azm.ToString()));
+            if (nrKondygnacji != null && nrKondygnacji.Value == 0)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51017), this, "NrKondygnacji", nrKondygnacji.ToString()));
         }
         private void checkWartoscLokalu_ujemna(List<Blad> bledy)
         {
-            if (azq != null && azq.Value < 0)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51018), this, "WartoscLokalu", azq.ToString()));
+            if (wartoscLokalu != null && wartoscLokalu.Value < 0)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51018), this, "WartoscLokalu", wartoscLokalu.ToString()));
         }
         private void checkDataWyceny_WartoscLokalu(List<Blad> bledy)
         {
-            if (azg != null && (azq == null || (azq != null && azg == null)))
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51021), this, new List<string>() { "DataWyceny", "WartoscLokalu" }, new List<string>() { "DataWyceny=" + azg.ToString(), "WartoscLokalu=" + azq.ToString() }));
+            if (dataWyceny != null && (wartoscLokalu == null || (wartoscLokalu != null && dataWyceny == null)))
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51021), this, new List<string>() { "DataWyceny", "WartoscLokalu" }, new List<string>() { "DataWyceny=" + dataWyceny.ToString(), "WartoscLokalu=" + wartoscLokalu.ToString() }));
         }
         private void checkUomPowUzytkowa(List<Blad> bledy)
         {
             // A null unit is not reported here; only a unit other than m2 is.
-            if (azf != null && azf.Uom != null && azf.Uom != UOM.m2)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51022), this, azf.GetType().Name, azf.Uom.ToString()));
+            if (powUzytkowaLokalu != null && powUzytkowaLokalu.Uom != null && powUzytkowaLokalu.Uom != UOM.m2)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51022), this, powUzytkowaLokalu.GetType().Name, powUzytkowaLokalu.Uom.ToString()));
         }
         private void checkUomPowPomieszczenPrzynaleznych(List<Blad> bledy)
         {
-            if (azo != null && azo.Uom != null && azo.Uom != UOM.m2)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51023), this, azo.GetType().Name, azo.Uom.ToString()));
+            if (powPomieszczenPrzynaleznychDoLokalu != null && powPomieszczenPrzynaleznychDoLokalu.Uom != null && powPomieszczenPrzynaleznychDoLokalu.Uom != UOM.m2)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51023), this, powPomieszczenPrzynaleznychDoLokalu.GetType().Name, powPomieszczenPrzynaleznychDoLokalu.Uom.ToString()));
         }
         private void checkPrecyzjaPowUzytkowa(List<Blad> bledy)
         {
             // Precision is checked only when a value is present, so an area with only a nil reason
             // passes.
-            if (azf != null && azf.Value != null && azf.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51026), this, "PowUzytkowaLokalu", azf.ToString()));
+            if (powUzytkowaLokalu != null && powUzytkowaLokalu.Value != null && powUzytkowaLokalu.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51026), this, "PowUzytkowaLokalu", powUzytkowaLokalu.ToString()));
         }
         private void checkPrecyzjaPowPomieszczenPrzynaleznias(List<Blad> bledy)
         {
-            if (azo != null && azo.Value != null && azo.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51019), this, "PowPomieszczenPrzynaleznychDoLokalu", azo.ToString()));
+            if (powPomieszczenPrzynaleznychDoLokalu != null && powPomieszczenPrzynaleznychDoLokalu.Value != null && powPomieszczenPrzynaleznychDoLokalu.Precyzja != Precyzja.dwaMiejscaPoPrzecinku)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51019), this, "PowPomieszczenPrzynaleznychDoLokalu", powPomieszczenPrzynaleznychDoLokalu.ToString()));
         }
         private void checkIdLokaluPattern(List<Blad> bledy)
         {
-            foreach (var s in azd)
+            foreach (var s in numerElektronicznejKW)
             {
                 if (!Regex.IsMatch(s, @"^(\d{4}(0[1-9]|1[012])(0[1-9]|[12][0-9]|3[01])|NA)\.[0-9]{4,5}\.(1_18|2_5|2|3_24|7_8|7_9|8_10|8_11|8_27|8_28|8_29|9|10_15|10_30|10_31|11_22|16_19|17|18|19_17|22|V6)(_[0-9]{2})?\.[0-9]+$"))
                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51024), this, "id", s));
@@ -607,23 +607,23 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         private void checkDziedziczenie(bool xml, List<Blad> bledy)
         {
             // dziedziczenie Area
-            if (azf != null)
-                bledy.AddRange(azf.CheckConstraints(xml));
+            if (powUzytkowaLokalu != null)
+                bledy.AddRange(powUzytkowaLokalu.CheckConstraints(xml));
             // dziedziczenie Area
-            if (azo != null)
-                bledy.AddRange(azo.CheckConstraints(xml));
+            if (powPomieszczenPrzynaleznychDoLokalu != null)
+                bledy.AddRange(powPomieszczenPrzynaleznychDoLokalu.CheckConstraints(xml));
             // dziedziczenie Relation
-            if (azu != null)
-                bledy.AddRange(azu.CheckConstraints(xml));
+            if (jrDlaLokalu_relation != null)
+                bledy.AddRange(jrDlaLokalu_relation.CheckConstraints(xml));
             // dziedziczenie Relation
-            if (azw != null)
-                bledy.AddRange(azw.CheckConstraints(xml));
+            if (budynekZWyodrebnionymLokalem_relation != null)
+                bledy.AddRange(budynekZWyodrebnionymLokalem_relation.CheckConstraints(xml));
             // dziedziczenie Relation
-            if (azy != null)
-                bledy.AddRange(azy.CheckConstraints(xml));
+            if (adresLokalu_relation != null)
+                bledy.AddRange(adresLokalu_relation.CheckConstraints(xml));
             // dziedziczenie Relation
-            if (baa != null)
-                foreach (var o in baa)
+            if (pomieszczeniePrzynalezne2_relation != null)
+                foreach (var o in pomieszczeniePrzynalezne2_relation)
                     bledy.AddRange(o.CheckConstraints(xml));
         }
 
@@ -637,64 +637,64 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             var xml = base.ToXml(xmlDocument, migrateMode);
             var xel = (XmlElement)xml.GetElementsByTagName("egb_ogolnyObiekt")[0];
             xel = (XmlElement)xel.RenameNode(@"egb_lokalSamodz", @"egb_DP");
-            xel.AppendXmlElement("egb_lokalSamodz.idLokaluDaneEw", azb);
-            if (aze != null)
-                foreach (var s in aze)
+            xel.AppendXmlElement("egb_lokalSamodz.idLokaluDaneEw", idLokalu);
+            if (numerKW != null)
+                foreach (var s in numerKW)
                 {
                     xel.AppendXmlElement("egb_lokalSamodz.numerKW", s);
                 }
-            if (azd != null)
-                foreach (var s in azd)
+            if (numerElektronicznejKW != null)
+                foreach (var s in numerElektronicznejKW)
                 {
                     xel.AppendXmlElement("egb_lokalSamodz.numerKW", s);
                 }
-            xel.AppendXmlElement("egb_lokalSamodz.rodzajLokalu", azs);
+            xel.AppendXmlElement("egb_lokalSamodz.rodzajLokalu", rodzajLokalu);
             // For an area, the unit is written as an attribute next to the value. The
             // null-conditional operator keeps a missing area from throwing.
-            xel.AppendXmlElement("egb_lokalSamodz.powUzytkowaLokalu", azf, StringTable.CachedString30(), (azf?.Uom).ToString());
-            if (azc != null)
-                xel.AppendXmlElement("egb_lokalSamodz.dodatkoweInformacje", azc);
+            xel.AppendXmlElement("egb_lokalSamodz.powUzytkowaLokalu", powUzytkowaLokalu, StringTable.CachedString30(), (powUzytkowaLokalu?.Uom).ToString());
+            if (dodatkoweInformacje != null)
+                xel.AppendXmlElement("egb_lokalSamodz.dodatkoweInformacje", dodatkoweInformacje);
             // The conditional elements pass their nil reason, so an absent value can still be
             // written together with that reason.
-            xel.AppendXmlElement("egb_lokalSamodz.liczbaIzb", azi, nil: azj);
-            xel.AppendXmlElement("egb_lokalSamodz.liczbaPomieszczenPrzynaleznych", azk, nil: azl);
-            xel.AppendXmlElement("egb_lokalSamodz.powPomieszczenPrzynaleznychDoLokalu", azo, StringTable.CachedString30(), (azo?.Uom).ToString(), nil: azp);
-            xel.AppendXmlElement("egb_lokalSamodz.nrKondygnacji", azm, nil: azn);
-            xel.AppendXmlElement("egb_lokalSamodz.wartoscLokalu", azq, nil: azr);
-            xel.AppendXmlElement("egb_lokalSamodz.dataWyceny", azg.Krotka(), nil: azh);
+            xel.AppendXmlElement("egb_lokalSamodz.liczbaIzb", liczbaIzb, nil: liczbaIzb_nilReason);
+            xel.AppendXmlElement("egb_lokalSamodz.liczbaPomieszczenPrzynaleznych", liczbaPomieszczenPrzynaleznych, nil: liczbaPomieszczenPrzynaleznych_nilReason);
+            xel.AppendXmlElement("egb_lokalSamodz.powPomieszczenPrzynaleznychDoLokalu", powPomieszczenPrzynaleznychDoLokalu, StringTable.CachedString30(), (powPomieszczenPrzynaleznychDoLokalu?.Uom).ToString(), nil: powPomieszczenPrzynaleznychDoLokalu_nilReason);
+            xel.AppendXmlElement("egb_lokalSamodz.nrKondygnacji", nrKondygnacji, nil: nrKondygnacji_nilReason);
+            xel.AppendXmlElement("egb_lokalSamodz.wartoscLokalu", wartoscLokalu, nil: wartoscLokalu_nilReason);
+            xel.AppendXmlElement("egb_lokalSamodz.dataWyceny", dataWyceny.Krotka(), nil: dataWyceny_nilReason);
             // In normal mode, references are built as "#" plus the Id of the linked objects. In
             // migrate mode, the Href values read from the source are written back unchanged.
             if (!migrateMode)
             {
-                if (azx != null)
-                    xel.AppendXmlElement("egb_lokalSamodz.adresLokalu", null, StringTable.CachedString52(), @"#" + azx.Id);
+                if (adresLokalu != null)
+                    xel.AppendXmlElement("egb_lokalSamodz.adresLokalu", null, StringTable.CachedString52(), @"#" + adresLokalu.Id);
                 else
                     xel.AppendXmlElement("egb_lokalSamodz.adresLokalu", null);
-                if (azt != null)
-                    xel.AppendXmlElement("egb_lokalSamodz.JRdlaLokalu", null, StringTable.CachedString52(), @"#" + azt.Id);
-                if (azv != null)
-                    xel.AppendXmlElement("egb_lokalSamodz.budynekZWyodrebnionymLokalem", null, StringTable.CachedString52(), @"#" + azv.Id);
+                if (jrDlaLokalu != null)
+                    xel.AppendXmlElement("egb_lokalSamodz.JRdlaLokalu", null, StringTable.CachedString52(), @"#" + jrDlaLokalu.Id);
+                if (budynekZWyodrebnionymLokalem != null)
+                    xel.AppendXmlElement("egb_lokalSamodz.budynekZWyodrebnionymLokalem", null, StringTable.CachedString52(), @"#" + budynekZWyodrebnionymLokalem.Id);
                 else
                     xel.AppendXmlElement("egb_lokalSamodz.budynekZWyodrebnionymLokalem", null);
-                if (azz != null)
-                    foreach (var s in azz)
+                if (pomieszczeniePrzynalezne2 != null)
+                    foreach (var s in pomieszczeniePrzynalezne2)
                         xel.AppendXmlElement("egb_lokalSamodz.pomieszczeniePrzynalezne2", null, StringTable.CachedString52(), @"#" + s.Id);
             }
             else
             {
-                if (azy != null)
-                    xel.AppendXmlElement("egb_lokalSamodz.adresLokalu", null, StringTable.CachedString52(), azy.Href);
+                if (adresLokalu_relation != null)
+                    xel.AppendXmlElement("egb_lokalSamodz.adresLokalu", null, StringTable.CachedString52(), adresLokalu_relation.Href);
                 else
                     xel.AppendXmlElement("egb_lokalSamodz.adresLokalu", null);
-                if (azu != null)
-                    xel.AppendXmlElement("egb_lokalSamodz.JRdlaLokalu", null, StringTable.CachedString52(), azu.Href);
-                if (azw != null)
-                    xel.AppendXmlElement("egb_lokalSamodz.budynekZWyodrebnionymLokalem", null, StringTable.CachedString52(), azw.Href);
+                if (jrDlaLokalu_relation != null)
+                    xel.AppendXmlElement("egb_lokalSamodz.JRdlaLokalu", null, StringTable.CachedString52(), jrDlaLokalu_relation.Href);
+                if (budynekZWyodrebnionymLokalem_relation != null)
+                    xel.AppendXmlElement("egb_lokalSamodz.budynekZWyodrebnionymLokalem", null, StringTable.CachedString52(), budynekZWyodrebnionymLokalem_relation.Href);
                 else
                     xel.AppendXmlElement("egb_lokalSamodz.budynekZWyodrebnionymLokalem", null);
                 // Each stored relation is written out as one repeated element.
-                if (baa != null)
-                    foreach (var s in baa)
+                if (pomieszczeniePrzynalezne2_relation != null)
+                    foreach (var s in pomieszczeniePrzynalezne2_relation)
                         xel.AppendXmlElement("egb_lokalSamodz.pomieszczeniePrzynalezne2", null, StringTable.CachedString52(), s.Href);
             }
             return xml;

@@ -15,152 +15,152 @@ namespace SytaVio.OS.Osnowy
         ///// <summary>
         ///// Atrybut zawiera deklinancję magnetyczną (kąt zboczenia z meridianu magnetycznego). Jest to kąt, jaki igła magnetyczna tworzy z meridianem magnetycznym obserwatora. Mierzy się ją od północnej części meridianu magnetycznego w prawo od zera do 360° zgodnie z ruchem wskazówek zegara.
         ///// </summary>
-        private Angle acf;
+        private Angle deklinacja;
 
         ///// <summary>
         ///// Atrybut zawiera deklinancję magnetyczną (kąt zboczenia z meridianu magnetycznego). Jest to kąt, jaki igła magnetyczna tworzy z meridianem magnetycznym obserwatora. Mierzy się ją od północnej części meridianu magnetycznego w prawo od zera do 360° zgodnie z ruchem wskazówek zegara. Atrybut opcjonalny.
         ///// </summary>
-        private Angle acg;
+        private Angle mDekl;
 
         ///// <summary>
         ///// Atrybut zawiera inklinancję magnetyczną (kąt zboczenia z płaszczyzny równoleżnikowej). Jest to kąt, jaki igła magnetyczna tworzy z płaszczyzną poziomą. Wszystkie dodatnie wartości kąta, oznaczają zanurzenie igły. Wartości ujemne oznaczają wynurzenie igły. Mierzony w płaszczyźnie południka magnetycznego od zera do 90°.
         ///// </summary>
-        private Angle ach;
+        private Angle inklinacja;
 
         ///// <summary>
         ///// Atrybut zawiera inklinancję magnetyczną (kąt zboczenia z płaszczyzny równoleżnikowej). Jest to kąt, jaki igła magnetyczna tworzy z płaszczyzną poziomą. Wszystkie dodatnie wartości kąta, oznaczają zanurzenie igły. Wartości ujemne oznaczają wynurzenie igły. Mierzony w płaszczyźnie południka magnetycznego od zera do 90°. Atrybut opcjonalny.
         ///// </summary>
-        private Angle aci;
+        private Angle mInkl;
 
         ///// <summary>
         ///// Atrybut reprezentujący graniczną datę ważności deklinacji i inklinacji w formacie rok-miesiąc-dzień GMT (Epoka).
         ///// </summary>
-        private DateTime? acj;
+        private DateTime? epoka;
 
         ///// <summary>
         ///// NatH - obliczone roczne zmiany natężenia poziomego składnika pola magnetycznego (H). Natężenie pola magnetycznego Ziemi jest wektorem charakteryzującym podatność obiektu na przyciąganie przez pole magnetyczne. Natężenie pola magnetycznego wyrażane jest w jednostkach nT tj. nanoteslach.
         ///// </summary>
-        private double? ack;
+        private double? natH;
 
         ///// <summary>
         ///// MH - pomierzone roczne zmiany natężenia poziomego składnika pola magnetycznego (H). Natężenie pola magnetycznego Ziemi jest wektorem charakteryzującym podatność obiektu na przyciąganie przez pole magnetyczne. Natężenie pola magnetycznego wyrażane jest w jednostkach nT tj. nanoteslach. Atrybut opcjonalny.
         ///// </summary>
-        private double? acl;
+        private double? mH;
 
         ///// <summary>
         ///// NatVF - obliczone roczne zmiany natężenia pionowego składnika pola magnetycznego. Opcjonalny.
         ///// </summary>
-        private double? acm;
+        private double? natVF;
 
         ///// <summary>
         ///// MVF - pomierzone roczne zmiany natężenia pionowego składnika pola magnetycznego. Atrybut opcjonalny.
         ///// </summary>
-        private double? acn;
+        private double? mVF;
 
         ///// <summary>
         ///// NatX - obliczona roczna zmiana natężenia północnej składowej (X) pola magnetycznego. Opcjonalny.
         ///// </summary>
-        private double? aco;
+        private double? natX;
 
         ///// <summary>
         ///// MX - pomierzona roczna zmiana natężenia północnej składowej (X) pola magnetycznego. Opcjonalny.
         ///// </summary>
-        private double? acp;
+        private double? mX;
 
         /// <summary>
         /// NatY - obliczona roczna zmiana natężenia wschodniej składowej (Y) pola magnetycznego. Opcjonalny.
         /// </summary>
-        private double? D;
+        private double? natY;
 
         /// <summary>
         /// MY - pomierzona roczna zmiana natężenia wschodniej składowej (Y) pola magnetycznego. Opcjonalny.
         /// </summary>
-        private double? d;
+        private double? mY;
 
         /// <summary>
         /// NatZ - obliczona roczna zmiana natężenia pionowej składowej (Z) pola magnetycznego. Opcjonalny.
         /// </summary>
-        private double? E;
+        private double? natZ;
 
         /// <summary>
         /// MZ - pomierzona roczna zmiana natężenia pionowej składowej (Z) pola magnetycznego. Opcjonalny.
         /// </summary>
-        private double? e;
+        private double? mZ;
 
         /// <summary>
         /// Atrybut zawiera deklinancję magnetyczną (kąt zboczenia z meridianu magnetycznego). Jest to kąt, jaki igła magnetyczna tworzy z meridianem magnetycznym obserwatora. Mierzy się ją od północnej części meridianu magnetycznego w prawo od zera do 360° zgodnie z ruchem wskazówek zegara.
         /// </summary>
-        public Angle Deklinacja { get => acf; set => acf = value; }
+        public Angle Deklinacja { get => deklinacja; set => deklinacja = value; }
 
         /// <summary>
         /// Atrybut zawiera deklinancję magnetyczną (kąt zboczenia z meridianu magnetycznego). Jest to kąt, jaki igła magnetyczna tworzy z meridianem magnetycznym obserwatora. Mierzy się ją od północnej części meridianu magnetycznego w prawo od zera do 360° zgodnie z ruchem wskazówek zegara. Atrybut opcjonalny.
         /// </summary>
-        public Angle MDekl { get => acg; set => acg = value; }
+        public Angle MDekl { get => mDekl; set => mDekl = value; }
 
         /// <summary>
         /// Atrybut zawiera inklinancję magnetyczną (kąt zboczenia z płaszczyzny równoleżnikowej). Jest to kąt, jaki igła magnetyczna tworzy z płaszczyzną poziomą. Wszystkie dodatnie wartości kąta, oznaczają zanurzenie igły. Wartości ujemne oznaczają wynurzenie igły. Mierzony w płaszczyźnie południka magnetycznego od zera do 90°.
         /// </summary>
-        public Angle Inklinacja { get => ach; set => ach = value; }
+        public Angle Inklinacja { get => inklinacja; set => inklinacja = value; }
 
         /// <summary>
         /// Atrybut zawiera inklinancję magnetyczną (kąt zboczenia z płaszczyzny równoleżnikowej). Jest to kąt, jaki igła magnetyczna tworzy z płaszczyzną poziomą. Wszystkie dodatnie wartości kąta, oznaczają zanurzenie igły. Wartości ujemne oznaczają wynurzenie igły. Mierzony w płaszczyźnie południka magnetycznego od zera do 90°. Atrybut opcjonalny.
         /// </summary>
-        public Angle MInkl { get => aci; set => aci = value; }
+        public Angle MInkl { get => mInkl; set => mInkl = value; }
 
         /// <summary>
         /// Atrybut reprezentujący graniczną datę ważności deklinacji i inklinacji w formacie rok-miesiąc-dzień GMT (Epoka).
         /// </summary>
-        public DateTime? Epoka { get => acj; set => acj = value; }
+        public DateTime? Epoka { get => epoka; set => epoka = value; }
 
         /// <summary>
         /// NatH - obliczone roczne zmiany natężenia poziomego składnika pola magnetycznego (H). Natężenie pola magnetycznego Ziemi jest wektorem charakteryzującym podatność obiektu na przyciąganie przez pole magnetyczne. Natężenie pola magnetycznego wyrażane jest w jednostkach nT tj. nanoteslach.
         /// </summary>
-        public double? NatH { get => ack; set => ack = value; }
+        public double? NatH { get => natH; set => natH = value; }
 
         /// <summary>
         /// MH - pomierzone roczne zmiany natężenia poziomego składnika pola magnetycznego (H). Natężenie pola magnetycznego Ziemi jest wektorem charakteryzującym podatność obiektu na przyciąganie przez pole magnetyczne. Natężenie pola magnetycznego wyrażane jest w jednostkach nT tj. nanoteslach. Atrybut opcjonalny.
         /// </summary>
-        public double? MH { get => acl; set => acl = value; }
+        public double? MH { get => mH; set => mH = value; }
 
         /// <summary>
         /// NatVF - obliczone roczne zmiany natężenia pionowego składnika pola magnetycznego. Opcjonalny.
         /// </summary>
-        public double? NatVF { get => acm; set => acm = value; }
+        public double? NatVF { get => natVF; set => natVF = value; }
 
         /// <summary>
         /// MVF - pomierzone roczne zmiany natężenia pionowego składnika pola magnetycznego. Atrybut opcjonalny.
         /// </summary>
-        public double? MVF { get => acn; set => acn = value; }
+        public double? MVF { get => mVF; set => mVF = value; }
 
         /// <summary>
         /// NatX - obliczona roczna zmiana natężenia północnej składowej (X) pola magnetycznego. Opcjonalny.
         /// </summary>
-        public double? NatX { get => aco; set => aco = value; }
+        public double? NatX { get => natX; set => natX = value; }
 
         /// <summary>
         /// MX - pomierzona roczna zmiana natężenia północnej składowej (X) pola magnetycznego. Opcjonalny.
         /// </summary>
-        public double? MX { get => acp; set => acp = value; }
+        public double? MX { get => mX; set => mX = value; }
 
         /// <summary>
         /// NatY - obliczona roczna zmiana natężenia wschodniej składowej (Y) pola magnetycznego. Opcjonalny.
         /// </summary>
-        public double? NatY { get => D; set => D = value; }
+        public double? NatY { get => natY; set => natY = value; }
 
         /// <summary>
         /// MY - pomierzona roczna zmiana natężenia wschodniej składowej (Y) pola magnetycznego. Opcjonalny.
         /// </summary>
-        public double? MY { get => d; set => d = value; }
+        public double? MY { get => mY; set => mY = value; }
 
         /// <summary>
         /// NatZ - obliczona roczna zmiana natężenia pionowej składowej (Z) pola magnetycznego. Opcjonalny.
         /// </summary>
-        public double? NatZ { get => E; set => E = value; }
+        public double? NatZ { get => natZ; set => natZ = value; }
 
         /// <summary>
         /// MZ - pomierzona roczna zmiana natężenia pionowej składowej (Z) pola magnetycznego. Opcjonalny.
         /// </summary>
-        public double? MZ { get => e; set => e = value; }
+        public double? MZ { get => mZ; set => mZ = value; }
 
         /// <summary>
         /// Konstruktor klasy odczytujący reprezentację xml punktu magnetycznego.
@@ -201,35 +201,35 @@ namespace SytaVio.OS.Osnowy
                 // Each recognised element simply overwrites its field, so if an element appears
                 // twice, the last occurrence wins and no duplicate error is raised.
                 if (name == StringTable.CachedString840())
-                    acf = new Angle(element, ref nilReason, ref bledy);
+                    deklinacja = new Angle(element, ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString841())
-                    acg = new Angle(element, ref nilReason, ref bledy);
+                    mDekl = new Angle(element, ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString842())
-                    ach = new Angle(element, ref nilReason, ref bledy);
+                    inklinacja = new Angle(element, ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString843())
-                    aci = new Angle(element, ref nilReason, ref bledy);
+                    mInkl = new Angle(element, ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString1191())
-                    acj = element.GetDateTimeFromXml(ref nilReason, ref bledy);
+                    epoka = element.GetDateTimeFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString850())
-                    ack = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    natH = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString845())
-                    acl = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    mH = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString851())
-                    acm = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    natVF = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString846())
-                    acn = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    mVF = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString852())
-                    aco = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    natX = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString847())
-                    acp = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    mX = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString853())
-                    D = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    natY = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString848())
-                    d = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    mY = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString854())
-                    E = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    natZ = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString849())
-                    e = element.GetDoubleFromXml(ref nilReason, ref bledy);
+                    mZ = element.GetDoubleFromXml(ref nilReason, ref bledy);
                 else
                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(300000), this, StringTable.CachedString1189(), element.Name));
             }
@@ -266,7 +266,7 @@ namespace SytaVio.OS.Osnowy
         {
             Blad blad = null;
 
-            if (acj is null)
+            if (epoka is null)
             {
                 blad = new Blad(KatalogBledow.BladKatalogowy(506003), this, StringTable.CachedString673(), StringTable.CachedString50());
                 bledy?.Add(blad);
@@ -281,9 +281,9 @@ namespace SytaVio.OS.Osnowy
 
             // An absent declination is not an error here; the unit check runs only when the angle
             // was read.
-            if (!(acf is null))
+            if (!(deklinacja is null))
             {
-                var uom = acf.Uom;
+                var uom = deklinacja.Uom;
 
                 // Only UOM.g is accepted for declination; any other unit yields error 506004
                 // carrying the unit's text.
@@ -301,9 +301,9 @@ namespace SytaVio.OS.Osnowy
             Blad blad = null;
 
             // The same unit rule applies to the optional measured declination, with error 506005.
-            if (!(acg is null))
+            if (!(mDekl is null))
             {
-                var uom = acg.Uom;
+                var uom = mDekl.Uom;
 
                 if (uom != UOM.g)
                 {
@@ -319,9 +319,9 @@ namespace SytaVio.OS.Osnowy
             Blad blad = null;
 
             // The same unit rule applies to inclination, with error 506006.
-            if (!(ach is null))
+            if (!(inklinacja is null))
             {
-                var uom = ach.Uom;
+                var uom = inklinacja.Uom;
 
                 if (uom != UOM.g)
                 {
@@ -337,9 +337,9 @@ namespace SytaVio.OS.Osnowy
             Blad blad = null;
 
             // The same unit rule applies to the optional measured inclination, with error 506007.
-            if (!(aci is null))
+            if (!(mInkl is null))
             {
-                var uom = aci.Uom;
+                var uom = mInkl.Uom;
 
                 if (uom != UOM.g)
                 {
@@ -381,26 +381,26 @@ namespace SytaVio.OS.Osnowy
 
             // Angles are written only when present, each with its unit as an attribute, in a fixed
             // order that places them before the epoch.
-            if (acf != null) propertiesXml.AppendXmlElement(StringTable.CachedString840(), acf, StringTable.CachedString30(), (acf?.Uom).ToString());
-            if (acg != null) propertiesXml.AppendXmlElement(StringTable.CachedString841(), acg, StringTable.CachedString30(), (acg?.Uom).ToString());
-            if (ach != null) propertiesXml.AppendXmlElement(StringTable.CachedString842(), ach, StringTable.CachedString30(), (ach?.Uom).ToString());
-            if (aci != null) propertiesXml.AppendXmlElement(StringTable.CachedString843(), aci, StringTable.CachedString30(), (aci?.Uom).ToString());
+            if (deklinacja != null) propertiesXml.AppendXmlElement(StringTable.CachedString840(), deklinacja, StringTable.CachedString30(), (deklinacja?.Uom).ToString());
+            if (mDekl != null) propertiesXml.AppendXmlElement(StringTable.CachedString841(), mDekl, StringTable.CachedString30(), (mDekl?.Uom).ToString());
+            if (inklinacja != null) propertiesXml.AppendXmlElement(StringTable.CachedString842(), inklinacja, StringTable.CachedString30(), (inklinacja?.Uom).ToString());
+            if (mInkl != null) propertiesXml.AppendXmlElement(StringTable.CachedString843(), mInkl, StringTable.CachedString30(), (mInkl?.Uom).ToString());
 
             // The epoch is appended without a null check, so its element is always written, even
             // when the field is null and the value fails the 506003 check.
-            propertiesXml.AppendXmlElement(StringTable.CachedString665(), acj.Krotka());
+            propertiesXml.AppendXmlElement(StringTable.CachedString665(), epoka.Krotka());
             // The remaining annual-change values are each written only when they have a value, in
             // fixed element order.
-            if (ack != null) propertiesXml.AppendXmlElement(StringTable.CachedString850(), ack);
-            if (acl != null) propertiesXml.AppendXmlElement(StringTable.CachedString845(), acl);
-            if (acm != null) propertiesXml.AppendXmlElement(StringTable.CachedString851(), acm);
-            if (acn != null) propertiesXml.AppendXmlElement(StringTable.CachedString846(), acn);
-            if (aco != null) propertiesXml.AppendXmlElement(StringTable.CachedString852(), aco);
-            if (acp != null) propertiesXml.AppendXmlElement(StringTable.CachedString847(), acp);
-            if (D != null) propertiesXml.AppendXmlElement(StringTable.CachedString853(), D);
-            if (d != null) propertiesXml.AppendXmlElement(StringTable.CachedString848(), d);
-            if (E != null) propertiesXml.AppendXmlElement(StringTable.CachedString854(), E);
-            if (e != null) propertiesXml.AppendXmlElement(StringTable.CachedString849(), e);
+            if (natH != null) propertiesXml.AppendXmlElement(StringTable.CachedString850(), natH);
+            if (mH != null) propertiesXml.AppendXmlElement(StringTable.CachedString845(), mH);
+            if (natVF != null) propertiesXml.AppendXmlElement(StringTable.CachedString851(), natVF);
+            if (mVF != null) propertiesXml.AppendXmlElement(StringTable.CachedString846(), mVF);
+            if (natX != null) propertiesXml.AppendXmlElement(StringTable.CachedString852(), natX);
+            if (mX != null) propertiesXml.AppendXmlElement(StringTable.CachedString847(), mX);
+            if (natY != null) propertiesXml.AppendXmlElement(StringTable.CachedString853(), natY);
+            if (mY != null) propertiesXml.AppendXmlElement(StringTable.CachedString848(), mY);
+            if (natZ != null) propertiesXml.AppendXmlElement(StringTable.CachedString854(), natZ);
+            if (mZ != null) propertiesXml.AppendXmlElement(StringTable.CachedString849(), mZ);
             return xmlElement;
         }
     }

@@ -15,52 +15,52 @@ namespace SytaVio.OS.Osnowy
         ///// <summary>
         ///// Określa graniczną wartość błędu średniego położenia (MP) punktu.
         ///// </summary>
-        private Distance acq;
+        private Distance mP;
 
         ///// <summary>
         ///// Identyfikator punktu czwórnego, z którego utworzony jest punkt poziomej osnowy geodezyjnej.
         ///// </summary>
-        private OS_PunktKierunkowy acr;
+        private OS_PunktKierunkowy pktKier;
 
         ///// <summary>
         ///// Identyfikator punktu czwórnego, z którego utworzony jest punkt poziomej osnowy geodezyjnej.
         ///// </summary>
-        private Relation acs;
+        private Relation pktKier_relation;
 
         ///// <summary>
         ///// Element służący do przechowywania danych o wektorach GNSS.
         ///// </summary>
-        private List<OS_WektorGNSS> act = new List<OS_WektorGNSS>();
+        private List<OS_WektorGNSS> wektorGNSS2 = new List<OS_WektorGNSS>();
 
         ///// <summary>
         ///// Element służący do przechowywania danych o wektorach GNSS.
         ///// </summary>
-        private List<Relation> acu = new List<Relation>();
+        private List<Relation> wektorGNSS2_relation = new List<Relation>();
 
         /// <summary>
         /// Określa graniczną wartość błędu średniego położenia (MP) punktu.
         /// </summary>
-        public Distance MP { get => acq; set => acq = value; }
+        public Distance MP { get => mP; set => mP = value; }
 
         /// <summary>
         /// Identyfikator punktu czwórnego, z którego utworzony jest punkt poziomej osnowy geodezyjnej.
         /// </summary>
-        public OS_PunktKierunkowy PktKier { get => acr; set => acr = value; }
+        public OS_PunktKierunkowy PktKier { get => pktKier; set => pktKier = value; }
 
         /// <summary>
         /// Identyfikator punktu czwórnego, z którego utworzony jest punkt poziomej osnowy geodezyjnej.
         /// </summary>
-        public Relation PktKier_relation { get => acs; set => acs = value; }
+        public Relation PktKier_relation { get => pktKier_relation; set => pktKier_relation = value; }
 
         /// <summary>
         /// Element służący do przechowywania danych o wektorach GNSS.
         /// </summary>
-        public List<OS_WektorGNSS> WektorGNSS2 { get => act; set => act = value; }
+        public List<OS_WektorGNSS> WektorGNSS2 { get => wektorGNSS2; set => wektorGNSS2 = value; }
 
         /// <summary>
         /// Element służący do przechowywania danych o wektorach GNSS.
         /// </summary>
-        public List<Relation> WektorGNSS2_relation { get => acu; set => acu = value; }
+        public List<Relation> WektorGNSS2_relation { get => wektorGNSS2_relation; set => wektorGNSS2_relation = value; }
 
         /// <summary>
         /// Konstruktor klasy odczytujący reprezentację xml PoziomejOsnowy.
@@ -97,11 +97,11 @@ namespace SytaVio.OS.Osnowy
                     continue;
 
                 if (name == StringTable.CachedString1192())
-                    acq = new Distance(element, ref nilReason, ref bledy);
+                    mP = new Distance(element, ref nilReason, ref bledy);
                 else if (name == StringTable.CachedString1193())
-                    acu.Add(new Relation(element, ref bledy));
+                    wektorGNSS2_relation.Add(new Relation(element, ref bledy));
                 else if (name == StringTable.CachedString1194())
-                    acs = new Relation(element, ref bledy);
+                    pktKier_relation = new Relation(element, ref bledy);
                 else
                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(300000), this, StringTable.CachedString1189(), element.Name));
             }
@@ -127,7 +127,7 @@ namespace SytaVio.OS.Osnowy
             Blad blad = null;
 
             // The MP position error is required; a missing element gives error 507001.
-            if (acq is null)
+            if (mP is null)
             {
                 blad = new Blad(KatalogBledow.BladKatalogowy(507001), this, StringTable.CachedString1195(), StringTable.CachedString50());
                 bledy?.Add(blad);
@@ -140,9 +140,9 @@ namespace SytaVio.OS.Osnowy
         {
             Blad blad = null;
 
-            if (!(acq is null))
+            if (!(mP is null))
             {
-                var uom = acq.Uom;
+                var uom = mP.Uom;
 
                 // MP must be given in metres (UOM.m); any other unit gives error 507002 with the
                 // same message key as the missing case.
@@ -167,16 +167,16 @@ namespace SytaVio.OS.Osnowy
             propertiesXml = (XmlElement)propertiesXml.RenameNode(StringTable.CachedString143(), StringTable.CachedString9());
 
             // MP is written even when it is null, so its element is always present in the output.
-            propertiesXml.AppendXmlElement(StringTable.CachedString1192(), acq, StringTable.CachedString30(), (acq?.Uom).ToString());
+            propertiesXml.AppendXmlElement(StringTable.CachedString1192(), mP, StringTable.CachedString30(), (mP?.Uom).ToString());
 
-            // Outside migrate mode, references come from the resolved objects in act and acr; in
+            // Outside migrate mode, references come from the resolved objects in wektorGNSS2 and pktKier; in
             // migrate mode they come from the raw relations read from the XML.
             if (!migrateMode)
             {
                 // An empty or null vector list still writes one empty vector element, so the
                 // property is never left out.
-                if (act != null && act.Count > 0)
-                    foreach (var wektor in act)
+                if (wektorGNSS2 != null && wektorGNSS2.Count > 0)
+                    foreach (var wektor in wektorGNSS2)
                     {
                         propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null as object, StringTable.CachedString52(), wektor.Href);
                     }
@@ -185,23 +185,23 @@ namespace SytaVio.OS.Osnowy
 
                 // The direction point reference is built by prefixing its Id, while in migrate
                 // mode the relation's Href is written as it was read.
-                if (acr != null)
-                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object, StringTable.CachedString52(), StringTable.CachedString359() + acr.Id);
+                if (pktKier != null)
+                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object, StringTable.CachedString52(), StringTable.CachedString359() + pktKier.Id);
                 else
                     propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object);
             }
             else
             {
-                if (acu != null && acu.Count > 0)
-                    foreach (var wektor in acu)
+                if (wektorGNSS2_relation != null && wektorGNSS2_relation.Count > 0)
+                    foreach (var wektor in wektorGNSS2_relation)
                     {
                         propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null as object, StringTable.CachedString52(), wektor.Href);
                     }
                 else
                     propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null as object);
 
-                if (acs != null)
-                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object, StringTable.CachedString52(), acs.Href);
+                if (pktKier_relation != null)
+                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object, StringTable.CachedString52(), pktKier_relation.Href);
                 else
                     propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object);
             }
