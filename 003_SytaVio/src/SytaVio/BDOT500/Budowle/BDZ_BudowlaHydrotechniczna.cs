@@ -76,8 +76,8 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
     /// </summary>
     public BDZ_BudowlaHydrotechniczna(XmlElement xmlElement) : 
             base(xmlElement) {
-        NilReason? _o;
-        _o = null;
+        NilReason? nilReason;
+        nilReason = null;
         foreach (XmlElement xmlNode in xmlElement.ChildNodes.OfType<XmlElement>()) {
             string nazwa = xmlNode.Name;
             if (nazwa == global::Schema.StringTable.Hj()
@@ -96,15 +96,15 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
                 continue;
             }
             if (nazwa == global::Schema.StringTable.QE()) {
-                foreach (XmlElement wezeł_o in xmlNode.ChildNodes.OfType<XmlElement>()) {
+                foreach (XmlElement child in xmlNode.ChildNodes.OfType<XmlElement>()) {
                     // Each element child replaces the previous result, so only the last one is
                     // kept.
-                    this.geometria = SytaVio.GML.Geometry.GM_Primitive.Create(wezeł_o, ref _o, ref bledy, true, true, false);
+                    this.geometria = SytaVio.GML.Geometry.GM_Primitive.Create(child, ref nilReason, ref bledy, true, true, false);
                 }
             }
             else if (nazwa == global::Schema.StringTable.qH()) {
                 // Code 401001 is handed to the reader for its own reports on the kind value.
-                this.rodzajBudHydro = xmlNode.GetEnumByNameFromXml<BDZ_RodzajBudHydro>(ref _o, ref bledy, 401001, this, global::Schema.StringTable.qh());
+                this.rodzajBudHydro = xmlNode.GetEnumByNameFromXml<BDZ_RodzajBudHydro>(ref nilReason, ref bledy, 401001, this, global::Schema.StringTable.qh());
             }
             else {
                 // An unexpected child is recorded as 401000 together with its name, and reading
@@ -120,17 +120,17 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
     public override List<Blad> CheckConstraints(bool xml = false) {
         // Errors appear in call order: base rules, then the geometry's own rules if a geometry
         // exists, then the rules of this class.
-        List<Blad> _o = new();
-        _o.AddRange(base.CheckConstraints(xml));
+        List<Blad> wynik = new();
+        wynik.AddRange(base.CheckConstraints(xml));
         if (this.geometria != null) {
-            _o.AddRange(this.geometria.CheckConstraints(xml));
+            wynik.AddRange(this.geometria.CheckConstraints(xml));
         }
-        this.CheckErrorPustaGeometria(_o);
-        this.CheckErrorPustyRodzajBudHydro(_o);
-        this.CheckErrorGeometria(_o);
+        this.CheckErrorPustaGeometria(wynik);
+        this.CheckErrorPustyRodzajBudHydro(wynik);
+        this.CheckErrorGeometria(wynik);
 
 
-        return _o;
+        return wynik;
     }
     
     /// <summary>
@@ -140,7 +140,7 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
     /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
     ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
     protected Blad CheckErrorGeometria(IList<Blad> bledy = null) {
-        Blad _o = null;
+        Blad blad = null;
         // This check runs only when both the kind and the geometry are set. Their absence is
         // reported by 401003 and 401002, so nothing is reported twice.
         if ((this.rodzajBudHydro.HasValue 
@@ -154,9 +154,9 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
                     // This error is reported against the same field as the missing-kind error. It
                     // passes the same fixed text as the missing-value checks rather than the
                     // geometry's type name.
-                    _o = new Blad(KatalogBledow.BladKatalogowy(401004), this, global::Schema.StringTable.qh(), global::Schema.StringTable.CachedString50());
+                    blad = new Blad(KatalogBledow.BladKatalogowy(401004), this, global::Schema.StringTable.qh(), global::Schema.StringTable.CachedString50());
                     if (bledy != null) {
-                        bledy.Add(_o);
+                        bledy.Add(blad);
                     }
                 }
             }
@@ -166,14 +166,14 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
             if (((this.rodzajBudHydro == BDZ_RodzajBudHydro.sluza) 
                         || (this.rodzajBudHydro == BDZ_RodzajBudHydro.zapora))) {
                 if (!(this.geometria is SytaVio.GML.Geometry.GM_Surface)) {
-                    _o = new Blad(KatalogBledow.BladKatalogowy(401004), this, global::Schema.StringTable.qh(), global::Schema.StringTable.CachedString50());
+                    blad = new Blad(KatalogBledow.BladKatalogowy(401004), this, global::Schema.StringTable.qh(), global::Schema.StringTable.CachedString50());
                     if (bledy != null) {
-                        bledy.Add(_o);
+                        bledy.Add(blad);
                     }
                 }
             }
         }
-        return _o;
+        return blad;
     }
     
     /// <summary>
@@ -183,15 +183,15 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
     /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
     ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
     protected Blad CheckErrorPustyRodzajBudHydro(IList<Blad> bledy = null) {
-        Blad _o = null;
+        Blad blad = null;
         // A null kind gives 401003. The geometry rule skips this case.
         if(this.rodzajBudHydro == null) {
-            _o = new Blad(KatalogBledow.BladKatalogowy(401003), this, global::Schema.StringTable.qh(), global::Schema.StringTable.CachedString50());
+            blad = new Blad(KatalogBledow.BladKatalogowy(401003), this, global::Schema.StringTable.qh(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
-                        bledy.Add(_o);
+                        bledy.Add(blad);
                 }
         }
-        return _o;
+        return blad;
     }
     
     /// <summary>
@@ -201,31 +201,31 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
     /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
     ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
     protected Blad CheckErrorPustaGeometria(IList<Blad> bledy = null) {
-        Blad _o = null;
+        Blad blad = null;
         // A null geometry gives 401002. The geometry's own rules and the type rule are both
         // skipped in this case.
         if(this.geometria == null) {
-            _o = new Blad(KatalogBledow.BladKatalogowy(401002), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
+            blad = new Blad(KatalogBledow.BladKatalogowy(401002), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
-                        bledy.Add(_o);
+                        bledy.Add(blad);
                 }
         }
-        return _o;
+        return blad;
     }
     
     /// <summary>
     /// Metoda eksportuje obiekt klasy BDZ_BudowlaHydrotechniczna do formatu .xml
     /// </summary>
     public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false) {
-        XmlElement _o = base.ToXml(xmlDocument, migrateMode);
-        XmlElement _o0 = ((XmlElement)(_o.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
+        XmlElement element = base.ToXml(xmlDocument, migrateMode);
+        XmlElement propertiesElement = ((XmlElement)(element.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
         // The result is reassigned because later children must go into the element that the rename
         // returns.
-        _o0 = ((XmlElement)(_o0.RenameNode(global::Schema.StringTable.CachedString110(), global::Schema.StringTable.CachedString7())));
+        propertiesElement = ((XmlElement)(propertiesElement.RenameNode(global::Schema.StringTable.CachedString110(), global::Schema.StringTable.CachedString7())));
         // Geometry and kind are appended in this order, even when null. The kind is written by its
         // dictionary name, which matches the reader's lookup by name.
-        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
-        _o0.AppendXmlElement(global::Schema.StringTable.qH(), Dictionaries.GetName(this.rodzajBudHydro));
-        return _o;
+        propertiesElement.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
+        propertiesElement.AppendXmlElement(global::Schema.StringTable.qH(), Dictionaries.GetName(this.rodzajBudHydro));
+        return element;
     }
 }

@@ -98,8 +98,8 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
             base(xmlElement) {
         // One nil-reason variable is passed by reference to every read below, so whatever one read
         // leaves in it is what the next read receives.
-        NilReason? _o;
-        _o = null;
+        NilReason? nilReason;
+        nilReason = null;
         // Children are matched by name, so their order in the input does not matter. A repeated
         // element overwrites the value read earlier.
         foreach (XmlElement xmlNode in xmlElement.ChildNodes.OfType<XmlElement>()) {
@@ -125,17 +125,17 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
                 // Every element child is parsed and each result replaces the previous one, so only
                 // the last child is kept. With no element child the geometry keeps whatever it
                 // held before.
-                foreach (XmlElement wezeł_o in xmlNode.ChildNodes.OfType<XmlElement>()) {
-                    this.geometria = SytaVio.GML.Geometry.GM_Primitive.Create(wezeł_o, ref _o, ref bledy, true, true, false);
+                foreach (XmlElement child in xmlNode.ChildNodes.OfType<XmlElement>()) {
+                    this.geometria = SytaVio.GML.Geometry.GM_Primitive.Create(child, ref nilReason, ref bledy, true, true, false);
                 }
             }
             else if (nazwa == global::Schema.StringTable.qe()) {
-                this.pomnikPrzyr = xmlNode.GetBoolFromXml(ref _o, ref bledy);
+                this.pomnikPrzyr = xmlNode.GetBoolFromXml(ref nilReason, ref bledy);
             }
             else if (nazwa == global::Schema.StringTable.qF()) {
                 // Code 412001 is handed to the reader for its own reports. Reading problems go
                 // into the shared error list instead of being thrown.
-                this.rodzajObPrzyrodn = xmlNode.GetEnumByNameFromXml<BDZ_RodzajObPrzyrodn>(ref _o, ref bledy, 412001, this, global::Schema.StringTable.qf());
+                this.rodzajObPrzyrodn = xmlNode.GetEnumByNameFromXml<BDZ_RodzajObPrzyrodn>(ref nilReason, ref bledy, 412001, this, global::Schema.StringTable.qf());
             }
             else {
                 // An unexpected child does not stop reading. It is recorded as catalogue error
@@ -151,22 +151,22 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     public override List<Blad> CheckConstraints(bool xml = false) {
         // Errors appear in call order: base rules first, then the geometry's own rules, then the
         // rules of this class.
-        List<Blad> _o = new();
-        _o.AddRange(base.CheckConstraints(xml));
+        List<Blad> wynik = new();
+        wynik.AddRange(base.CheckConstraints(xml));
         // The geometry's own rules run only when a geometry exists. A missing geometry is reported
         // once, by CheckErrorPustaGeometria.
         if (this.geometria != null) {
-            _o.AddRange(this.geometria.CheckConstraints(xml));
+            wynik.AddRange(this.geometria.CheckConstraints(xml));
         }
         // The return values are not used here because each check adds its own error to the list.
-        this.CheckErrorPustaGeometria(_o);
-        this.CheckErrorPustyRodzajObPrzyrodn(_o);
-        this.CheckErrorPustaGeometriaDrzew(_o);
-        this.CheckErrorPustaGeometriaWodospad(_o);
-        this.CheckErrorPustaGeometriaInny(_o);
+        this.CheckErrorPustaGeometria(wynik);
+        this.CheckErrorPustyRodzajObPrzyrodn(wynik);
+        this.CheckErrorPustaGeometriaDrzew(wynik);
+        this.CheckErrorPustaGeometriaWodospad(wynik);
+        this.CheckErrorPustaGeometriaInny(wynik);
 
 
-        return _o;
+        return wynik;
     }
     
     /// <summary>
@@ -178,7 +178,7 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     protected Blad CheckErrorPustaGeometriaInny(IList<Blad> bledy = null) {
         // Returns the error it created or null. When a list is passed, the error is also added to
         // it, so callers may use either result.
-        Blad _o = null;
+        Blad blad = null;
         // This check is skipped when the geometry or the kind is missing, because those cases have
         // their own errors and would otherwise be reported twice. For kind inny a curve, surface
         // or point is accepted. Any other primitive gives 412006, which names the actual type.
@@ -187,16 +187,16 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
                 if (this.rodzajObPrzyrodn == BDZ_RodzajObPrzyrodn.inny) {
                     if (!(this.geometria is SytaVio.GML.Geometry.GM_Curve)) {
                         if (!((this.geometria is SytaVio.GML.Geometry.GM_Surface) || (this.geometria is SytaVio.GML.Geometry.Point))) {
-                            _o = new Blad(KatalogBledow.BladKatalogowy(412006), this, global::Schema.StringTable.jU(), this.geometria.GetType().Name);
+                            blad = new Blad(KatalogBledow.BladKatalogowy(412006), this, global::Schema.StringTable.jU(), this.geometria.GetType().Name);
                             if (bledy != null) {
-                                bledy.Add(_o);
+                                bledy.Add(blad);
                             }
                         }
                     }
                 }
             }
         }
-        return _o;
+        return blad;
     }
     
     /// <summary>
@@ -206,22 +206,22 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
     ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
     protected Blad CheckErrorPustaGeometriaWodospad(IList<Blad> bledy = null) {
-        Blad _o = null;
+        Blad blad = null;
         // For wodospad only a curve is accepted. A point or a surface gives 412005, which names
         // the actual type. A missing geometry or kind is left to its own check.
         if (this.geometria != null) {
             if (this.rodzajObPrzyrodn.HasValue) {
                 if (this.rodzajObPrzyrodn == BDZ_RodzajObPrzyrodn.wodospad) {
                     if (!(this.geometria is SytaVio.GML.Geometry.GM_Curve)) {
-                        _o = new Blad(KatalogBledow.BladKatalogowy(412005), this, global::Schema.StringTable.jU(), this.geometria.GetType().Name);
+                        blad = new Blad(KatalogBledow.BladKatalogowy(412005), this, global::Schema.StringTable.jU(), this.geometria.GetType().Name);
                         if (bledy != null) {
-                            bledy.Add(_o);
+                            bledy.Add(blad);
                         }
                     }
                 }
             }
         }
-        return _o;
+        return blad;
     }
     
     /// <summary>
@@ -231,7 +231,7 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
     ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
     protected Blad CheckErrorPustaGeometriaDrzew(IList<Blad> bledy = null) {
-        Blad _o = null;
+        Blad blad = null;
         // Both tree kinds and zrodlo must be points, so a curve or a surface gives 412004 with the
         // type name.
         if (this.geometria != null) {
@@ -240,16 +240,16 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
                             || ((this.rodzajObPrzyrodn == BDZ_RodzajObPrzyrodn.drzewoLisciaste) 
                             || (this.rodzajObPrzyrodn == BDZ_RodzajObPrzyrodn.zrodlo)))) {
                     if (!(this.geometria is SytaVio.GML.Geometry.Point)) {
-                        _o = new Blad(KatalogBledow.BladKatalogowy(412004), this, global::Schema.StringTable.jU(), this.geometria.GetType().Name);
+                        blad = new Blad(KatalogBledow.BladKatalogowy(412004), this, global::Schema.StringTable.jU(), this.geometria.GetType().Name);
                         if (bledy != null) {
-                            bledy.Add(_o);
+                            bledy.Add(blad);
                         }
                     }
                 }
             }
         }
 
-        return _o;
+        return blad;
     }
     
     /// <summary>
@@ -259,16 +259,16 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
     ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
     protected Blad CheckErrorPustyRodzajObPrzyrodn(IList<Blad> bledy = null) {
-        Blad _o = null;
+        Blad blad = null;
         // Only a null kind is checked here. A kind name that cannot be read is handled by the XML
         // reader.
         if(this.rodzajObPrzyrodn == null) {
-            _o = new Blad(KatalogBledow.BladKatalogowy(412003), this, global::Schema.StringTable.qf(), global::Schema.StringTable.CachedString50());
+            blad = new Blad(KatalogBledow.BladKatalogowy(412003), this, global::Schema.StringTable.qf(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
-                        bledy.Add(_o);
+                        bledy.Add(blad);
                 }
         }
-        return _o;
+        return blad;
     }
     
     /// <summary>
@@ -278,37 +278,37 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
     /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
     ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
     protected Blad CheckErrorPustaGeometria(IList<Blad> bledy = null) {
-        Blad _o = null;
+        Blad blad = null;
         // A null geometry is reported here alone. The kind-specific type checks skip that case.
         if(this.geometria == null) {
-            _o = new Blad(KatalogBledow.BladKatalogowy(412002), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
+            blad = new Blad(KatalogBledow.BladKatalogowy(412002), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
-                        bledy.Add(_o);
+                        bledy.Add(blad);
                 }
         }
-        return _o;
+        return blad;
     }
     
     /// <summary>
     /// Metoda eksportuje obiekt klasy BDZ_ObiektPrzyrodniczy do formatu .xml
     /// </summary>
     public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false) {
-        XmlElement _o = base.ToXml(xmlDocument, migrateMode);
+        XmlElement element = base.ToXml(xmlDocument, migrateMode);
         // The first element with this tag in the base output, in document order, is used. The base
         // output is expected to contain one.
-        XmlElement _o0 = ((XmlElement)(_o.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
+        XmlElement propertiesElement = ((XmlElement)(element.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
         // The result is reassigned because later children must go into the element that the rename
         // returns.
-        _o0 = ((XmlElement)(_o0.RenameNode(global::Schema.StringTable.CachedString121(), global::Schema.StringTable.CachedString7())));
+        propertiesElement = ((XmlElement)(propertiesElement.RenameNode(global::Schema.StringTable.CachedString121(), global::Schema.StringTable.CachedString7())));
         // Children are appended in a fixed order: geometry, kind, then the flag. Geometry and kind
         // are written even when null, while PomnikPrzyr is written only when set.
-        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
+        propertiesElement.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
         // The kind is written by its dictionary name, which matches the reader's lookup by name.
-        _o0.AppendXmlElement(global::Schema.StringTable.qF(), Dictionaries.GetName(this.rodzajObPrzyrodn));
+        propertiesElement.AppendXmlElement(global::Schema.StringTable.qF(), Dictionaries.GetName(this.rodzajObPrzyrodn));
         if(this.pomnikPrzyr != null) {
-            _o0.AppendXmlElement(global::Schema.StringTable.qe(), this.pomnikPrzyr);
+            propertiesElement.AppendXmlElement(global::Schema.StringTable.qe(), this.pomnikPrzyr);
         }
-        return _o;
+        return element;
     }
 }
 
@@ -365,8 +365,8 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
     /// </summary>
     public BDZ_Szuwary(XmlElement xmlElement) : 
             base(xmlElement) {
-        NilReason? _o;
-        _o = null;
+        NilReason? nilReason;
+        nilReason = null;
         foreach (XmlElement xmlNode in xmlElement.ChildNodes.OfType<XmlElement>()) {
             string nazwa = xmlNode.Name;
             if (nazwa == global::Schema.StringTable.Hj()
@@ -385,10 +385,10 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
                 continue;
             }
             if (nazwa == global::Schema.StringTable.QE()) {
-                foreach (XmlElement wezeł_o in xmlNode.ChildNodes.OfType<XmlElement>()) {
+                foreach (XmlElement child in xmlNode.ChildNodes.OfType<XmlElement>()) {
                     // The geometry is parsed directly as a surface. When there are several element
                     // children, the last one is kept.
-                    this.geometria = SytaVio.GML.Geometry.GM_Surface.Create(wezeł_o, ref _o, ref bledy, true, true, false);
+                    this.geometria = SytaVio.GML.Geometry.GM_Surface.Create(child, ref nilReason, ref bledy, true, true, false);
                 }
             }
             else {
@@ -403,18 +403,18 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
     /// Metoda wykonuje wybrane oraz wszystkie podrzędne metody sprawdzania obiektu
     /// </summary>
     public override List<Blad> CheckConstraints(bool xml = false) {
-        List<Blad> _o = new();
-        _o.AddRange(base.CheckConstraints(xml));
+        List<Blad> wynik = new();
+        wynik.AddRange(base.CheckConstraints(xml));
         if (this.geometria != null) {
-            _o.AddRange(this.geometria.CheckConstraints(xml));
+            wynik.AddRange(this.geometria.CheckConstraints(xml));
         }
         // This is the only rule of this class. It runs after the base rules and the surface's own
         // rules.
-        this.CheckErrorPustaGeometria(_o);
+        this.CheckErrorPustaGeometria(wynik);
         
 
 
-        return _o;
+        return wynik;
     }
     
     /// <summary>
@@ -424,27 +424,27 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
     /// <returns>Zwraca obiekt z identyfikatorem błędu oraz opisem błędu, 
     ///     w przypadku nie wykrycia błędu zwracana jest wartość <c>null</c>.</returns>
     protected Blad CheckErrorPustaGeometria(IList<Blad> bledy = null) {
-        Blad _o = null;
+        Blad blad = null;
         if(this.geometria == null) {
-            _o = new Blad(KatalogBledow.BladKatalogowy(413001), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
+            blad = new Blad(KatalogBledow.BladKatalogowy(413001), this, global::Schema.StringTable.jU(), global::Schema.StringTable.CachedString50());
                 if (bledy != null) {
-                        bledy.Add(_o);
+                        bledy.Add(blad);
                 }
         }
-        return _o;
+        return blad;
     }
     
     /// <summary>
     /// Metoda eksportuje obiekt klasy BDZ_Szuwary do formatu .xml
     /// </summary>
     public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false) {
-        XmlElement _o = base.ToXml(xmlDocument, migrateMode);
-        XmlElement _o0 = ((XmlElement)(_o.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
+        XmlElement element = base.ToXml(xmlDocument, migrateMode);
+        XmlElement propertiesElement = ((XmlElement)(element.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
         // The result is reassigned because the geometry must be appended to the element that the
         // rename returns.
-        _o0 = ((XmlElement)(_o0.RenameNode(global::Schema.StringTable.CachedString122(), global::Schema.StringTable.CachedString7())));
+        propertiesElement = ((XmlElement)(propertiesElement.RenameNode(global::Schema.StringTable.CachedString122(), global::Schema.StringTable.CachedString7())));
         // The geometry is written even when null.
-        _o0.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
-        return _o;
+        propertiesElement.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
+        return element;
     }
 }
