@@ -406,10 +406,10 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                         {
                             // For a null point, one placeholder element carrying that point's nil
                             // reason is written, and the points after it follow.
-                            XmlElement x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, i < punktGranicyArkusza_nilReason.Count ? punktGranicyArkusza_nilReason[i] : null);
+                            XmlElement placeholder = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, i < punktGranicyArkusza_nilReason.Count ? punktGranicyArkusza_nilReason[i] : null);
                             // The same attribute removed from the sheet element when geometry is
                             // missing is also removed from the placeholder.
-                            x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
+                            placeholder.Attributes.Remove(placeholder.Attributes[StringTable.CachedString31()]);
                         }
                     }
                 }
@@ -417,12 +417,12 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                 {
                     // With no points at all, three placeholder elements with reason unknown are
                     // written. Three is the same count that the "fewer than three" check enforces.
-                    XmlElement x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
-                    x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
-                    x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
-                    x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
-                    x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
-                    x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
+                    XmlElement placeholder = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
+                    placeholder.Attributes.Remove(placeholder.Attributes[StringTable.CachedString31()]);
+                    placeholder = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
+                    placeholder.Attributes.Remove(placeholder.Attributes[StringTable.CachedString31()]);
+                    placeholder = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
+                    placeholder.Attributes.Remove(placeholder.Attributes[StringTable.CachedString31()]);
                 }
             }
             else
@@ -458,8 +458,8 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                                     nilr = punktGranicyArkusza_relation[i].NilReason;
                                 }
                             }
-                            XmlElement x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, nilr);
-                            x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
+                            XmlElement placeholder = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, nilr);
+                            placeholder.Attributes.Remove(placeholder.Attributes[StringTable.CachedString31()]);
                         }
                     }
                 }
@@ -467,12 +467,12 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
                 {
                     // Mirrors the non-migrate branch: an empty relation list still produces three
                     // placeholders with reason unknown.
-                    XmlElement x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
-                    x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
-                    x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
-                    x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
-                    x3 = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
-                    x3.Attributes.Remove(x3.Attributes[StringTable.CachedString31()]);
+                    XmlElement placeholder = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
+                    placeholder.Attributes.Remove(placeholder.Attributes[StringTable.CachedString31()]);
+                    placeholder = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
+                    placeholder.Attributes.Remove(placeholder.Attributes[StringTable.CachedString31()]);
+                    placeholder = eot.AppendXmlElement(StringTable.NK(), null, null, null, null, null, NilReason.unknown);
+                    placeholder.Attributes.Remove(placeholder.Attributes[StringTable.CachedString31()]);
                 }
             }
             return to;
