@@ -1649,7 +1649,7 @@ namespace SytaVio
                 {
                     // Only the first geometry of each feature adds to the licence extent, so
                     // features with several geometries count only their first bound.
-                    boundedBy = (Envelope)geom.Geom[0].Bound;
+                    boundedBy = geom.Geom[0].Bound;
                     minPoint.X = Math.Min(minPoint.X, boundedBy.LowerCorner.X);
                     minPoint.Y = Math.Min(minPoint.Y, boundedBy.LowerCorner.Y);
                     maxPoint.X = Math.Max(maxPoint.X, boundedBy.UpperCorner.X);
@@ -1873,7 +1873,7 @@ namespace SytaVio
         /// <param name="featureMember"></param>
         public void RemoveFeature(FeatureMember featureMember)
         {
-            ((Hashtable)featureCollection).Remove(featureMember.Id);
+            featureCollection.Remove(featureMember.Id);
         }
 
         /// <summary>

@@ -211,7 +211,7 @@ namespace SytaVio.AD_MUiA
             // The base chain leaves an element with this tag name; taking the first match assumes
             // it exists, otherwise the cast or indexer fails.
             var AD_Adres = (XmlElement)ado.GetElementsByTagName(Names.aP_Obiekt)[0];
-            AD_Adres = (XmlElement)AD_Adres.RenameNode(Names.AD_Adres_element, Names.Pr_FSDanychPrzestrzennych);
+            AD_Adres = AD_Adres.RenameNode(Names.AD_Adres_element, Names.Pr_FSDanychPrzestrzennych);
             if (this.jednostkaAdministracyjna != null)
             {
                 foreach (var jednostka in this.jednostkaAdministracyjna)

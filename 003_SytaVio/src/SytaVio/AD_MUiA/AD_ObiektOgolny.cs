@@ -55,7 +55,7 @@ namespace SytaVio.AD_MUiA
             // Relies on the base chain having produced an element with this tag; if none is found
             // the indexer returns null and the rename fails.
             var AD_Adres = (XmlElement)ado.GetElementsByTagName(Names.iip_inspireId)[0];
-            AD_Adres = (XmlElement)AD_Adres.RenameNode(Names.aP_Obiekt, Names.Pr_FSDanychPrzestrzennych);
+            AD_Adres = AD_Adres.RenameNode(Names.aP_Obiekt, Names.Pr_FSDanychPrzestrzennych);
 
             return ado;
         }

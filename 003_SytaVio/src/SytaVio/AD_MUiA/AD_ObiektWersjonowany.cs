@@ -106,7 +106,7 @@ namespace SytaVio.AD_MUiA
             XmlElement ad = base.ToXml(xmlDocument, migrateMode);
             // Renames the element added by the base class and appends the life-cycle into it,
             // which places the life-cycle after the identifiers.
-            var cyklZyciaEl = (XmlElement)((XmlElement)ad.GetElementsByTagName(Names.GO_lokalnyId)[0]).RenameNode(Names.iip_inspireId, Names.Pr_FSDanychPrzestrzennych);
+            var cyklZyciaEl = ((XmlElement)ad.GetElementsByTagName(Names.GO_lokalnyId)[0]).RenameNode(Names.iip_inspireId, Names.Pr_FSDanychPrzestrzennych);
             cyklZyciaEl.AppendXmlElement(Names.AD_ObiektOgolny_cyklZycia, cyklZycia);
             return ad;
         }

@@ -273,7 +273,7 @@ namespace SytaVio.BDOT500
         {
             XmlElement element = base.ToXml(xmlDocument, migrateMode);
             XmlElement propertiesElement = (XmlElement)element.GetElementsByTagName(ConstValues.CT)[0];
-            propertiesElement = (XmlElement)propertiesElement.RenameNode(ConstValues.blokPodstawowy, ConstValues.member);
+            propertiesElement = propertiesElement.RenameNode(ConstValues.blokPodstawowy, ConstValues.member);
             if (zrodlo != null)
             {
                 propertiesElement.AppendXmlElement(ConstValues.gml_zrodlo, zrodlo.GetName());

@@ -140,7 +140,7 @@ namespace SytaVio.BDOT500
         {
             XmlElement element = base.ToXml(xmlDocument, migrateMode);
             XmlElement propertiesElement = (XmlElement)element.GetElementsByTagName(ConstValues.identifiedObject_properties)[0];
-            propertiesElement = (XmlElement)propertiesElement.RenameNode(ConstValues.CT, ConstValues.member);
+            propertiesElement = propertiesElement.RenameNode(ConstValues.CT, ConstValues.member);
             if (startObiekt != null)
             {
                 propertiesElement.AppendXmlElement(ConstValues.gml_startObiekt, startObiekt.Krotka());

@@ -248,7 +248,7 @@ namespace SytaVio.EGiB
             XmlElement child = (XmlElement)xmlElement.GetElementsByTagName(GeneratedConstants.EGiBId)[0];
             // RenameNode returns a new node, so the reference has to be replaced before anything
             // is appended to it.
-            child = (XmlElement)child.RenameNode(GeneratedConstants.EGiB_, GeneratedConstants.App);
+            child = child.RenameNode(GeneratedConstants.EGiB_, GeneratedConstants.App);
 
             // The two start dates are always written, even when null; the end dates are written
             // only when set, so a current object carries no end elements.

@@ -237,7 +237,7 @@ namespace SytaVio.GESUT
 			// Requires the base output to contain a GESk_ element. Only the first one is renamed
 			// and filled.
 			XmlElement element = (XmlElement)xmlElement.GetElementsByTagName(Properties.Queries.GESk_)[0];
-			element = (XmlElement)element.RenameNode(Properties.Queries.BudowlaPodziemna, Properties.Queries._T);
+			element = element.RenameNode(Properties.Queries.BudowlaPodziemna, Properties.Queries._T);
 
 			XmlElement geometriaE = element.AppendXmlElement(Properties.Queries.geometria, geometria, null, null, null, null, null, false);
 			// rodzajBud is always written, even when unset, while rodzajSieci is written only when

@@ -224,7 +224,7 @@ namespace SytaVio.GESUT
 			XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
 			// Requires a GESk_ element in the base output. Only the first match is renamed.
 			XmlElement element = (XmlElement)xmlElement.GetElementsByTagName(Properties.Queries.GESk_)[0];
-			element = (XmlElement)element.RenameNode(Properties.Queries.KorytarzPrzesylowy, Properties.Queries._T);
+			element = element.RenameNode(Properties.Queries.KorytarzPrzesylowy, Properties.Queries._T);
 
 			XmlElement geometriaE = element.AppendXmlElement(Properties.Queries.geometria, geometria, null, null, null, null, null, false);
 			// With no types, a single rodzajSieci element with no value is still written.

@@ -503,7 +503,7 @@ namespace SytaVio.GESUT
             XmlElement wnElement = (XmlElement)xmlElement.GetElementsByTagName(StringTable.Jx())[0];
             // RenameNode returns the renamed element, so the reference must be reassigned; appends
             // on the old reference would not land in the output tree.
-            wnElement = (XmlElement)wnElement.RenameNode(StringTable.Kl(), StringTable.CachedString5());
+            wnElement = wnElement.RenameNode(StringTable.Kl(), StringTable.CachedString5());
             if (zrodlo != null)
             {
                 wnElement.AppendXmlElement(StringTable.jZ(), Dictionaries.GetName(zrodlo));

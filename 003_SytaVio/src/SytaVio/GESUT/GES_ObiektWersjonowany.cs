@@ -207,7 +207,7 @@ namespace SytaVio.GESUT
 		{
 			XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
 			XmlElement idIIPElement = (XmlElement)xmlElement.GetElementsByTagName(Strings.idIIP)[0];
-			idIIPElement = (XmlElement)idIIPElement.RenameNode(Strings.identyfikatorIIP,Strings.iip);
+			idIIPElement = idIIPElement.RenameNode(Strings.identyfikatorIIP,Strings.iip);
 			// Each optional element is written only when set, in the order start, lifecycle, end.
 			if (startObiekt != null)
 				idIIPElement.AppendXmlElement(Strings.startObiekt, startObiekt.Krotka());

@@ -583,7 +583,7 @@ namespace SytaVio.GESUT
 			XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
 			XmlElement idIIPPrzewoduElement = (XmlElement)xmlElement.GetElementsByTagName(Strings.obudowaPrzewodu)[0];
 			idIIPPrzewoduElement =
-				(XmlElement)(idIIPPrzewoduElement.RenameNode(Strings.obudowaPrzewodu, Strings.iip));
+				idIIPPrzewoduElement.RenameNode(Strings.obudowaPrzewodu, Strings.iip);
 			idIIPPrzewoduElement.AppendXmlElement(Strings.geometria, geometria);
 			// Each numeric element is written when it has a value or a nil reason, so a nil with a
 			// reason round-trips. Output order is fixed as geometria, srednica, wymiarPionowy,

@@ -19,7 +19,7 @@ namespace SytaVio.GESUT {
         private NilReason? rodzajPrzewoduNilReason;
 
         public GeometryCollection Geom => Geometria != null ? 
-            new GeometryCollection { (GM_Object)Geometria } : new GeometryCollection();
+            new GeometryCollection { Geometria } : new GeometryCollection();
 
         /// <summary>
         /// Each missing value contributes CachedString50 in its place. The CachedString605
@@ -199,7 +199,7 @@ namespace SytaVio.GESUT {
             // receives these attributes. Subclasses look it up by that new name, so the two must
             // stay in step.
             var xmlPrzewodElem =
-                (XmlElement)((XmlElement)xmlWyroznikElem
+                ((XmlElement)xmlWyroznikElem
                     .GetElementsByTagName(Schema.StringTable.CachedString1063())[0])
                         .RenameNode(Schema.StringTable.CachedString1231(), Schema.StringTable.CachedString5());
             xmlPrzewodElem.AppendXmlElement(Schema.StringTable.CachedString1205(), Geometria);

@@ -107,7 +107,7 @@ namespace SytaVio.GESUT {
             // This finds the element under the name the base ToXml gave it and renames it again to
             // CachedString93 before appending the diameter.
             var xmlPrzewodZeSrednicaElem =
-                (XmlElement)((XmlElement)xmlPrzewodElem
+                ((XmlElement)xmlPrzewodElem
                     .GetElementsByTagName(Schema.StringTable.CachedString1231())[0])
                         .RenameNode(Schema.StringTable.CachedString93(), Schema.StringTable.CachedString5());
             xmlPrzewodZeSrednicaElem.AppendXmlElement(Schema.StringTable.CachedString1214(), Srednica, null, null, null, null, Srednica_nilReason);

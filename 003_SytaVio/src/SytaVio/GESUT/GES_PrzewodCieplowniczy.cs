@@ -142,7 +142,7 @@ namespace SytaVio.GESUT {
             // This relies on the base ToXml having renamed its element to CachedString1231, which
             // is then renamed again to CachedString94.
             var xmlPrzewodCiep =
-                (XmlElement)((XmlElement)xmlPrzewodElem
+                ((XmlElement)xmlPrzewodElem
                     .GetElementsByTagName(Schema.StringTable.CachedString1231())[0])
                         .RenameNode(Schema.StringTable.CachedString94(), Schema.StringTable.CachedString5());
             // Append order alone fixes the output order: diameter, type, kind. This differs from

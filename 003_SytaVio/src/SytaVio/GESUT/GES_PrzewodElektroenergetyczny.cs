@@ -264,7 +264,7 @@ namespace SytaVio.GESUT
         {
             XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
             XmlElement xmlElementPrzewodyElektro = (XmlElement)xmlElement.GetElementsByTagName(StringTable.lr())[0];
-            xmlElementPrzewodyElektro = (XmlElement)xmlElementPrzewodyElektro.RenameNode(StringTable.CachedString95(), StringTable.CachedString5());
+            xmlElementPrzewodyElektro = xmlElementPrzewodyElektro.RenameNode(StringTable.CachedString95(), StringTable.CachedString5());
             xmlElementPrzewodyElektro.AppendXmlElement(StringTable.Rj(), Dictionaries.GetName(_typElektr), nilReason: _typElektr_nilReason);
             xmlElementPrzewodyElektro.AppendXmlElement(StringTable.RJ(), _oswietleniowy, nilReason: _oswietleniowy_nilReason);
             xmlElementPrzewodyElektro.AppendXmlElement(StringTable.RI(), Wiazka);

@@ -168,7 +168,7 @@ namespace SytaVio.GESUT
             // The first element with this name produced by the base is renamed to the gas-pipe
             // element, and the gas fields are then appended inside it.
             XmlElement xmlElementPrzewodyInne = (XmlElement)xmlElement.GetElementsByTagName(StringTable.lr())[0];
-            xmlElementPrzewodyInne = (XmlElement)xmlElementPrzewodyInne.RenameNode(StringTable.CachedString96(), StringTable.CachedString5());
+            xmlElementPrzewodyInne = xmlElementPrzewodyInne.RenameNode(StringTable.CachedString96(), StringTable.CachedString5());
 
             xmlElementPrzewodyInne.AppendXmlElement(StringTable.lJ(), _srednica, nilReason: _srednica_nilReason);
             xmlElementPrzewodyInne.AppendXmlElement(StringTable.RO(), Dictionaries.GetName(_typGaz), nilReason: _typGaz_nilReason);

@@ -122,7 +122,7 @@ namespace SytaVio.GESUT
             // The base element is renamed to the element for this kind of conduit before the
             // diameter is appended, with its nil reason if one is set.
             XmlElement xmlElementPrzewodyInne = (XmlElement)xmlElement.GetElementsByTagName(StringTable.lr())[0];
-            xmlElementPrzewodyInne = (XmlElement)xmlElementPrzewodyInne.RenameNode(StringTable.CachedString101(), StringTable.CachedString5());
+            xmlElementPrzewodyInne = xmlElementPrzewodyInne.RenameNode(StringTable.CachedString101(), StringTable.CachedString5());
 
             xmlElementPrzewodyInne.AppendXmlElement(StringTable.lJ(), _srednica, nilReason: _srednica_nilReason);
 

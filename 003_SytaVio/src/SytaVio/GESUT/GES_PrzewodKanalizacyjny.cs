@@ -352,7 +352,7 @@ namespace SytaVio.GESUT
             // Indexing [0] assumes the base output always contains this tag. Otherwise the cast
             // receives null and the rename throws.
             XmlElement przewodKanalizacyjny = (XmlElement) xmlElement.GetElementsByTagName(StringTable.lr())[0];
-            przewodKanalizacyjny = (XmlElement) przewodKanalizacyjny.RenameNode(StringTable.CachedString97(), StringTable.CachedString5());
+            przewodKanalizacyjny = przewodKanalizacyjny.RenameNode(StringTable.CachedString97(), StringTable.CachedString5());
 
             // Optional sizes are written only when they hold a value or a nil reason, so absent
             // sizes leave no empty element. Type and pressure are always written.

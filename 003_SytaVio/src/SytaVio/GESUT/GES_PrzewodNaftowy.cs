@@ -178,7 +178,7 @@ namespace SytaVio.GESUT
             // rename fails.
             XmlElement przewodNaftowy = (XmlElement) xmlElement.GetElementsByTagName(StringTable.lr())[0];
 
-            przewodNaftowy = (XmlElement) przewodNaftowy.RenameNode(StringTable.CachedString98(), StringTable.CachedString5());
+            przewodNaftowy = przewodNaftowy.RenameNode(StringTable.CachedString98(), StringTable.CachedString5());
             przewodNaftowy.AppendXmlElement(StringTable.lJ(), Srednica, null, null, null, null, Srednica_nilReason);
 
             return xmlElement;

@@ -174,7 +174,7 @@ namespace SytaVio.GESUT
             // and the rename throws.
             XmlElement przewodNieZidentyfikowany = (XmlElement) xmlElement.GetElementsByTagName(StringTable.lr())[0];
 
-            przewodNieZidentyfikowany = (XmlElement) przewodNieZidentyfikowany.RenameNode(StringTable.CachedString100(), StringTable.CachedString5());
+            przewodNieZidentyfikowany = przewodNieZidentyfikowany.RenameNode(StringTable.CachedString100(), StringTable.CachedString5());
             przewodNieZidentyfikowany.AppendXmlElement(StringTable.lJ(), Srednica, null, null, null, null, Srednica_nilReason);
 
             return xmlElement;

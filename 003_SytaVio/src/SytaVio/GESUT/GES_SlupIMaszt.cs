@@ -243,7 +243,7 @@ namespace SytaVio.GESUT
             // RenameNode returns a new node, so the reference must be reassigned, or the appends
             // below would go to the detached node.
             XmlElement xmlObiektGESUT = (XmlElement)xmlElem.GetElementsByTagName(StringTable.ObiektGESUTTagName())[0];
-            xmlObiektGESUT = (XmlElement)xmlObiektGESUT.RenameNode(StringTable.CachedString92(), StringTable.CachedString5()); //czesc renamowania
+            xmlObiektGESUT = xmlObiektGESUT.RenameNode(StringTable.CachedString92(), StringTable.CachedString5()); //czesc renamowania
             xmlObiektGESUT.AppendXmlElement(StringTable.GeometriaElementName(), Geometria);
             // A null or empty list still writes one RodzajSieci element with a null value, so the
             // element is always present.

@@ -415,7 +415,7 @@ namespace SytaVio.GESUT
         {
             var gml = base.ToXml(xmlDocument, migrateMode);
             var gesut = (XmlElement)gml.GetElementsByTagName(Nazwy.RelacjeObiektow.WlascPrzestrzenneGESUT)[0];
-            gesut = (XmlElement)gesut.RenameNode(Nazwy.Właściwość.UrzadzenieTechniczne, Nazwy.Właściwość.UrzadzeniaTechnicze);
+            gesut = gesut.RenameNode(Nazwy.Właściwość.UrzadzenieTechniczne, Nazwy.Właściwość.UrzadzeniaTechnicze);
 
             // Append order sets child order in the output, so keep it when adding properties.
             // Geometry, device kind and Przebieg are always written, even when null.

@@ -425,7 +425,7 @@ namespace SytaVio.ModelPodstawowy
             XmlElement fixMember = (XmlElement)xmlElement.GetElementsByTagName(Schema.StringTable.CachedString900())[0];
 
             //rename feature member
-            fixMember = (XmlElement)fixMember.RenameNode(Schema.StringTable.CachedString103(), Schema.StringTable.CachedString3());
+            fixMember = fixMember.RenameNode(Schema.StringTable.CachedString103(), Schema.StringTable.CachedString3());
 
             if (Opis != null)
             {

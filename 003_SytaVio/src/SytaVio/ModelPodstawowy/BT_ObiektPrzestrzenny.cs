@@ -117,7 +117,7 @@ namespace SytaVio.ModelPodstawowy
             XmlElement fixMember = (XmlElement)xmlElement.GetElementsByTagName(Schema.StringTable.CachedString626())[0];
 
             //rename feature member
-            fixMember = (XmlElement)fixMember.RenameNode(Schema.StringTable.CachedString853(), Schema.StringTable.CachedString3());
+            fixMember = fixMember.RenameNode(Schema.StringTable.CachedString853(), Schema.StringTable.CachedString3());
             // The Identifier element is written only when the Identifier is set.
             if (identifier != null)
                 fixMember.AppendChild(identifier.ToXml(xmlDocument, false));

@@ -152,7 +152,7 @@ namespace SytaVio.ModelPodstawowy
             XmlElement fixMember = (XmlElement)xmlElement.GetElementsByTagName(Schema.StringTable.CachedString976())[0];
 
             //rename feature member
-            fixMember = (XmlElement)fixMember.RenameNode(Schema.StringTable.CachedString900(), Schema.StringTable.CachedString3());
+            fixMember = fixMember.RenameNode(Schema.StringTable.CachedString900(), Schema.StringTable.CachedString3());
             // Null dates and a null lifecycle are left out rather than written with a nil reason.
             if (startObiekt != null)
             {

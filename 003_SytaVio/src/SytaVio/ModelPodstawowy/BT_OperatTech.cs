@@ -495,7 +495,7 @@ namespace SytaVio.ModelPodstawowy
             // element is built inside it by renaming. The outer gmlNode is what gets returned.
             XmlElement retNode = (XmlElement)gmlNode.GetElementsByTagName("gml:FeatureCollection")[0];
 
-            retNode = (XmlElement)retNode.RenameNode("gml:featureMember", "gt:BT_OperatTech");
+            retNode = retNode.RenameNode("gml:featureMember", "gt:BT_OperatTech");
             // gt:dataUtworzenia is always written, even when the date is null; Krotka decides how
             // a missing value is formatted.
             retNode.AppendXmlElement("gt:dataUtworzenia", ExtensionMethods.Krotka(dataUtworzenia));

@@ -170,7 +170,7 @@ namespace SytaVio.ModelPodstawowy
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             XmlElement retNode = base.ToXml(xmlDocument, migrateMode);
-            ((XmlElement)((XmlElement)retNode.GetElementsByTagName("gml:featureMember")[0]).RenameNode("gml:featureMember", "iip:RO_ReferenceObject")).AppendXmlElement("iip:idIIP", idIIP);
+            ((XmlElement)retNode.GetElementsByTagName("gml:featureMember")[0]).RenameNode("gml:featureMember", "iip:RO_ReferenceObject").AppendXmlElement("iip:idIIP", idIIP);
             return retNode;
         }
         //METODY-END

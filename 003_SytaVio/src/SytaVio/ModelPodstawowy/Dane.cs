@@ -449,7 +449,7 @@ namespace SytaVio.ModelPodstawowy
             if (Autor != null && Autor.Count > 0)
                 foreach (var autorXmlElement in Autor)
                     xmlElement.AppendXmlElement(Strings.autor, autorXmlElement);
-            else xmlElement.AppendXmlElement(Strings.autor, (string)null);
+            else xmlElement.AppendXmlElement(Strings.autor, null);
 
             xmlElement.AppendXmlElement(Strings.tytul, Tytul);
             if (ZasobSieciowy != null)
@@ -462,7 +462,7 @@ namespace SytaVio.ModelPodstawowy
             if (rodzajZawartosci != null && rodzajZawartosci.Count > 0)
                 foreach (var r in rodzajZawartosci)
                     xmlElement.AppendXmlElement(Strings.rodzajZawartosci, Dictionaries.GetName(r.Value));
-            else xmlElement.AppendXmlElement(Strings.rodzajZawartosci, (string)null);
+            else xmlElement.AppendXmlElement(Strings.rodzajZawartosci, null);
             return xmlElement;
         }
 
@@ -815,7 +815,7 @@ namespace SytaVio.ModelPodstawowy
             if (geometriaKarto != null)
                 foreach (var geometriaKartoGM_primitive in geometriaKarto)
                     xmlElement.AppendXmlElement(Strings.geometriaKarto, geometriaKartoGM_primitive);
-            else xmlElement.AppendXmlElement(Strings.geometriaKarto, (string)null);
+            else xmlElement.AppendXmlElement(Strings.geometriaKarto, null);
             if (odnosnik != null)
                 xmlElement.AppendXmlElement(Strings.odnosnik, odnosnik);
             if (KatObrotu != null)

@@ -141,7 +141,7 @@ namespace SytaVio.OS
 			// Objekty OS muszą mieć element PowtorzenieUst zamiast listOfGmlIdOBIEKT.
 			var listofSourceElement = (XmlElement)element.GetElementsByTagName(XmlHelper.GetNamePrefix() + "listOfGml")[0];
 			// This throws NullReferenceException when the base element has no listOfGml child.
-			var powtorzenieElement = (XmlElement)listofSourceElement.RenameNode(XmlHelper.GetNamePrefix() + "PowtorzenieUst", XmlHelper.GetNamePrefix() + "gml");
+			var powtorzenieElement = listofSourceElement.RenameNode(XmlHelper.GetNamePrefix() + "PowtorzenieUst", XmlHelper.GetNamePrefix() + "gml");
 
 			return element;
 		}

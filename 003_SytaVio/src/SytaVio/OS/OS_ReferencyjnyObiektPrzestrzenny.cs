@@ -83,7 +83,7 @@ namespace SytaVio.OS
         {
             // Builds a new element holding only the gml id. Base ToXml is not called, so base
             // fields are not written here.
-            XmlElement _daneUsera = xmlDocument.CreateElement(StringTable.CachedString43(), StringTable.Fa(), StringTable.CachedString13()) as XmlElement;
+            XmlElement _daneUsera = xmlDocument.CreateElement(StringTable.CachedString43(), StringTable.Fa(), StringTable.CachedString13());
 
             // Id obiektu  wymagane.
             _daneUsera.AppendXmlElement(StringTable.iF(), null, StringTable.CachedString297(), this.GmlId);

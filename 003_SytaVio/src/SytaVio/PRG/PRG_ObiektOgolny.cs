@@ -126,7 +126,7 @@ namespace SytaVio.PRG
             XmlElement xml = base.ToXml(xmlDocument, migrateMode);
             // Index [0] assumes the base wrapper holds the element to rename, and throws if it
             // does not.
-            XmlElement obiektXml = (XmlElement)((XmlElement)xml.GetElementsByTagName(StringTable.CachedString892())[0]).RenameNode(StringTable.CachedString940(), StringTable.CachedString341());
+            XmlElement obiektXml = ((XmlElement)xml.GetElementsByTagName(StringTable.CachedString892())[0]).RenameNode(StringTable.CachedString940(), StringTable.CachedString341());
             obiektXml.AppendXmlElement(StringTable.CachedString895(), cyklZycia);
             obiektXml.AppendXmlElement(StringTable.CachedString936(), ExtensionMethods.Krotka(waznyDo), null, null, null, null, waznyDo_nilReason);
             obiektXml.AppendXmlElement(StringTable.CachedString935(), ExtensionMethods.Krotka(waznyOd));

@@ -120,7 +120,7 @@ namespace SytaVio.PRG
         {
             XmlElement xml = base.ToXml(xmlDocument, migrateMode);
             XmlElement obiektXml = (XmlElement)xml.GetElementsByTagName(StringTable.CachedString940())[0];
-            obiektXml = (XmlElement)obiektXml.RenameNode(StringTable.CachedString950(), StringTable.CachedString341());
+            obiektXml = obiektXml.RenameNode(StringTable.CachedString950(), StringTable.CachedString341());
             // Null address parts are omitted from the output.
             if (miejscowosc != null)
                 obiektXml.AppendXmlElement(StringTable.CachedString942(), miejscowosc);

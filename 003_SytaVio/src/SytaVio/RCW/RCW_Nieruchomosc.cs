@@ -272,7 +272,7 @@ namespace SytaVio.RCW
             var base_element = base.ToXml(xmlDocument, migrateMode);
 
             var element = (XmlElement)base_element.GetElementsByTagName(StringTable.ji())[0];
-            element = (XmlElement)element.RenameNode(StringTable.CachedString153(), StringTable.CachedString11());
+            element = element.RenameNode(StringTable.CachedString153(), StringTable.CachedString11());
 
             element.AppendXmlElement(StringTable.kE(), rodzajNieruchomosci);
             if (polePowierzchniNieruchomosciGruntowej != null) element.AppendXmlElement(StringTable.kd(), polePowierzchniNieruchomosciGruntowej);

@@ -234,7 +234,7 @@ namespace SytaVio.RCW
             System.Xml.XmlElement xml = base.ToXml(xmlDocument, migrateMode);
             // Index [0] assumes the base output contains this element, and throws if it does not.
             System.Xml.XmlElement obiektXml = (System.Xml.XmlElement)xml.GetElementsByTagName(StringTable.CachedString890())[0];
-            obiektXml = (System.Xml.XmlElement)obiektXml.RenameNode(StringTable.CachedString934(), StringTable.CachedString11());
+            obiektXml = obiektXml.RenameNode(StringTable.CachedString934(), StringTable.CachedString11());
             
             obiektXml.AppendXmlElement(StringTable.CachedString928(), startObiekt);
             obiektXml.AppendXmlElement(StringTable.CachedString929(), startWersjaObiekt);

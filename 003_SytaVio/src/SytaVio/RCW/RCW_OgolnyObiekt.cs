@@ -26,7 +26,7 @@ namespace SytaVio.RCW
             var base_element = base.ToXml(xmlDocument, migrateMode);
             // Assumes the base produced exactly this tag; with none, indexing the list throws.
             var element = (XmlElement)base_element.GetElementsByTagName(StringTable.iZ())[0];
-            element = (XmlElement)element.RenameNode(StringTable.ji(), StringTable.CachedString11());
+            element = element.RenameNode(StringTable.ji(), StringTable.CachedString11());
 
             return base_element;
         }

@@ -220,7 +220,7 @@ namespace SytaVio.RCW
         {
             var base_element = base.ToXml(xmlDocument, migrateMode);
             var element = (XmlElement)base_element.GetElementsByTagName(StringTable.ji())[0];
-            element = (XmlElement)element.RenameNode(StringTable.CachedString154(), StringTable.CachedString11());
+            element = element.RenameNode(StringTable.CachedString154(), StringTable.CachedString11());
 
             element.AppendXmlElement(StringTable.kK(), idBudynku);
 

@@ -238,7 +238,7 @@ namespace SytaVio.RCW
 
 			// RenameNode returns the renamed node, so the reference must be reassigned. Appending
 			// to the old reference would target a node that is no longer in the tree.
-			element = (System.Xml.XmlElement)element.RenameNode(Schema.StringTable.CachedString155(), Schema.StringTable.CachedString11());
+			element = element.RenameNode(Schema.StringTable.CachedString155(), Schema.StringTable.CachedString11());
 
 			// This is the only field omitted entirely when null. Every field below is always
 			// written, even when empty, and the append order fixes the child order in the output.
@@ -247,10 +247,10 @@ namespace SytaVio.RCW
 				element.AppendXmlElement(Schema.StringTable.kq(), dodatkoweInformacje);
 			}
 			element.AppendXmlElement(Schema.StringTable.kR(), idDzialki);
-			element.AppendXmlElement(Schema.StringTable.kr(), (object)powierzchniaEwidencyjna);
+			element.AppendXmlElement(Schema.StringTable.kr(), powierzchniaEwidencyjna);
 			// The nil reason travels with the value so the helper can write a nil element when the
 			// value is null.
-			element.AppendXmlElement(Schema.StringTable.ks(), (object)cenaDzialkiEwidencyjnej, null, null, null, null, cenaDzialkiEwidencyjnej_nilreason);
+			element.AppendXmlElement(Schema.StringTable.ks(), cenaDzialkiEwidencyjnej, null, null, null, null, cenaDzialkiEwidencyjnej_nilreason);
 			// Three cases apply. One element is written per listed value. With no values, a single
 			// element carries the nil reason if one is set, and otherwise a bare empty element is
 			// written. Either way, at least one element always appears.
@@ -271,7 +271,7 @@ namespace SytaVio.RCW
 			{
 				element.AppendXmlElement(Schema.StringTable.kT());
 			}
-			element.AppendXmlElement(Schema.StringTable.kN(), (object)stawkaPodatkuVAT, null, null, null, null, stawkaPodatkuVAT_nilreason);
+			element.AppendXmlElement(Schema.StringTable.kN(), stawkaPodatkuVAT, null, null, null, null, stawkaPodatkuVAT_nilreason);
 			if (uzbrojenieIstniejace != null && uzbrojenieIstniejace.Count > 0)
 			{
 				foreach (RCW_UzbrojenieDzialki? uzbrojenieIstniejace_ in uzbrojenieIstniejace)
@@ -302,7 +302,7 @@ namespace SytaVio.RCW
 			{
 				element.AppendXmlElement(Schema.StringTable.kt());
 			}
-			element.AppendXmlElement(Schema.StringTable.kU(), (object)wartoscDzialkiEwidencyjnej, null, null, null, null, wartoscDzialkiEwidencyjnej_nilreason);
+			element.AppendXmlElement(Schema.StringTable.kU(), wartoscDzialkiEwidencyjnej, null, null, null, null, wartoscDzialkiEwidencyjnej_nilreason);
 			// In normal mode, links are rebuilt from the resolved address objects' ids. In migrate
 			// mode, the hrefs exactly as they were read are written back. For example, two
 			// resolved addresses give two link elements, one per id.

@@ -158,7 +158,7 @@ namespace SytaVio.RCW
 			// fields below are appended to it, so they depend on the base ToXml having created
 			// that element.
 			XmlElement xmlObj = (XmlElement)element.GetElementsByTagName(Schema.StringTable.ji())[0];
-            xmlObj = (XmlElement)xmlObj.RenameNode(Schema.StringTable.CachedString156(), Schema.StringTable.CachedString11());
+            xmlObj = xmlObj.RenameNode(Schema.StringTable.CachedString156(), Schema.StringTable.CachedString11());
 
             xmlObj.AppendXmlElement(Schema.StringTable.kW(), IdLokalu);
             xmlObj.AppendXmlElement(Schema.StringTable.kw(), LiczbaIzb);

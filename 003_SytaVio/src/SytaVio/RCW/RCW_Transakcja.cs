@@ -237,7 +237,7 @@ namespace SytaVio.RCW
 
             // The version element is renamed to the element type of this class, and the fields
             // below go into the renamed node.
-            xmlElement_obiektWersja = (XmlElement)xmlElement_obiektWersja.RenameNode(StringTable.CachedString157(), StringTable.CachedString11());
+            xmlElement_obiektWersja = xmlElement_obiektWersja.RenameNode(StringTable.CachedString157(), StringTable.CachedString11());
 
             // Dodanie Objektu do RCW
 

@@ -242,7 +242,7 @@ namespace SytaVio.RCW
             xmlElement_obiektWersja = (XmlElement)xmlElement.GetElementsByTagName(StringTable.ji())[0];
 
             // Renamed to this class's element type before the attributes are added.
-            xmlElement_obiektWersja = (XmlElement)xmlElement_obiektWersja.RenameNode(StringTable.CachedString158(), StringTable.CachedString11());
+            xmlElement_obiektWersja = xmlElement_obiektWersja.RenameNode(StringTable.CachedString158(), StringTable.CachedString11());
 
             // Dodanie Objektu do RCW
 

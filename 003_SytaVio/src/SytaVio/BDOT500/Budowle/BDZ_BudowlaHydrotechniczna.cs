@@ -221,7 +221,7 @@ public class BDZ_BudowlaHydrotechniczna : BDZ_ObiektBDOT500, SytaVio.GML.Geometr
         XmlElement propertiesElement = ((XmlElement)(element.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
         // The result is reassigned because later children must go into the element that the rename
         // returns.
-        propertiesElement = ((XmlElement)(propertiesElement.RenameNode(global::Schema.StringTable.CachedString110(), global::Schema.StringTable.CachedString7())));
+        propertiesElement = propertiesElement.RenameNode(global::Schema.StringTable.CachedString110(), global::Schema.StringTable.CachedString7());
         // Geometry and kind are appended in this order, even when null. The kind is written by its
         // dictionary name, which matches the reader's lookup by name.
         propertiesElement.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);

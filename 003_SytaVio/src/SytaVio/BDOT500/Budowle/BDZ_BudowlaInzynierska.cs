@@ -281,7 +281,7 @@ namespace SytaVio.BDOT500.Budowle
             // is used.
             XmlElement element2 = (XmlElement)element.GetElementsByTagName(StringTable.KX())[0];
             // Appends below go to the returned node, so the reassignment must stay.
-            element2 = (XmlElement)element2.RenameNode(StringTable.CachedString111(), StringTable.CachedString7());
+            element2 = element2.RenameNode(StringTable.CachedString111(), StringTable.CachedString7());
             // The kind is always written, even when it was never set.
             element2.AppendXmlElement(StringTable.qi(), Dictionaries.GetName(rodzajBudowli));
             if (rodzajMaterialu != null)

@@ -256,7 +256,7 @@ namespace SytaVio.BDOT500.Budowle
             // is used.
             XmlElement element2 = (XmlElement)element.GetElementsByTagName(StringTable.KX())[0];
             // Later appends go to the returned node, so the reassignment is needed.
-            element2 = (XmlElement)element2.RenameNode(StringTable.CachedString112(), StringTable.CachedString7());
+            element2 = element2.RenameNode(StringTable.CachedString112(), StringTable.CachedString7());
             // In this type geometry is appended first, before the kind and roofing. Output order
             // follows call order.
             element2.AppendXmlElement(StringTable.QE(), geometriaPowierzchni);

@@ -351,7 +351,7 @@ namespace SytaVio.BDOT500.Budowle
 
             // The appends below go into the element this call returns, so the reassignment must
             // stay.
-            komentarzDlaKlasy = (XmlElement)komentarzDlaKlasy.RenameNode(Schema.StringTable.CachedString113(), Schema.StringTable.CachedString7());
+            komentarzDlaKlasy = komentarzDlaKlasy.RenameNode(Schema.StringTable.CachedString113(), Schema.StringTable.CachedString7());
 
             // The output order is fixed here: geometry, kind, material, first slope start and end,
             // then every further start, then every further end. The reading constructor accepts

@@ -340,7 +340,7 @@ namespace SytaVio.BDOT500.Budowle
             // Index 0 assumes the base output contains the tag. If it does not, the cast of a null
             // item throws.
             XmlElement budIn = (XmlElement)vro_XmlElement.GetElementsByTagName(StringTable.KX())[0];
-            budIn = (XmlElement)budIn.RenameNode(StringTable.CachedString114(), StringTable.CachedString7());
+            budIn = budIn.RenameNode(StringTable.CachedString114(), StringTable.CachedString7());
 
             budIn.AppendXmlElement(StringTable.QE(), geometria);
             // Written even when rodzajBudInn is null. The value passed is whatever GetName gives

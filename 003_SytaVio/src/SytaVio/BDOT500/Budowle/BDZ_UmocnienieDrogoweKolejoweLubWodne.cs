@@ -289,7 +289,7 @@ namespace SytaVio.BDOT500.Budowle
             // Takes the first match from the base output. If the tag is absent, the cast of a null
             // item throws.
             XmlElement budIn = (XmlElement)vro_XmlElement.GetElementsByTagName(StringTable.KX())[0];
-            budIn = (XmlElement)budIn.RenameNode(StringTable.CachedString115(), StringTable.CachedString7());
+            budIn = budIn.RenameNode(StringTable.CachedString115(), StringTable.CachedString7());
 
             budIn.AppendXmlElement(StringTable.QE(), geometria);
             budIn.AppendXmlElement(StringTable.qw(), rodzajUmocn.GetName());

@@ -306,7 +306,7 @@ namespace SytaVio.BDOT500.Budowle
 			var xmlElementDziedziczone = (XmlElement)xmlElement.GetElementsByTagName(StringTable.BaseObjectElementName())[0];
 
 			// The appends below go to the node returned by the rename, not to the one found above.
-			xmlElementDziedziczone = (XmlElement)xmlElementDziedziczone.RenameNode(StringTable.CachedString116(), StringTable.CachedString7());
+			xmlElementDziedziczone = xmlElementDziedziczone.RenameNode(StringTable.CachedString116(), StringTable.CachedString7());
 			// Written in a fixed order: geometria, then type, then the polyline only when set. The
 			// XML constructor accepts these elements in any order.
 			xmlElementDziedziczone.AppendXmlElement(StringTable.GeometriaElementName(), this.geometria);

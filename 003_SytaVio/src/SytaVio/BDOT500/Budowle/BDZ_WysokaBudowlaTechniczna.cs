@@ -204,7 +204,7 @@ namespace SytaVio.BDOT500.Budowle
 			var xmlElementDziedziczone = (XmlElement)xmlElement.GetElementsByTagName(StringTable.BaseObjectElementName())[0];
 
 			// Later appends go to the node the rename returns.
-			xmlElementDziedziczone = (XmlElement)xmlElementDziedziczone.RenameNode(StringTable.CachedString117(), StringTable.CachedString7());
+			xmlElementDziedziczone = xmlElementDziedziczone.RenameNode(StringTable.CachedString117(), StringTable.CachedString7());
 			// Geometry is written before the type name, whatever order the input had.
 			xmlElementDziedziczone.AppendXmlElement(StringTable.GeometriaElementName(), this.geometria);
 			xmlElementDziedziczone.AppendXmlElement(StringTable.RodzajBudTechnElementName(), Dictionaries.GetName(this.rodzaj_bud_techn));

@@ -201,7 +201,7 @@ namespace SytaVio.BDOT500.Budowle
 			var xmlElementDziedziczone = (XmlElement)xmlElement.GetElementsByTagName(StringTable.BaseObjectElementName())[0];
 
 			// The appends below target the node returned by the rename.
-			xmlElementDziedziczone = (XmlElement)xmlElementDziedziczone.RenameNode(StringTable.CachedString118(), StringTable.CachedString7());
+			xmlElementDziedziczone = xmlElementDziedziczone.RenameNode(StringTable.CachedString118(), StringTable.CachedString7());
 			// Geometry is always written before the type name, in a fixed order.
 			xmlElementDziedziczone.AppendXmlElement(StringTable.GeometriaElementName(), this.geometria);
 			xmlElementDziedziczone.AppendXmlElement(StringTable.RodzajZbiornikaElementName(), Dictionaries.GetName(this.rodzaj_zbiornika));

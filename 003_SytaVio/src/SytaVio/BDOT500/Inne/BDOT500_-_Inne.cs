@@ -211,7 +211,7 @@ namespace SytaVio.BDOT500.Inne
 			// This relies on the base output containing at least one element with this tag. The
 			// first match in document order is renamed, and the properties are appended to the
 			// node that is returned.
-			XmlElement xmlCoreProperties = (XmlElement)((XmlElement)toReturn.GetElementsByTagName(StringTable.CachedString1086())[0]).RenameNode(StringTable.CachedString119(), StringTable.CachedString7());
+			XmlElement xmlCoreProperties = ((XmlElement)toReturn.GetElementsByTagName(StringTable.CachedString1086())[0]).RenameNode(StringTable.CachedString119(), StringTable.CachedString7());
 
 			// These use the same element names the XML constructor matches, so output can be read
 			// back. Append order fixes the element order: geometry first, then kind.
@@ -490,7 +490,7 @@ namespace SytaVio.BDOT500.Inne
 			XmlElement toReturn = base.ToXml(xmlDocument, migrateMode);
 			// This renames the same base element as the wetland class does, but with a different
 			// first name. Properties are appended to the returned node.
-			XmlElement xmlCoreProperties = (XmlElement)((XmlElement)toReturn.GetElementsByTagName(StringTable.CachedString1086())[0]).RenameNode(StringTable.CachedString120(), StringTable.CachedString7());
+			XmlElement xmlCoreProperties = ((XmlElement)toReturn.GetElementsByTagName(StringTable.CachedString1086())[0]).RenameNode(StringTable.CachedString120(), StringTable.CachedString7());
 
 			xmlCoreProperties.AppendXmlElement(StringTable.CachedString1672(), geometria);
 			xmlCoreProperties.AppendXmlElement(StringTable.CachedString1722(), Dictionaries.GetName(rodzajObOrient));

@@ -299,7 +299,7 @@ public class BDZ_ObiektPrzyrodniczy : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IG
         XmlElement propertiesElement = ((XmlElement)(element.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
         // The result is reassigned because later children must go into the element that the rename
         // returns.
-        propertiesElement = ((XmlElement)(propertiesElement.RenameNode(global::Schema.StringTable.CachedString121(), global::Schema.StringTable.CachedString7())));
+        propertiesElement = propertiesElement.RenameNode(global::Schema.StringTable.CachedString121(), global::Schema.StringTable.CachedString7());
         // Children are appended in a fixed order: geometry, kind, then the flag. Geometry and kind
         // are written even when null, while PomnikPrzyr is written only when set.
         propertiesElement.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
@@ -442,7 +442,7 @@ public class BDZ_Szuwary : BDZ_ObiektBDOT500, SytaVio.GML.Geometry.IGeom {
         XmlElement propertiesElement = ((XmlElement)(element.GetElementsByTagName(global::Schema.StringTable.KX())[0]));
         // The result is reassigned because the geometry must be appended to the element that the
         // rename returns.
-        propertiesElement = ((XmlElement)(propertiesElement.RenameNode(global::Schema.StringTable.CachedString122(), global::Schema.StringTable.CachedString7())));
+        propertiesElement = propertiesElement.RenameNode(global::Schema.StringTable.CachedString122(), global::Schema.StringTable.CachedString7());
         // The geometry is written even when null.
         propertiesElement.AppendXmlElement(global::Schema.StringTable.QE(), this.geometria);
         return element;

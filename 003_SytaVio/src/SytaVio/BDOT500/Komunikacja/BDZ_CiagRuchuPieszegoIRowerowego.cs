@@ -413,7 +413,7 @@ namespace SytaVio.BDOT500.Komunikacja
             // The base output holds a generic BDZ_BDOT500 element. The first one is renamed to the
             // path element in the BDZ namespace, and the appends below go to the node returned.
             XmlElement BDZelement = (XmlElement)xml_baseClass.GetElementsByTagName(Dictionaries.BDZ_BDOT500)[0];
-            BDZelement = (XmlElement)BDZelement.RenameNode( Dictionaries.ciag, Dictionaries.BDZnamespace);
+            BDZelement = BDZelement.RenameNode( Dictionaries.ciag, Dictionaries.BDZnamespace);
 
             // These calls alone fix the child order in the output, because reading accepts any
             // order.

@@ -367,7 +367,7 @@ namespace SytaVio.BDOT500.Komunikacja
             // The first generic BDZ_BDOT500 element is renamed to the roadway element in the BDZ
             // namespace, and the appends below go to the node returned.
             XmlElement BDZelement = (XmlElement)xml_baseClass.GetElementsByTagName(Dictionaries.BDZ_BDOT500)[0];
-            BDZelement = (XmlElement)BDZelement.RenameNode( Dictionaries.jezdnia, Dictionaries.BDZnamespace);
+            BDZelement = BDZelement.RenameNode( Dictionaries.jezdnia, Dictionaries.BDZnamespace);
 
             // These calls alone fix the child order in the output, because reading accepts any
             // order.

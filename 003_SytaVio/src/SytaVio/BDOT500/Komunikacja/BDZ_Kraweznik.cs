@@ -181,7 +181,7 @@ case ArrayResource.StringResource.element_rodzajPunkt:
                 // match. That element is renamed to the kerb tag in the tkm namespace. Children
                 // are appended to the element that RenameNode returns.
                 var BDZ_Kraweznik = (XmlElement) xml.GetElementsByTagName(ArrayResource.StringResource.tag_BDZ_ObiektBDOT500)[0];
-			BDZ_Kraweznik = (XmlElement) BDZ_Kraweznik.RenameNode(ArrayResource.StringResource.tag_kraweznik, ArrayResource.StringResource.xnmsp_tkm);
+			BDZ_Kraweznik = BDZ_Kraweznik.RenameNode(ArrayResource.StringResource.tag_kraweznik, ArrayResource.StringResource.xnmsp_tkm);
 																
 BDZ_Kraweznik.AppendXmlElement(ArrayResource.StringResource.element_geometria, this._geometria);
 												

@@ -308,7 +308,7 @@ case ArrayResource.StringResource.element_rodzajPunkt:
 			var xml = base.ToXml(xmlDocument, migrateMode);
 
                 var BDZ_ObiektZwiazanyZKomunikacja = (XmlElement) xml.GetElementsByTagName(ArrayResource.StringResource.tag_BDZ_ObiektBDOT500)[0];
-			BDZ_ObiektZwiazanyZKomunikacja = (XmlElement) BDZ_ObiektZwiazanyZKomunikacja.RenameNode(ArrayResource.StringResource.tag_obiektZwiazanyZKomunikacja, ArrayResource.StringResource.xnmsp_tkm);
+			BDZ_ObiektZwiazanyZKomunikacja = BDZ_ObiektZwiazanyZKomunikacja.RenameNode(ArrayResource.StringResource.tag_obiektZwiazanyZKomunikacja, ArrayResource.StringResource.xnmsp_tkm);
 								
 BDZ_ObiektZwiazanyZKomunikacja.AppendXmlElement(ArrayResource.StringResource.element_geometria, this._geometria);
 BDZ_ObiektZwiazanyZKomunikacja.AppendXmlElement(ArrayResource.StringResource.element_rodzajObKomun, Dictionaries.GetName(this._rodzajObKomun));

@@ -263,7 +263,7 @@ case ArrayResource.StringResource.element_rodzajPunkt:
 			var xml = base.ToXml(xmlDocument, migrateMode);
 
                 var BDZ_Plac = (XmlElement) xml.GetElementsByTagName(ArrayResource.StringResource.tag_BDZ_ObiektBDOT500)[0];
-			BDZ_Plac = (XmlElement) BDZ_Plac.RenameNode(ArrayResource.StringResource.tag_plac, ArrayResource.StringResource.xnmsp_tkm);
+			BDZ_Plac = BDZ_Plac.RenameNode(ArrayResource.StringResource.tag_plac, ArrayResource.StringResource.xnmsp_tkm);
 								
 BDZ_Plac.AppendXmlElement(ArrayResource.StringResource.element_geometria, this._geometria);
 // The material is written together with its nil reason, so an unknown material keeps its reason on

@@ -222,7 +222,7 @@ namespace SytaVio.BDOT500.Komunikacja
 
             // The first element named nameOf_obiektBDOT500 that the base produced is renamed to
             // this type's element, and the fields below are appended to it.
-            XmlElement baseElement = (XmlElement)gml.GetElementsByTagName(nameOf_obiektBDOT500)[0].RenameNode(nameOf_bdZ_Przeprawa, nameOf_bdoT500);
+            XmlElement baseElement = gml.GetElementsByTagName(nameOf_obiektBDOT500)[0].RenameNode(nameOf_bdZ_Przeprawa, nameOf_bdoT500);
             // Fields are appended in this order, rodzajPrzepr before geometria, whatever order
             // they were read in.
             baseElement.AppendXmlElement(nameOf_rodzajPrzepr, Dictionaries.GetName(rodzajPrzepr));

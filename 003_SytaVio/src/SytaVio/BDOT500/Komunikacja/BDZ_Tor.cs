@@ -256,7 +256,7 @@ namespace SytaVio.BDOT500.Komunikacja
 
             // The first element named nameOf_obiektBDOT500 from the base output is renamed to this
             // type's element, and the fields below are appended to it.
-            XmlElement baseElement = (XmlElement)gml.GetElementsByTagName(nameOf_obiektBDOT500)[0].RenameNode(nameOf_bdZ_Tor, nameOf_bdoT500);
+            XmlElement baseElement = gml.GetElementsByTagName(nameOf_obiektBDOT500)[0].RenameNode(nameOf_bdZ_Tor, nameOf_bdoT500);
             // Output order is rodzajTor, poziom, geometria. This differs from the order in which
             // CheckConstraints checks them and does not depend on the reading order.
             baseElement.AppendXmlElement(nameOf_rodzajTor, Dictionaries.GetName(rodzajTor));

@@ -254,7 +254,7 @@ namespace SytaVio.BDOT500.Komunikacja
 
             // The first element named nameOf_obiektBDOT500 from the base output is renamed to this
             // type's element, and the fields below are appended to it.
-            XmlElement baseElement = (XmlElement)gml.GetElementsByTagName(nameOf_obiektBDOT500)[0].RenameNode(nameOf_bdZ_Ulica, nameOf_bdoT500);
+            XmlElement baseElement = gml.GetElementsByTagName(nameOf_obiektBDOT500)[0].RenameNode(nameOf_bdZ_Ulica, nameOf_bdoT500);
             // Output order is nazwa, then geometria, whatever order they were read in.
             baseElement.AppendXmlElement(nameOf_nazwa, this.nazwa);
             baseElement.AppendXmlElement(nameOf_geometria, this.geometria);

@@ -192,7 +192,7 @@ namespace SytaVio.BDOT500.PokrycieTerenu
 			XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
 			// The first element with this tag in the base output is renamed. The fields are
 			// appended to that renamed element, not to the returned root.
-			XmlElement xmlElement2 = (XmlElement)((XmlElement)xmlElement.GetElementsByTagName(StringTable.KX())[0]).RenameNode(StringTable.CachedString131(), StringTable.CachedString7());
+			XmlElement xmlElement2 = ((XmlElement)xmlElement.GetElementsByTagName(StringTable.KX())[0]).RenameNode(StringTable.CachedString131(), StringTable.CachedString7());
 			xmlElement2.AppendXmlElement(StringTable.QE(), geometria);
 			xmlElement2.AppendXmlElement(StringTable.QH(), Dictionaries.GetName(rodzajCment));
 			// The nil reason is passed along so a missing denomination can still be written out

@@ -170,7 +170,7 @@ namespace SytaVio.BDOT500.PokrycieTerenu
 			var xmlElement1 = base.ToXml(xmlDocument, migrateMode);
 			// The first element with this tag in the base output is renamed, and the fields go
 			// inside it.
-			var xmlElement2 = (XmlElement)((XmlElement)xmlElement1.GetElementsByTagName(StringTable.KX())[0]).RenameNode(StringTable.CachedString132(), StringTable.CachedString7());
+			var xmlElement2 = ((XmlElement)xmlElement1.GetElementsByTagName(StringTable.KX())[0]).RenameNode(StringTable.CachedString132(), StringTable.CachedString7());
 			xmlElement2.AppendXmlElement(StringTable.QE(), geometria);
 			xmlElement2.AppendXmlElement(StringTable.Qj(), Dictionaries.GetName(this.rodzajRowu));
 			return xmlElement1;

@@ -161,7 +161,7 @@ namespace SytaVio.BDOT500.PokrycieTerenu
 			var xmlElement1 = base.ToXml(xmlDocument, migrateMode);
 			// The first element with this tag in the base output is renamed, and the fields are
 			// appended to that element.
-			var xmlElement2 = (XmlElement)((XmlElement)xmlElement1.GetElementsByTagName(StringTable.KX())[0]).RenameNode(StringTable.CachedString133(), StringTable.CachedString7());
+			var xmlElement2 = ((XmlElement)xmlElement1.GetElementsByTagName(StringTable.KX())[0]).RenameNode(StringTable.CachedString133(), StringTable.CachedString7());
 			xmlElement2.AppendXmlElement(StringTable.QE(), this.geometria);
 			xmlElement2.AppendXmlElement(StringTable.QL(), Dictionaries.GetName(this.rodzajTerLesn));
 			return xmlElement1;

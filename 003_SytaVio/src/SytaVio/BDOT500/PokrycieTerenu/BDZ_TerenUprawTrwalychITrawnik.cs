@@ -153,7 +153,7 @@ namespace SytaVio.BDOT500.PokrycieTerenu {
 			// The base serialises under the generic element name. The first such element is
 			// renamed to this class's name, and the appends below add its own attributes after the
 			// base ones, in this order.
-			XmlElement rodzaj = (XmlElement)((XmlElement)result.GetElementsByTagName(nameof(BDZ_ObiektBDOT500))[0]).RenameNode(PodstawoweStale.xml_BDZ_TerenUprawTrwalychITrawnik, PodstawoweStale.przestrzenNazw);
+			XmlElement rodzaj = ((XmlElement)result.GetElementsByTagName(nameof(BDZ_ObiektBDOT500))[0]).RenameNode(PodstawoweStale.xml_BDZ_TerenUprawTrwalychITrawnik, PodstawoweStale.przestrzenNazw);
 			rodzaj.AppendXmlElement(PodstawoweStale.xml_geometria, Geometria);
 			rodzaj.AppendXmlElement(PodstawoweStale.xml_rodzajUpraw, Dictionaries.GetName(RodzajUpraw));
 			return result;

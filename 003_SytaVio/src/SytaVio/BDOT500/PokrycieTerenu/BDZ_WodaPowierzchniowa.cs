@@ -194,7 +194,7 @@ namespace SytaVio.BDOT500.PokrycieTerenu {
 			XmlElement result = base.ToXml(xmlDocument, migrateMode);
 			// The generic base element is renamed to this class's element name. The attributes
 			// below are appended after the base ones, in this order.
-			XmlElement rodzaj = (XmlElement)((XmlElement)result.GetElementsByTagName(nameof(BDZ_ObiektBDOT500))[0]).RenameNode(PodstawoweStale.xml_BDZ_WodaPowierzchniowa, PodstawoweStale.przestrzenNazw);
+			XmlElement rodzaj = ((XmlElement)result.GetElementsByTagName(nameof(BDZ_ObiektBDOT500))[0]).RenameNode(PodstawoweStale.xml_BDZ_WodaPowierzchniowa, PodstawoweStale.przestrzenNazw);
 			rodzaj.AppendXmlElement(PodstawoweStale.xml_geometria, Geometria);
 			rodzaj.AppendXmlElement(PodstawoweStale.xml_rodzajWodyPow, Dictionaries.GetName(RodzajWodyPow));
 			// The nil reason is passed so that an absent name is still written together with its

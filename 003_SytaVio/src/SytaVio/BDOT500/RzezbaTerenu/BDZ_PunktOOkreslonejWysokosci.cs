@@ -248,7 +248,7 @@ namespace SytaVio.BDOT500.RzezbaTerenu
         {
             XmlElement element = base.ToXml(xmlDocument, migrateMode);
             XmlElement propertiesElement = (XmlElement)element.GetElementsByTagName(ConstValues.blokPodstawowy)[0];
-            propertiesElement = (XmlElement)propertiesElement.RenameNode(ConstValues.BDZ_PunktOOkreslonejWysokosci, ConstValues.member);
+            propertiesElement = propertiesElement.RenameNode(ConstValues.BDZ_PunktOOkreslonejWysokosci, ConstValues.member);
             propertiesElement.AppendXmlElement(ConstValues.gml_geometria, geometria);
             propertiesElement.AppendXmlElement(ConstValues.gml_rodzajPunktu, rodzajPunktu.GetName());
             if (rzednaGory != null)

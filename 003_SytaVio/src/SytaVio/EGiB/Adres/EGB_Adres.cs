@@ -784,7 +784,7 @@ namespace SytaVio.EGiB.Adres
             // it.
             XmlElement root = (XmlElement)xmlElement.GetElementsByTagName("ona.:EGB_Adres")[0];
 
-            root = (XmlElement)root.RenameNode("ada:EGB_Adres", "http://www.isok.gov.pl/ada");
+            root = root.RenameNode("ada:EGB_Adres", "http://www.isok.gov.pl/ada");
 
             // The order of the appends below fixes the element order in the output. A schema with
             // a sequence may depend on that order, so reorder them only together with the schema.

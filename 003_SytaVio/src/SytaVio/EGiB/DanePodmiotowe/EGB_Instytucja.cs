@@ -477,7 +477,7 @@ namespace SytaVio.EGiB.DanePodmiotowe
         {
             var element = base.ToXml(xmlDocument, migrateMode);
             var wezel = (XmlElement)element.GetElementsByTagName(StringTable.Kt())[0];
-            wezel = (XmlElement)wezel.RenameNode(StringTable.CachedString69(), StringTable.CachedString1());
+            wezel = wezel.RenameNode(StringTable.CachedString69(), StringTable.CachedString1());
 
             // The full name and the status are written without a NilReason, consistent with the
             // parser keeping no reason for them.

@@ -176,7 +176,7 @@ namespace SytaVio.EGiB.DanePodmiotowe
         {
             var element = base.ToXml(xmlDocument, migrateMode);
             var wezel = (XmlElement)element.GetElementsByTagName(StringTable.Kt())[0];
-            wezel = (XmlElement)wezel.RenameNode(StringTable.CachedString70(), StringTable.CachedString1());
+            wezel = wezel.RenameNode(StringTable.CachedString70(), StringTable.CachedString1());
 
             wezel.AppendXmlElement(StringTable.PR(), Status);
 

@@ -134,7 +134,7 @@ namespace SytaVio.EGiB.DanePodmiotowe
         {
             var element = base.ToXml(xmlDocument, migrateMode);
             var wezel = (XmlElement)element.GetElementsByTagName(StringTable.Kt())[0];
-            wezel = (XmlElement)wezel.RenameNode(StringTable.CachedString68(), StringTable.CachedString1());
+            wezel = wezel.RenameNode(StringTable.CachedString68(), StringTable.CachedString1());
             wezel.AppendXmlElement(Nazwy.status, Status);
             wezel.AppendXmlElement(Nazwy.pierwszeImie, PierwszeImie);
             wezel.AppendXmlElement(Nazwy.drugieImie, DrugieImie, null, null, null, null, drugieImie_nilReason);

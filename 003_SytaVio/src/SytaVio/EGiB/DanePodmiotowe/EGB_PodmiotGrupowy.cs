@@ -576,7 +576,7 @@ namespace SytaVio.EGiB.DanePodmiotowe
 
       // All later appends go to the element returned by the rename, not to the one found before
       // it.
-      el = (XmlElement)el.RenameNode(StringTable.CachedString71(), StringTable.CachedString1());
+      el = el.RenameNode(StringTable.CachedString71(), StringTable.CachedString1());
       // The order of these appends sets the order of the child elements in the output. Note that
       // REGON is written before NIP here.
       el.AppendXmlElement(StringTable.PR(), Status);

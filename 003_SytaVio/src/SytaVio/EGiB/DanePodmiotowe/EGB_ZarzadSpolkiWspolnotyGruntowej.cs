@@ -414,7 +414,7 @@ namespace SytaVio.EGiB.DanePodmiotowe
             // the "ewns" prefix namespace. RenameNode returns the new node, so parent must be
             // reassigned before children are added.
             XmlElement parent = (XmlElement)xmlElement.GetElementsByTagName("EGB_ZarzadSpolkiWspolnotyGruntowej")[0];
-            parent = (XmlElement)parent.RenameNode("ewns" + ":" + "EGB_ZarzadSpolkiWspolnotyGruntowej", StringTable.CachedString1());
+            parent = parent.RenameNode("ewns" + ":" + "EGB_ZarzadSpolkiWspolnotyGruntowej", StringTable.CachedString1());
 
             // The name is always written, even when null. The required check, not the writer,
             // enforces it.

@@ -369,7 +369,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
             // Renames the element produced by the base class to this type's name before the fields
             // are appended to it. Appending happens after the rename.
-            eot = (XmlElement)eot.RenameNode(StringTable.CachedString60(), StringTable.CachedString1());
+            eot = eot.RenameNode(StringTable.CachedString60(), StringTable.CachedString1());
 
             eot.AppendXmlElement(StringTable.NJ(), idArkusza);
             eot.AppendXmlElement(StringTable.MJ(), geometria);

@@ -401,7 +401,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             // output.
             XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
             XmlElement xElement = (XmlElement)xmlElement.GetElementsByTagName(StringTable.Kt())[0];
-            xElement = (XmlElement)xElement.RenameNode(StringTable.CachedString82(), StringTable.CachedString1());
+            xElement = xElement.RenameNode(StringTable.CachedString82(), StringTable.CachedString1());
 
             xElement.AppendXmlElement(StringTable.MJ(), this.Geometria, null, null, null, null, null, false);
             xElement.AppendXmlElement(StringTable.NO(), this.RodzajBloku, null, null, null, null, null, false);

@@ -1967,7 +1967,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             XmlElement budynekElement = (XmlElement)basicElement.GetElementsByTagName("EGB_Budynek")[0];
             // RenameNode returns a new node, which is kept here. Later appends must go to this
             // returned element.
-            budynekElement = (XmlElement)budynekElement.RenameNode(null, "EGB_Budynek");
+            budynekElement = budynekElement.RenameNode(null, "EGB_Budynek");
 
             budynekElement.AppendXmlElement("idBudynku", idBudynku);
             budynekElement.AppendXmlElement("statusBudynku", statusBudynku);

@@ -733,7 +733,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             // renamed, so the base ToXml must always emit that child or this line throws. Every
             // field below is appended to the renamed node, not to el, and el is what the method
             // returns.
-            EGB_DzialkaEwidencyjna = (XmlElement)EGB_DzialkaEwidencyjna.RenameNode(StringTable.CachedString81(), StringTable.CachedString1());
+            EGB_DzialkaEwidencyjna = EGB_DzialkaEwidencyjna.RenameNode(StringTable.CachedString81(), StringTable.CachedString1());
             if (georeferencja != null)
                 EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.Nu(), georeferencja);
             EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.OM(), idDzialki);
@@ -761,12 +761,12 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             // formats the dates.
             EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.me(), waznoscOd.Krotka(), null, null, null, null, waznoscOd_nilReason);
             EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.mF(), waznoscDo.Krotka(), null, null, null, null, waznoscDo_nilReason);
-            EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.OP(), (object)wartoscGruntu, null, null, null, null, wartoscGruntu_nilReason);
+            EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.OP(), wartoscGruntu, null, null, null, null, wartoscGruntu_nilReason);
             EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.ne(), dataWyceny.Krotka(), null, null, null, null, dataWyceny_nilReason);
-            EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.OO(), (object)informacjaODokladnReprezentacjiPola, null, null, null, null, informacjaODokladnReprezentacjiPola_nilReason);
+            EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.OO(), informacjaODokladnReprezentacjiPola, null, null, null, null, informacjaODokladnReprezentacjiPola_nilReason);
             EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.Oo(), nrRejestruZabytkow, null, null, null, null, nrRejestruZabytkow_nilReason);
             EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.On(), idRejonuStatystycznego, null, null, null, null, idRejonuStatystycznego_nilReason);
-            EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.ON(), (object)dzialkaObjetaFormaOchronyPrzyrody, null, null, null, null, dzialkaObjetaFormaOchronyPrzyrody_nilReason);
+            EGB_DzialkaEwidencyjna.AppendXmlElement(StringTable.ON(), dzialkaObjetaFormaOchronyPrzyrody, null, null, null, null, dzialkaObjetaFormaOchronyPrzyrody_nilReason);
             // Outside migrate mode, links are written as references built from the linked objects'
             // Id. In migrate mode, the Href of each stored relation is copied instead.
             if (!migrateMode)

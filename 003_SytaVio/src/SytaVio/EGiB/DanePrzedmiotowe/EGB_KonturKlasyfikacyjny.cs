@@ -373,7 +373,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             // Takes the first element with this tag that the base method produced and renames it
             // into this class's namespace. This assumes the base output always contains one.
             XmlElement eGB_KonturKlasyfikacyjny = (XmlElement)xmlElement.GetElementsByTagName(ExtensionMethods.N_EGB_KonturKlasyfikacyjny)[0];
-            eGB_KonturKlasyfikacyjny = (XmlElement)eGB_KonturKlasyfikacyjny.RenameNode(ExtensionMethods.N_NS_EGB_KonturKlasyfikacyjny + ":" + ExtensionMethods.N_konturKlasyfikacyjny, ExtensionMethods.N_NS_EGB_KonturKlasyfikacyjny);
+            eGB_KonturKlasyfikacyjny = eGB_KonturKlasyfikacyjny.RenameNode(ExtensionMethods.N_NS_EGB_KonturKlasyfikacyjny + ":" + ExtensionMethods.N_konturKlasyfikacyjny, ExtensionMethods.N_NS_EGB_KonturKlasyfikacyjny);
 
             eGB_KonturKlasyfikacyjny.AppendXmlElement(ExtensionMethods.N_NS_EGB_KonturKlasyfikacyjny + ":" + ExtensionMethods.N_geometria, this.geometria);
             // With no geometry, removes any nil-reason attribute left on the object element.

@@ -249,7 +249,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             // Takes the first element with this tag from the base output and renames it into this
             // class's namespace.
             XmlElement eGB_KonturUzytkuGruntowego = (XmlElement)xmlElement.GetElementsByTagName(ExtensionMethods.N_EGB_KonturUzytkuGruntowego)[0];
-            eGB_KonturUzytkuGruntowego = (XmlElement)eGB_KonturUzytkuGruntowego.RenameNode(ExtensionMethods.N_NS_EGB_KonturUzytkuGruntowego + ":" + ExtensionMethods.N_konturUzytkuGruntowego, ExtensionMethods.N_NS_EGB_KonturUzytkuGruntowego);
+            eGB_KonturUzytkuGruntowego = eGB_KonturUzytkuGruntowego.RenameNode(ExtensionMethods.N_NS_EGB_KonturUzytkuGruntowego + ":" + ExtensionMethods.N_konturUzytkuGruntowego, ExtensionMethods.N_NS_EGB_KonturUzytkuGruntowego);
 
             eGB_KonturUzytkuGruntowego.AppendXmlElement(ExtensionMethods.N_NS_EGB_KonturUzytkuGruntowego + ":" + ExtensionMethods.N_geometria, this.geometria);
             // With no geometry, drops any nil-reason attribute left on the object element.

@@ -636,7 +636,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         {
             var xml = base.ToXml(xmlDocument, migrateMode);
             var xel = (XmlElement)xml.GetElementsByTagName("egb_ogolnyObiekt")[0];
-            xel = (XmlElement)xel.RenameNode(@"egb_lokalSamodz", @"egb_DP");
+            xel = xel.RenameNode(@"egb_lokalSamodz", @"egb_DP");
             xel.AppendXmlElement("egb_lokalSamodz.idLokaluDaneEw", idLokalu);
             if (numerKW != null)
                 foreach (var s in numerKW)

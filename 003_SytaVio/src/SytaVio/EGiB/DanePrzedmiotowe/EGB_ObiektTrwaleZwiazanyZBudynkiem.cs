@@ -272,7 +272,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             // fields below are appended to it in the order the schema expects.
             XmlElement dgmlObj = (XmlElement)gmlObj.GetElementsByTagName(Schema.StringTable.Kt())[0];
 
-            dgmlObj = (XmlElement)dgmlObj.RenameNode(Schema.StringTable.CachedString84(), Schema.StringTable.CachedString1());
+            dgmlObj = dgmlObj.RenameNode(Schema.StringTable.CachedString84(), Schema.StringTable.CachedString1());
 
             // Geometry and kind are always written, even when null; only the polyline is left out
             // when absent.

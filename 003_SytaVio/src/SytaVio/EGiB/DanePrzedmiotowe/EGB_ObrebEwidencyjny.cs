@@ -328,7 +328,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
 
             // Renames the element the base writer created before any fields are appended, so all
             // of them end up under the district element.
-            dgmlObj = (XmlElement)dgmlObj.RenameNode(Schema.StringTable.CachedString59(), Schema.StringTable.CachedString1());
+            dgmlObj = dgmlObj.RenameNode(Schema.StringTable.CachedString59(), Schema.StringTable.CachedString1());
 
             // Geometry, id and name are written even when null; the writer decides how a null
             // value appears.

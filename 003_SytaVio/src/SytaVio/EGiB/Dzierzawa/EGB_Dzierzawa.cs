@@ -187,7 +187,7 @@ namespace SytaVio.EGiB.Dzierzawa
         {
 			var gmlIdBt = base.ToXml(xmlDocument, migrateMode);
 			var ztbt = (XmlElement)gmlIdBt.GetElementsByTagName(Schema.StringTable.Kt())[0];
-			ztbt = (XmlElement)ztbt.RenameNode(Schema.StringTable.CachedString80(), Schema.StringTable.CachedString1());
+			ztbt = ztbt.RenameNode(Schema.StringTable.CachedString80(), Schema.StringTable.CachedString1());
 
 			ztbt.AppendXmlElement(Schema.StringTable.mu(), IdDzierzawy);
 			if (OpisPrzedmiotuDzierzawy != null) { ztbt.AppendXmlElement(Schema.StringTable.mV(), OpisPrzedmiotuDzierzawy); }

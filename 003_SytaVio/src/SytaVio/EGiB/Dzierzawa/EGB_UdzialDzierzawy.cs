@@ -213,7 +213,7 @@ namespace SytaVio.EGiB.Dzierzawa
             // Renames the element produced by the base class so it carries this type's element
             // name. The fields below are appended to the renamed node, so the rename has to come
             // first.
-            eot = (XmlElement)eot.RenameNode(StringTable.an(), StringTable.CachedString1());
+            eot = eot.RenameNode(StringTable.an(), StringTable.CachedString1());
 
             // Elements are appended in a fixed order: share, then the object the share concerns,
             // then the subject. Changing the order of these calls changes the order of elements in

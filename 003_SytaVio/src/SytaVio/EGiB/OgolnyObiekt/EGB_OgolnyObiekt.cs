@@ -182,7 +182,7 @@ namespace SytaVio.EGiB.OgolnyObiekt
             // The base output is expected to contain a gmlegb:EGB_OgolnyObiekt element. The first
             // match is the one extended.
             XmlElement egb = (XmlElement)featureMember.GetElementsByTagName( "gmlegb:EGB_OgolnyObiekt")[0];
-            egb = (XmlElement)egb.RenameNode("gmlegb:EGB_OgolnyObiekt", Schema.StringTable.CachedString1());
+            egb = egb.RenameNode("gmlegb:EGB_OgolnyObiekt", Schema.StringTable.CachedString1());
             if ( !migrateMode )
             {
                 // References are written as local fragment links built from the target's Id, for

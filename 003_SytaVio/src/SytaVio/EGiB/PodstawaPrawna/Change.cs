@@ -166,7 +166,7 @@ namespace SytaVio.EGiB.PodstawaPrawna
     {
       XmlElement zmianaElement = base.ToXml(xmlDocument, migrateMode);
       XmlElement featureMemberElement = (XmlElement)zmianaElement.GetElementsByTagName(GUGiK_GML_8_4.FeatureMemberElement)[0];
-      featureMemberElement = (XmlElement)featureMemberElement.RenameNode(GUGiK_GML_8_4.EGB_Zmiana, GUGiK_GML_8_4.DefaultNamespace);
+      featureMemberElement = featureMemberElement.RenameNode(GUGiK_GML_8_4.EGB_Zmiana, GUGiK_GML_8_4.DefaultNamespace);
 
       // Unlike DataPrzyjeciaZgloszeniaZmiany, these two dates are passed without Krotka, so their
       // text format depends on that overload.

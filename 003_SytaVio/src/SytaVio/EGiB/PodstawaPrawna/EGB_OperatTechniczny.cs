@@ -137,7 +137,7 @@ namespace SytaVio.EGiB.PodstawaPrawna
     {
       XmlElement operatTechnicznyElement = base.ToXml(xmlDocument, migrateMode);
       XmlElement featureMemberElement = (XmlElement)operatTechnicznyElement.GetElementsByTagName(GUGiK_GML_8_4.FeatureMemberElement)[0];
-      featureMemberElement = (XmlElement)featureMemberElement.RenameNode( GUGiK_GML_8_4.EGB_OperatTechniczny, GUGiK_GML_8_4.DefaultNamespace);
+      featureMemberElement = featureMemberElement.RenameNode( GUGiK_GML_8_4.EGB_OperatTechniczny, GUGiK_GML_8_4.DefaultNamespace);
 
       // Optional attributes are written only when set; the two mandatory ones below are always
       // written, with their nil reason when the value is null.

@@ -211,7 +211,7 @@ var wynik = base.ToXml(xmlDocument, migrateMode);
 // an exception if the base did not emit it. The renamed node replaces it, so later appends must go
 // to the returned reference.
 XmlElement obiektBudynkowy2 = (XmlElement)wynik.GetElementsByTagName(StringTable.EGB_UdzialGospodarowaniaNieruchomosciaSPLubJST())[0];
-obiektBudynkowy2 = (XmlElement)obiektBudynkowy2.RenameNode(StringTable.CachedString77(), StringTable.CachedString1());
+obiektBudynkowy2 = obiektBudynkowy2.RenameNode(StringTable.CachedString77(), StringTable.CachedString1());
 // The append order here fixes the element order in the output, which differs from the field order.
 // The reader accepts any order, so both directions still round-trip.
 obiektBudynkowy2.AppendXmlElement(StringTable.UdzialGospodarowaniaNieruchomosciaSPLubJST_rodzajUprawnien(), rodzajUprawnien);

@@ -146,7 +146,7 @@ namespace SytaVio.EGiB.PrawaDoNieruchomosci
                     case EGiB_nazwy.MianownikUlamkaOkreslajacegoWartoscUdzialucecha: mianownikUlamkaOkreslajacegoWartoscUdzialuField = el.GetLongFromXml(ref xr_nilReason, ref bledy); break;
                     // The subgroup is matched by its value, not by its enum name. A value that
                     // matches nothing is reported under 45000 against this object.
-                    case EGiB_nazwy.PodgrupaRejCecha: podgrupaRejField = (EGB_PodgrupaRej?)el.GetEnumByValueFromXml<EGB_PodgrupaRej>(ref xr_nilReason, ref bledy, 45000, this, EGiB_nazwy.PodgrupaRejCecha); break;
+                    case EGiB_nazwy.PodgrupaRejCecha: podgrupaRejField = el.GetEnumByValueFromXml<EGB_PodgrupaRej>(ref xr_nilReason, ref bledy, 45000, this, EGiB_nazwy.PodgrupaRejCecha); break;
                     case EGiB_nazwy.WaznoscOdCecha: waznoscOdField = el.GetDateTimeFromXml(ref waznoscOdFieldNilReasonField,ref bledy); break;
                     case EGiB_nazwy.WaznoscDoCecha: waznoscDoField = el.GetDateTimeFromXml(ref waznoscDoFieldNilReasonField, ref bledy); break;
                     case EGiB_nazwy.PodmiotUdzialuWeWladaniuZwiazek: podmiotUdzialuWeWladaniuField = new EGB_Podmiot(el, ref bledy); break;
@@ -300,7 +300,7 @@ namespace SytaVio.EGiB.PrawaDoNieruchomosci
             var rodzajElement = (XmlElement)udzialWeWladaniu.GetElementsByTagName(EGiB_nazwy.Przedmiot)[0];
             // RenameNode gives back the node that replaced the original, so the variable must be
             // reassigned. Appending to the old reference would write into a detached node.
-            rodzajElement = (XmlElement)rodzajElement.RenameNode(EGiB_nazwy.PrawaDoNieruchomosci, EGiB_nazwy.Przestrzen);
+            rodzajElement = rodzajElement.RenameNode(EGiB_nazwy.PrawaDoNieruchomosci, EGiB_nazwy.Przestrzen);
             rodzajElement.AppendXmlElement(EGiB_nazwy.Rodzaj_cecha, rodzajWladaniaField);
             rodzajElement.AppendXmlElement(EGiB_nazwy.LicznikUlamkaOkreslajacegoWartoscUdzialucecha, licznikUlamkaOkreslajacegoWartoscUdzialuField);
             rodzajElement.AppendXmlElement(EGiB_nazwy.MianownikUlamkaOkreslajacegoWartoscUdzialucecha, mianownikUlamkaOkreslajacegoWartoscUdzialuField);

@@ -277,7 +277,7 @@ namespace SytaVio.EGiB.PrawaDoNieruchomosci
             // fields below are appended to the renamed element e, not to the root xe, so they end
             // up nested under it.
             var e = (XmlElement)xe.GetElementsByTagName(StringTable.Kt())[0];
-            e = (XmlElement)e.RenameNode(StringTable.CachedString75(), StringTable.CachedString1());
+            e = e.RenameNode(StringTable.CachedString75(), StringTable.CachedString1());
             {
                 // Elements are written in this fixed order, which need not match the order they
                 // were read in; the XML constructor accepts children in any order.

@@ -511,7 +511,7 @@ namespace SytaVio.EGiB.PunktGraniczny
             XmlElement child = (XmlElement)xmlElement.GetElementsByTagName(GeneratedConstants.EGB_PunktGraniczny_en)[0];
             // RenameNode returns a new node, so the reference has to be replaced before anything
             // is appended to it.
-            child = (XmlElement)child.RenameNode(GeneratedConstants.EGiB_, GeneratedConstants.App);
+            child = child.RenameNode(GeneratedConstants.EGiB_, GeneratedConstants.App);
 
             // Geometry and IdPunktu are written even when null; DodatkoweInformacje is written
             // only when set.

@@ -177,7 +177,7 @@ namespace SytaVio.GML.Geometry
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             // Stworzenie wlasciwego elementu XML operujac na wersji abstrakcyjnej.
-            var xmlObject = (XmlElement)base.ToXml(xmlDocument, migrateMode).RenameNode("Envelope", "http://www.opengis.net/gml");
+            var xmlObject = base.ToXml(xmlDocument, migrateMode).RenameNode("Envelope", "http://www.opengis.net/gml");
 
             var xmlLowerCorner = xmlDocument.CreateElement("gml", "lowerCorner", "http://www.opengis.net/gml");
             // Both corners must be non-null here; CheckConstraints reports missing corners as
@@ -380,7 +380,7 @@ namespace SytaVio.GML.Geometry
             var xmlObject = base.ToXml(xmlDocument, migrateMode);
 
             // Zmiana nazwy nadanej przez wersję abstrakcyjną. 
-            xmlObject = (XmlElement)xmlObject.RenameNode("exterior", "http://www.opengis.net/gml");
+            xmlObject = xmlObject.RenameNode("exterior", "http://www.opengis.net/gml");
 
             // Only one ring is written, preferring LinearRing. An exterior with neither ring
             // produces an empty element.
@@ -646,7 +646,7 @@ namespace SytaVio.GML.Geometry
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             // Stworzenie wlasciwego elementu XML operujac na wersji abstrakcyjnej.
-            var xmlObject = (XmlElement)base.ToXml(xmlDocument, migrateMode).RenameNode("AbstractCurve", "http://www.opengis.net/gml");
+            var xmlObject = base.ToXml(xmlDocument, migrateMode).RenameNode("AbstractCurve", "http://www.opengis.net/gml");
 
             return xmlObject;
         }
@@ -1062,7 +1062,7 @@ namespace SytaVio.GML.Geometry
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             // Stworzenie wlasciwego elementu XML operujac na wersji abstrakcyjnej.
-            var xmlObject = (XmlElement)base.ToXml(xmlDocument, migrateMode).RenameNode("AbstractGeometricPrimitive", "http://www.opengis.net/gml");
+            var xmlObject = base.ToXml(xmlDocument, migrateMode).RenameNode("AbstractGeometricPrimitive", "http://www.opengis.net/gml");
 
             return xmlObject;
         }
@@ -1199,7 +1199,7 @@ namespace SytaVio.GML.Geometry
         /// <returns> Element XML. </returns>
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
-            var xmlObject = (XmlElement)base.ToXml(xmlDocument, migrateMode).RenameNode("AbstractSurface", "http://www.opengis.net/gml");
+            var xmlObject = base.ToXml(xmlDocument, migrateMode).RenameNode("AbstractSurface", "http://www.opengis.net/gml");
 
             return xmlObject;
         }
@@ -1255,7 +1255,7 @@ namespace SytaVio.GML.Geometry
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             // Stworzenie wlasciwego elementu XML operujac na wersji abstrakcyjnej.
-            var xmlObject = (XmlElement)base.ToXml(xmlDocument, migrateMode).RenameNode("interior", "http://www.opengis.net/gml");
+            var xmlObject = base.ToXml(xmlDocument, migrateMode).RenameNode("interior", "http://www.opengis.net/gml");
 
             return xmlObject;
         }
@@ -1444,10 +1444,10 @@ namespace SytaVio.GML.Geometry
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             // Stworzenie wlasciwego elementu XML operujac na wersji abstrakcyjnej.
-            var xmlObject = (XmlElement)base.ToXml(xmlDocument, migrateMode);
+            var xmlObject = base.ToXml(xmlDocument, migrateMode);
 
             // Zmiana nazwy nadanej przez wersję abstrakcyjną. 
-            xmlObject = (XmlElement)xmlObject.RenameNode("LinearRing", "http://www.opengis.net/gml");
+            xmlObject = xmlObject.RenameNode("LinearRing", "http://www.opengis.net/gml");
 
             // A null list writes an empty LinearRing, which CheckConstraints reports as error
             // 10051.

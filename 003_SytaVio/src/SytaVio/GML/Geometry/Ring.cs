@@ -131,7 +131,7 @@ namespace SytaVio.GML.Geometry
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
-            xmlElement = (XmlElement)xmlElement.RenameNode(GMLResStrings.LocalGMLNamesRing, GMLResStrings.GMLNamespace);
+            xmlElement = xmlElement.RenameNode(GMLResStrings.LocalGMLNamesRing, GMLResStrings.GMLNamespace);
             // Members are written in list order after the base element is renamed to the ring tag.
             if (curveMembers.Count > 0) foreach (CurveMember cm in curveMembers) xmlElement.AppendChild(cm.ToXml(xmlDocument));
             return xmlElement;

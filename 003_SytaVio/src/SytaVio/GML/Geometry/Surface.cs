@@ -224,7 +224,7 @@ namespace SytaVio.GML.Geometry
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
-            xmlElement = (XmlElement)xmlElement.RenameNode(GMLResStrings.LocalGMLNamesSurface, GMLResStrings.GMLNamespace);
+            xmlElement = xmlElement.RenameNode(GMLResStrings.LocalGMLNamesSurface, GMLResStrings.GMLNamespace);
             if (Patches != null) xmlElement.AppendChild(Patches.ToXml(xmlDocument));
             return xmlElement;
         }

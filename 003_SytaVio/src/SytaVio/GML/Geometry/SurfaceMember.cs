@@ -168,7 +168,7 @@ namespace SytaVio.GML.Geometry
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
-            xmlElement = (XmlElement)xmlElement.RenameNode(GMLResStrings.LocalGMLNamesSurfaceMember, GMLResStrings.GMLNamespace);
+            xmlElement = xmlElement.RenameNode(GMLResStrings.LocalGMLNamesSurfaceMember, GMLResStrings.GMLNamespace);
             if (polygon != null)
             {
                 xmlElement.AppendChild(polygon.ToXml(xmlDocument));

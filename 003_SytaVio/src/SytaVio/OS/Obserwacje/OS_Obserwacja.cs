@@ -121,7 +121,7 @@ namespace SytaVio.OS.Obserwacje
         {
             XmlElement xmlElement0 = base.ToXml(xmlDocument, migrateMode);
             XmlElement xmlElement = (XmlElement)xmlElement0.GetElementsByTagName(StringTable.FB())[0];
-            xmlElement = (XmlElement)xmlElement.RenameNode(StringTable.HE(), StringTable.CachedString9());
+            xmlElement = xmlElement.RenameNode(StringTable.HE(), StringTable.CachedString9());
             // In normal mode the href is built from the station's Id with the same prefix Href
             // uses. In migrate mode the href read from the input is written back unchanged.
             if(!migrateMode)

@@ -260,7 +260,7 @@ namespace SytaVio.OS.Obserwacje
             // Takes the first abstractGML element produced by the base serialization and renames
             // it to the azymut observation element; the remaining children are appended to it in a
             // fixed order: celTMP, rectANGLE values, mrectANGLE values, ukladGeod.
-            XmlElement ObservationElement = (XmlElement)((XmlElement)xml_obs.GetElementsByTagName(NazwyStatyczne.abstractGML)[0]).RenameNode( NazwyStatyczne.BT_Observation, NazwyStatyczne.os_ObserwacjaAzymutu);
+            XmlElement ObservationElement = ((XmlElement)xml_obs.GetElementsByTagName(NazwyStatyczne.abstractGML)[0]).RenameNode( NazwyStatyczne.BT_Observation, NazwyStatyczne.os_ObserwacjaAzymutu);
             if (CelTMP != null)
             {
                 ObservationElement.AppendXmlElement(NazwyStatyczne.os_celTMP, CelTMP);

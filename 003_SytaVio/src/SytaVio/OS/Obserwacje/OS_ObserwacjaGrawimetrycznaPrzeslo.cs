@@ -282,7 +282,7 @@ namespace SytaVio.OS.Obserwacje
             XmlElement xmlElementOS_ObserwacjaGrawimetryczna = (XmlElement)xmlElement.GetElementsByTagName("OS_ObserwacjaGraw")[0];
             // RenameNode returns the replacement node, so the variable is reassigned. Every later
             // append has to target the renamed element rather than the one just looked up.
-            xmlElementOS_ObserwacjaGrawimetryczna = (XmlElement)xmlElementOS_ObserwacjaGrawimetryczna.RenameNode(StringTable.CachedString147(), "OS_ObserwacjaGrawimetryczna");
+            xmlElementOS_ObserwacjaGrawimetryczna = xmlElementOS_ObserwacjaGrawimetryczna.RenameNode(StringTable.CachedString147(), "OS_ObserwacjaGrawimetryczna");
 
             // TmpPocz is always present in the output, as an empty element when there is no start
             // point.

@@ -175,7 +175,7 @@ namespace SytaVio.OS.Obserwacje
             // Takes the first element with this tag created by the base class. ToXml fails if the
             // base output lacks it.
             var busElement = (XmlElement)ret.GetElementsByTagName(StringTable.CachedString736())[0];
-            busElement = (XmlElement)busElement.RenameNode(StringTable.CachedString148(), StringTable.CachedString9());
+            busElement = busElement.RenameNode(StringTable.CachedString148(), StringTable.CachedString9());
 
             // Null entries are dropped on output. If none remain, a single empty element is
             // written instead, so the element always appears at least once.

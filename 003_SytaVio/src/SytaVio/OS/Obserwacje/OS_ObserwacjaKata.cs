@@ -184,7 +184,7 @@ namespace SytaVio.OS.Obserwacje
         {
             XmlElement ret = base.ToXml(xmlDocument, migrateMode);
             var busElement = (XmlElement)ret.GetElementsByTagName(StringTable.CachedString736())[0];
-            busElement = (XmlElement)busElement.RenameNode(StringTable.CachedString149(), StringTable.CachedString9());
+            busElement = busElement.RenameNode(StringTable.CachedString149(), StringTable.CachedString9());
 
             // The left and right points are written first, before the angle values. A missing
             // point still produces an empty element.

@@ -244,7 +244,7 @@ namespace SytaVio.OS.Obserwacje
             XmlElement obserwacjaKierunku = (XmlElement)Obserwacja.GetElementsByTagName("obserwacja")[0];
             // RenameNode returns a new node, so the variable is reassigned before children are
             // appended to it.
-            obserwacjaKierunku = (XmlElement)obserwacjaKierunku.RenameNode(gmlObserwacjaKierunku_LocalName, GmlConstants.gml_namespaceURI);
+            obserwacjaKierunku = obserwacjaKierunku.RenameNode(gmlObserwacjaKierunku_LocalName, GmlConstants.gml_namespaceURI);
 
             // celTMP is always written, as an empty element when the target is null, so the
             // element is never absent from the output.

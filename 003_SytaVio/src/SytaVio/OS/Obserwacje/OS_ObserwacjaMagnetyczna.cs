@@ -425,7 +425,7 @@ namespace SytaVio.OS.Obserwacje
             XmlElement obserwacjaXml = (XmlElement)(xmlElement.GetElementsByTagName(StringTable.HE())[0]);
             // RenameNode returns the element under its new name, so the reference must be
             // reassigned. Children appended after this go under the renamed element.
-            obserwacjaXml = (XmlElement)obserwacjaXml.RenameNode(StringTable.CachedString151(), StringTable.CachedString9());
+            obserwacjaXml = obserwacjaXml.RenameNode(StringTable.CachedString151(), StringTable.CachedString9());
 
             // Null entries are dropped on write. A list holding only nulls produces no elements,
             // so a read/write round trip can shorten a list.

@@ -216,7 +216,7 @@ namespace SytaVio.OS.Obserwacje
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false) {
             XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
             XmlElement el = (XmlElement) xmlElement.GetElementsByTagName(StringTable.CachedString736())[0];
-            el = (XmlElement) el.RenameNode(StringTable.CachedString152(), StringTable.CachedString9());
+            el = el.RenameNode(StringTable.CachedString152(), StringTable.CachedString9());
             // When a value is missing, an empty element is still written, so every child appears
             // in the output in a fixed order.
             if (celTMP != null)

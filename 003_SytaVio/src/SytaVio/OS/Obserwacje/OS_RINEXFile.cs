@@ -77,7 +77,7 @@ namespace SytaVio.OS.Obserwacje
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false) {
             XmlElement xmlElement = base.ToXml(xmlDocument, migrateMode);
             XmlElement el = (XmlElement) xmlElement.GetElementsByTagName(StringTable.CachedString736())[0];
-            el = (XmlElement) el.RenameNode(StringTable.CachedString869(), StringTable.CachedString9());
+            el = el.RenameNode(StringTable.CachedString869(), StringTable.CachedString9());
             // A non-null but empty list writes no element at all. Only a null list writes the
             // single empty placeholder.
             if (oRINEX != null)

@@ -481,7 +481,7 @@ namespace SytaVio.OS.Osnowy
             // match and renames it into the operat namespace, so the base must emit exactly one
             // such element first.
             XmlElement xOdcinekLiniiNiwelacyjnej = (XmlElement)xFeatureMember.GetElementsByTagName(DefinitionNames.ODcinekNazwaKlasy)[0];
-            xOdcinekLiniiNiwelacyjnej = (XmlElement)xOdcinekLiniiNiwelacyjnej.RenameNode(DefinitionNames.PrefixOperatNames + OsnowyOperatNames.OdcinekLiniiNiwelacyjnejNames.ClassName, DefinitionNames.PrefixOperatNames + DefinitionNames.OperatNsName);
+            xOdcinekLiniiNiwelacyjnej = xOdcinekLiniiNiwelacyjnej.RenameNode(DefinitionNames.PrefixOperatNames + OsnowyOperatNames.OdcinekLiniiNiwelacyjnejNames.ClassName, DefinitionNames.PrefixOperatNames + DefinitionNames.OperatNsName);
             xOdcinekLiniiNiwelacyjnej.AppendXmlElement(OsnowyOperatNames.OdcinekLiniiNiwelacyjnejNames.NumerOdcinkaName, this.NumerOdcinka);
             xOdcinekLiniiNiwelacyjnej.AppendXmlElement(OsnowyOperatNames.OdcinekLiniiNiwelacyjnejNames.NumPoczName, this.NumPocz);
             xOdcinekLiniiNiwelacyjnej.AppendXmlElement(OsnowyOperatNames.OdcinekLiniiNiwelacyjnejNames.NumKoniecName, this.NumKoniec);

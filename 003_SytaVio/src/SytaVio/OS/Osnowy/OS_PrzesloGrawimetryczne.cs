@@ -189,7 +189,7 @@ namespace SytaVio.OS.Osnowy
             // The renamed element is found under the same shared class tag that the levelling
             // segment uses. The base output must therefore contain that tag first.
             XmlElement xPrzesloGrawimetryczne = (XmlElement)xFeatureMember.GetElementsByTagName(DefinitionNames.ODcinekNazwaKlasy)[0];
-            xPrzesloGrawimetryczne = (XmlElement)xPrzesloGrawimetryczne.RenameNode(DefinitionNames.PrefixOperatNames + OsnowyOperatNames.PrzesloGrawimetryczneNames.ClassName, DefinitionNames.PrefixOperatNames + DefinitionNames.OperatNsName);
+            xPrzesloGrawimetryczne = xPrzesloGrawimetryczne.RenameNode(DefinitionNames.PrefixOperatNames + OsnowyOperatNames.PrzesloGrawimetryczneNames.ClassName, DefinitionNames.PrefixOperatNames + DefinitionNames.OperatNsName);
             xPrzesloGrawimetryczne.AppendXmlElement(OsnowyOperatNames.PrzesloGrawimetryczneNames.IdPrzeslaName, this.IdPrzesla);
             xPrzesloGrawimetryczne.AppendXmlElement(OsnowyOperatNames.PrzesloGrawimetryczneNames.NumPoczName, this.NumPocz);
             xPrzesloGrawimetryczne.AppendXmlElement(OsnowyOperatNames.PrzesloGrawimetryczneNames.NumKoniecName, this.NumKoniec);

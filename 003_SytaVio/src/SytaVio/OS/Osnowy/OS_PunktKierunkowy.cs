@@ -191,7 +191,7 @@ namespace SytaVio.OS.Osnowy
         {
             XmlElement fm = base.ToXml(xmlDocument, migrateMode);
             var OS_PunktKierunkowyNode = (XmlElement)fm.GetElementsByTagName(GMLConsts.OS_PunktKierunkowyAsString)[0];
-            OS_PunktKierunkowyNode = (XmlElement)OS_PunktKierunkowyNode.RenameNode(GMLConsts.OS_PunktKierunkowy, nsOsnowa);
+            OS_PunktKierunkowyNode = OS_PunktKierunkowyNode.RenameNode(GMLConsts.OS_PunktKierunkowy, nsOsnowa);
 
             UOM? azymutUom = azymut?.Uom;
             // The ?? with a null default changes nothing; a null value writes the unit attribute

@@ -207,7 +207,7 @@ namespace SytaVio.OS.Osnowy
         {
             XmlElement fm = base.ToXml(xmlDocument, migrateMode);
             var OS_PunktOsnowyGrawimetrycznejNode = (XmlElement)fm.GetElementsByTagName(GMLConsts.OS_PunktOsnowyGrawimetrycznejAsString)[0];
-            OS_PunktOsnowyGrawimetrycznejNode = (XmlElement)OS_PunktOsnowyGrawimetrycznejNode.RenameNode(GMLConsts.OS_PunktOsnowyGrawimetryczny, nsOsnowa);
+            OS_PunktOsnowyGrawimetrycznejNode = OS_PunktOsnowyGrawimetrycznejNode.RenameNode(GMLConsts.OS_PunktOsnowyGrawimetryczny, nsOsnowa);
             // Both mandatory values are always appended, even when null; the optional VG, typVG
             // and epoka are written only when present.
             OS_PunktOsnowyGrawimetrycznejNode.AppendXmlElement(GMLConsts.przyspieszenieSilyCiezkosci, przyspieszenieSilyCiezkosci);

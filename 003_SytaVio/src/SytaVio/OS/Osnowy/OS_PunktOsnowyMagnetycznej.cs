@@ -377,7 +377,7 @@ namespace SytaVio.OS.Osnowy
 
             // The result of RenameNode is reassigned because the renamed node is used from here on
             // and the later appends must go to it, not to the old reference.
-            propertiesXml = (XmlElement)propertiesXml.RenameNode(StringTable.CachedString142(), StringTable.CachedString9());
+            propertiesXml = propertiesXml.RenameNode(StringTable.CachedString142(), StringTable.CachedString9());
 
             // Angles are written only when present, each with its unit as an attribute, in a fixed
             // order that places them before the epoch.

@@ -164,7 +164,7 @@ namespace SytaVio.OS.Osnowy
 
             var propertiesXml = (XmlElement)xmlElement.GetElementsByTagName(StringTable.CachedString1037())[0];
 
-            propertiesXml = (XmlElement)propertiesXml.RenameNode(StringTable.CachedString143(), StringTable.CachedString9());
+            propertiesXml = propertiesXml.RenameNode(StringTable.CachedString143(), StringTable.CachedString9());
 
             // MP is written even when it is null, so its element is always present in the output.
             propertiesXml.AppendXmlElement(StringTable.CachedString1192(), mP, StringTable.CachedString30(), (mP?.Uom).ToString());
@@ -178,32 +178,32 @@ namespace SytaVio.OS.Osnowy
                 if (wektorGNSS2 != null && wektorGNSS2.Count > 0)
                     foreach (var wektor in wektorGNSS2)
                     {
-                        propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null as object, StringTable.CachedString52(), wektor.Href);
+                        propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null, StringTable.CachedString52(), wektor.Href);
                     }
                 else
-                    propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null as object);
+                    propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null);
 
                 // The direction point reference is built by prefixing its Id, while in migrate
                 // mode the relation's Href is written as it was read.
                 if (pktKier != null)
-                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object, StringTable.CachedString52(), StringTable.CachedString359() + pktKier.Id);
+                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null, StringTable.CachedString52(), StringTable.CachedString359() + pktKier.Id);
                 else
-                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object);
+                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null);
             }
             else
             {
                 if (wektorGNSS2_relation != null && wektorGNSS2_relation.Count > 0)
                     foreach (var wektor in wektorGNSS2_relation)
                     {
-                        propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null as object, StringTable.CachedString52(), wektor.Href);
+                        propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null, StringTable.CachedString52(), wektor.Href);
                     }
                 else
-                    propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null as object);
+                    propertiesXml.AppendXmlElement(StringTable.CachedString1196(), null);
 
                 if (pktKier_relation != null)
-                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object, StringTable.CachedString52(), pktKier_relation.Href);
+                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null, StringTable.CachedString52(), pktKier_relation.Href);
                 else
-                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null as object);
+                    propertiesXml.AppendXmlElement(StringTable.CachedString1194(), null);
             }
 
             return xmlElement;

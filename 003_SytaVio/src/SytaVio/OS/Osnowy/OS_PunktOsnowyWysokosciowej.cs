@@ -168,7 +168,7 @@ namespace SytaVio.OS.Osnowy
             {
                 // Passes a null unit through when Height has no unit; the attribute value is then
                 // the string of an empty nullable.
-                var uom = Height?.Uom ?? (UOM?)null;
+                var uom = Height?.Uom ?? null;
                 dokladnoscElement.AppendXmlElement(StringTable.Ig(), Height, StringTable.CachedString30(), uom.ToString());
             }
 

@@ -499,7 +499,7 @@ public sealed class OS_WektorGNSS : SytaVio.GML.FeatureMember, IConstrainedXmlOb
                 XmlElement xmlElement = (XmlElement)xmlElement0.GetElementsByTagName(StringTable.FB())[0];
                 // RenameNode returns a new node, so the variable has to be reassigned. Appending
                 // to the old reference would write into a detached element.
-                xmlElement = (XmlElement)xmlElement.RenameNode(StringTable.CachedString145(), StringTable.CachedString9());
+                xmlElement = xmlElement.RenameNode(StringTable.CachedString145(), StringTable.CachedString9());
                 xmlElement.AppendXmlElement(StringTable.gs(),tmpPocz);
                 xmlElement.AppendXmlElement(StringTable.gT(),tmpKoniec);
                 xmlElement.AppendXmlElement(StringTable.gt(), Dictionaries.GetName(this.ukladGeod));
