@@ -384,9 +384,10 @@ namespace WKTRender
 			scaleX = scale;
 			scaleY = scale;
 
-			// The pen width is multiplied in place, so a shared pen keeps growing with each call.
+			// The pen width is multiplied in place for this call and put back after it.
+			float width = pen.Width;
 			if (scaleLabels)
-				pen.Width = (float)(pen.Width * scale * 10);
+				pen.Width = (float)(width * scale * 10);
 			
 			using (Graphics g = Graphics.FromImage(image))
 			{
@@ -443,10 +444,8 @@ namespace WKTRender
                     {
 						if( showLabels && label != null && scaleLabels)
 						{
-							// The label font grows with the same scale as the geometry. Because of
-							// this using, the passed or default font variable is replaced for the
-							// rest of the loop.
-							using ( font = new Font(font.Name, (float)(font.Size * 10f * scale), font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont ))
+							// The label font grows with the same scale as the geometry.
+							using (Font scaledFont = new Font(font.Name, (float)(font.Size * 10f * scale), font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont ))
 							{
 								var mx = MaxX(lines);
 								var my = MaxY(lines);
@@ -461,7 +460,7 @@ namespace WKTRender
 								Point p = new Point((int)((ax - minX) * scaleX) + centerX + moveX, (int)((ay - minY) * scaleY) + centerY + moveY);
 
 								g.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
-								g.DrawString(label, font, brush, p);
+								g.DrawString(label, scaledFont, brush, p);
 							}
 						}
                     }
@@ -470,6 +469,7 @@ namespace WKTRender
                     }
                 }
 			}
+			pen.Width = width;
 		}
 
         int MinX(List<List<Point>> lines)

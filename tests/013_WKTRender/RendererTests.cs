@@ -90,5 +90,36 @@ namespace WKTRenderTests
                 Assert.Equal(0, Count(bmp, Color.Blue));
             }
         }
+
+        [Fact]
+        public void RepeatedRendersKeepThePenAndLabelSizes()
+        {
+            // Half zoom on a 400-pixel image: 0.2 pixel a unit, so pens and labels are scaled by 2.
+            using (Bitmap bmp = new Bitmap(400, 400))
+            using (Renderer renderer = new Renderer(bmp, new List<string> { Square, Square }, 0.5))
+            {
+                renderer.Find(Square);
+                renderer.FillWithBackgroundColor();
+                renderer.Render(Square);
+                int once = Count(bmp, Color.White);
+                renderer.FillWithBackgroundColor();
+                renderer.Render();
+                Assert.Equal(once, Count(bmp, Color.White));
+
+                Pen pen = new Pen(Color.Red, 3);
+                renderer.Render(Square, pen);
+                renderer.Render(Square, pen);
+                Assert.Equal(3f, pen.Width);
+
+                // A white pen leaves only the label; a hole draws it once more, the same size.
+                renderer.FillWithBackgroundColor();
+                renderer.Render(Square, new Pen(Color.White, 1), "DK1");
+                int label = Count(bmp, Color.White);
+                renderer.FillWithBackgroundColor();
+                renderer.Render("POLYGON ((0 0, 0 10, 10 10, 10 0, 0 0), (4 4, 4 6, 6 6, 6 4, 4 4))", new Pen(Color.White, 1), "DK1");
+                Assert.True(label < 400 * 400, "label pixels: " + (400 * 400 - label));
+                Assert.Equal(label, Count(bmp, Color.White));
+            }
+        }
     }
 }
