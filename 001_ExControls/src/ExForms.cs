@@ -12,7 +12,7 @@ public static class ExForms
         // Applies the state to the form's top-level controls and recurses into their children.
         foreach (var c in form.Controls)
         {
-            ((Control)c).Enabled = lockStatus;
+            ((Control)c).Enabled = !lockStatus;
             LockControls(((Control)c), lockStatus);
         }
     }
@@ -23,7 +23,7 @@ public static class ExForms
     {
         foreach (Control subControl in control.Controls)
         {
-            subControl.Enabled = lockStatus;
+            subControl.Enabled = !lockStatus;
             LockControls(subControl, lockStatus);
         }
     }

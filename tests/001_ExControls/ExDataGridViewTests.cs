@@ -147,5 +147,22 @@ namespace ExControlsTests
                 }
             }
         }
+
+        [Fact]
+        public void LockInterfaceDisablesTheControlsAndUnlockEnablesThem()
+        {
+            using (Form form = new Form())
+            {
+                Panel panel = new Panel();
+                Button button = new Button();
+                panel.Controls.Add(button);
+                form.Controls.Add(panel);
+                form.LockInterface(true);
+                Assert.False(panel.Enabled);
+                Assert.False(button.Enabled);
+                form.LockInterface(false);
+                Assert.True(button.Enabled);
+            }
+        }
     }
 }
