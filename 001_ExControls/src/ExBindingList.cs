@@ -276,6 +276,12 @@ namespace ExControls
                     throw new ArgumentException("Filter is not in the format: propName[<>=?]'value'.");
                 }
 
+                // Parts are split only on " AND " in upper case with surrounding spaces. All are
+                // parsed before the view is touched, so an unknown property or a value that does not
+                // convert throws with the view, the filter and the events as they were.
+                string[] filterParts = (value ?? "").Split(new string[] { " AND " }, StringSplitOptions.RemoveEmptyEntries);
+                SingleFilterInfo[] singleFilters = Array.ConvertAll(filterParts, ParseFilter);
+
                 // With events off, the items that filtering re-adds are not copied into
                 // OriginalList again.
                 this.RaiseListChangedEvents = false;
@@ -288,9 +294,7 @@ namespace ExControls
                 else
                 {
                     int index = 0;
-                    // Parts are split only on " AND " in upper case with surrounding spaces. Each
-                    // part filters what the previous one left, so they combine as a logical AND.
-                    string[] filterParts = value.Split(new string[] { " AND " }, StringSplitOptions.RemoveEmptyEntries);
+                    // Each part filters what the previous one left, so they combine as a logical AND.
                     //If a current filter is set and the new string doesn't contain it,
                     //resetList the base list.
                     if (!string.IsNullOrEmpty(filterValue) && value.Contains(filterValue) == false)
@@ -302,9 +306,7 @@ namespace ExControls
 
                     while (index < filterParts.Length)
                     {
-                        string currFilter = filterParts[index].ToString();
-                        SingleFilterInfo singleFilter = ParseFilter(currFilter);
-                        ApplyFilter(singleFilter);
+                        ApplyFilter(singleFilters[index]);
                         index++;
                     }
                 }

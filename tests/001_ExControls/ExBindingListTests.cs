@@ -72,6 +72,14 @@ namespace ExControlsTests
 
             Assert.Throws<ArgumentException>(() => list.Filter = "Owner");
             Assert.Throws<InvalidOperationException>(() => list.Filter = "Nobody='x'");
+
+            // A rejected filter leaves the view, the filter and the list's events as they were.
+            list.Filter = "Owner='Nowak'";
+            Assert.Throws<InvalidOperationException>(() => list.Filter = "Area>'10' AND Nobody='x'");
+            Assert.ThrowsAny<Exception>(() => list.Filter = "Area='abc'");
+            Assert.Equal("Owner='Nowak'", list.Filter);
+            list.Add(new Parcel("7", "Nowak", 70));
+            Assert.Equal("467", Ids(list));
         }
     }
 }
