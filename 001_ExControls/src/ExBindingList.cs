@@ -426,9 +426,10 @@ namespace ExControls
                     // CompareTo needs both sides to have the same type; ParseFilter converts the
                     // value to the property's type for that.
                     IComparable compareValue = filterParts.PropDesc.GetValue(item) as IComparable;
-                    if (compareValue == null)
+                    if (compareValue == null && filterParts.CompareValue is string)
                     {
-                        // Make it a blank string for null comparisons.
+                        // Make it a blank string for null comparisons with text; against a value of
+                        // another type a null stays null and, as in sorting, comes before it.
                         compareValue = "";
                     }
                     if (filterParts.OperatorValue == FilterOperator.RegEx)
@@ -443,7 +444,7 @@ namespace ExControls
                     else
                     {
                         // String values compare culture-sensitively here.
-                        int comparisonValue = compareValue.CompareTo(filterParts.CompareValue);
+                        int comparisonValue = Comparer.Default.Compare(compareValue, filterParts.CompareValue);
                         if (filterParts.OperatorValue == FilterOperator.EqualTo && comparisonValue == 0)
                         {
                             cachedOriginalList.Add(item);

@@ -57,6 +57,23 @@ namespace ExControlsTests
             Assert.Equal("1234", Ids(list));
         }
 
+        public class Share
+        {
+            public string Id { get; set; }
+            public long? Numerator { get; set; }
+        }
+
+        [Fact]
+        public void AnEmptyTypedValueFiltersAsLessThanAnyValue()
+        {
+            var list = new ExBindingList<Share>(new List<Share> {
+                new Share { Id = "1", Numerator = 2 }, new Share { Id = "2" }, new Share { Id = "3", Numerator = 1 } });
+            list.Filter = "Numerator='1'";
+            Assert.Equal("3", string.Concat(list.Select(s => s.Id)));
+            list.Filter = "Numerator<'2'";
+            Assert.Equal("23", string.Concat(list.Select(s => s.Id)));
+        }
+
         [Fact]
         public void ItemsAddedAndRemovedUnderAFilterStayAfterItAndBadFiltersAreRejected()
         {
