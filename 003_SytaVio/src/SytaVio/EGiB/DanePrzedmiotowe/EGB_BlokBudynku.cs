@@ -404,8 +404,8 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             xElement = xElement.RenameNode(StringTable.CachedString82(), StringTable.CachedString1());
 
             xElement.AppendXmlElement(StringTable.MJ(), this.Geometria, null, null, null, null, null, false);
-            xElement.AppendXmlElement(StringTable.NO(), this.RodzajBloku, null, null, null, null, null, false);
             xElement.AppendXmlElement(StringTable.Nn(), this.OznaczenieBloku, null, null, null, null, null, false);
+            xElement.AppendXmlElement(StringTable.NO(), this.RodzajBloku, null, null, null, null, null, false);
             // The storey numbers pass their nil reasons so a nilled value can still be written;
             // designation, kind and geometry pass none.
             xElement.AppendXmlElement(StringTable.NP(), this.NumerNajnizszejKondygnacji, null, null, null, null, this.NumerNajnizszejKondygnacji_nilReason, false);
