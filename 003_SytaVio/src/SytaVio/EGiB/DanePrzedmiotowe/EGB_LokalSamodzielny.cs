@@ -646,7 +646,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             if (numerElektronicznejKW != null)
                 foreach (var s in numerElektronicznejKW)
                 {
-                    xel.AppendXmlElement("egb_lokalSamodz.numerKW", s);
+                    xel.AppendXmlElement("egb_lokalSamodz.numerElektronicznejKW", s);
                 }
             xel.AppendXmlElement("egb_lokalSamodz.rodzajLokalu", rodzajLokalu);
             // For an area, the unit is written as an attribute next to the value. The
