@@ -628,14 +628,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         }
 
         /// <summary>
-        /// The base method builds the shared elements under "egb_ogolnyObiekt", which is then
-        /// renamed here. Child elements are appended in the order written below, which fixes their
-        /// order in the output.
+        /// The base method builds the shared elements under "gmlegb:EGB_OgolnyObiekt", which is
+        /// then renamed here. Child elements are appended in the order written below, which fixes
+        /// their order in the output.
         /// </summary>
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             var xml = base.ToXml(xmlDocument, migrateMode);
-            var xel = (XmlElement)xml.GetElementsByTagName("egb_ogolnyObiekt")[0];
+            var xel = (XmlElement)xml.GetElementsByTagName("gmlegb:EGB_OgolnyObiekt")[0];
             xel = xel.RenameNode(@"egb_lokalSamodz", @"egb_DP");
             xel.AppendXmlElement("egb_lokalSamodz.idLokaluDaneEw", idLokalu);
             if (numerKW != null)
