@@ -129,5 +129,20 @@ namespace SytaVioTests
             Assert.Equal("#W", Assert.Single(read.PktOsnWys2_relation).Href);
             Assert.Equal("#P", Assert.Single(read.PktOsnPoz1_relation).Href);
         }
+
+        [Fact]
+        public void UnitReportsAMissingAddressAndNotAMissingBuilding()
+        {
+            Assert.Contains(Lokal("egb_lokalSamodz.budynekZWyodrebnionymLokalem").CheckConstraints(true), b => b.NrBledu == 51003);
+            Assert.DoesNotContain(Lokal("egb_lokalSamodz.adresLokalu").CheckConstraints(true), b => b.NrBledu == 51003);
+        }
+
+        static EGB_LokalSamodzielny Lokal(string link)
+        {
+            var xml = new XmlDocument();
+            XmlElement lokal = xml.CreateElement("l");
+            lokal.AppendChild(xml.CreateElement(link)).Attributes.Append(xml.CreateAttribute(StringTable.CachedString52())).Value = "#X";
+            return new EGB_LokalSamodzielny(lokal);
+        }
     }
 }

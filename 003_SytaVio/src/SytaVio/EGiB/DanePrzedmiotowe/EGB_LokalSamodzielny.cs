@@ -465,12 +465,12 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         {
             if (xml)
             {
-                if (budynekZWyodrebnionymLokalem_relation == null)
+                if (adresLokalu_relation == null)
                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51003), this, "AdresLokalu_relation", "NULL"));
             }
             else
             {
-                if (budynekZWyodrebnionymLokalem == null)
+                if (adresLokalu == null)
                     bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51003), this, "AdresLokalu", "NULL"));
             }
         }
