@@ -61,6 +61,13 @@ namespace SytaVioTests
         }
 
         [Fact]
+        public void ASegmentKeepsThePositionListItIsGiven()
+        {
+            var posList = new PosList(new List<Pos> { new Pos(0, 0), new Pos(1, 1) });
+            Assert.Same(posList, new Segment(posList).PosList);
+        }
+
+        [Fact]
         public void EqualPositionsAreOneKey()
         {
             Assert.Single(new HashSet<Pos> { new Pos(1, 2), new Pos(1, 2) });

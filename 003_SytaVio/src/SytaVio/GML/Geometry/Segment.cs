@@ -80,8 +80,8 @@ namespace SytaVio.GML.Geometry
         }
 
         /// <summary>
-        /// All three fields are still null here, so neither branch runs and the segment stays
-        /// empty.
+        /// All three fields are still null here, so the last branch runs and the position list
+        /// becomes a line string segment.
         /// </summary>
         public Segment(PosList posList)
         {
@@ -92,6 +92,10 @@ namespace SytaVio.GML.Geometry
             else if (arcString != null)
             {
                 arcString.PosList = posList;
+            }
+            else
+            {
+                lineStringSegment = new LineStringSegment(posList);
             }
         }
 
