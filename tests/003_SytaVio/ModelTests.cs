@@ -144,5 +144,21 @@ namespace SytaVioTests
             lokal.AppendChild(xml.CreateElement(link)).Attributes.Append(xml.CreateAttribute(StringTable.CachedString52())).Value = "#X";
             return new EGB_LokalSamodzielny(lokal);
         }
+
+        [Fact]
+        public void DirectionPointTakesItsLengthInMetres()
+        {
+            var xml = new XmlDocument();
+            XmlElement element = xml.CreateElement("d");
+            element.InnerText = "5";
+            NilReason? nilReason = null;
+            var bledy = new List<Blad>();
+            var dlugosc = new Distance(element, ref nilReason, ref bledy) { Uom = UOM.m };
+            var punkt = new OS_PunktKierunkowy("K", null, dlugosc, "1", null);
+
+            Assert.DoesNotContain(punkt.CheckConstraints(), b => b.NrBledu == 504005);
+            dlugosc.Uom = UOM.g;
+            Assert.Contains(punkt.CheckConstraints(), b => b.NrBledu == 504005);
+        }
     }
 }

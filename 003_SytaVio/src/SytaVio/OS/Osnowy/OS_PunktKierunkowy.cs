@@ -175,8 +175,8 @@ namespace SytaVio.OS.Osnowy
         private Blad CheckUomOfDlugoscIsGon(List<Blad> listaBledow)
         {
             Blad blad = null;
-            // The length is checked against the same unit as the azimuth, UOM.g.
-            if (dlugosc != null && dlugosc.Uom != UOM.g) {
+            // The length is checked against the length unit, UOM.m.
+            if (dlugosc != null && dlugosc.Uom != UOM.m) {
                 blad = new Blad(KatalogBledow.BladKatalogowy(504005), this, GMLConsts.DlugoscAsString, StringTable.CachedString50());
                 listaBledow?.Add(blad);
             }
