@@ -12,6 +12,7 @@ using SytaVio.GML.Geometry;
 using SytaVio.ModelPodstawowy;
 using SytaVio.OS.Obserwacje;
 using SytaVio.OS.Osnowy;
+using SytaVio.PRG;
 using Xunit;
 
 namespace SytaVioTests
@@ -159,6 +160,17 @@ namespace SytaVioTests
             Assert.DoesNotContain(punkt.CheckConstraints(), b => b.NrBledu == 504005);
             dlugosc.Uom = UOM.g;
             Assert.Contains(punkt.CheckConstraints(), b => b.NrBledu == 504005);
+        }
+
+        [Fact]
+        public void AddressPointIsWrittenAndReadBack()
+        {
+            var xml = new XmlDocument();
+            var punkt = new PRG_PunktAdresowy("P", null, null, miejscowosc: "M");
+            var obiekt = (XmlElement)punkt.ToXml(xml).GetElementsByTagName(StringTable.CachedString950())[0];
+            var bledy = new List<Blad>();
+
+            Assert.Equal("M", new PRG_PunktAdresowy(obiekt, ref bledy).Miejscowosc);
         }
     }
 }

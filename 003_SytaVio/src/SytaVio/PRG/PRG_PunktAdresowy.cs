@@ -113,13 +113,13 @@ namespace SytaVio.PRG
         }
 
         /// <summary>
-        /// Looks up the element by the name the parent chain renamed it to. Index [0] throws if
-        /// that element is missing.
+        /// Looks up the element by the name the base gave it. Index [0] throws if that element is
+        /// missing.
         /// </summary>
         public override XmlElement ToXml(XmlDocument xmlDocument, bool migrateMode = false)
         {
             XmlElement xml = base.ToXml(xmlDocument, migrateMode);
-            XmlElement obiektXml = (XmlElement)xml.GetElementsByTagName(StringTable.CachedString940())[0];
+            XmlElement obiektXml = (XmlElement)xml.GetElementsByTagName(StringTable.CachedString892())[0];
             obiektXml = obiektXml.RenameNode(StringTable.CachedString950(), StringTable.CachedString341());
             // Null address parts are omitted from the output.
             if (miejscowosc != null)
