@@ -172,5 +172,18 @@ namespace SytaVioTests
 
             Assert.Equal("M", new PRG_PunktAdresowy(obiekt, ref bledy).Miejscowosc);
         }
+
+        [Fact]
+        public void DataSetDescriptionIsReadBackFromItsOwnXml()
+        {
+            var xml = new XmlDocument();
+            XmlElement wlasciwosc = xml.CreateElement("p");
+            wlasciwosc.AppendChild(new BT_Zbior(null, null, null, null, "T", opis: "O").ToXml(xml));
+            var bledy = new List<Blad>();
+            var read = new BT_Zbior(wlasciwosc, ref bledy);
+
+            Assert.Equal("T", read.Tytul);
+            Assert.Equal("O", read.Opis);
+        }
     }
 }

@@ -268,10 +268,10 @@ namespace SytaVio.ModelPodstawowy
             {
                 switch (element.Name)
                 {
-                    // Only the children of the wykazBledow wrapper are mapped to properties. Any
-                    // other top-level child is recorded under catalogue error 0 with its element
-                    // name, and its content is not read.
-                    case Strings.wykazBledow:
+                    // Only the children of the BT_Zbior element that ToXml writes are mapped to
+                    // properties. Any other top-level child is recorded under catalogue error 0
+                    // with its element name, and its content is not read.
+                    case Strings.GmdPrefix + ":" + Strings.BT_Zbior:
                         {
                             foreach (XmlElement child in element.ChildNodes.OfType<XmlElement>())
                             {
