@@ -161,6 +161,8 @@ namespace ModelJakosci
         private void SaveAs(string fileName)
         {
             // The name and title change before Save runs. If Save throws, they keep the new name.
+            // With no template open, an empty one is saved under the name.
+            if (szablon == null) szablon = new Szablon();
             szablon.FileName = fileName;
             Title(fileName);
             Save();

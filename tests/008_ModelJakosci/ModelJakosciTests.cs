@@ -253,6 +253,8 @@ namespace ModelJakosciTests
                     .ForEach(f => f.DialogResult = System.Windows.Forms.DialogResult.Yes);
                 timer.Start();
                 form.Show();
+                Call(form, "SaveAs", plik);
+                Assert.Empty(new Szablon(plik, Szablon.defaultKey));
                 Call(form, "ToolStripButtonNowy_Click", null, EventArgs.Empty);
                 Call(form, "SaveAs", plik);
                 int rows = ((System.Windows.Forms.DataGridView)form.Controls.Find("exDataGridView", true)[0]).Rows.Count;
