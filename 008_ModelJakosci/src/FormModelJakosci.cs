@@ -136,7 +136,8 @@ namespace ModelJakosci
 
         public void Status(string status)
         {
-            toolStripStatusLabel.Text = status;
+            // Marshals the text to the UI thread when the caller is the worker.
+            this.InvokeIfRequired(value => { toolStripStatusLabel.Text = value; }, status);
         }
 
         public void ProgressBar(int percentage)

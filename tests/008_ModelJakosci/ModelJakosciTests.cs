@@ -266,6 +266,29 @@ namespace ModelJakosciTests
             File.Delete(plik);
         }
 
+        [Fact]
+        public void NoticeFromTheWorkerSetsTheStatusOnTheFormsThread()
+        {
+            bool check = System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls;
+            Exception error = null;
+            using (var form = new FormModelJakosci(new MJManager(Manager())))
+            {
+                form.Show();
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = true;
+                var thread = new System.Threading.Thread(() =>
+                {
+                    try { Call(form, "MJMNotice", null, new MJEventArgs("Kontrola")); }
+                    catch (Exception e) { error = e; }
+                });
+                thread.Start();
+                while (thread.IsAlive) System.Windows.Forms.Application.DoEvents();
+                System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = check;
+
+                Assert.Null(error);
+                Assert.Equal("Kontrola", form.toolStripStatusLabel.Text);
+            }
+        }
+
         static void Call(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
