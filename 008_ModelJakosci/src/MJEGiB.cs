@@ -189,8 +189,10 @@ namespace ModelJakosci
                     }
 
                     // An entry is added when the unit's geometry differs from the union of its
-                    // districts. A unit with no district relations is never reported.
-                    if (geometriaJednostki != null && geometriaObrebow != null && !geometriaJednostki.Equals(geometriaObrebow))
+                    // districts by more than the configured tolerance, which also absorbs the
+                    // buffer above. A unit with no district relations is never reported.
+                    if (geometriaJednostki != null && geometriaObrebow != null && !geometriaJednostki.Equals(geometriaObrebow)
+                        && RoznicaProcent(geometriaJednostki.Intersection(geometriaObrebow), geometriaJednostki.Union(geometriaObrebow)) > mjParams.Tolerancja)
                     {
                         DopiszBlad(bledy, jednostkaEwidencyjna, addErrors,
                             new Blad(KatalogBledow.BladKatalogowy(27), jednostkaEwidencyjna, "Geometria", jednostkaEwidencyjna.Id));

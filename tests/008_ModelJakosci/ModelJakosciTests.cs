@@ -71,6 +71,11 @@ namespace ModelJakosciTests
             return new EGB_KonturUzytkuGruntowego(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.EGIB"), start, start, new Polygon(Kwadrat(0, 0)), idUzytku, null, null);
         }
 
+        static MultiSurface Multi(string wkt)
+        {
+            return new MultiSurface("MULTIPOLYGON (" + wkt.Substring("POLYGON ".Length) + ")");
+        }
+
         static EGB_ArkuszEwidencyjny Arkusz(string id, string wkt)
         {
             return new EGB_ArkuszEwidencyjny(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.EGIB"), start, start, new MultiSurface("MULTIPOLYGON (" + wkt.Substring("POLYGON ".Length) + ")"), null, id, null, null, null);
@@ -159,6 +164,26 @@ namespace ModelJakosciTests
 
             Assert.Equal(3001, Assert.Single(bledy).NrBledu);
             Assert.Same(zly, bledy[0].BlednyObiekt);
+        }
+
+        [Fact]
+        public void UnitCheckPassesDistrictsThatMakeUpTheUnitAndFindsAMissingOne()
+        {
+            Func<string, string, EGB_ObrebEwidencyjny> obreb = (id, wkt) =>
+                new EGB_ObrebEwidencyjny(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.EGIB"), start, start, Multi(wkt), id, null, null, null, null);
+            Func<string, string, EGB_ObrebEwidencyjny[], EGB_JednostkaEwidencyjna> jednostka = (id, wkt, obreby) =>
+            {
+                var j = new EGB_JednostkaEwidencyjna(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.EGIB"), start, start, Multi(wkt), id, null, null, null);
+                j.IncomingRelations.AddRange(obreby);
+                return j;
+            };
+            var o = new[] { obreb("O1", Kwadrat(0, 0)), obreb("O2", Kwadrat(10, 0)), obreb("O3", Kwadrat(100, 0)), obreb("O4", Kwadrat(110, 0)) };
+            var dobra = jednostka("J1", "POLYGON ((0 0, 20 0, 20 10, 0 10, 0 0))", new[] { o[0], o[1] });
+            var zla = jednostka("J2", "POLYGON ((100 0, 130 0, 130 10, 100 10, 100 0))", new[] { o[2], o[3] });
+            List<Blad> bledy = new MJ(Manager(o[0], o[1], o[2], o[3], dobra, zla)).MJEGiB_27(false);
+
+            Assert.Equal(27, Assert.Single(bledy).NrBledu);
+            Assert.Same(zla, bledy[0].BlednyObiekt);
         }
 
         [Fact]
