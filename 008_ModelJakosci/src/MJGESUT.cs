@@ -175,11 +175,9 @@ namespace ModelJakosci
 			List<Blad> listaBledow = new List<Blad>();
       foreach (SytaVio.GESUT.GES_PrzewodKanalizacyjny GES_PrzewodKanalizacyjny in gES_PrzewodyKanalizacyjne.Values)
       {
-        // Unlike the gas, oil and water diameter checks, a missing diameter is itself flagged
-        // here, so any sewer pipe described only by its vertical and horizontal dimensions fails
-        // this check. In that case the reported value is the empty string from ToString on a null
-        // nullable.
-        if (GES_PrzewodKanalizacyjny.Srednica == null || GES_PrzewodKanalizacyjny.Srednica < 10 || GES_PrzewodKanalizacyjny.Srednica >4000) {
+        // As in the gas, oil and water diameter checks, a missing diameter is left to check 92,
+        // so a sewer pipe described only by its vertical and horizontal dimensions passes.
+        if (GES_PrzewodKanalizacyjny.Srednica != null && (GES_PrzewodKanalizacyjny.Srednica < 10 || GES_PrzewodKanalizacyjny.Srednica >4000)) {
           Blad blad = new Blad(KatalogBledow.BladKatalogowy(3091), GES_PrzewodKanalizacyjny, "Srednica",
                                                                     GES_PrzewodKanalizacyjny.Srednica.ToString());
           DopiszBlad(listaBledow, GES_PrzewodKanalizacyjny, addErrors, blad);

@@ -76,6 +76,16 @@ namespace ModelJakosciTests
             return new MultiSurface("MULTIPOLYGON (" + wkt.Substring("POLYGON ".Length) + ")");
         }
 
+        /// <summary>
+        /// A concrete GESUT object from an empty element, its values then set in code.
+        /// </summary>
+        static T Gesut<T>(Func<System.Xml.XmlElement, T> create, string id) where T : GES_ObiektGESUT
+        {
+            T obiekt = create(new System.Xml.XmlDocument().CreateElement(id));
+            obiekt.IdIIP = new BT_Identyfikator(id, "PL.PZGiK.1.GESUT");
+            return obiekt;
+        }
+
         static EGB_ArkuszEwidencyjny Arkusz(string id, string wkt)
         {
             return new EGB_ArkuszEwidencyjny(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.EGIB"), start, start, new MultiSurface("MULTIPOLYGON (" + wkt.Substring("POLYGON ".Length) + ")"), null, id, null, null, null);
@@ -163,6 +173,17 @@ namespace ModelJakosciTests
             List<Blad> bledy = new MJ(Manager(zly, dobry)).MJGESUT_1(false);
 
             Assert.Equal(3001, Assert.Single(bledy).NrBledu);
+            Assert.Same(zly, bledy[0].BlednyObiekt);
+        }
+
+        [Fact]
+        public void SewerDiameterCheckPassesAPipeGivenByItsDimensions()
+        {
+            var wymiary = Gesut(x => new GES_PrzewodKanalizacyjny(x) { WymiarPionowy = 300, WymiarPoziomy = 500 }, "K1");
+            var zly = Gesut(x => new GES_PrzewodKanalizacyjny(x) { Srednica = 5 }, "K2");
+            List<Blad> bledy = new MJ(Manager(wymiary, zly)).MJGESUT_91(false);
+
+            Assert.Equal(3091, Assert.Single(bledy).NrBledu);
             Assert.Same(zly, bledy[0].BlednyObiekt);
         }
 
