@@ -426,8 +426,7 @@ namespace ModelJakosci
 
       public List<Blad> MJStrateg_SprzeczneWartosciUrzadzenTechnicznych(bool addErrors = true)
       {
-          // As above, the merged list is only returned and never recorded here. Check 197 is run
-          // twice, so each of its errors appears twice in the list.
+          // As above, the merged list is only returned and never recorded here.
           var list = new List<Blad>();
 
           list.AddRange(MJGESUT_190(false));
@@ -437,7 +436,6 @@ namespace ModelJakosci
           list.AddRange(MJGESUT_194(false));
           list.AddRange(MJGESUT_195(false));
           list.AddRange(MJGESUT_196(false));
-          list.AddRange(MJGESUT_197(false));
           list.AddRange(MJGESUT_197(false));
 
           list.AddRange(MJGESUT_203(false));

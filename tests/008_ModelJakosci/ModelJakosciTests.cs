@@ -188,6 +188,16 @@ namespace ModelJakosciTests
         }
 
         [Fact]
+        public void DeviceContradictionsHoldEachErrorOnce()
+        {
+            var reper = Gesut(x => new GES_UrzadzenieTechniczneZwiazaneZSiecia(x)
+                { Geometria = new SytaVio.GML.Geometry.LineString("LINESTRING (0 0, 10 0)"), RodzajUrzadzenia = GES_Urzadz.Reper }, "D1");
+            List<Blad> bledy = new MJ(Manager(reper)).MJStrateg_SprzeczneWartosciUrzadzenTechnicznych(false);
+
+            Assert.Same(reper, Assert.Single(bledy, x => x.NrBledu == 3197).BlednyObiekt);
+        }
+
+        [Fact]
         public void UnitCheckPassesDistrictsThatMakeUpTheUnitAndFindsAMissingOne()
         {
             Func<string, string, EGB_ObrebEwidencyjny> obreb = (id, wkt) =>
