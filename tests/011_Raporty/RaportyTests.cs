@@ -158,6 +158,30 @@ namespace Tests.Raporty
         }
 
         [Fact]
+        public void RaportyCzesciowe_JedenObiektRaportuBezPowtorzenBledow()
+        {
+            var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };
+            var dzialka = Dzialka("1", "146101_1.0001.12/1", null, 0, 0);
+            manager.AddFeature(dzialka);
+            manager.Bledy.Add(new Blad(2501, dzialka, "idDzialki", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Istotny, "szczegoly", "opis", "uwagi"));
+            manager.Bledy.Add(new Blad(1543, dzialka, "idDzialki", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Istotny, "szczegoly Z", "opis", "uwagi"));
+            var factory = new RaportFactory(manager);
+            ErrorsReport raport = factory.GenerateErrorRaportObject();
+            ZsinErrorsReport zsin = factory.GenerateZsinErrorRaportObject();
+
+            // One report object asked for one part after another: the parcel part still lists its one error once.
+            foreach (Func<RaportPart, MemoryStream> czesc in new Func<RaportPart, MemoryStream>[] { p => raport.CreateErrorsReportByObjectsSplitToParts(p, true), zsin.CreateErrorsReportByObjectsSplitToParts })
+            {
+                czesc(RaportPart.EGB_Adres);
+                string pdf = Path.Combine(dir, "czesc.pdf");
+                File.WriteAllBytes(pdf, czesc(RaportPart.EGB_DzialkaEwidencyjna).ToArray());
+                string text = Run("pdftotext", "\"" + pdf + "\" -");
+                Assert.Contains("Liczba błędów: 1", text);
+                Assert.DoesNotContain("Liczba błędów: 2", text);
+            }
+        }
+
+        [Fact]
         public void RaportJRG_WymieniaDzialkiJednostki()
         {
             var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };

@@ -123,6 +123,14 @@ namespace PeldaNex
 		/// </summary>
 		private void FillLists(bool czyZsin = false)
 		{
+			// A report made before on this instance may have left lists filled (a split-to-parts
+			// report clears only its own part), so every list starts empty here.
+			foreach (System.Collections.IList list in new System.Collections.IList[] { dokumentError, adresError, arkuszError, blokbudError,
+				budError, dzialkaError, dzierzawaError, instytucjaError, jedewidError, jedRejBudError, jedRejGruError, jedRejLokError,
+				klasouzytekError, kontKlasError, kontUzyError, lokalError, malzenstwoError, obiektTrwalyError, obrebError, operatError,
+				osobaError, podmGrupError, pomieszczenieError, granicznikError, udzialDzierError, udzialGospError, udzialWladError,
+				udzialWlasError, zarzadError, zmianaError, xsdError, otherErrors })
+				list.Clear();
 			// Every error from the manager falls into exactly one list. The first matching "is"
 			// test wins, so the order of the branches decides where an object goes if it matches
 			// more than one type.
@@ -1737,7 +1745,7 @@ namespace PeldaNex
 			using (map = MapRenderer.SytaVio2SharpMap.GenerateEGBLayers(gmlManager.GetFeatures()).GenerateMapObject())
 			{
 				// Only the list for the chosen part gets a section. The other lists stay filled
-				// until the instance is discarded.
+				// until the next report on this instance, whose FillLists empties them.
 				switch (part)
 				{
 					case RaportPart.BT_Dokument:

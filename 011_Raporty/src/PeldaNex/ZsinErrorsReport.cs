@@ -105,6 +105,14 @@ namespace PeldaNex
         /// </summary>
         private void FillLists()
         {
+            // A report made before on this instance may have left lists filled (a split-to-parts
+            // report clears only its own part), so every list starts empty here.
+            foreach (System.Collections.IList list in new System.Collections.IList[] { dokumentError, adresError, arkuszError, blokbudError,
+                budError, dzialkaError, dzierzawaError, instytucjaError, jedewidError, jedRejBudError, jedRejGruError, jedRejLokError,
+                klasouzytekError, kontKlasError, kontUzyError, lokalError, malzenstwoError, obiektTrwalyError, obrebError, operatError,
+                osobaError, podmGrupError, pomieszczenieError, granicznikError, udzialDzierError, udzialGospError, udzialWladError,
+                udzialWlasError, zarzadError, zmianaError, xsdError, otherErrors })
+                list.Clear();
             foreach (Blad b in gmlManager.Bledy)
             {
                 // Only error numbers strictly between 1000 and 2000 are sorted into the per-type
