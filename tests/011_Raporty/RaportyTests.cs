@@ -279,6 +279,25 @@ namespace Tests.Raporty
         }
 
         [Fact]
+        public void GMLComparer_PonownePorownanieBezPowtorzenWersji()
+        {
+            var pierwszy = new Manager { FileName = "a.gml" };
+            var drugi = new Manager { FileName = "b.gml" };
+            pierwszy.Baza = drugi.Baza = BT_Baza.EGiB;
+            pierwszy.AddFeature(Dzialka("1", "146101_1.0001.12/1", null, 0, 0));
+            drugi.AddFeatures(Dzialka("1", "146101_1.0001.12/1", null, 0, 0), Dzialka("2", "146101_1.0001.12/2", null, 10, 0));
+
+            var comparer = new GMLComparer(pierwszy, drugi);
+            comparer.Compare();
+            comparer.DeepCompare();
+            comparer.DeepCompare();
+
+            Assert.Equal(2, comparer.ComparasionResult.Count);
+            Assert.All(comparer.ComparasionResult.Values, i => Assert.True(i.FirstSetItem.Count <= 1 && i.SecondSetItem.Count == 1));
+            Assert.Equal(1, comparer.GetStatisticalInfo().CommonObjectCount);
+        }
+
+        [Fact]
         public void Budynki_LiczbyLokaliBezCzesciDoPorownaniaIArkusza()
         {
             var pierwszy = new Manager { FileName = "a.gml" };

@@ -61,7 +61,7 @@ namespace PorownanieGML
         private bool analyzed;
         /// <summary>
         /// Keyed by the full IIP identifier. Each entry collects every version of one object from
-        /// both files. Entries are only added, never removed, during the object's lifetime.
+        /// both files. Compare empties it before grouping both files again.
         /// </summary>
         private Dictionary<string, ComparasionItem> comparasionResult = new Dictionary<string, ComparasionItem>();
         #endregion
@@ -832,12 +832,12 @@ namespace PorownanieGML
             }
             // The first file is always scanned before the second. For an identifier present in
             // both files, the ComparasionItem is therefore created by the first scan and the
-            // second scan only adds to it.
+            // second scan only adds to it. An earlier grouping is dropped first, so a second call
+            // does not append the same feature ids again.
+            comparasionResult.Clear();
             List<ComparasionItem> toret = AnalyzeManager(false, actualOnly);
             toret.AddRange(AnalyzeManager(true, actualOnly));
-            // This flag lets DeepCompare skip regrouping when force is false. The grouping is
-            // additive: calling Compare again without clearing comparasionResult appends the same
-            // feature ids to the existing items a second time.
+            // This flag lets DeepCompare skip regrouping when force is false.
             analyzed = true;
             return toret;
         }
