@@ -344,5 +344,26 @@ namespace Tests.Raporty
             Assert.Equal(0, new FileInfo(pdf).Length);
             Assert.True(new FileInfo(Path.Combine(dir, "porownanie_.PDF")).Length > 0);
         }
+
+        [Fact]
+        public void RaportProvider_BezSekcjiNieZapisujeZadnegoDokumentu()
+        {
+            var manager = new Manager { FileName = "a.gml" };
+            manager.Baza = BT_Baza.EGiB;
+            var comparer = new GMLComparer(manager, manager);
+            comparer.DeepCompare();
+            var nowy = new RaportProvider(manager);
+            var poPorownaniu = new RaportProvider(manager);
+            poPorownaniu.SaveComparasionResult(Path.Combine(dir, "porownanie.pdf"), comparer.GetResultWithMetadata());
+
+            // No section requested: an empty document has no page to save, on a new provider and
+            // on one that has written another report before, whose pages are not written again.
+            foreach (var provider in new[] { nowy, poPorownaniu })
+            {
+                string pdf = Path.Combine(dir, "pusty.pdf");
+                Assert.Throws<InvalidOperationException>(() => provider.SaveDocument(pdf));
+                Assert.True(!File.Exists(pdf) || new FileInfo(pdf).Length == 0);
+            }
+        }
     }
 }

@@ -201,6 +201,7 @@ namespace Raporty
 
             if (requestedRaportItems == null || requestedRaportItems.Count == 0)
             {
+                InitializeDocument();
                 SetDocumentStyle(9, 14);
                 return;
             }
