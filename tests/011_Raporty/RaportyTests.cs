@@ -365,5 +365,15 @@ namespace Tests.Raporty
                 Assert.True(!File.Exists(pdf) || new FileInfo(pdf).Length == 0);
             }
         }
+
+        [Fact]
+        public void TimeEstimator_NieudanyZapisHistoriiWFinalizatorze()
+        {
+            // The history file's folder does not exist, so saving it fails; the finalizer runs on the
+            // finalizer thread, where an exception would end the process.
+            var estymator = new TimeEstimator(Path.Combine(dir, "brak", "obj.hist"));
+            GC.SuppressFinalize(estymator);
+            typeof(TimeEstimator).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(estymator, null);
+        }
     }
 }

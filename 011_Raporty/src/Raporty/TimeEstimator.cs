@@ -108,10 +108,16 @@ namespace Raporty
 
         /// <summary>
         /// Saving runs from the finalizer, so the file is written only when the object is collected
-        /// or the process exits.
+        /// or the process exits. A failed write is dropped there: an exception on the finalizer
+        /// thread would end the process.
         /// </summary>
         ~TimeEstimator() {
-            SaveData();
+            try
+            {
+                SaveData();
+            }
+            catch (IOException) { }
+            catch (UnauthorizedAccessException) { }
         }
 
     }
