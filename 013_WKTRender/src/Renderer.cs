@@ -354,10 +354,10 @@ namespace WKTRender
 
 			List<List<Point>> lines = GetLines(wkt);
 
-			// A bound set earlier by Find or a constructor takes precedence over this geometry's
-			// own extent.
+			// A bound set earlier by Find or a constructor takes precedence over the stored
+			// geometries' extent, or this geometry's own extent when none are stored.
 			if (bound == null)
-                bound = GetBound(wktList);
+                bound = wktList.Count > 0 ? GetBound(wktList) : GetBound(wkt);
       
 			maxX = bound.TopLeftX;
 			maxY = bound.TopLeftY;

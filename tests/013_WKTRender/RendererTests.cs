@@ -92,6 +92,20 @@ namespace WKTRenderTests
         }
 
         [Fact]
+        public void ARendererMadeWithoutGeometriesFitsTheOneItDraws()
+        {
+            using (Bitmap bmp = new Bitmap(100, 100))
+            using (Renderer renderer = new Renderer { Image = bmp, Zoom = 0.8 })
+            {
+                renderer.FillWithBackgroundColor();
+                renderer.Render(Square, new Pen(Color.Red, 3));
+                Assert.True(Is(bmp.GetPixel(10, 50), Color.Red));
+                Assert.True(Is(bmp.GetPixel(90, 50), Color.Red));
+                Assert.True(Is(bmp.GetPixel(50, 50), Color.White));
+            }
+        }
+
+        [Fact]
         public void RepeatedRendersKeepThePenAndLabelSizes()
         {
             // Half zoom on a 400-pixel image: 0.2 pixel a unit, so pens and labels are scaled by 2.
