@@ -536,24 +536,23 @@ namespace GMLRejestrGruntow
             saveFileDialog.Filter = "Plik Tekstowy (.txt)|*.txt";
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                // A building unit must be selected, yet the buildings exported are taken from the
-                // selected land unit. An early return here skips restoring the dialog filter, so
-                // the text filter stays on the shared dialog.
+                // A building unit must be selected; the buildings exported are those of that unit.
+                // An early return here skips restoring the dialog filter, so the text filter stays
+                // on the shared dialog.
                 if ((RejEGB_JednostkaRejestrowaBudynkow)comboBoxJednostkiRejestroweBudynkowe.SelectedItem == null)
                 {
                     toolStripStatusLabel.Text = "Błąd: Nie wybrano jednostki rejestrowej budynków.";
                     return;
                 }
 
-                RejEGB_JednostkaRejestrowaGruntow jednostkaGruntow = (RejEGB_JednostkaRejestrowaGruntow)comboBoxJednostkiRejestroweGruntowe.SelectedItem;
-                if (jednostkaGruntow == null)
+                RejEGB_JednostkaRejestrowaBudynkow jednostkaBudynkow = (RejEGB_JednostkaRejestrowaBudynkow)comboBoxJednostkiRejestroweBudynkowe.SelectedItem;
+                if (jednostkaBudynkow == null)
                 {
                     toolStripStatusLabel.Text = "Błąd: Brak budynkow w wybranej jednostce rejestrowej";
                     return;
                 }
-                EGB_JednostkaRejestrowaGruntow jR = jednostkaGruntow.eGB_JednostkaRejestrowaGruntow;
-                // Buildings are gathered through the land unit, not through the selected building
-                // unit.
+                EGB_JednostkaRejestrowaBudynkow jR = jednostkaBudynkow.eGB_JednostkaRejestrowaBudynkow;
+                // Buildings are gathered through the selected building unit.
                 FeatureCollection featureCollection = manager.GetFeatures<EGB_Budynek>(jR);
                 new Raporty.CSV.CSVArkuszBudynkowy().SaveFile(saveFileDialog.FileName, featureCollection, true, true);
 

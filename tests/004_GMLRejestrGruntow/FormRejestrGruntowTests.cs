@@ -164,6 +164,51 @@ namespace GMLRejestrGruntowTests
         }
 
         [Fact]
+        public void BuildingSheetForABuildingUnitHoldsTheBuildingsOfThatUnit()
+        {
+            DateTime start = new DateTime(2020, 1, 1);
+            var jrb = new EGB_JednostkaRejestrowaBudynkow("JRB", null, Id("JRB"), start, start, "0101_1.0001.B1", null, null);
+            jrb.LokalizacjaJRB_relation = Rel(manager.GetFeatures<EGB_ObrebEwidencyjny>().Values.Cast<EGB_ObrebEwidencyjny>().Single());
+            var wJednostce = Budynek("BW", d1011);
+            wJednostce.JRdlaBudynku_relation = Rel(jrb);
+            manager.AddFeatures(jrb, wJednostce, Budynek("BN", d102));
+            manager.ResolveRelations();
+            Invoke(form, "UstawManager", manager);
+            form.Show();
+            ChooseLandUnit("G1");
+            ComboBox combo = Field<ComboBox>(form, "comboBoxJednostkiRejestroweBudynkowe");
+            combo.SelectedItem = combo.Items[0];
+            string path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
+            SaveFileDialog dialog = Field<SaveFileDialog>(form, "saveFileDialog");
+            // Mono's file dialog is a form of its own: a timer types the path and presses Save.
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    timer.Stop();
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = path;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+                };
+                timer.Start();
+                Invoke(form, "arkuszBudynkowyDlaJRBToolStripMenuItem_Click", null, EventArgs.Empty);
+            }
+
+            string sheet = File.ReadAllText(path);
+            Assert.Contains("0101_1.0001.BW", sheet);
+            Assert.DoesNotContain("0101_1.0001.BN", sheet);
+        }
+
+        static EGB_Budynek Budynek(string id, EGB_DzialkaEwidencyjna dzialka)
+        {
+            DateTime start = new DateTime(2020, 1, 1);
+            return new EGB_Budynek(id, null, Id(id), start, start, "0101_1.0001." + id, null, null,
+                null, null, null, null, null, null, null, null, null, null, null, null,
+                null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null,
+                null, null, null, null, null, null, null, null, null, null, null, null, null, null, new List<EGB_DzialkaEwidencyjna>())
+            { DzialkaZabudowanaBudynkiem_relation = new List<Relation> { Rel(dzialka) } };
+        }
+
+        [Fact]
         public void KartotekaFindsAnObjectByTextAndShowsItInTheMainWindow()
         {
             form.Show();
