@@ -459,10 +459,10 @@ namespace ModelJakosci
                             }
                         }
                     }
-                    // For sheets only areas are compared, with exact floating-point inequality, so
-                    // rounding differences from Union can be reported. A zero area on either side
-                    // skips the check.
-                    if (geometryAr != null && geometryAr.Area != 0 && geometryDz != null && geometryDz.Area != 0 && geometryAr.Area != geometryDz.Area)
+                    // For sheets only areas are compared, and a difference within the configured
+                    // tolerance percentage (as in checks 27 and 127) passes, so rounding from Union
+                    // is not reported. A zero area on either side skips the check.
+                    if (geometryAr != null && geometryAr.Area != 0 && geometryDz != null && geometryDz.Area != 0 && RoznicaProcent(geometryAr, geometryDz) > mjParams.Tolerancja)
                     {
                         DopiszBlad(Errors, o, addErrors, new Blad(KatalogBledow.BladKatalogowy(76), o, "Geometria", o.Id));
                     }

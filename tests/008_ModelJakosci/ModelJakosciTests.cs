@@ -9,6 +9,7 @@ using SytaVio;
 using SytaVio.BDOT500;
 using SytaVio.BDOT500.Komunikacja;
 using SytaVio.EGiB.DanePrzedmiotowe;
+using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.GESUT;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
@@ -215,6 +216,26 @@ namespace ModelJakosciTests
 
             Assert.Equal(27, Assert.Single(bledy).NrBledu);
             Assert.Same(zla, bledy[0].BlednyObiekt);
+        }
+
+        [Fact]
+        public void SheetCheckPassesASheetItsParcelsCoverAndFindsOneWithAGap()
+        {
+            // Strips between the given x, whose union sums the area in another order than the sheet.
+            Func<string, string, string, string> pas = (x1, x2, ys) => "POLYGON ((" + x1 + " " + ys.Split(' ')[0] + ", " + x2 + " " + ys.Split(' ')[0] + ", "
+                + x2 + " " + ys.Split(' ')[1] + ", " + x1 + " " + ys.Split(' ')[1] + ", " + x1 + " " + ys.Split(' ')[0] + "))";
+            Func<string, string, string, EGB_DzialkaEwidencyjna> dzialka = (id, x1, x2) => new EGB_DzialkaEwidencyjna(id, null, new BT_Identyfikator(id, "PL.PZGiK.1.EGIB"), start, start,
+                "0101_1.0001." + id, null, null, null, null, null, new Polygon(pas(x1, x2, "6500001.37 6500052.18")), null, null, null, null, null, null, null, null, null, null, null, null, null,
+                null, new List<EGB_Klasouzytek>(), new List<EGB_PunktGraniczny>(), new List<NilReason?>());
+            var d = new[] { dzialka("1", "5500003.83", "5500037.67"), dzialka("2", "5500037.67", "5500071.51"), dzialka("3", "5500071.51", "5500105.35") };
+            var dobry = Arkusz("A1", pas("5500003.83", "5500105.35", "6500001.37 6500052.18"));
+            var zly = Arkusz("A2", pas("5500003.83", "5500105.35", "6500001.37 6500052.18"));
+            dobry.IncomingRelations.AddRange(d);
+            zly.IncomingRelations.AddRange(new[] { d[0], d[2] });
+            List<Blad> bledy = new MJ(Manager(d[0], d[1], d[2], dobry, zly)).MJEGiB_76(false);
+
+            Assert.Equal(76, Assert.Single(bledy).NrBledu);
+            Assert.Same(zly, bledy[0].BlednyObiekt);
         }
 
         [Fact]
