@@ -388,9 +388,8 @@ namespace ModelJakosci
       public List<Blad> MJStrateg_SprzeczneWartosciPrzewodow(bool addErrors = true)
       {
           List<Blad> list = new List<Blad>();
-          // Sub-checks run with false so they only return errors. The results are merged, but this
-          // method never records them itself, whatever addErrors is, so the caller must record the
-          // returned list.
+          // Sub-checks run with false so they only return errors. The merged list is recorded
+          // once here when addErrors is true, as the other checks do.
           list.AddRange(MJGESUT_70(false));
           list.AddRange(MJGESUT_77(false));
           list.AddRange(MJGESUT_85(false));
@@ -421,12 +420,13 @@ namespace ModelJakosci
           list.AddRange(MJGESUT_138(false));
           list.AddRange(MJGESUT_139(false));
           list.AddRange(MJGESUT_131(false));
+          if (addErrors) DopiszBledy(list);
           return list;
       }
 
       public List<Blad> MJStrateg_SprzeczneWartosciUrzadzenTechnicznych(bool addErrors = true)
       {
-          // As above, the merged list is only returned and never recorded here.
+          // As above, the merged list is recorded here only when addErrors is true.
           var list = new List<Blad>();
 
           list.AddRange(MJGESUT_190(false));
@@ -452,12 +452,14 @@ namespace ModelJakosci
           list.AddRange(MJGESUT_212(false));
           list.AddRange(MJGESUT_213(false));
           list.AddRange(MJGESUT_214(false));
+          if (addErrors) DopiszBledy(list);
           return list;
       }
 
       public List<Blad> MJStrateg_SprzeczneWartosciObudowyPrzewodu(bool addErrors = true)
       {
-          // Merges the casing attribute checks; the errors are only returned, never recorded here.
+          // Merges the casing attribute checks; the errors are recorded here only when addErrors
+          // is true.
           var list = new List<Blad>();
 
           list.AddRange(MJGESUT_159(false));
@@ -469,6 +471,7 @@ namespace ModelJakosci
           list.AddRange(MJGESUT_169(false));
           list.AddRange(MJGESUT_170(false));
           list.AddRange(MJGESUT_172(false));
+          if (addErrors) DopiszBledy(list);
           return list;
       }
 

@@ -199,6 +199,19 @@ namespace ModelJakosciTests
         }
 
         [Fact]
+        public void ContradictionChecksRecordTheirErrorsOnceByDefault()
+        {
+            Manager manager = Manager();
+            var reper = Gesut(x => new GES_UrzadzenieTechniczneZwiazaneZSiecia(x)
+                { Geometria = new SytaVio.GML.Geometry.LineString("LINESTRING (0 0, 10 0)"), RodzajUrzadzenia = GES_Urzadz.Reper }, "D1");
+            manager.AddFeatures(new FeatureMember[] { reper });
+            List<Blad> bledy = new MJ(manager).MJStrateg_SprzeczneWartosciUrzadzenTechnicznych();
+
+            Assert.Equal(bledy, manager.Bledy);
+            Assert.Same(reper, Assert.Single(reper.Bledy, x => x.NrBledu == 3197).BlednyObiekt);
+        }
+
+        [Fact]
         public void UnitCheckPassesDistrictsThatMakeUpTheUnitAndFindsAMissingOne()
         {
             Func<string, string, EGB_ObrebEwidencyjny> obreb = (id, wkt) =>
