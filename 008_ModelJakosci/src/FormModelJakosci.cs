@@ -188,7 +188,8 @@ namespace ModelJakosci
             }
 
             groupBoxPostgreSQL.Enabled = enable;
-            buttonWczytajBledy.Enabled = enable;
+            // While a run goes on (Start off) loading stays off, so no second worker starts.
+            buttonWczytajBledy.Enabled = enable && buttonStart.Enabled;
 
             if ((SchematMJ)comboBoxSchematMJ.SelectedItem == SchematMJ.Inny)
             {

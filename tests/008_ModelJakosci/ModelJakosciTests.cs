@@ -379,6 +379,24 @@ namespace ModelJakosciTests
             }
         }
 
+        [Fact]
+        public void LoadButtonStaysOffWhileARunGoesOnWithADatabaseScheme()
+        {
+            using (var form = new FormModelJakosci(new MJManager(Manager())))
+            {
+                form.Show();
+                var schemat = (System.Windows.Forms.ComboBox)form.Controls.Find("comboBoxSchematMJ", true)[0];
+                var wczytaj = form.Controls.Find("buttonWczytajBledy", true)[0];
+                schemat.SelectedItem = SchematMJ.EGiB_db;
+                Call(form, "Interface", false);
+                Assert.False(wczytaj.Enabled);
+                schemat.SelectedItem = SchematMJ.ZSIN2_db;
+                Assert.False(wczytaj.Enabled);
+                Call(form, "Interface", true);
+                Assert.True(wczytaj.Enabled);
+            }
+        }
+
         static void Call(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
