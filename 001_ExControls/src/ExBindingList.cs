@@ -73,7 +73,7 @@ namespace ExControls
                 for (var i = 0; i < this.Count; i++)
                 {
                     var item = this.Items[i];
-                    if (p.GetValue(item, null).Equals(key)) return i;
+                    if (Equals(p.GetValue(item, null), key)) return i;
                 }
             }
 

@@ -37,6 +37,10 @@ namespace ExControlsTests
             view.RemoveSort();
             Assert.Equal("1234", Ids(list));
             Assert.False(view.IsSorted);
+
+            // A row whose value is empty is passed over.
+            list[0].Owner = null;
+            Assert.Equal(1, list.Find("Owner", "Nowak"));
         }
 
         [Theory]
