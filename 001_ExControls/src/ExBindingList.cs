@@ -101,7 +101,7 @@ namespace ExControls
         }
 
         /// <summary>
-        /// Runs only after ApplySortCore has taken a snapshot. Events stay off while the view is
+        /// Runs only after ApplySort has taken a snapshot. Events stay off while the view is
         /// rebuilt, so the re-added items are not copied into OriginalList again; a single Reset
         /// follows.
         /// </summary>
@@ -141,7 +141,7 @@ namespace ExControls
         }
 
         /// <summary>
-        /// Taken on each ApplySortCore call, from the view as it stood before that sort.
+        /// Taken on each ApplySort call, from the view as it stood before that sort.
         /// </summary>
         private ExBindingList<T> unsortedItems = null;
         private PropertyComparerCollection<T> sorts = null;
@@ -189,6 +189,7 @@ namespace ExControls
                 PropertyComparerCollection<T> myComparers = new PropertyComparerCollection<T>(sortCollection);
 
                 List<T> items = new List<T>(this);
+                this.unsortedItems = new ExBindingList<T>(items);
                 items.Sort(myComparers);
                 int i = 0;
                 foreach (T item in items)

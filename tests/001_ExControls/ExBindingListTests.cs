@@ -43,6 +43,32 @@ namespace ExControlsTests
             Assert.Equal(1, list.Find("Owner", "Nowak"));
         }
 
+        [Fact]
+        public void SortsByDescriptionsAndRemovesTheSort()
+        {
+            var list = NewList();
+            IBindingListView view = list;
+            var byArea = new ListSortDescriptionCollection(new[] {
+                new ListSortDescription(TypeDescriptor.GetProperties(typeof(Parcel))["Area"], ListSortDirection.Descending) });
+            view.ApplySort(byArea);
+            Assert.Equal("4321", Ids(list));
+            view.RemoveSort();
+            Assert.Equal("1234", Ids(list));
+            Assert.False(view.IsSorted);
+
+            // Under a filter the sort is removed to what the list holds now, not to an earlier
+            // sort's view: a row removed since then stays out.
+            list = NewList();
+            view = list;
+            view.ApplySort(byArea[0].PropertyDescriptor, ListSortDirection.Ascending);
+            view.RemoveSort();
+            list.Remove(list[1]);
+            list.Filter = "Owner='Nowak'";
+            view.ApplySort(byArea);
+            view.RemoveSort();
+            Assert.Equal("4", Ids(list));
+        }
+
         [Theory]
         [InlineData("Owner='Nowak'", "24")]
         [InlineData("[Owner] = 'Nowak'", "24")]
