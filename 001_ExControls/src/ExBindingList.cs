@@ -296,9 +296,9 @@ namespace ExControls
                 {
                     int index = 0;
                     // Each part filters what the previous one left, so they combine as a logical AND.
-                    //If a current filter is set and the new string doesn't contain it,
+                    //If a current filter is set and the new string doesn't start with it and " AND ",
                     //resetList the base list.
-                    if (!string.IsNullOrEmpty(filterValue) && value.Contains(filterValue) == false)
+                    if (!string.IsNullOrEmpty(filterValue) && value.StartsWith(filterValue + " AND ", StringComparison.Ordinal) == false)
                     {
                         // Going from A='x' to A='x' AND B='y' keeps narrowing the current view;
                         // going back to A='x' starts again from OriginalList.

@@ -87,6 +87,18 @@ namespace ExControlsTests
             Assert.Equal("1234", Ids(list));
         }
 
+        [Fact]
+        public void AWiderFilterStartsAgainFromAllItemsAndAnAddedPartNarrows()
+        {
+            var list = NewList();
+            list.Filter = "Area<30";
+            Assert.Equal("12", Ids(list));
+            list.Filter = "Area<300";
+            Assert.Equal("1234", Ids(list));
+            list.Filter = "Area<300 AND Owner='Nowak'";
+            Assert.Equal("24", Ids(list));
+        }
+
         public class Share
         {
             public string Id { get; set; }
