@@ -115,8 +115,10 @@ namespace ExControls
 
                 if (Filter != null)
                 {
-                    // The snapshot is itself an ExBindingList, so setting its filter narrows it by
-                    // the same expression before its items are copied back.
+                    // The snapshot is taken again from OriginalList, so rows added or removed since
+                    // the sort stay so; being an ExBindingList, setting its filter narrows it by the
+                    // same expression before its items are copied back.
+                    this.unsortedItems = new ExBindingList<T>(OriginalList);
                     this.unsortedItems.Filter = Filter;
 
                     foreach (T item in this.unsortedItems)
@@ -141,7 +143,8 @@ namespace ExControls
         }
 
         /// <summary>
-        /// Taken on each ApplySort call, from the view as it stood before that sort.
+        /// Taken on each ApplySort call, from the view as it stood before that sort, and again
+        /// from OriginalList when the sort is removed under a filter.
         /// </summary>
         private ExBindingList<T> unsortedItems = null;
         private PropertyComparerCollection<T> sorts = null;

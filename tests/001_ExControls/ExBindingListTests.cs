@@ -67,6 +67,16 @@ namespace ExControlsTests
             view.ApplySort(byArea);
             view.RemoveSort();
             Assert.Equal("4", Ids(list));
+
+            // Nor to this sort's own view: a row added since is there and one removed is not.
+            list = NewList();
+            view = list;
+            view.ApplySort(byArea[0].PropertyDescriptor, ListSortDirection.Ascending);
+            list.Add(new Parcel("5", "Nowak", 50));
+            list.Remove(list[1]);
+            list.Filter = "Owner='Nowak'";
+            view.RemoveSort();
+            Assert.Equal("45", Ids(list));
         }
 
         [Theory]
