@@ -138,6 +138,28 @@ namespace SytaVioTests
             Assert.DoesNotContain(Lokal("egb_lokalSamodz.adresLokalu").CheckConstraints(true), b => b.NrBledu == 51003);
         }
 
+        [Fact]
+        public void UnitChecksItsIdPatternAndCountsRoomLinksReadFromXml()
+        {
+            string link = $"<egb_lokalSamodz.pomieszczeniePrzynalezne2 {StringTable.CachedString52()}='#P'/>";
+            EGB_LokalSamodzielny Read(string id, int rooms) => new EGB_LokalSamodzielny(Element("<l><egb_lokalSamodz.idLokaluDaneEw>" + id
+                + "</egb_lokalSamodz.idLokaluDaneEw><egb_lokalSamodz.numerElektronicznejKW>AB1C/00012345/6</egb_lokalSamodz.numerElektronicznejKW>"
+                + $"<egb_lokalSamodz.liczbaPomieszczenPrzynaleznych>{rooms}</egb_lokalSamodz.liczbaPomieszczenPrzynaleznych>{link}</l>"));
+
+            List<Blad> dobry = Read("20200101.1234.2.5", 1).CheckConstraints(true);
+            Assert.DoesNotContain(dobry, b => b.NrBledu == 51024 || b.NrBledu == 51016);
+            List<Blad> zly = Read("X.5", 2).CheckConstraints(true);
+            Assert.Equal(new[] { "X.5" }, Assert.Single(zly, b => b.NrBledu == 51024).BlednaWartosc);
+            Assert.Single(zly, b => b.NrBledu == 51016);
+        }
+
+        static XmlElement Element(string text)
+        {
+            var xml = new XmlDocument();
+            xml.LoadXml(text);
+            return xml.DocumentElement;
+        }
+
         static EGB_LokalSamodzielny Lokal(string link)
         {
             var xml = new XmlDocument();

@@ -424,7 +424,7 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             //LiczbaPomieszczenPrzynaleznych
             checkLiczbaPomieszczenPrzynaleznych_low(bledy);
             //LiczbaPomieszczenPrzynaleznych_PomieszczeniePrzynalezne2
-            checkLiczbaPomieszczenPrzynaleznych_PomieszczeniePrzynalezne2(bledy);
+            checkLiczbaPomieszczenPrzynaleznych_PomieszczeniePrzynalezne2(xml, bledy);
             //Kondygnacja
             checkNrKondygnacji_0(bledy);
             //WartoscLokalu
@@ -547,12 +547,14 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
             if (liczbaPomieszczenPrzynaleznych != null && liczbaPomieszczenPrzynaleznych < 0)
                 bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51015), this, "LiczbaPomieszczenPrzynaleznych", liczbaPomieszczenPrzynaleznych.ToString()));
         }
-        private void checkLiczbaPomieszczenPrzynaleznych_PomieszczeniePrzynalezne2(List<Blad> bledy)
+        private void checkLiczbaPomieszczenPrzynaleznych_PomieszczeniePrzynalezne2(bool xml, List<Blad> bledy)
         {
             // For example, LiczbaPomieszczenPrzynaleznych=2 with three entries in the list gives
-            // error 51016. When the count is null, nothing is compared.
-            if (liczbaPomieszczenPrzynaleznych != null && pomieszczeniePrzynalezne2 != null && liczbaPomieszczenPrzynaleznych != pomieszczeniePrzynalezne2.Count)
-                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51016), this, new List<string>() { "LiczbaPomieszczenPrzynaleznych", "PomieszczeniePrzynalezne" }, new List<string>() { "LiczbaPomieszczenPrzynaleznych=" + liczbaPomieszczenPrzynaleznych.ToString(), "PomieszczeniePrzynalezne=" + pomieszczeniePrzynalezne2.Count.ToString() }));
+            // error 51016. When the count is null, nothing is compared. With the xml flag the
+            // relations read from XML are counted, otherwise the linked objects.
+            int? liczba = xml ? pomieszczeniePrzynalezne2_relation?.Count : pomieszczeniePrzynalezne2?.Count;
+            if (liczbaPomieszczenPrzynaleznych != null && liczba != null && liczbaPomieszczenPrzynaleznych != liczba)
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51016), this, new List<string>() { "LiczbaPomieszczenPrzynaleznych", "PomieszczeniePrzynalezne" }, new List<string>() { "LiczbaPomieszczenPrzynaleznych=" + liczbaPomieszczenPrzynaleznych.ToString(), "PomieszczeniePrzynalezne=" + liczba.ToString() }));
         }
         private void checkNrKondygnacji_0(List<Blad> bledy)
         {
@@ -594,11 +596,8 @@ namespace SytaVio.EGiB.DanePrzedmiotowe
         }
         private void checkIdLokaluPattern(List<Blad> bledy)
         {
-            foreach (var s in numerElektronicznejKW)
-            {
-                if (!Regex.IsMatch(s, @"^(\d{4}(0[1-9]|1[012])(0[1-9]|[12][0-9]|3[01])|NA)\.[0-9]{4,5}\.(1_18|2_5|2|3_24|7_8|7_9|8_10|8_11|8_27|8_28|8_29|9|10_15|10_30|10_31|11_22|16_19|17|18|19_17|22|V6)(_[0-9]{2})?\.[0-9]+$"))
-                    bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51024), this, "id", s));
-            }
+            if (idLokalu != null && !Regex.IsMatch(idLokalu, @"^(\d{4}(0[1-9]|1[012])(0[1-9]|[12][0-9]|3[01])|NA)\.[0-9]{4,5}\.(1_18|2_5|2|3_24|7_8|7_9|8_10|8_11|8_27|8_28|8_29|9|10_15|10_30|10_31|11_22|16_19|17|18|19_17|22|V6)(_[0-9]{2})?\.[0-9]+$"))
+                bledy.Add(new Blad(KatalogBledow.BladKatalogowy(51024), this, "id", idLokalu));
         }
         /// <summary>
         /// Collects the errors of nested areas and relations with the same xml flag. Only non-null
