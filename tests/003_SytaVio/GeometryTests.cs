@@ -68,6 +68,18 @@ namespace SytaVioTests
         }
 
         [Fact]
+        public void ACurveMemberReadsBackTheLineStringItWrote()
+        {
+            // The hidden table's cache holds neutral tokens, test only.
+            Schema.StringTable.StringCache = Enumerable.Range(0, 4096).Select(i => "s" + i).ToArray();
+            var member = new CurveMember(new LineString(new PosList(new List<Pos> { new Pos(0, 0), new Pos(1, 1) })));
+            var bledy = new List<Blad>();
+            NilReason? nilReason = null;
+            new CurveMember(member.ToXml(new XmlDocument()), ref nilReason, ref bledy);
+            Assert.DoesNotContain(bledy, b => b.NrBledu == 10914);
+        }
+
+        [Fact]
         public void EqualPositionsAreOneKey()
         {
             Assert.Single(new HashSet<Pos> { new Pos(1, 2), new Pos(1, 2) });

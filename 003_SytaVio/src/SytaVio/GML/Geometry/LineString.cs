@@ -139,8 +139,8 @@ namespace SytaVio.GML.Geometry
 
             XmlElement result = base.ToXml(xmlDocument, migrateMode);
             // The base element is renamed after it is built, so the base attributes carry over
-            // under the lineStringMember name.
-            result = result.RenameNode(RRGMLLib.GML_lineStringMember, RRGMLLib.LibnamespaceUri_gml);
+            // under the LineString name.
+            result = result.RenameNode(GmlGeometryPrimitives_Tags.LineString, RRGMLLib.LibnamespaceUri_gml);
 
             if (_posList != null)
             {
