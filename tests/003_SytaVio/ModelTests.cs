@@ -10,6 +10,7 @@ using SytaVio.EGiB.PunktGraniczny;
 using SytaVio.GML;
 using SytaVio.GML.Geometry;
 using SytaVio.ModelPodstawowy;
+using SytaVio.OS;
 using SytaVio.OS.Obserwacje;
 using SytaVio.OS.Osnowy;
 using SytaVio.PRG;
@@ -158,6 +159,18 @@ namespace SytaVioTests
             var xml = new XmlDocument();
             xml.LoadXml(text);
             return xml.DocumentElement;
+        }
+
+        [Fact]
+        public void ControlNetworkReportIsReadAsOneByAFreshManager()
+        {
+            var xml = new XmlDocument();
+            XmlElement operat = xml.CreateElement(StringTable.CachedString104());
+            operat.AppendChild(xml.CreateElement(StringTable.hR()));
+            FeatureMember read = null;
+
+            Assert.True(new Manager().CreateBT(operat, ref read));
+            Assert.IsType<OS_OperatTech>(read);
         }
 
         static EGB_LokalSamodzielny Lokal(string link)

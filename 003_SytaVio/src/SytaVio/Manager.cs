@@ -361,10 +361,11 @@ namespace SytaVio
                     featureMember = new BT_Dokument(xmlElementChild);
                     break;
                 case var _ when name == CachedString104():
-                    // The same element name produces OS_OperatTech only if the BDSOG flag is
-                    // already set. That flag comes from SprawdzTypBazy of an earlier load, not
-                    // from the current file while it is being parsed.
-                    if (baza.HasFlag(BT_Baza.BDSOG))
+                    // The same element name produces OS_OperatTech if it links control points
+                    // (the element OS_OperatTech always writes) or if the BDSOG flag is already
+                    // set. That flag comes from SprawdzTypBazy of an earlier load, not from the
+                    // current file while it is being parsed.
+                    if (baza.HasFlag(BT_Baza.BDSOG) || xmlElementChild[hR()] != null)
                     {
                         featureMember = new OS_OperatTech(xmlElementChild);
                     }
