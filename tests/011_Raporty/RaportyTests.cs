@@ -143,6 +143,46 @@ namespace Tests.Raporty
         }
 
         [Fact]
+        public void RaportZsinSzczegolowy_BezMapyBudynkuIJedenWierszNaBladObrebu()
+        {
+            var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };
+            var dzialka = Dzialka("1", "146101_1.0001.12/1", null, 4995, 5995);
+            var budynek = Budynek("B1", null, dzialka);
+            budynek.Geometria = new MultiSurface("MULTIPOLYGON (((5000 6000, 5008 6000, 5008 6008, 5000 6008, 5000 6000)))");
+            var obreb = new EGB_ObrebEwidencyjny("o1", null, Iip("o1"), start, start, null, "146101_1.0001", null, "Obreb", null, null);
+            manager.AddFeatures(dzialka, budynek, obreb);
+            manager.Bledy.Add(new Blad(1234, budynek, "geometria", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Krytyczny, "szczegoly B", "opis", "uwagi"));
+            manager.Bledy.Add(new Blad(1345, obreb, "nazwaWlasna", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Krytyczny, "szczegoly O", "opis", "uwagi"));
+            // The user turns the building maps off and leaves the buildings in the report.
+            var filter = new RaportFilter(true, true);
+            filter.UpdateGenerationFilter("Mapa: EGB_Budynek", false);
+
+            string pdf = Path.Combine(dir, "szczegolowy.pdf");
+            File.WriteAllBytes(pdf, new ZsinErrorsReport(manager, filter).CreateDetailedErrorsReport().ToArray());
+
+            string text = Run("pdftotext", "\"" + pdf + "\" -");
+            Assert.Contains("szczegoly B", text);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(text, "szczegoly O"));
+            // Only the 16 x 16 logo and background images: no object map is drawn.
+            string images = Run("pdfimages", "-list \"" + pdf + "\"");
+            Assert.DoesNotContain(images.Split('\n'), l => System.Text.RegularExpressions.Regex.IsMatch(l, @"\bimage\s+(?!16\s+16\b)\d+"));
+        }
+
+        [Fact]
+        public void RaportZsinUproszczony_WymieniaBledneObiekty()
+        {
+            var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };
+            var punkt = Punkt("P.1", 5000, 6000);
+            manager.AddFeatures(punkt, Dzialka("1", "146101_1.0001.12/1", null, 4995, 5995, new List<EGB_PunktGraniczny> { punkt }));
+            manager.Bledy.Add(new Blad(1234, punkt, "geometria", "x", KategoriaBledu.brakAtrybutu, WagaBledu.Krytyczny, "szczegoly A", "opis", "uwagi P"));
+
+            string pdf = Path.Combine(dir, "uproszczony.pdf");
+            File.WriteAllBytes(pdf, new RaportFactory(manager).CreateSimplifiedZsinErrorRaport().ToArray());
+
+            Assert.Contains("(uwagi P)", Run("pdftotext", "\"" + pdf + "\" -"));
+        }
+
+        [Fact]
         public void RaportBledowWgObiektuCzesc_ZapisujeKazdaCzesc()
         {
             var manager = new Manager { FileName = Path.Combine(dir, "plik.gml") };

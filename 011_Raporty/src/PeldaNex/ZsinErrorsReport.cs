@@ -730,7 +730,7 @@ namespace PeldaNex
                 {
                     for (int i = 0; i < budError.Count; i++)
                     {
-                        if (filter.DoGenerate("EGB_Budynek"))
+                        if (filter.DoGenerateMap("EGB_Budynek"))
                         {
                             table = AddRowWithMap(table, budError[i].BlednyObiekt, budError[i].GetDzialki(gmlManager));
                         }
@@ -981,8 +981,6 @@ namespace PeldaNex
                 {
                     for (int i = 0; i < obrebError.Count; i++)
                     {
-                        FillDetailedRow(table2, obrebError[i].IdRaport, obrebError[i].BlednyObiekt.NazwaWlasna ?? "", obrebError[i].SzczegolyBledu, obrebError[i].BlednyObiekt.StartWersjaObiekt.ToString() ?? "");
-
                         Row row = table2.AddRow();
                         row.Format.Font.Size = 8;
                         row.VerticalAlignment = VerticalAlignment.Center;
@@ -1513,10 +1511,10 @@ namespace PeldaNex
                 {
                     // Entries go into the second heading row built by PreprocessTable, so that row
                     // must exist before this is called.
-                    table.Rows[1].Cells[1].AddParagraph("I jeszcze: " + (errorList.Count - x).ToString() + " błędnych obiektow.");
+                    table.Rows[1].Cells[0].AddParagraph("I jeszcze: " + (errorList.Count - x).ToString() + " błędnych obiektow.");
                     break;
                 }
-                table.Rows[1].Cells[1].AddParagraph(str);
+                table.Rows[1].Cells[0].AddParagraph(str);
                 x++;
             }
             return table;
