@@ -278,9 +278,14 @@ namespace Tests.Raporty
             Assert.Single(zmienione);
             Assert.Equal("nowa", zmienione[0].Value.SecondValue[0]);
 
+            // A differences file with only the changed attribute first; the full result after it keeps the equal ones.
+            string roznice = Path.Combine(dir, "roznice.csv");
+            comparer.SaveToCSV(roznice, true, true, true);
+            Assert.Equal(2, File.ReadAllLines(roznice).Length);
             string csv = Path.Combine(dir, "porownanie.csv");
             string json = Path.Combine(dir, "porownanie.json");
             comparer.SaveToCSV(csv, true);
+            Assert.Contains(File.ReadAllLines(csv), l => l.EndsWith(";True"));
             comparer.SaveToJSON(json);
             Assert.Contains(File.ReadAllLines(csv), l => l.Contains(zmienione[0].Key) && l.Contains("\"stara\"") && l.EndsWith(";False"));
             string dodany = comparer.ComparasionResult.Single(i => i.Value.FirstSetItem.Count == 0).Key;

@@ -46,6 +46,11 @@ namespace PorownanieGML
         /// </summary>
         public bool IsEqual => valuesComparasion.Values.All(x => x.IsEqual == true);
 
+        /// <summary>
+        /// A shallow copy: it shares the id lists and the compared values with this item.
+        /// </summary>
+        internal ComparasionItem Copy() => (ComparasionItem)MemberwiseClone();
+
         public void AddItemToFirstSet(String item) => firstSetItem.Add(item);
         public void AddItemToSecondSet(String item) => secondSetItem.Add(item);
         /// <summary>

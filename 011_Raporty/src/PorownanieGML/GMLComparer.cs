@@ -135,7 +135,7 @@ namespace PorownanieGML
         }
         /// <summary>
         /// Returns a new dictionary keyed like comparasionResult, but the values are the same
-        /// ComparasionItem objects, not copies.
+        /// ComparasionItem objects, not copies, unless attributes are trimmed.
         /// </summary>
         public Dictionary<string, ComparasionItem> GetOnlyDifferences(bool onlyAttributesWithDifferences = false, bool onlyCommonItems = true)
         {
@@ -150,17 +150,16 @@ namespace PorownanieGML
             {
                 dict = dict.Where(x => !string.IsNullOrEmpty(x.Value.FirstSetMostRecentItemId) && !string.IsNullOrEmpty(x.Value.SecondSetMostRecentItemId)).ToDictionary(x => x.Key, x => x.Value);
             }
-            // Trimming happens in place. The filtered ValuesComparasion replaces the one on the
-            // shared item, so equal attributes are gone from comparasionResult too for every later
-            // call and save. Only a fresh DeepCompare, which sets the values again, brings them
-            // back.
+            // Trimming works on copies of the items, so the equal attributes stay in
+            // comparasionResult for later calls and saves.
             if (onlyAttributesWithDifferences)
             {
-                foreach (var kvp in dict)
+                foreach (var kvp in dict.ToList())
                 {
+                    dict[kvp.Key] = kvp.Value.Copy();
                     // Any attribute whose IsEqual is not true is kept, so entries with an unknown
                     // (null) status also survive the filter.
-                    kvp.Value.ValuesComparasion = kvp.Value.ValuesComparasion.Where(x => x.Value.IsEqual != true).ToDictionary(x => x.Key, x => x.Value);
+                    dict[kvp.Key].ValuesComparasion = kvp.Value.ValuesComparasion.Where(x => x.Value.IsEqual != true).ToDictionary(x => x.Key, x => x.Value);
                 }
             }
             return dict;
@@ -956,7 +955,7 @@ namespace PorownanieGML
                 if (onlyDifferences)
                 {
                     // The filtered version also uses onlyCommonItems true, and attribute trimming
-                    // changes the shared items in the same way as GetOnlyDifferences.
+                    // works on copies in the same way as GetOnlyDifferences.
                     metaData = GetOnlyDifferencesWithMetadata(onlyAttributesWithDifferences);
                 }
                 else
