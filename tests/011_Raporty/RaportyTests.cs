@@ -295,6 +295,17 @@ namespace Tests.Raporty
         }
 
         [Fact]
+        public void Bazowe_GetProperEnum_RozneWartosciToKonflikt()
+        {
+            // Bazowe is internal to the Raporty assembly, so the test reaches it through reflection.
+            var metoda = typeof(GMLComparer).Assembly.GetType("PorownanieGML.KontroleObiektow.Bazowe").GetMethod("GetProperEnum").MakeGenericMethod(typeof(WagaBledu));
+            Func<WagaBledu?, WagaBledu?, int?> wartosc = (a, b) => (int?)metoda.Invoke(null, new object[] { a, b });
+            Assert.Equal((int)WagaBledu.Istotny, wartosc(WagaBledu.Istotny, WagaBledu.Istotny));
+            Assert.Equal((int)WagaBledu.Istotny, wartosc(null, WagaBledu.Istotny));
+            Assert.Equal(int.MaxValue, wartosc(WagaBledu.Krytyczny, WagaBledu.Istotny));
+        }
+
+        [Fact]
         public void GMLComparer_BrakiWartosciDzialek()
         {
             var pierwszy = new Manager { FileName = "a.gml" };

@@ -131,9 +131,8 @@ namespace PorownanieGML.KontroleObiektow
         }
 
         /// <summary>
-        /// Takes the set value as its int. When both are set, a is taken without checking it
-        /// against b. Enum.GetName returns null for a value that is not defined, so Enum.Parse
-        /// throws on it.
+        /// Takes the set value as its int. When both are set and differ, ErrorEnum is returned.
+        /// Enum.GetName returns null for a value that is not defined, so Enum.Parse throws on it.
         /// </summary>
         public static int? GetProperEnum<T>(T? a, T? b)
             where T : struct,
@@ -145,8 +144,10 @@ namespace PorownanieGML.KontroleObiektow
                 return (int)Enum.Parse(typeof(T), Enum.GetName(typeof(T), b));
             else if (a == null && b == null)
                 return null;
-            else
+            else if (a.Equals(b))
                 return (int)Enum.Parse(typeof(T), Enum.GetName(typeof(T), a));
+            else
+                return ErrorEnum;
         }
 
         /// <summary>
