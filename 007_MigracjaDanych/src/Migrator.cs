@@ -540,7 +540,7 @@ namespace MigracjaDanych
 
         private void PrzenumerujGmlId()
         {
-            foreach (FeatureMember featureMember in manager.FeatureCollection)
+            foreach (FeatureMember featureMember in manager.FeatureCollection.Values)
             {
                 featureMember.GmlId = GenerateNewGmlId(featureMember);
 

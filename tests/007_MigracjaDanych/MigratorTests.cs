@@ -170,6 +170,27 @@ namespace MigracjaDanychTests
         }
 
         [Fact]
+        public void ExportWithRenumberingWritesNewIds()
+        {
+            string fileName = NewSpatialite("a.sqlite");
+            var stores = new (Action<Migrator> eksport, Action<Migrator> import)[]
+            {
+                (m => m.EksportSpatialite(null, fileName, true, null, true), m => m.ImportSpatialite(null, fileName, true, null)),
+            };
+            foreach (var (eksport, import) in stores)
+            {
+                var migrator = new Migrator(NewManager());
+                eksport(migrator);
+                var renumbered = migrator.Manager.FeatureCollection.Values.Cast<FeatureMember>().ToDictionary(f => f.Id, f => f.GmlId);
+
+                import(migrator);
+
+                Assert.DoesNotContain("OB1", renumbered.Values);
+                Assert.Equal(renumbered, migrator.Manager.FeatureCollection.Values.Cast<FeatureMember>().ToDictionary(f => f.Id, f => f.GmlId));
+            }
+        }
+
+        [Fact]
         public void ExportsToSpatialiteAndImportsBack()
         {
             var expected = NewManager().FeatureCollection;
