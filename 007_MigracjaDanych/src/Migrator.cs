@@ -185,6 +185,11 @@ namespace MigracjaDanych
         {
             #region Konwersja wielu obrębów ==========================
 
+            if (przenumerujGgmlId)
+            {
+                PrzenumerujGmlId();
+            }
+
             var features = manager.FeatureCollection;
 
             if (listaObrebow != null && listaObrebow.Count > 0)

@@ -175,6 +175,7 @@ namespace MigracjaDanychTests
             string fileName = NewSpatialite("a.sqlite");
             var stores = new (Action<Migrator> eksport, Action<Migrator> import)[]
             {
+                (m => m.EksportPostgreSQL(null, connectionParams, true, null, true), m => m.ImportPostgreSQL(null, connectionParams, true, null)),
                 (m => m.EksportSpatialite(null, fileName, true, null, true), m => m.ImportSpatialite(null, fileName, true, null)),
             };
             foreach (var (eksport, import) in stores)
