@@ -412,11 +412,6 @@ namespace MigracjaDanych
 
         public Log MigrateFromGMLToSpatialite(List<string> listaObiektow, string fileNameGML, string fileNameSqlite, bool wyczyscDane, bool przenumerujGmlId)
         {
-            if (przenumerujGmlId)
-            {
-                PrzenumerujGmlId();
-            }
-
             using (var connection = new System.Data.SQLite.SQLiteConnection("Data Source=" + fileNameSqlite))
             {
                 Log log = new Log();
@@ -433,6 +428,12 @@ namespace MigracjaDanych
                 }
 
                 exporterSpatialite.FeatureExported += FeatureProcessed;
+                if (przenumerujGmlId)
+                {
+                    // The features come batch by batch from the file, not from the Manager, so each
+                    // is renumbered as it is read, before its batch is written.
+                    exporterSpatialite.FeatureExported += PrzenumerujWczytany;
+                }
                 FireNotice("Migracja danych z pliku tekstowego (GML) do bazy danych Spatialite");
                 log = exporterSpatialite.MigrateFromGMLToSpatialite(fileNameGML, connection, out int countMigrated, listaObiektow, true);
                 exporterSpatialite.FeatureExported -= FeatureProcessed;
@@ -444,11 +445,6 @@ namespace MigracjaDanych
 
         public Log MigrateFromGMLToPostgreSQL(List<string> listaObiektow, ConnectionParams connectionParams, string fileNameGML, bool wyczyscDane, bool validateXSD, bool przenumerujGmlId)
         {
-            if (przenumerujGmlId)
-            {
-                PrzenumerujGmlId();
-            }
-
             using (var connection = GetNpgsqlConnection(connectionParams))
             {
                 connection.Open();
@@ -464,6 +460,12 @@ namespace MigracjaDanych
                 }
 
                 exporterPostgis.FeatureExported += FeatureProcessed;
+                if (przenumerujGmlId)
+                {
+                    // The features come batch by batch from the file, not from the Manager, so each
+                    // is renumbered as it is read, before its batch is written.
+                    exporterPostgis.FeatureExported += PrzenumerujWczytany;
+                }
                 Log log = exporterPostgis.MigrateFromGMLToPostgis(fileNameGML, connection, out int countMigrated, connectionParams.Schema, listaObiektow, validateXSD);
 
                 exporterPostgis.FeatureExported -= FeatureProcessed;
@@ -543,9 +545,25 @@ namespace MigracjaDanych
             return String.Format("{0}_{1}_{2}", prefix, localId, suffix.Replace(":", "-"));
         }
 
-        private void PrzenumerujGmlId()
+        /// <summary>
+        /// Renumbers a feature read from a GML file during a migration; the notice raised before
+        /// reading carries no feature and is passed over.
+        /// </summary>
+        private void PrzenumerujWczytany(object sender, ProgressEventArgs e)
         {
-            foreach (FeatureMember featureMember in manager.FeatureCollection.Values)
+            if (e.CurrentFeature != null)
+            {
+                PrzenumerujGmlId(new[] { e.CurrentFeature });
+            }
+        }
+
+        /// <summary>
+        /// Gives the given features, or with none given every feature in the Manager, new
+        /// identifiers.
+        /// </summary>
+        private void PrzenumerujGmlId(System.Collections.IEnumerable featureMembers = null)
+        {
+            foreach (FeatureMember featureMember in featureMembers ?? manager.FeatureCollection.Values)
             {
                 featureMember.GmlId = GenerateNewGmlId(featureMember);
 

@@ -192,6 +192,25 @@ namespace MigracjaDanychTests
         }
 
         [Fact]
+        public void MigrationFromGmlWithRenumberingLeavesTheDataInMemory()
+        {
+            string gml = Path.Combine(directory, "a.gml");
+            File.WriteAllText(gml, "<?xml version=\"1.0\"?><gml:FeatureCollection xmlns:gml=\"http://www.opengis.net/gml/3.2\"/>");
+            var migrator = new Migrator(NewManager());
+
+            migrator.MigrateFromGMLToPostgreSQL(null, connectionParams, gml, true, false, true);
+            // This one reads the schemas, which stops behind the hidden table.
+            Assert.ThrowsAny<Exception>(() => migrator.MigrateFromGMLToSpatialite(null, gml, NewSpatialite("a.sqlite"), true, true));
+
+            Assert.Equal(new[] { "JE1", "OB1", "PG1" }, migrator.Manager.FeatureCollection.Values.Cast<FeatureMember>().Select(f => f.GmlId).OrderBy(id => id));
+
+            // A feature read from the file is the one that gets a new id.
+            var read = NewManager().FeatureCollection.Values.OfType<EGB_ObrebEwidencyjny>().Single();
+            Member(migrator, "PrzenumerujWczytany", null, new ProgressEventArgs(read, 1, 1, null));
+            Assert.NotEqual("OB1", read.GmlId);
+        }
+
+        [Fact]
         public void ExportsToSpatialiteAndImportsBack()
         {
             var expected = NewManager().FeatureCollection;
