@@ -171,7 +171,6 @@ namespace MigracjaDanych
                 log = migrator.ImportMDB(featuresList, fileName, checkBoxWyczyscDane.Checked);
                 migrator.MigratorNotice -= MigratorNotice;
 
-                PokazLog(log);
                 return log;
             }
             if (radioButtonExport.Checked && radioButtonMSAccess.Checked)
@@ -240,7 +239,6 @@ namespace MigracjaDanych
                 log = migrator.MigrateFromGMLToMDB(featuresList, fileNameGML, fileNameMDB, checkBoxWyczyscDane.Checked, checkBoxPrzenumerujGmlId.Checked);
                 migrator.MigratorNotice -= MigratorNotice;
 
-                PokazLog(log);
                 return log;
             }
             if (radioButtonImport.Checked && radioButtonOracle.Checked)
@@ -360,7 +358,6 @@ namespace MigracjaDanych
                     migrator.MigratorNotice += MigratorNotice;
                     log = migrator.EksportSpatialite(featuresList, fileName, checkBoxWyczyscDane.Checked, obrebFeaturesList, checkBoxPrzenumerujGmlId.Checked);
                     migrator.MigratorNotice -= MigratorNotice;
-                    PokazLog(log);
                 }
                 else
                 {

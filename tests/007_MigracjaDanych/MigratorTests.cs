@@ -380,6 +380,31 @@ namespace MigracjaDanychTests
         }
 
         [Fact]
+        public void StartShowsTheLogOnce()
+        {
+            foreach (var options in new[] { new[] { "radioButtonMSAccess" }, new[] { "radioButtonMigrateFromGML", "radioButtonMSAccess" }, new[] { "radioButtonExport", "radioButtonSpatialite" } })
+            {
+                var shown = System.Windows.Forms.Application.OpenForms.OfType<FormLog>().ToList();
+                using (var form = new FormMigrateData(new Migrator(NewManager())))
+                {
+                    ((System.Windows.Forms.TextBox)Member(form, "textBoxFileNameMDB")).Text = Path.Combine(directory, "a.mdb");
+                    ((System.Windows.Forms.TextBox)Member(form, "textBoxFileNameSpatialite")).Text = Path.Combine(directory, "new.sqlite");
+                    ((System.Windows.Forms.TextBox)Member(form, "textBoxFileNameGML")).Text = Path.Combine(directory, "a.gml");
+                    foreach (string option in options)
+                    {
+                        ((System.Windows.Forms.RadioButton)Member(form, option)).Checked = true;
+                    }
+
+                    Member(form, "StartMigrate");
+                }
+
+                var logs = System.Windows.Forms.Application.OpenForms.OfType<FormLog>().Except(shown).ToList();
+                logs.ForEach(formLog => formLog.Close());
+                Assert.Single(logs);
+            }
+        }
+
+        [Fact]
         public void BatchRunsTheMigrationOncePerFile()
         {
             var files = new[] { NewSpatialite("1.sqlite"), NewSpatialite("2.sqlite") };
