@@ -869,10 +869,9 @@ namespace MigracjaDanych
             } // if (senderName != "checkBoxPrzetwarzajWsadowo")
             else
             {
-                // In batch mode the GML side is fixed on and its file box is locked, because file
-                // names come from the batch list.
+                // In batch mode the GML choice and its file box are locked, because file names come
+                // from the batch list; the chosen storage stays as it is.
                 radioButtonGML.Enabled = !checkBoxPrzetwarzajWsadowo.Checked;
-                radioButtonGML.Checked = checkBoxPrzetwarzajWsadowo.Checked;
                 buttonFileNameGML.Enabled = !checkBoxPrzetwarzajWsadowo.Checked;
                 textBoxFileNameGML.Enabled = !checkBoxPrzetwarzajWsadowo.Checked;
             }

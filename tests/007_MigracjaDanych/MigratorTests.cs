@@ -405,6 +405,24 @@ namespace MigracjaDanychTests
         }
 
         [Fact]
+        public void BatchModeKeepsTheChosenStore()
+        {
+            using (var form = new FormMigrateData(new Migrator(new Manager())))
+            {
+                var gml = (System.Windows.Forms.RadioButton)Member(form, "radioButtonGML");
+                var batch = (System.Windows.Forms.CheckBox)Member(form, "checkBoxPrzetwarzajWsadowo");
+
+                batch.Checked = true;
+                batch.Checked = false;
+                Assert.True(gml.Checked);
+
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonSpatialite")).Checked = true;
+                batch.Checked = true;
+                Assert.False(gml.Checked);
+            }
+        }
+
+        [Fact]
         public void BatchRunsTheMigrationOncePerFile()
         {
             var files = new[] { NewSpatialite("1.sqlite"), NewSpatialite("2.sqlite") };
@@ -430,7 +448,7 @@ namespace MigracjaDanychTests
             new Migrator(manager).EksportSpatialite(null, files[1], true);
             var migrator = new Migrator(new Manager());
 
-            // Import is the form's first choice; batch before the store, as ticking batch turns GML on.
+            // Import is the form's first choice.
             Batch(migrator, files, "checkBoxPrzetwarzajWsadowo", "radioButtonSpatialite");
 
             Assert.Equal(NewManager().FeatureCollection.Keys.Cast<string>().Concat(manager.FeatureCollection.Keys.Cast<string>()).OrderBy(k => k),
