@@ -461,7 +461,7 @@ namespace MigracjaDanych
                 }
                 else if (radioButtonMigrateToGML.Checked)
                 {
-                    this.InvokeIfRequired(value => { textBoxFileNameGML.Text = value + ".gml"; }, plik.FileName);
+                    this.InvokeIfRequired(value => { textBoxFileNameMDB.Text = value; textBoxFileNameGML.Text = value + ".gml"; }, plik.FileName);
                 }
                 else
                 {

@@ -423,6 +423,26 @@ namespace MigracjaDanychTests
         }
 
         [Fact]
+        public void BatchMigratesEachAccessFileToGml()
+        {
+            string fileName = Path.Combine(directory, "a.mdb");
+            File.WriteAllBytes(fileName, new byte[1]);
+            using (var form = new FormMigrateData(new Migrator(new Manager())))
+            {
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonMigrateToGML")).Checked = true;
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonMSAccess")).Checked = true;
+                var textBoxFileNameMDB = (System.Windows.Forms.TextBox)Member(form, "textBoxFileNameMDB");
+                textBoxFileNameMDB.Text = Path.Combine(directory, "earlier.mdb");
+                ((BatchFile)Member(form, "batchFile")).ListaPlikow.Add(new Plik(fileName));
+
+                Member(form, "MigrujWsadowo", new Plik(fileName));
+
+                Assert.Equal(fileName, textBoxFileNameMDB.Text);
+                Assert.Equal(fileName + ".gml", ((System.Windows.Forms.TextBox)Member(form, "textBoxFileNameGML")).Text);
+            }
+        }
+
+        [Fact]
         public void BatchRunsTheMigrationOncePerFile()
         {
             var files = new[] { NewSpatialite("1.sqlite"), NewSpatialite("2.sqlite") };
