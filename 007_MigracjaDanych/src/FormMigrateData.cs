@@ -106,10 +106,10 @@ namespace MigracjaDanych
                     return log;
                 }
 
-                // Relations are resolved only for a single file (empty batch list) or when this
+                // Relations are resolved only for a single file (batch mode off) or when this
                 // file is the last one in the batch list. This runs it once per batch, after the
                 // last import, rather than after every file.
-                if (batchFile.ListaPlikow.Count == 0 || batchFile.ListaPlikow.Count > 0 && batchFile.ListaPlikow[batchFile.ListaPlikow.Count - 1].FileName == fileName)
+                if (!checkBoxPrzetwarzajWsadowo.Checked || batchFile.ListaPlikow.Count == 0 || batchFile.ListaPlikow.Count > 0 && batchFile.ListaPlikow[batchFile.ListaPlikow.Count - 1].FileName == fileName)
                 {
                     migrator.Manager.ResolveRelations();
                 }
