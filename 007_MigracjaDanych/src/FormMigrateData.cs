@@ -512,7 +512,15 @@ namespace MigracjaDanych
             {
                 thread = new Thread(() =>
                 {
-                    log = Migruj();
+                    // An exception left on this thread would end the program, so it goes to the log.
+                    try
+                    {
+                        log = Migruj();
+                    }
+                    catch (Exception e)
+                    {
+                        log.WriteLine(e.Message);
+                    }
                 });
                 thread.Start();
                 while(thread.IsAlive)

@@ -405,6 +405,21 @@ namespace MigracjaDanychTests
         }
 
         [Fact]
+        public void StartWritesAFailedRunToTheLog()
+        {
+            using (var form = new FormMigrateData(new Migrator(new Manager())))
+            {
+                ((System.Windows.Forms.RadioButton)Member(form, "radioButtonPostgreSQL")).Checked = true;
+                ((System.Windows.Forms.TextBox)Member(form, "textBoxPostgreSQLServer")).Text = connectionParams.Server;
+                ((System.Windows.Forms.TextBox)Member(form, "textBoxPostgreSQLDatabase")).Text = connectionParams.Database + "_missing";
+
+                Member(form, "StartMigrate");
+
+                Assert.Contains(connectionParams.Database + "_missing", ((Log)Member(form, "log")).Text);
+            }
+        }
+
+        [Fact]
         public void BatchModeKeepsTheChosenStore()
         {
             using (var form = new FormMigrateData(new Migrator(new Manager())))
