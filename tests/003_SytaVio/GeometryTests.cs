@@ -12,7 +12,7 @@ namespace SytaVioTests
     public class GeometryTests
     {
         // Element names are the code's own constants, whatever text they stand for.
-        static XmlElement Element(string xml)
+        internal static XmlElement Element(string xml)
         {
             var document = new XmlDocument();
             document.LoadXml(xml);

@@ -143,7 +143,7 @@ namespace SytaVioTests
         public void UnitChecksItsIdPatternAndCountsRoomLinksReadFromXml()
         {
             string link = $"<egb_lokalSamodz.pomieszczeniePrzynalezne2 {StringTable.CachedString52()}='#P'/>";
-            EGB_LokalSamodzielny Read(string id, int rooms) => new EGB_LokalSamodzielny(Element("<l><egb_lokalSamodz.idLokaluDaneEw>" + id
+            EGB_LokalSamodzielny Read(string id, int rooms) => new EGB_LokalSamodzielny(GeometryTests.Element("<l><egb_lokalSamodz.idLokaluDaneEw>" + id
                 + "</egb_lokalSamodz.idLokaluDaneEw><egb_lokalSamodz.numerElektronicznejKW>AB1C/00012345/6</egb_lokalSamodz.numerElektronicznejKW>"
                 + $"<egb_lokalSamodz.liczbaPomieszczenPrzynaleznych>{rooms}</egb_lokalSamodz.liczbaPomieszczenPrzynaleznych>{link}</l>"));
 
@@ -152,13 +152,6 @@ namespace SytaVioTests
             List<Blad> zly = Read("X.5", 2).CheckConstraints(true);
             Assert.Equal(new[] { "X.5" }, Assert.Single(zly, b => b.NrBledu == 51024).BlednaWartosc);
             Assert.Single(zly, b => b.NrBledu == 51016);
-        }
-
-        static XmlElement Element(string text)
-        {
-            var xml = new XmlDocument();
-            xml.LoadXml(text);
-            return xml.DocumentElement;
         }
 
         [Fact]
